@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component, with no fields or behavior.
+/// </summary>
+public class ClickLuckItemPenal : MonoBehaviour {
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+//------------------------
+// 飘啊
+//------------------------
+public class ClickSynthDetailExitBtn : MonoBehaviour {
+
+	void 
+	OnClick(){
+		// A synthState below 100 means the synthesis panel is active. 100 and above routes to the
+		// transfer panel.
+		if(SharedObject2.GetInstance().synthState < 100)
+		{
+			GameObject.Find("UI/Camera/Anchor/Panel_Synth").GetComponent<CSynthPenal>().ClickDetailExitBtn();
+		}
+		else
+		{
+			GameObject.Find("UI/Camera/Anchor/Panel_Trans").GetComponent<CTransPenal>().ClickDetailExitBtn();
+		}
+	}
+}

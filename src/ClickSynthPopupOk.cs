@@ -1,0 +1,22 @@
+using UnityEngine;
+
+//------------------------
+// 飘啊
+//------------------------
+public class ClickSynthPopupOk : MonoBehaviour {
+
+	void 
+	OnClick(){
+		if(SharedObject2.GetInstance().synthState < 100)
+		{
+			// The parent object's name tells the panel which popup's OK button was pressed.
+			GameObject.Find("UI/Camera/Anchor/Panel_Synth").GetComponent<CSynthPenal>().
+					ClickPopupOkBtn(this.transform.parent.gameObject.name);
+		}
+		else
+		{
+			GameObject.Find("UI/Camera/Anchor/Panel_Trans").GetComponent<CTransPenal>().
+					ClickPopupOkBtn(this.transform.parent.gameObject.name);
+		}
+	}
+}

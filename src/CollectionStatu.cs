@@ -1,0 +1,17 @@
+using System.Xml.Serialization;
+
+/// <summary>
+/// CollectionStatu
+/// </summary>
+public class CollectionStatu
+{
+	
+	[XmlElement(ElementName = "fish_id")] 
+	public string fish_id{get; set;}
+	
+	/// <summary>
+	/// This is a raw flag string, not a bool.
+	/// </summary>
+	[XmlElement(ElementName = "collected")] 
+	public string collected{get; set;}
+}

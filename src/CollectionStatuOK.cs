@@ -1,0 +1,22 @@
+using System.Xml.Serialization;
+
+/// <summary>
+/// CollectionStatuOK
+/// </summary>
+[XmlRoot("CollectionStatuOK")]
+public class CollectionStatuOK
+{
+	[XmlElement(ElementName = "category")] 
+	public string category{get; set;}
+	
+	[XmlElement(ElementName = "res_id")] 
+	public string res_id{get; set;}
+	
+	/// <summary>
+	/// The wrapper is "collection_status", but each entry must be named "CollectionStatu", without
+	/// the final "s".
+	/// </summary>
+	[XmlArray("collection_status")]
+	[XmlArrayItem("CollectionStatu", typeof(CollectionStatu))]
+	public System.Collections.Generic.List<CollectionStatu> collection_status{get; set;}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class FriendAquaObj : MonoBehaviour
+{
+	public GameObject friend;
+	public GameObject Btn;
+}

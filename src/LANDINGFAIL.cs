@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public enum LANDINGFAIL
+{
+    /// <summary>
+    /// LANDINGFAIL_DEFAULT is 0; members follow in order, up to 7.
+    /// </summary>
+    LANDINGFAIL_DEFAULT,
+    LANDINGFAIL_EQUIP_LEV,
+    LANDINGFAIL_EQUIP_NORMAL,
+    LANDINGFAIL_EQUIP_ENCHANT,
+    LANDINGFAIL_TENSION_OVER,
+    LANDINGFAIL_TENSION_LOW,
+    LANDINGFAIL_DISTANCE_OVER,
+    LANDINGFAIL_TIME_LIMITE,
+}

@@ -1,0 +1,72 @@
+using UnityEngine;
+using System.Collections.Generic;
+public class LoadingTipTable : MonoBehaviour {
+	
+	/// <summary>
+	/// Static and never cleared, so each call to Start appends the whole table again and inflates
+	/// GetLoadingTipSize.
+	/// </summary>
+	public static List< LoadingTipData > LoadingTipList = new List<LoadingTipData>();
+	CSVReader LoadingTip_script = new CSVReader();
+	
+	void Start ()
+	{
+		// TextAssetを取得
+		TextAsset t = GLOBAL.GetBundleDocumentsData( "loading_tip" );
+		// 自前で作成したCSVReaderで読み込み
+		LoadingTip_script.parse(t, false);
+		
+		for(int row = 0; row < LoadingTip_script.row; row++)
+		{
+			// Skips the header row.
+			if(row == 0)
+				continue;
+			
+			// 格納
+			LoadingTipData tSaveData;
+			
+			tSaveData = new LoadingTipData();
+			
+			for(int column = 0; column < LoadingTip_script.column; column++)
+			{
+				string GetData = LoadingTip_script.get_row_array(row)[ column ];
+				
+				switch(column)
+				{
+				case 0:
+					tSaveData.m_TipIndex = GetData;
+					break;
+				case 1:
+					tSaveData.m_TipText = GetData;
+					break;
+				}
+			}
+			
+			LoadingTipList.Add(tSaveData);
+		}
+	}
+
+	/// <summary>
+	/// Ordinal-style comparison of the index text; returns an empty string, not null, when no tip
+	/// matches.
+	/// </summary>
+	public string GetLoadingTip( string index )
+	{
+		foreach(LoadingTipData tZombieDataInfo in LoadingTipList)
+		{
+			if(tZombieDataInfo.m_TipIndex.CompareTo( index ) == 0 )
+			{
+				return tZombieDataInfo.m_TipText;
+			}
+		}
+		return string.Empty;
+	}
+
+	/// <summary>
+	/// Counts the rows held, including any duplicates from repeated loads.
+	/// </summary>
+	public int GetLoadingTipSize()
+	{
+		return LoadingTipList.Count;
+	}
+}

@@ -1,0 +1,9 @@
+using HutongGames.PlayMaker;
+using UnityEngine;
+
+public class MainQuestIconComp : MonoBehaviour
+{
+	public string world;
+	public string stage;
+	public string num;
+}

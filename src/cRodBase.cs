@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no fields or methods; adding it to an object changes nothing at runtime.
+/// </summary>
+public class cRodBase : MonoBehaviour {
+
+}
