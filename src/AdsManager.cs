@@ -286,7 +286,9 @@ public class QuestStageOK
 
 /// <summary>
 /// Holds one id, grade and quantity each for line, bait and chum.
+/// All quantities arrive as strings, and empty means the slot is unused.
 /// </summary>
+[System.Serializable]
 public class SupplyInfo
 {
     public string line_grade { get; set; }
@@ -300,9 +302,14 @@ public class SupplyInfo
     public string chum_grade { get; set; }
 }
 
+/// <summary>
+/// Server reply wrapper: a result string and the equipped supply.
+/// </summary>
+[System.Serializable]
 public class SupplyInfoOK
 {
     public string category { get; set; }
+    public string result { get; set; }
     public SupplyInfo supply_info { get; set; }
     public string res_id { get; set; }
 }

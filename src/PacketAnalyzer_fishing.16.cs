@@ -6,7 +6,7 @@ using LitJson;
 /// Dispatches parsed server replies into shared game state and the active NGUI scene. Each handler
 /// looks up scene objects by name, so it assumes the scene those objects live in is loaded.
 /// </summary>
-public class PacketAnalyzer_fishing : MonoBehaviour 
+public partial class PacketAnalyzer_fishing : MonoBehaviour 
 {
 	private void RecvGuestLoginOk(string newpacket)
 	{

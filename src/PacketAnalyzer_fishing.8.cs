@@ -3,33 +3,6 @@ using System.Collections;
 using LitJson;
 using System.Collections.Generic;
 
-/// <summary>
-/// Server reply wrapper: a result string and the equipped supply.
-/// </summary>
-[System.Serializable]
-public class SupplyInfoOK
-{
-	public string result;
-	public SupplyInfo supply_info;
-}
-
-/// <summary>
-/// All quantities arrive as strings, and empty means the slot is unused.
-/// </summary>
-[System.Serializable]
-public class SupplyInfo
-{
-	public string line_id;
-	public string line_grade;
-	public string line_qty;
-	public string bait_id;
-	public string bait_grade;
-	public string bait_qty;
-	public string chum_id;
-	public string chum_grade;
-	public string chum_qty;
-}
-
 public partial class PacketAnalyzer_fishing : MonoBehaviour {
 
 	/*****************************************

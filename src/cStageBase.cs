@@ -1,14 +1,7 @@
 using UnityEngine;
 
-public struct	stStageInfo
-{
-};
-
 public class cStageBase
 {
-	/// <summary>
-	/// stStageInfo has no fields.
-	/// </summary>
 	private	stStageInfo		m_stStageInfo;
     private GameObject		m_StageObject;
 
