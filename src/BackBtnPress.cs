@@ -6,8 +6,6 @@ using System.Security.Cryptography;
 using System.Xml.Schema;
 
 using System.Linq;
-using OptionParamType;
-using StructSkill;
 using System.Xml.XPath;
 
 /// <summary>

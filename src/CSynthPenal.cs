@@ -3,8 +3,6 @@ using System.Collections;
 using LitJson;
 
 using UnityEngine;
-using HutongGames.PlayMaker;
-using HutongGames.PlayMaker.Actions;
 
 public class CSynthPenal : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using StructSkill;
 /// <summary>
 /// Sets the top-right btn3 background to "icon_back" or "icon_main" per screen. Each method reaches
 /// the button by a scene-specific path. Transform.FindChild returns null for a missing name, so a

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Sends a repair-all request, but no more than once every DEFAULT_CLICKDELAY seconds.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// Sends the grow-info request and, from the reply, fills the growth popup with progress, growth

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using JsonFx.Json;
 
 /// <summary>
 /// Every field in these reply classes is a string, so a JSON reader can fill them whatever way the

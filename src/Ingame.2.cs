@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using AssetBundles;
 
 public partial class Ingame : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSONForUnity;
 
 /// <summary>
 /// Item record with every field, numbers included, kept as text.

@@ -1,4 +1,3 @@
-using HutongGames.PlayMaker;
 using UnityEngine;
 
 public class LandingFailMove : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using AssemblyCSharp;
 
 public class MainEvent : MonoBehaviour
 {

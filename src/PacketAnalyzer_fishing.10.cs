@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using LitJson;
 using System;
 
-using GlobalDefine;
 
 public partial class PacketAnalyzer_fishing : MonoBehaviour
 {

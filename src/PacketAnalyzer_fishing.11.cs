@@ -1,11 +1,5 @@
 using UnityEngine;
 using System;
-using NmConstInformation;
-using NmQuestInformation;
-using NmProjectConstants;
-using NmSysExceptionMssage;
-using NmPetInformation;
-using NmFacebook;
 
 /// <summary>
 /// 서버로부터 해당 개체의 장착이 OK가 되었다는 패킷을 받았면 클라이언트에서 해당 개체를 장착하는 루틴
@@ -396,7 +390,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				{
 					CTotalLoad load = GameObject.Find("SceneManager").GetComponent<CTotalLoad>();
 					string path = load.Get3DEquip(SharedObject2.GetInstance().selectItem3DPrefab);
-					SharedObject2.GetInstance().selectBodyPart = NmConstInformation.CosType.BodyPart.Rod;
+					SharedObject2.GetInstance().selectBodyPart = BodyPart.Rod;
 					SharedObject2.GetInstance().ins_actor = fishObj;
 					GameObject.Find("SceneManager").GetComponent<AssetBundleLoad>().SetCoroutineFuntion("Character", path);
 				}
@@ -454,10 +448,10 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			{
 				// Hair is the starting value, but the checks below cover every category that can
 				// reach this point.
-				NmConstInformation.CosType.BodyPart tmpType = NmConstInformation.CosType.BodyPart.Hair;
-				if (SharedObject2.GetInstance().SelectItemCtg == "5") tmpType = NmConstInformation.CosType.BodyPart.Hair; // Hair
-				else if (SharedObject2.GetInstance().SelectItemCtg == "6") tmpType = NmConstInformation.CosType.BodyPart.Upper; // Upper
-				else if (SharedObject2.GetInstance().SelectItemCtg == "7") tmpType = NmConstInformation.CosType.BodyPart.Pants; // Pants
+				BodyPart tmpType = BodyPart.Hair;
+				if (SharedObject2.GetInstance().SelectItemCtg == "5") tmpType = BodyPart.Hair; // Hair
+				else if (SharedObject2.GetInstance().SelectItemCtg == "6") tmpType = BodyPart.Upper; // Upper
+				else if (SharedObject2.GetInstance().SelectItemCtg == "7") tmpType = BodyPart.Pants; // Pants
 
 				// The model is swapped only when assets come from asset bundles; otherwise the
 				// costume change is not shown on the model.

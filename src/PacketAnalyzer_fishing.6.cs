@@ -3,10 +3,6 @@ using System.Net.Sockets;
 using UnityEngine;
 using System.Security.Cryptography;
 using LitJson;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
-using Prime31;
-using MiniJSON;
 
 public partial class PacketAnalyzer_fishing : MonoBehaviour {
 	/// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using JSONSharp;
 using JSONSharp.Collections;
 using JSONSharp.Values;
-using S_Packet;
 using UnityEngine;
 
 

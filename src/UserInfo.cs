@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSONForUnity;
 
 /// <summary>
 /// User ID and nickname, as held in SharedObject's user and friend lists.

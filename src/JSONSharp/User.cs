@@ -7,7 +7,6 @@ using JSONSharp;
 using JSONSharp.Values;
 using JSONSharp.Collections;
 using System.Reflection;
-using PlayerPrefs2;
 
 
 // 유저(계정) 정보를 가지고 있는 클래스
