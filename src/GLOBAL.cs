@@ -86,6 +86,9 @@ public class GLOBAL
 	public static string strCDNConfigFileName = "fh_config.json";
     public static string strABVersionFileName = "fh_version";
     public static string strLocalABPath = string.Empty;
+    public static string strStatusURL = "http://203.0.113.10";
+    public static string strTestStatusURL = "http://203.0.113.11";
+    public static string strCustomerServiceURL = "https://pay.example/customerService/";
 
     private static string m_strABExt = string.Empty;
     public static string m_strABURL = string.Empty;

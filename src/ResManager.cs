@@ -112,10 +112,10 @@ public class ResManager : UCBase
 	///////////////////////////////////////////////////////////////////////////////////////////////
 	public void CheckServerStatus(System.Net.DownloadStringCompletedEventHandler func)
 	{
-		string url = "http://203.0.113.10";
+		string url = GLOBAL.strStatusURL;
 		//테스트 리소스 서버 추가.
 		if( GLOBAL.enum_JoinServer == eJOINSERVER.TestServer)
-			url = "http://203.0.113.11";
+			url = GLOBAL.strTestStatusURL;
 
 		string versionNumber = GLOBAL.m_iAndroidClientVersion.GetVersionNumber();
 

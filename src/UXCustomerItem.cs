@@ -77,7 +77,7 @@ public class UXCustomerItem : MonoBehaviour {
 	/// </summary>
 	public WWW POST(eHTTP kind, Dictionary<string, string> post)
 	{
-		string url = "https://pay.example/customerService/";
+		string url = GLOBAL.strCustomerServiceURL;
 		switch (kind)
 		{
 		case eHTTP.customer:

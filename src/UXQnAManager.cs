@@ -94,7 +94,7 @@ public class UXQnAManager : MonoBehaviour
 	/// </summary>
 	public WWW POST(eHTTP kind, Dictionary<string, string> post) 
 	{
-		string url = "https://pay.example/customerService/";
+		string url = GLOBAL.strCustomerServiceURL;
 		switch (kind)
 		{
 		case eHTTP.getTypes:
