@@ -1,0 +1,178 @@
+// Stand-in for the Unity engine: Resources, TextAsset, AssetBundle (a zip archive) and WWW.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		byte[] data;
+		internal TextAsset(string name, byte[] data) { this.name = name; this.data = data; }
+		public byte[] bytes { get { return data; } }
+		public string text { get { return WWW.Decode(data); } }
+		public override string ToString() { return text; }
+	}
+
+	public static class Resources
+	{
+		/// <summary>The folder Resources.Load reads; by default data/Resources found above the working or program folder.</summary>
+		public static string Root = FindRoot();
+
+		static string FindRoot()
+		{
+			foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+				for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+				{
+					string p = Path.Combine(d.FullName, "data", "Resources");
+					if (Directory.Exists(p)) return p;
+				}
+			return Path.Combine(Directory.GetCurrentDirectory(), "data", "Resources");
+		}
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			string dir = Path.GetDirectoryName(Path.Combine(Root, path));
+			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) || !Directory.Exists(dir)) return null;
+			string file = Path.GetFileName(path);
+			foreach (string f in Directory.GetFiles(dir, file + ".*"))
+				if (Path.GetFileNameWithoutExtension(f) == file) return new TextAsset(file, File.ReadAllBytes(f));
+			return null;
+		}
+		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+		public static void UnloadUnusedAssets() { }
+	}
+
+	public class AssetBundle : Object
+	{
+		readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+
+		internal AssetBundle(byte[] zip)
+		{
+			using (ZipArchive a = new ZipArchive(new MemoryStream(zip), ZipArchiveMode.Read))
+				foreach (ZipArchiveEntry e in a.Entries)
+				{
+					if (e.FullName.EndsWith("/")) continue;
+					MemoryStream m = new MemoryStream();
+					using (Stream s = e.Open()) s.CopyTo(m);
+					entries[e.Name] = m.ToArray();
+					string bare = Path.GetFileNameWithoutExtension(e.Name);
+					if (!entries.ContainsKey(bare)) entries[bare] = entries[e.Name];
+				}
+		}
+
+		public bool Contains(string name) { return entries.ContainsKey(name); }
+		public Object Load(string name) { return Load(name, typeof(Object)); }
+		public Object Load(string name, Type type)
+		{
+			byte[] data;
+			if (!type.IsAssignableFrom(typeof(TextAsset)) || !entries.TryGetValue(name, out data)) return null;
+			return new TextAsset(name, data);
+		}
+		public void Unload(bool unloadAllLoadedObjects) { entries.Clear(); }
+	}
+
+	public class WWWForm
+	{
+		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
+		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
+		public byte[] data { get { return Encoding.UTF8.GetBytes(new FormUrlEncodedContent(fields).ReadAsStringAsync().Result); } }
+	}
+
+	public class WWW : IDisposable
+	{
+		static readonly HttpClient http = new HttpClient();
+		internal static readonly Dictionary<string, AssetBundle> cache = new Dictionary<string, AssetBundle>();
+
+		readonly Task<byte[]> task;
+		string err;
+		AssetBundle bundle;
+
+		public string url { get; private set; }
+
+		public WWW(string url) : this(url, (HttpContent)null) { }
+		public WWW(string url, WWWForm form) : this(url, new FormUrlEncodedContent(form.fields)) { }
+		WWW(string url, HttpContent post)
+		{
+			this.url = url;
+			if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase))
+			{
+				string path = Uri.UnescapeDataString(url.Substring(7));
+				while (path.StartsWith("//")) path = path.Substring(1);
+				if (path.Length > 2 && path[0] == '/' && path[2] == ':') path = path.Substring(1);
+				task = Task.Run(() => File.ReadAllBytes(path));
+			}
+			else task = Fetch(url, post);
+		}
+
+		async Task<byte[]> Fetch(string url, HttpContent post)
+		{
+			using (HttpResponseMessage r = post == null ? await http.GetAsync(url) : await http.PostAsync(url, post))
+			{
+				byte[] body = await r.Content.ReadAsByteArrayAsync();
+				if (!r.IsSuccessStatusCode) throw new HttpRequestException((int)r.StatusCode + " " + r.ReasonPhrase);
+				return body;
+			}
+		}
+
+		public static WWW LoadFromCacheOrDownload(string url, int version)
+		{
+			WWW w = new WWW(url);
+			AssetBundle b;
+			if (cache.TryGetValue(url + "#" + version, out b) && b != null) w.bundle = b;
+			w.cacheKey = url + "#" + version;
+			return w;
+		}
+		string cacheKey;
+
+		// Blocks until the transfer is over, so that a coroutine waiting on it resumes the same frame on every run.
+		internal bool WaitDone()
+		{
+			try { task.Wait(TimeSpan.FromSeconds(60)); } catch (AggregateException) { }
+			return true;
+		}
+
+		public bool isDone { get { return task.IsCompleted; } }
+		public float progress { get { return isDone ? 1f : 0f; } }
+		public byte[] bytes { get { return task.IsCompletedSuccessfully ? task.Result : new byte[0]; } }
+		public string text { get { return isDone ? Decode(bytes) : ""; } }
+		public string error
+		{
+			get
+			{
+				if (!isDone || task.IsCompletedSuccessfully) return null;
+				if (err == null) { Exception e = task.Exception.GetBaseException(); err = e.Message; }
+				return err;
+			}
+		}
+
+		public AssetBundle assetBundle
+		{
+			get
+			{
+				if (bundle == null && task.IsCompletedSuccessfully)
+				{
+					try { bundle = new AssetBundle(task.Result); }
+					catch (InvalidDataException) { Debug.LogError("The AssetBundle '" + url + "' can't be loaded"); return null; }
+					bundle.name = url;
+					if (cacheKey != null) cache[cacheKey] = bundle;
+				}
+				return bundle;
+			}
+		}
+
+		public void Dispose() { }
+
+		internal static string Decode(byte[] data)
+		{
+			int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
+			return Encoding.UTF8.GetString(data, skip, data.Length - skip);
+		}
+	}
+}
