@@ -27,7 +27,7 @@ public class AssetBundleManager
 
 	/// <summary>
 	/// Coroutine: loads the bundle from the cache or the server, showing the progress on slider
-	/// (may be null). Errors are logged and leave no bundle.
+	/// when it is done (slider may be null). Errors are logged and leave no bundle.
 	/// </summary>
 	public static IEnumerator downloadAssetBundle(string url, int version, UISlider slider)
 	{
@@ -36,12 +36,7 @@ public class AssetBundleManager
 			yield break;
 
 		WWW www = WWW.LoadFromCacheOrDownload(url, version);
-		while (!www.isDone)
-		{
-			if (slider != null)
-				slider.sliderValue = www.progress;
-			yield return null;
-		}
+		yield return www;
 
 		if (www.error != null)
 		{
@@ -50,7 +45,7 @@ public class AssetBundleManager
 		}
 
 		if (slider != null)
-			slider.sliderValue = 1f;
+			slider.sliderValue = www.progress;
 		dictAssetBundleRefs[key] = www.assetBundle;
 	}
 }
