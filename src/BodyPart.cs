@@ -1,3 +1,8 @@
+global using BodyPart = NmConstInformation.CosType.BodyPart;
+
+// 의상 부위: NmConstInformation.CosType.BodyPart 와 BodyPart 는 같은 enum 이다.
+namespace NmConstInformation {
+public class CosType {
 public enum BodyPart
 {
 	/// <summary>
@@ -7,4 +12,6 @@ public enum BodyPart
 	Hair,
 	Upper,
 	Pants,
+}
+}
 }

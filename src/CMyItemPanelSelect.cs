@@ -1,0 +1,26 @@
+using UnityEngine;
+
+// 내 정보 아이템 칸을 누르면 그 아이템의 상세 정보를 요청한다 (ClickMyEquipItemDetail 과 같은 방식)
+public class CMyItemPanelSelect : MonoBehaviour
+{
+	void OnClick()
+	{
+		CPrefabInfo info = GetComponent<CPrefabInfo>();
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		// 종류가 없으면 시리얼이 있는 것을 장비로 본다
+		bool equip = info.m_ItemType == 1 || (info.m_ItemType == 0 && !string.IsNullOrEmpty(info.mSeq));
+
+		SharedObject2.GetInstance().m_SelectMyITemID = info.mID;
+		if (equip)
+		{
+			SharedObject2.GetInstance().m_SelectMyItemType = 1; // 장비
+			SharedObject2.GetInstance().SelectItemSeq = info.mSeq;
+			packetSender.SendMyItemDetailInfo(info.mSeq, eScene.SCENE_MYITEM_INFO, "");
+		}
+		else
+		{
+			SharedObject2.GetInstance().m_SelectMyItemType = 2; // 소모품
+			packetSender.SendMySupplyItemDetailInfo(info.mID, eScene.SCENE_MYITEM_INFO);
+		}
+	}
+}
