@@ -1,0 +1,21 @@
+using UnityEngine;
+
+// 어항 상점 한 칸의 구매 버튼: 구매 확인 팝업을 열고 확인 버튼(ClickAquaBuyBtn)에 어항을 넘긴다
+public class AquariumBuyBtn : MonoBehaviour
+{
+	public string m_AquariumID;
+	public string m_AquaName;
+	public string m_BuyType;		// 구매 재화
+	public string m_Price;
+	public GameObject m_BuyPopUp;
+
+	void OnClick()
+	{
+		m_BuyPopUp.SetActive(true);
+		Transform panel = m_BuyPopUp.transform.FindChild("Panel_BuyAqua");
+		if (panel != null)
+			panel.gameObject.SetActive(true);
+		foreach (ClickAquaBuyBtn btn in m_BuyPopUp.GetComponentsInChildren<ClickAquaBuyBtn>())
+			btn.m_AquaSeqNum = m_AquariumID;
+	}
+}
