@@ -167,6 +167,9 @@ namespace UnityEngine
 			}
 		}
 
+		// Images are art: a blank placeholder of the right kind.
+		public Texture2D texture { get { return isDone ? new Texture2D(8, 8) { name = url } : null; } }
+
 		public void Dispose() { }
 
 		internal static string Decode(byte[] data)

@@ -49,7 +49,14 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
-	public class RenderTexture : Texture { }
+	public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, RGB565 = 4 }
+	public class RenderTexture : Texture
+	{
+		public int depth;
+		public RenderTextureFormat format;
+		public RenderTexture(int width, int height, int depth, RenderTextureFormat format) { this.width = width; this.height = height; this.depth = depth; this.format = format; }
+	}
+	public class Mesh : Object { }
 
 	public class Shader : Object
 	{
@@ -70,6 +77,7 @@ namespace UnityEngine
 		Material mat;
 		public bool enabled = true;
 		public Material sharedMaterial;
+		public Material[] materials = new Material[0];
 		public Material material
 		{
 			get { if (mat == null && sharedMaterial != null) mat = new Material(sharedMaterial); return mat ?? (mat = new Material((Shader)null)); }
@@ -77,12 +85,16 @@ namespace UnityEngine
 		}
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Renderer
+	{
+		public Transform[] bones = new Transform[0];
+		public Mesh sharedMesh;
+	}
 
 	public class Light : Behaviour
 	{
 		public Color color = Color.white;
-		public float intensity = 1f;
+		public float intensity = 1f, range = 10f;
 	}
 
 	public class AudioClip : Object
@@ -124,8 +136,11 @@ namespace UnityEngine
 		public float length { get { return clip != null ? clip.length : 0f; } }
 	}
 
+	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
+
 	public class Animation : Behaviour, IEnumerable
 	{
+		public AnimationCullingType cullingType;
 		readonly List<AnimationState> states = new List<AnimationState>();
 		public AnimationClip clip;
 		public bool playAutomatically = true;

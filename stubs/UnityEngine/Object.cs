@@ -38,6 +38,8 @@ namespace UnityEngine
 			obj.OnDestroyed();
 		}
 		internal virtual void OnDestroyed() { destroyed = true; }
+		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
+		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -327,6 +329,8 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
 	}
+
+	public class ScriptableObject : Object { }
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
