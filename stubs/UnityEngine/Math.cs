@@ -263,6 +263,15 @@ namespace UnityEngine
 		public bool Contains(Vector3 p) { return p.x >= x && p.x < xMax && p.y >= y && p.y < yMax; }
 	}
 
+	public struct Bounds
+	{
+		public Vector3 center, extents;
+		public Vector3 size { get { return extents * 2f; } }
+		public Vector3 min { get { return center - extents; } }
+		public Vector3 max { get { return center + extents; } }
+		public void SetMinMax(Vector3 min, Vector3 max) { extents = (max - min) * 0.5f; center = min + extents; }
+	}
+
 	public struct Ray
 	{
 		public Vector3 origin, direction;
