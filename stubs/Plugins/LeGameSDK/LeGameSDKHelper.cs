@@ -1,4 +1,4 @@
-// Stand-in for the LeGame sign-in, friends, invite and payment SDK: it answers each call by message to "ComeBackObj", as the SDK does; a test account signs in and nothing is paid.
+// Stand-in for the LeGame sign-in, friends, invite and payment SDK: it answers each call by message to "ComeBackObj", as the SDK does; a test account signs in, and a purchase stays unpaid unless a test calls TestOnlySetChargePaid.
 using UnityEngine;
 
 public class LeGameSDKHelper
@@ -31,14 +31,7 @@ public class LeGameSDKHelper
 
 	public SDKUser User = new SDKUser();
 
-	string appId;
-	string language;
-
-	public void Init(string appId, string language)
-	{
-		this.appId = appId;
-		this.language = language;
-	}
+	public void Init(string appId, string language) {}
 
 	public void LoginUI()
 	{
@@ -84,10 +77,25 @@ public class LeGameSDKHelper
 		testOnlyChargePaid = paid;
 	}
 
+	// The SDK answers later, as its own screens and the store do: on the next frame, by message to "ComeBackObj".
 	static void Send(string method, string message)
 	{
 		GameObject obj = GameObject.Find("ComeBackObj");
-		if (obj != null)
-			obj.SendMessage(method, message);
+		if (obj == null) return;
+		Answer answer = obj.AddComponent<Answer>();
+		answer.method = method;
+		answer.message = message;
+	}
+
+	class Answer : MonoBehaviour
+	{
+		internal string method;
+		internal string message;
+
+		void Update()
+		{
+			Destroy(this);
+			gameObject.SendMessage(method, message);
+		}
 	}
 }
