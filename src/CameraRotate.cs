@@ -118,7 +118,7 @@ public class CameraRotate : MonoBehaviour
 		// Dragging works only while in the casting state.
 		switch (eIngameState)
 		{
-		case eIngameState.GAME_STATE_CASTING:
+		case eIngameState.eIngameState_Casting:
 			if (!this.m_bPicked)
 			{
 				if (Input.GetMouseButton(0))

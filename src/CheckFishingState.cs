@@ -12,7 +12,7 @@ public class CheckFishingState : MonoBehaviour
 		m_CurrFishingState = value;
 
 		// 낚시 시작 할 때 (미끼 넣을 때) 이 미끼, 이 수량 기억
-		if( value == FishingStateValue.FISHING_NONE )
+		if( value == FishingStateValue.FISHING_READY )
 		{	
 			SharedObject2.GetInstance().SavedBaitID = FishingSupplyInfo.m_BaitID;
 			SharedObject2.GetInstance().SavedBaitQty = FishingSupplyInfo.m_BaitQty;

@@ -373,7 +373,7 @@ public partial class Ingame : MonoBehaviour
 		///
 		if (SharedObject2.GetInstance().currentAuto == false)
 		{
-			if (cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Wait)
+			if (cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Ready)
 			{
 				// In manual mode the casting button is shown once per wait state; castingbarshow
 				// prevents repeated activation, and open popups postpone it.
@@ -395,7 +395,7 @@ public partial class Ingame : MonoBehaviour
 		}
 		else
 		{
-			if (SharedObject2.GetInstance().currentAuto && cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Wait)
+			if (SharedObject2.GetInstance().currentAuto && cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Ready)
 			{
 				m_UIIngame.m_CastingBtn.SetActive(false);
 			}

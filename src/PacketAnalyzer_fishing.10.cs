@@ -301,7 +301,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
         {
             SharedObject2.GetInstance().AddToAquaFailFish = string.Empty;
 
-            if (SharedObject2.GetInstance().status_SellFish == eSellFish.InGame)
+            if (SharedObject2.GetInstance().status_SellFish == eSellFish.Ingame)
             {
                 GameObject.Find("Ingame").GetComponent<Ingame>().FishingReady(false);
             }
