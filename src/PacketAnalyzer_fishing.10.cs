@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using LitJson;
 using System;
 
-using GlobalDefine;
 
 public partial class PacketAnalyzer_fishing : MonoBehaviour
 {
@@ -301,7 +300,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
         {
             SharedObject2.GetInstance().AddToAquaFailFish = string.Empty;
 
-            if (SharedObject2.GetInstance().status_SellFish == eSellFish.InGame)
+            if (SharedObject2.GetInstance().status_SellFish == eSellFish.Ingame)
             {
                 GameObject.Find("Ingame").GetComponent<Ingame>().FishingReady(false);
             }
