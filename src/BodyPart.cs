@@ -1,8 +1,3 @@
-global using BodyPart = NmConstInformation.CosType.BodyPart;
-
-// 의상 부위: NmConstInformation.CosType.BodyPart 와 BodyPart 는 같은 enum 이다.
-namespace NmConstInformation {
-public class CosType {
 public enum BodyPart
 {
 	/// <summary>
@@ -12,6 +7,4 @@ public enum BodyPart
 	Hair,
 	Upper,
 	Pants,
-}
-}
 }

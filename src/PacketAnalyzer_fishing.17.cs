@@ -376,7 +376,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
         SkillEnchantPrice.m_CurEnchantCouponCnt = skillEnchantInfo.cost.user_ench.ToString();
 
         // MyInfoManager has to exist when this reply arrives, or the lookup throws.
-        cSkillEquip skillInfo = GameObject.Find("MyInfoManager").GetComponent<cSkillEquip>();
+        cMyRoomPanel skillInfo = GameObject.Find("MyInfoManager").GetComponent<cMyRoomPanel>();
 
         skillInfo.SetSkillInfo();
 
