@@ -46,7 +46,6 @@ public class UITable : MonoBehaviour
 	public int columns = 0;
 	public Vector2 padding = Vector2.zero;
 	public bool sorted = false;
-	public bool repositionNow = false;
 
 	List<Transform> mChildren = new List<Transform>();
 
@@ -74,15 +73,6 @@ public class UITable : MonoBehaviour
 
 	void Start() { Reposition(); }
 
-	void Update()
-	{
-		if (repositionNow)
-		{
-			repositionNow = false;
-			Reposition();
-		}
-	}
-
 	// Each child's widgets' top-left goes to its cell's corner; a row is as tall as its tallest child, columns to a row (0: one row).
 	public void Reposition()
 	{
@@ -91,7 +81,9 @@ public class UITable : MonoBehaviour
 		foreach (Transform t in children)
 		{
 			Vector3 min, max;
-			NGUIMath.RelativeWidgetBounds(t, t, out min, out max);
+			NGUIMath.RelativeWidgetBounds(transform, t, out min, out max);
+			min -= t.localPosition;
+			max -= t.localPosition;
 			t.localPosition = new Vector3(x + padding.x - min.x, -y - padding.y - max.y, t.localPosition.z);
 			x += max.x - min.x + padding.x * 2f;
 			rowHeight = Mathf.Max(rowHeight, max.y - min.y + padding.y * 2f);
