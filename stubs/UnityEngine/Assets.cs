@@ -35,13 +35,18 @@ namespace UnityEngine
 		}
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		// Names match without regard to case, as in the engine.
 		public static Object Load(string path, Type systemTypeInstance)
 		{
-			string dir = Path.GetDirectoryName(Path.Combine(Root, path));
-			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) || !Directory.Exists(dir)) return null;
-			string file = Path.GetFileName(path);
-			foreach (string f in Directory.GetFiles(dir, file + ".*"))
-				if (Path.GetFileNameWithoutExtension(f) == file) return new TextAsset(file, File.ReadAllBytes(f));
+			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) || !Directory.Exists(Root)) return null;
+			string[] parts = path.Replace('\\', '/').Split('/');
+			string dir = Root;
+			for (int i = 0; i < parts.Length - 1 && dir != null; i++)
+				dir = Array.Find(Directory.GetDirectories(dir), d => string.Equals(Path.GetFileName(d), parts[i], StringComparison.OrdinalIgnoreCase));
+			if (dir == null) return null;
+			string file = parts[parts.Length - 1];
+			foreach (string f in Directory.GetFiles(dir))
+				if (string.Equals(Path.GetFileNameWithoutExtension(f), file, StringComparison.OrdinalIgnoreCase)) return new TextAsset(file, File.ReadAllBytes(f));
 			return null;
 		}
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -121,12 +126,16 @@ namespace UnityEngine
 			}
 		}
 
+		WWW(AssetBundle cached, string url) { this.url = url; bundle = cached; task = Task.FromResult(new byte[0]); }
+
+		// A bundle already fetched for this url and version comes from the cache, without a download.
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
-			WWW w = new WWW(url);
+			string key = url + "#" + version;
 			AssetBundle b;
-			if (cache.TryGetValue(url + "#" + version, out b) && b != null) w.bundle = b;
-			w.cacheKey = url + "#" + version;
+			if (cache.TryGetValue(key, out b) && b != null) return new WWW(b, url);
+			WWW w = new WWW(url);
+			w.cacheKey = key;
 			return w;
 		}
 		string cacheKey;

@@ -33,6 +33,7 @@ namespace UnityEngine
 			object r;
 			try { r = m.Invoke(this, ps.Length == 0 ? null : new object[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) }); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return true; }
+			catch (ArgumentException e) { Debug.LogError(GetType().Name + "." + name + ": " + e.Message); return true; }
 			if (r is IEnumerator) StartCoroutine((IEnumerator)r);
 			return true;
 		}

@@ -339,8 +339,8 @@ namespace UnityEngine
 		internal GameObject go;
 
 		public GameObject gameObject { get { return go; } }
-		public Transform transform { get { return go.transform; } }
-		public override string name { get { return go.name; } set { go.name = value; } }
+		public Transform transform { get { return go != null ? go.transform : null; } }
+		public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public bool CompareTag(string tag) { return go.tag == tag; }
 
