@@ -49,19 +49,15 @@ public class UIDraggablePanel : MonoBehaviour
 
 	public UIPanel panel { get { return GetComponent<UIPanel>(); } }
 
-	// Corners of a box; UnityEngine's Bounds is not in the engine stand-in, and callers read only these.
-	public struct Bounds
-	{
-		public Vector3 min, max;
-	}
-
 	// The widgets under the panel, in the panel's space.
 	public Bounds bounds
 	{
 		get
 		{
-			Bounds b;
-			NGUIMath.RelativeWidgetBounds(transform, transform, out b.min, out b.max);
+			Vector3 min, max;
+			NGUIMath.RelativeWidgetBounds(transform, transform, out min, out max);
+			Bounds b = new Bounds();
+			b.SetMinMax(min, max);
 			return b;
 		}
 	}
