@@ -1,9 +1,9 @@
 using System.Xml.Serialization;
 
 /// <summary>
-/// CollectionStatu
+/// CollectionStatus (a "CollectionStatu" element in the XML reply)
 /// </summary>
-public class CollectionStatu
+public class CollectionStatus
 {
 	
 	[XmlElement(ElementName = "fish_id")] 

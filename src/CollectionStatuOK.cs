@@ -17,6 +17,6 @@ public class CollectionStatuOK
 	/// the final "s".
 	/// </summary>
 	[XmlArray("collection_status")]
-	[XmlArrayItem("CollectionStatu", typeof(CollectionStatu))]
-	public System.Collections.Generic.List<CollectionStatu> collection_status{get; set;}
+	[XmlArrayItem("CollectionStatu", typeof(CollectionStatus))]
+	public System.Collections.Generic.List<CollectionStatus> collection_status{get; set;}
 }
