@@ -38,6 +38,8 @@ namespace UnityEngine
 			obj.OnDestroyed();
 		}
 		internal virtual void OnDestroyed() { destroyed = true; }
+		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
+		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -328,6 +330,8 @@ namespace UnityEngine
 		public Light light { get { return GetComponent<Light>(); } }
 	}
 
+	public class ScriptableObject : Object { }
+
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Component : Object
@@ -335,8 +339,8 @@ namespace UnityEngine
 		internal GameObject go;
 
 		public GameObject gameObject { get { return go; } }
-		public Transform transform { get { return go.transform; } }
-		public override string name { get { return go.name; } set { go.name = value; } }
+		public Transform transform { get { return go != null ? go.transform : null; } }
+		public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public bool CompareTag(string tag) { return go.tag == tag; }
 
