@@ -424,14 +424,14 @@ public class AssetBundleLoad : MonoBehaviour
 					// aquarium check resets this back to 1 when a batch finishes.
 					m_FishAddIndex++;
 			
-					bool bIsAdded = aquaMgr.SetAquaFishByAssetBundle(fishInstance, m_FishAddIndex, m_AquaFishSeq, m_AquaFishHeight, m_AquaFishName, m_AquaPatten);
+					aquaMgr.SetAquaFishByAssetBundle(fishInstance, m_FishAddIndex, m_AquaFishSeq, m_AquaFishHeight, m_AquaFishName, m_AquaPatten);
 				}
 				else
 				{
 					FriendAquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<FriendAquariumManager>();
 					m_FishAddIndex++;
 			
-					bool bIsAdded = aquaMgr.SetAquaFishByAssetBundle(fishInstance, m_FishAddIndex, m_AquaFishSeq, m_AquaFishHeight, m_AquaFishName, m_AquaPatten);
+					aquaMgr.SetAquaFishByAssetBundle(fishInstance, m_FishAddIndex, m_AquaFishSeq, m_AquaFishHeight, m_AquaFishName, m_AquaPatten);
 				}
 			}
 			// 아쿠아리움 물고기도감 물고기 활성화

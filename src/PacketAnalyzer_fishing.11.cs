@@ -181,7 +181,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 	{
 		UnityEngine.Debug.Log("DEV ***RecvItemEquipOK( string newpacket ).SharedObject2.GetInstance().SendScene:" + SharedObject2.GetInstance().SendScene);
 		PacketSender t_ps = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
-		GameObject.Find("LoopSoundManager").GetComponent<SoundScript>().ManagedPlaySound(44);
+		GameObject.Find("LoopSoundManager").GetComponent<SoundScript>().ManagedPlaySound(44, false);
 		// Everything below, including the quest check and the stat request, is skipped in the
 		// tutorial scene.
 		if (SharedObject2.GetInstance().SendScene == eScene.SCENE_TUTORIAL) return;
@@ -349,7 +349,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		}
 
 		PacketSender t_ps = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
-		if (unEquip == false) GameObject.Find("LoopSoundManager").GetComponent<SoundScript>().ManagedPlaySound(44);
+		if (unEquip == false) GameObject.Find("LoopSoundManager").GetComponent<SoundScript>().ManagedPlaySound(44, false);
 		if (SharedObject2.GetInstance().SendScene == eScene.SCENE_MY_ROOM_INFO)
 		{
 			t_ps.SendMyEquipSupplyInfo(eScene.SCENE_MY_ROOM_INFO);
@@ -392,7 +392,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 					string path = load.Get3DEquip(SharedObject2.GetInstance().selectItem3DPrefab);
 					SharedObject2.GetInstance().selectBodyPart = BodyPart.Rod;
 					SharedObject2.GetInstance().ins_actor = fishObj;
-					GameObject.Find("SceneManager").GetComponent<AssetBundleLoad>().SetCoroutineFuntion("Character", path);
+					GameObject.Find("SceneManager").GetComponent<AssetBundleLoad>().SetCoroutineFuntion("Character", path, -1, 0);
 				}
 			}
 			else if (SharedObject2.GetInstance().SelectItemCtg == "3")
@@ -461,7 +461,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 					string path = load.Get3DCostume(SharedObject2.GetInstance().selectItem3DPrefab);
 					SharedObject2.GetInstance().selectBodyPart = tmpType;
 					SharedObject2.GetInstance().ins_actor = fishObj;
-					GameObject.Find("SceneManager").GetComponent<AssetBundleLoad>().SetCoroutineFuntion("Character", path);
+					GameObject.Find("SceneManager").GetComponent<AssetBundleLoad>().SetCoroutineFuntion("Character", path, -1, 0);
 				}
 			}
 			// gbaitUnWear ( SharedObject2.GetInstance().SelectItemCtg == "3" ) 거친 다음, 나와야함. 프로시져에서 처리완료

@@ -458,8 +458,8 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				if (SharedObject2.GetInstance().currAquaEvent == AquaEvent.SellFish || SharedObject2.GetInstance().currAquaEvent == AquaEvent.FishMove)
 				{
 					//물고기부분만 갱신
-					int iGridCount = aquaCom.FishGrid.transform.childCount;
-					for (int i = 0; i < iGridCount; i++)
+					int iFishGridCount = aquaCom.FishGrid.transform.childCount;
+					for (int i = 0; i < iFishGridCount; i++)
 					{
 						Transform tChild = aquaCom.FishGrid.transform.GetChild(i);
 						if (SharedObject2.GetInstance().curFishSeq == tChild.gameObject.GetComponent<aquafishcom>().seq.ToString())
