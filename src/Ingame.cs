@@ -1,7 +1,126 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public partial class Ingame : MonoBehaviour
 {
+	// Scene objects, set in the scene.
+	public GameObject UIRoot;
+	public GameObject TopUI;
+	public GameObject ResultUI;
+	public GameObject fishtabbox;
+	public GameObject waterObj;
+	public GameObject _321;
+	public GameObject CatchBtn;
+	public GameObject RepairPopup;
+	public GameObject eventBtn;
+	public GameObject SkillTouchUI;
+	public GameObject SkillEffectUp;
+	public GameObject SkillEffectUpTxt;
+	public GameObject SkillEffectSide;
+	public GameObject SkillEffectSideTxt;
+	public GameObject SkillEffectDown;
+	public GameObject SkillEffectDownTxt;
+	public GameObject FishFeel_angry;
+	public GameObject FishFeel_dead;
+	public GameObject FishFeel_heal;
+	public GameObject FishFeel_nomal;
+	public GameObject FishFeel_rage;
+	public GameObject gbait_effect;
+	public GameObject m_A2020_3_Gbait_1;
+	public GameObject m_A2030_3_Gbait_2;
+	public GameObject m_A2040_3_Gbait_3;
+	public GameObject m_A2050_3_Gbait_4;
+	public GameObject m_A2060_3_Gbait_5;
+	public GameObject man_paddle;
+	public GameObject woman_paddle;
+	public GameObject m_DamageEffectParent;
+	public GameObject m_DamageEffectParent_Perfect;
+	public GameObject m_FishLandingX;
+	public GameObject m_TrashLandingX;
+	public GameObject m_LandingCamera;
+	public GameObject m_LandingFishDummy;
+	public GameObject m_MainCamera;
+	public GameObject m_MyChar;
+	public GameObject m_PanelCatch;
+	public GameObject m_RaidAlarmObj;
+	public GameObject m_Reel_BG;
+	public GameObject m_TimeLimitObj;
+	public stCatchUI m_UICatch;
+	public stSkillUI m_UISkill;
+	public stCastingObject m_CastingObject;
+	GameObject Camera_TutorialTextBox;
+
+	List<DamageEffect> m_DamageEffectList = new List<DamageEffect>();
+	List<DamageEffect_Perfect> m_DamageEffectList_Perfect = new List<DamageEffect_Perfect>();
+
+	const float AUTOBUTTON_CHECK_TIME = 1.0f;
+	const float DELAY_WATER_ACTIVATE = 1.0f;
+
+	public bool AutoFishingRestart;
+	public float AutoFishingRestartTime;
+	public bool IsCharacterIdleTouch;
+	public bool OpeningAni;
+	float OpeningAniStartTime;
+	float OpeningAniTime;
+	public bool m_CastingWaitTimeFlage;
+	float m_CastingWaitTime;
+	public bool m_bStartLanding;
+	float m_fStartLanding;
+	float m_LandingTime;
+	bool m_bStartCasting;
+	float m_fStartCasting;
+	bool m_SceneLoadDone;
+	float m_LoadingTime;
+	float m_LoadingStaticTime;
+	float m_WaitTime;
+	float m_NextQuestShowTime;
+	bool m_IngameUIResetFlage;
+	bool m_FishTypeTutorialFlage;
+	bool m_bDir;
+	bool castingbarshow;
+	bool waitresetcharpos;
+	float waterActvateCnt;
+	float autoBtnCheckCnt;
+
+	// 3-2-1 countdown of a retry.
+	bool b321;
+	float f321Time;
+	float f321Time2;
+	int i321Count;
+
+	// Catch grade: -1 is a failed catch.
+	int Per = -1;
+
+	bool bUpSkillEffect;
+	bool bSideSkillEffect;
+	bool bDownSkillEffect;
+	float fUpSkillEffectTime;
+	float fSideSkillEffectTime;
+	float fDownSkillEffectTime;
+	float fStartUpSkillEffectTime;
+	float fStartSideSkillEffectTime;
+	float fStartDownSkillEffectTime;
+
+	bool bFightingFail;
+	float fStartFightingFailTime;
+	float fFightingFailTimeLength;
+	bool bTensionWarning;
+	bool m_TensionHigh;
+	bool m_TensionLow;
+	bool m_Tension0_40;
+	bool m_Tension41_70;
+	bool m_Tension71_85;
+	bool m_Tension86_100;
+	int m_iTensionAniDir;
+	bool m_FishStateHide;
+	bool m_FishStateRage;
+
+	// Fight time limit.
+	bool limit_warning;
+	float limit_starttime;
+	float limit_time;
+	float m_MaxLimitTime;
+
 	/// <summary>
 	/// startFlage chooses whether the opening camera animation plays; every other reset step runs
 	/// either way.
@@ -295,5 +414,69 @@ public partial class Ingame : MonoBehaviour
 				SharedObject2.GetInstance().g_NextQuestShowFlage = false;
 			}
 		}
+	}
+
+	/// <summary>
+	/// 내방 이동관련 튜토리얼 체크: for tutorial steps 4 to 7 the tutorial item is asked for, and
+	/// its reply starts the tutorial in place of the next quest popup (true).
+	/// </summary>
+	bool SetMyRoomTutorial()
+	{
+		string index = SharedObject2.GetInstance().g_CurTutorialIndex;
+		if(index != "4" && index != "5" && index != "6" && index != "7")
+			return false;
+
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		packetSender.SendTutorialItemCreate(index);
+		return true;
+	}
+
+	/// <summary>
+	/// The tutorial item is there: its rules apply and the tutorial popup is offered; its
+	/// ClickTutorialRe buttons start step index or skip it.
+	/// </summary>
+	public void StartTutorial(string index)
+	{
+		SharedObject2.GetInstance().g_ItemTutorial = true;
+		GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/Panel_TutorialYN").gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// Step index is done: the tutorial item rules end and the guides are hidden.
+	/// </summary>
+	public void StopTutorial(string index)
+	{
+		SharedObject2.GetInstance().g_ItemTutorial = false;
+		if(SharedObject2.GetInstance().g_CurTutorialIndex == index)
+			SharedObject2.GetInstance().g_CurTutorialIndex = "0";
+		GameObject.Find("Tutorial").transform.FindChild("Camera").gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// After a failed landing fishing starts again in place, as after a release.
+	/// </summary>
+	public void ReTryFising()
+	{
+		FishingReady(false);
+		transform.FindChild("LandingX").gameObject.SetActive(false);
+
+		SharedObject2.GetInstance().g_CheckFishingState = GameObject.Find("SceneManager").GetComponent<CheckFishingState>();
+		SharedObject2.GetInstance().g_CheckFishingState.SetCurrFishingState(FishingStateValue.FISHING_READY);
+	}
+
+	/// <summary>
+	/// Puts the auto-fishing panel in its "on" state with the saved bait count; skipped when the
+	/// panel is not in the scene.
+	/// </summary>
+	public void ResetAutoFishingUI()
+	{
+		GameObject goAutoBtn = GameObject.Find("Panel_Autofishing_Ingame");
+		if(goAutoBtn == null)
+			return;
+
+		goAutoBtn.transform.Find("Button_off").gameObject.SetActive(true);
+		goAutoBtn.transform.Find("Button_on").gameObject.SetActive(false);
+		goAutoBtn.transform.Find("Panel_TopText").gameObject.SetActive(true);
+		goAutoBtn.transform.Find("Panel_TopText/QTY").GetComponent<UILabel>().text = SharedObject2.GetInstance().SavedBaitQty;
 	}
 }
