@@ -9,12 +9,7 @@ public class StartTests
 	public void SelectorRunsTheStartupChecksAndAsksForTheLogoScene()
 	{
 		Game.Reset();
-		new GameObject("UnityCom").AddComponent<AndroidComBase>();
-		GameObject selector = new GameObject("Selector");
-		ResolutionSelector rs = selector.AddComponent<ResolutionSelector>();
-		rs.AssetBundlePath = eABPATH.local;
-		rs.strLocalAbPath = Game.Servers.CdnUrl;
-		selector.AddComponent<ResManager>();
+		Game.Selector();
 
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Count > 0));
 
@@ -23,5 +18,6 @@ public class StartTests
 		Assert.Equal(Game.Servers.GamePort, GLOBAL.ServerInfo.TestServerPort);
 		Assert.NotNull(AssetBundleManager.getAssetBundle(GLOBAL.Get_ABUrl(eABRES.Doc), GLOBAL.Get_ABVer(eABRES.Doc)));
 		Assert.True(GLOBAL.isWifiPopup); // no fh_version on a new phone
+		Assert.Equal(720, SharedObject2.GetInstance().m_OriPhoneWidth); // Resolution_Trans maps 1080x1920 to 720x1280
 	}
 }
