@@ -505,6 +505,10 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			cReel2 cReel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_1").FindChild("Reel_BG").gameObject.GetComponent<cReel2>();
 				
 			cReel.SetStartTension(SharedObject2.GetInstance().m_PlayerCurTension);	
+
+			Ingame ingame = (Ingame) GameObject.Find("Ingame").GetComponent("Ingame");
+			ingame.SetCastingEffect();
+			ingame.SetStartTension();
 		}
 		else
 		{
@@ -514,12 +518,6 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			SharedObject2.GetInstance().NextScene = "Scene_Ingame";
 			SceneManager.GetInstance().MoveLoadingScene( true );
 		}
-		
-		// Runs on both paths, so an "Ingame" object must exist even when a scene load was just
-		// requested.
-		Ingame ingame = (Ingame) GameObject.Find("Ingame").GetComponent("Ingame");
-		ingame.SetCastingEffect();
-		ingame.SetStartTension();
 		
 		Debug.Log ("RecvEnterCastingOK() END");
 	}
