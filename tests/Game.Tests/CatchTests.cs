@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -32,6 +33,9 @@ static class CatchScene
 	/// <summary>Game.Scene() with the back key, the language table, the scene change's objects, no request or reply left over.</summary>
 	public static GameObject Scene()
 	{
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		NetworkManager.GetInstance().m_SocketList.Clear();
 		GameObject sm = Game.Scene();
 		sm.AddComponent<BackBtnPress>();
 		sm.AddComponent<CConvertKorean>();
@@ -43,9 +47,14 @@ static class CatchScene
 		fake.Tips = Obj("WaitLoading/Tips");
 		Obj("WaitLoading/Tips/Loading_Tip_1");
 		fake.RandomCount = 2;
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Clear();
-		NetworkManager.GetInstance().m_SocketList.Clear();
+		SoundScript sound = GameObject.Find("LoopSoundManager").GetComponent<SoundScript>();
+		foreach (FieldInfo f in typeof(SoundScript).GetFields())
+			if (f.FieldType == typeof(GameObject))
+			{
+				GameObject source = new GameObject(f.Name);
+				source.AddComponent<AudioSource>();
+				f.SetValue(sound, source);
+			}
 		EngineLoop.RunFrame();
 		return sm;
 	}
@@ -94,5 +103,61 @@ public class CatchTests
 		Assert.Equal("1", SharedObject2.GetInstance().curFishID);
 		Assert.True(SharedObject2.GetInstance().g_IsNibbleFising);
 		Assert.Empty(NetworkManager.GetInstance().m_PacketList); // the reply was handled to its end
+	}
+
+	// Job 11: resolve the catch, keeping the fish. The result screen's aquarium button sends the landed fish to the
+	// aquarium; the reply marks the aquarium badge, readies fishing again and reports the daily quest it completes.
+	[Fact]
+	public void AquariumButtonKeepsTheFishAndReportsTheQuest()
+	{
+		CatchScene.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_IsTutorial = false;
+		so.curFishSeq = "5001";
+		QuestInfos.EnableQuestlist.Clear();
+		QuestInfos.EnableSubQuestlist.Clear();
+		QuestInfos.EnableSubQuestlist.Add(new SubQuestInfo { quest_id = "101", comp_type = "14", comp_cond = "NULL", success = "N", region_stage = "1_1" });
+		ResultInvoke button = CatchScene.Obj("Ingame_UI/Result/Button_Aqua").AddComponent<ResultInvoke>();
+		button.trigger = ResultInvoke.Trigger.OnClickedAquariumBtn;
+
+		button.SendMessage("OnClick");
+
+		Assert.Contains("\"fishing_seq\":\"5001\"", CatchScene.Pending("add_to_aquarium"));
+		Assert.True(Game.RunUntil(() => so.g_AddAqua));
+		Assert.True(GameObject.Find("SceneManager").GetComponent<CheckFishingState>().CheckFishingStageByStateValue(FishingStateValue.FISHING_READY));
+		Assert.Contains("\"quest_seq\":\"101\"", CatchScene.Pending("quest_exec"));
+		QuestInfos.EnableSubQuestlist.Clear();
+	}
+
+	// The sell reply after a full aquarium: selling a fish in the aquarium makes room, so the fish that did not fit
+	// goes in and the aquarium is listed again; elsewhere the failed fish is forgotten.
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void SellReplyMovesTheFishThatDidNotFitOnlyWhenSoldInTheAquarium(bool soldInAquarium)
+	{
+		CatchScene.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_IsTutorial = false;
+		so.status_SellFish = eSellFish.Aqua;
+		so.AddToAquaFail = true;
+		so.AddToAquaFailFish = "5001";
+		so.AuariumInSell = soldInAquarium;
+		so.m_SellCost = "20";
+		GameObject full = CatchScene.Obj("Aquarium_Popup/Camera/Anchor/Panel/Panel_aquafull_sellfish");
+		full.SetActive(false);
+		CatchScene.Obj("UI Root (2D)/Camera/fish_info");
+		foreach (string digit in new[] { "1", "10", "100", "1000", "10000" })
+			CatchScene.Obj("Gold_effect/Camera/Anchor/Gold_effect/Gold_Value/Gold_" + digit).AddComponent<UISprite>();
+
+		CatchScene.Reply("{\"category\":\"Fnd\",\"res_id\":\"sell_fish_ok\"}");
+
+		Assert.Equal(soldInAquarium, CatchScene.Pending("add_to_aquarium") != null && CatchScene.Pending("add_to_aquarium").Contains("\"fishing_seq\":\"5001\""));
+		Assert.Equal(soldInAquarium, CatchScene.Pending("aquarium_fish_list") != null);
+		Assert.Equal(soldInAquarium, full.activeSelf);
+		Assert.Equal(soldInAquarium, so.AddToAquaFail);
+		Assert.Equal(string.Empty, so.AddToAquaFailFish);
+		Assert.NotNull(CatchScene.Pending("aquarium_list"));
+		Assert.Equal(1, so.AquaStart);
 	}
 }
