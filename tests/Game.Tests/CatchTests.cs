@@ -160,4 +160,32 @@ public class CatchTests
 		Assert.NotNull(CatchScene.Pending("aquarium_list"));
 		Assert.Equal(1, so.AquaStart);
 	}
+
+	// A failed nibble cast: a worn-out rod asks for the cost of repairing everything worn; a full inventory says
+	// which one is full, asks for it and readies fishing again.
+	[Fact]
+	public void FailedNibbleCastAsksForRepairCostOrTheFullInventory()
+	{
+		CatchScene.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.IsAutoCasting = false;
+		so.g_IsNibbleFising = true;
+
+		CatchScene.Reply("{\"category\":\"Fnd\",\"res_id\":\"casting_fail\",\"code\":\"need_repair_field1\",\"field1\":\"1\",\"message\":\"\"}");
+
+		Assert.NotNull(CatchScene.Pending("myitem_repair_all_equpied_cost"));
+		Assert.True(so.g_IsNibbleFising);
+
+		GameObject popup = CatchScene.Obj("Popup_Inven_Full_Global/Camera");
+		popup.SetActive(false);
+		UILabel ctg = CatchScene.Label("Popup_Inven_Full_Global/Camera/Anchor/popup_a-2/text_ctg");
+		CatchScene.Label("Popup_Inven_Full_Global/Camera/Anchor/popup_a-2/text");
+		CatchScene.Reply("{\"category\":\"Fnd\",\"res_id\":\"casting_fail\",\"code\":\"not_enough_inventory_field1\",\"field1\":\"1\",\"message\":\"\"}");
+
+		Assert.True(popup.activeSelf);
+		Assert.Equal(CConvertKorean.KoreaHashTable["20"].ToString(), ctg.text);
+		Assert.False(so.g_IsNibbleFising);
+		Assert.True(GameObject.Find("SceneManager").GetComponent<CheckFishingState>().CheckFishingStageByStateValue(FishingStateValue.FISHING_READY));
+		Assert.Contains("\"ctg\":\"1\"", CatchScene.Pending("inventory_info"));
+	}
 }
