@@ -188,4 +188,34 @@ public class CatchTests
 		Assert.True(GameObject.Find("SceneManager").GetComponent<CheckFishingState>().CheckFishingStageByStateValue(FishingStateValue.FISHING_READY));
 		Assert.Contains("\"ctg\":\"1\"", CatchScene.Pending("inventory_info"));
 	}
+
+	// Job 13: in-game repair. The repair-all button asks what repairing the worn equipment costs and shows it in the
+	// game's popup; its buy button repairs everything worn and the game asks for the gold, equipment and stats again.
+	[Fact]
+	public void RepairAllShowsTheCostAndRepairsTheWornEquipment()
+	{
+		CatchScene.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.g_IsNibbleFising = true;
+		so.g_RepairInGame = false;
+		GameObject repair = CatchScene.Obj("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair");
+		repair.SetActive(false);
+		UILabel question = CatchScene.Label("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair/LabelQuestion");
+		UILabel gold = CatchScene.Label("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair/ButtonBuy/LabelNeedGold");
+		GameObject done = CatchScene.Obj("Ingame_Popup/Camera/Anchor/Panel/Panelrepaor2");
+		done.SetActive(false);
+
+		CatchScene.Obj("Ingame_UI/Button_Repair").AddComponent<ClickAllRepair>().SendMessage("OnClick");
+
+		Assert.True(Game.RunUntil(() => repair.activeSelf));
+		Assert.Equal("120", gold.text);
+		Assert.Equal(CConvertKorean.KoreaHashTable["106"].ToString(), question.text);
+
+		repair.transform.Find("ButtonBuy").gameObject.AddComponent<ClickAllRepairGo>().SendMessage("OnClick");
+
+		Assert.Contains("\"issue_seq\":\"equiped\"", CatchScene.Pending("myitem_repair"));
+		Assert.True(Game.RunUntil(() => done.activeSelf));
+		Assert.NotNull(CatchScene.Pending("stat_info"));
+		Assert.NotNull(CatchScene.Pending("equip_info"));
+	}
 }
