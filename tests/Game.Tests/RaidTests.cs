@@ -54,4 +54,27 @@ public class RaidTests
 		Assert.Contains("\"stage_id\":\"3\"", CatchScene.Pending("enter_stage"));
 		Assert.NotNull(CatchScene.Pending("skill_info"));
 	}
+
+	// Job 16: stage raid fish. The stage panel's reward button asks what its raid fish can give and opens the reward
+	// list in place of the old rows (the rows are prefabs, art that is not here, so the reply names none).
+	[Fact]
+	public void RaidRewardButtonAsksForTheStageRaidFishRewards()
+	{
+		CatchScene.Scene();
+		GameObject list = CatchScene.Obj("UI Root (2DStageSelect)/Camera/Anchor_Raid/Raid_Item_List");
+		list.SetActive(false);
+		GameObject grid = CatchScene.Obj("UI Root (2DStageSelect)/Camera/Anchor_Raid/Raid_Item_List/UIPanel (Clipped View)/UIGrid");
+		grid.AddComponent<UIGrid>();
+		GameObject oldRow = CatchScene.Obj("UI Root (2DStageSelect)/Camera/Anchor_Raid/Raid_Item_List/UIPanel (Clipped View)/UIGrid/0");
+		GameObject button = CatchScene.Obj("UI Root (2DStageSelect)/Camera/Anchor - Center/Window Root1/Panel/UIPanel (Clipped View)1/UIGrid/Stage_Item3/Button_Item");
+		button.AddComponent<MapStageInfo>().RaidID = "3";
+		button.AddComponent<StageGetableItem>().ListGrid = list;
+
+		button.SendMessage("OnClick");
+
+		Assert.True(list.activeSelf);
+		Assert.Contains("\"fish_id\":\"3\"", CatchScene.Pending("raid_reward_list"));
+		Assert.True(CatchScene.Answered());
+		Assert.True(oldRow == null);
+	}
 }
