@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -76,5 +78,91 @@ public class RaidTests
 		Assert.Contains("\"fish_id\":\"3\"", CatchScene.Pending("raid_reward_list"));
 		Assert.True(CatchScene.Answered());
 		Assert.True(oldRow == null);
+	}
+
+	/// <summary>Gives each empty GameObject field of o (and of its struct fields) a new child of parent named after it.</summary>
+	static object Fill(object o, Transform parent)
+	{
+		foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (f.FieldType == typeof(GameObject) && (GameObject)f.GetValue(o) == null)
+			{
+				GameObject go = new GameObject(f.Name);
+				go.transform.parent = parent;
+				f.SetValue(o, go);
+			}
+			else if (f.FieldType.IsValueType && f.FieldType.Namespace == null && !f.FieldType.IsPrimitive && !f.FieldType.IsEnum)
+				f.SetValue(o, Fill(f.GetValue(o), parent));
+		return o;
+	}
+
+	/// <summary>
+	/// The game scene at the end of a super raid fight, as far as Ingame.FightingSuccess looks: "Ingame" with its
+	/// references, the skill, auto and tutorial objects, the reel, the character and the fish.
+	/// </summary>
+	static Ingame Landing()
+	{
+		GameObject sm = CatchScene.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_IsTutorial = false;
+		so.m_EffectSoundMute = true;
+		so.m_IsAssetBundle = false;
+		so.CharacterGender = "M";
+		SceneManager scene = sm.AddComponent<SceneManager>();
+		scene.enabled = false; // its Start would load the title scene
+		GameObject ing = CatchScene.Obj("Ingame");
+		Ingame ingame = ing.AddComponent<Ingame>();
+		ingame.enabled = false;
+		ing.AddComponent<RageSystem>().m_RageGage = CatchScene.Obj("Ingame/RageGage");
+		ing.GetComponent<RageSystem>().m_RageGage.AddComponent<UISlider>();
+		ing.AddComponent<PerpectHoldingSystem>();
+		GameObject reel = CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
+		cReel2 reel2 = reel.AddComponent<cReel2>();
+		reel2.enabled = false; // its Start loads an effect prefab (art that is not here); the effect object it keeps:
+		typeof(cReel2).GetField("m_PerfectHoldingOverEffect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(reel2, CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Perfect_Holding_Fail"));
+		ingame.m_UIIngame.m_OutReelUI = reel;
+		Fill(ingame, ing.transform);
+		ingame.m_FightingCamera.AddComponent<Camera>();
+		ingame.m_LandingCamera.AddComponent<Animation>();
+		foreach (string arrow in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
+			CatchScene.Obj("Ingame/SkillTouchUI/" + arrow);
+		CatchScene.Obj("Ingame/m_TimeLimitObj/Fish_TimeLimit").AddComponent<AnimatedColor>();
+		foreach (string path in new[] { "ResultPanel/Sprite (blank)", "Panel_1/Panel_Skill_btn/Skill_charge", "Panel_1/Panel_skill/skill_1",
+			"Panel_1/Panel_skill/skill_2", "Panel_1/Panel_skill/skill_3", "PanelEffect/Panel_Fish_Type_Text" })
+			CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
+		CatchScene.Obj("Tutorial/Camera/Anchor/guide_casting5");
+		CatchScene.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
+		Fill(CatchScene.Obj("SkillObj").AddComponent<SkillObj>(), CatchScene.Obj("SkillObj").transform);
+		CatchScene.Obj("AutoChecker").AddComponent<AutoChecker>().enabled = false;
+		cCharacter me = new cCharacter();
+		GameDataObject.GetInstance().m_MyCharacter = me;
+		CatchScene.Obj("MyCharacter").AddComponent<Animation>();
+		me.SetCharacterObject(CatchScene.Obj("MyCharacter"));
+		GameDataObject.GetInstance().m_Fish = new cFish();
+		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance();
+		return ingame;
+	}
+
+	// The super raid damage a landing deals (Ingame.FightingSuccess): the fish's remaining strength less the raid
+	// fish's HP before the fight, or that HP when the difference is not positive (the fish is cleared).
+	[Theory]
+	[InlineData(700f, 400f, "300")]
+	[InlineData(0f, 400f, "400")]
+	public void RaidLandingDealsTheStrengthLeftOverTheHpOrTheWholeHp(float remainStrength, float raidHp, string dealt)
+	{
+		Ingame ingame = Landing();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.curFishType = "superRaid";
+		so.g_RaidGoBtn = true;
+		so.g_RaidAlarmFlage = false;
+		so.g_RaidFishCurHP = raidHp;
+		so.g_FriendRaidFishSeq = "7001";
+		GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fRemainStrength = remainStrength;
+
+		ingame.FightingSuccess();
+
+		Assert.Equal(Convert.ToInt32(dealt), so.g_FriendRaidAccumulateDamage);
+		Assert.Contains("\"deal\":\"" + dealt + "\"", CatchScene.Pending("super_raid_deal"));
+		Assert.Contains("7001", CatchScene.Pending("super_raid_deal"));
+		Assert.Null(CatchScene.Pending("fishing_done"));
 	}
 }
