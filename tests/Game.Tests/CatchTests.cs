@@ -175,6 +175,8 @@ public class CatchTests
 
 		Assert.NotNull(CatchScene.Pending("myitem_repair_all_equpied_cost"));
 		Assert.True(so.g_IsNibbleFising);
+		NetworkManager.GetInstance().m_SocketList.Clear(); // the repair cost's reply is the repair job's
+		NetworkManager.GetInstance().m_PacketList.Clear();
 
 		GameObject popup = CatchScene.Obj("Popup_Inven_Full_Global/Camera");
 		popup.SetActive(false);
