@@ -57,27 +57,36 @@ public class RaidTests
 		Assert.NotNull(CatchScene.Pending("skill_info"));
 	}
 
-	// Job 16: stage raid fish. The stage panel's reward button asks what its raid fish can give and opens the reward
-	// list in place of the old rows (the rows are prefabs, art that is not here, so the reply names none).
+	// Job 16: stage raid (boss) fish. A raid fish that got away before is hooked again with the life it had left (the
+	// raid branch of casting_ok); its full life is the table's, raised by the factor's bonus. Landing it reports the
+	// boss through fishing_done with its remaining life.
 	[Fact]
-	public void RaidRewardButtonAsksForTheStageRaidFishRewards()
+	public void RaidFishIsHookedWithTheLifeItHadLeftAndItsLandingReportsTheBoss()
 	{
-		CatchScene.Scene();
-		GameObject list = CatchScene.Obj("UI Root (2DStageSelect)/Camera/Anchor_Raid/Raid_Item_List");
-		list.SetActive(false);
-		GameObject grid = CatchScene.Obj("UI Root (2DStageSelect)/Camera/Anchor_Raid/Raid_Item_List/UIPanel (Clipped View)/UIGrid");
-		grid.AddComponent<UIGrid>();
-		GameObject oldRow = CatchScene.Obj("UI Root (2DStageSelect)/Camera/Anchor_Raid/Raid_Item_List/UIPanel (Clipped View)/UIGrid/0");
-		GameObject button = CatchScene.Obj("UI Root (2DStageSelect)/Camera/Anchor - Center/Window Root1/Panel/UIPanel (Clipped View)1/UIGrid/Stage_Item3/Button_Item");
-		button.AddComponent<MapStageInfo>().RaidID = "3";
-		button.AddComponent<StageGetableItem>().ListGrid = list;
+		Ingame ingame = Landing();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.g_IsNibbleFising = false;
+		so.g_RaidAlarmFlage = false;
+		so.g_RaidGoBtn = false;
+		CatchScene.Obj("Main Camera").AddComponent<Animation>();
+		CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCastign/Sprite (txt_normalcasting)");
+		CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCastign/Sprite (txt_nicecasting)");
+		ingame.m_UIIngame.m_CatchBtn.AddComponent<IngameInvoke>().trigger = IngameInvoke.Trigger.OnClickedCatchBtn;
 
-		button.SendMessage("OnClick");
+		CatchScene.Reply("{\"category\":\"Fnd\",\"res_id\":\"casting_ok\",\"fish_info\":{\"fish_id\":\"3\",\"fishing_seq\":\"88\",\"height\":\"100\",\"weight\":\"20\",\"factor\":\"1\",\"rarity\":\"5\",\"grade\":\"4\",\"fish_type\":\"raid\",\"fish_class\":\"3\",\"time_limit\":\"120\",\"gold_per_hour\":\"0\",\"sell_cost\":\"500\",\"retry_cost\":\"50\",\"remain_hp\":\"400\"}}");
 
-		Assert.True(list.activeSelf);
-		Assert.Contains("\"fish_id\":\"3\"", CatchScene.Pending("raid_reward_list"));
-		Assert.True(CatchScene.Answered());
-		Assert.True(oldRow == null);
+		Assert.Empty(NetworkManager.GetInstance().m_PacketList);
+		Assert.True(so.g_IsRaidFish);
+		Assert.Equal(Convert.ToSingle(XmlDatabase.GetInstance().GetFishInfo(3).m_FishLife) * 1.1f, so.m_RaidFishFullLife, 3);
+		Assert.Equal(400f, so.curFisHp);
+		Assert.True(so.m_CastingPacketDone);
+
+		ingame.FightingSuccess();
+
+		string done = CatchScene.Pending("fishing_done");
+		Assert.Contains("\"fishing_seq\":\"88\"", done);
+		Assert.Contains("\"remain_hp\":\"0\"", done);
+		Assert.Null(CatchScene.Pending("super_raid_deal"));
 	}
 
 	/// <summary>Gives each empty GameObject field of o (and of its struct fields) a new child of parent named after it.</summary>
@@ -127,7 +136,8 @@ public class RaidTests
 			CatchScene.Obj("Ingame/SkillTouchUI/" + arrow);
 		CatchScene.Obj("Ingame/m_TimeLimitObj/Fish_TimeLimit").AddComponent<AnimatedColor>();
 		foreach (string path in new[] { "ResultPanel/Sprite (blank)", "Panel_1/Panel_Skill_btn/Skill_charge", "Panel_1/Panel_skill/skill_1",
-			"Panel_1/Panel_skill/skill_2", "Panel_1/Panel_skill/skill_3", "PanelEffect/Panel_Fish_Type_Text" })
+			"Panel_1/Panel_skill/skill_2", "Panel_1/Panel_skill/skill_3", "PanelEffect/Panel_Fish_Type_Text",
+			"PanelEffect/Casting_After_Effect" })
 			CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
 		CatchScene.Obj("Tutorial/Camera/Anchor/guide_casting5");
 		CatchScene.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
@@ -135,7 +145,9 @@ public class RaidTests
 		CatchScene.Obj("AutoChecker").AddComponent<AutoChecker>().enabled = false;
 		cCharacter me = new cCharacter();
 		GameDataObject.GetInstance().m_MyCharacter = me;
-		CatchScene.Obj("MyCharacter").AddComponent<Animation>();
+		Animation clips = CatchScene.Obj("MyCharacter").AddComponent<Animation>();
+		for (int i = 0; i < XmlDatabase.GetInstance().GetAnimationInfoCount(); i++) // the model's clips (art that is not here)
+			clips.AddClip(new AnimationClip { length = 1f }, XmlDatabase.GetInstance().GetAnimationInfo(i).m_sAnimationName[0]);
 		me.SetCharacterObject(CatchScene.Obj("MyCharacter"));
 		GameDataObject.GetInstance().m_Fish = new cFish();
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance();
