@@ -70,12 +70,6 @@ static class CatchScene
 		return SharedObject2.GetInstance().m_SendPacketList.Where(p => p.m_ReqID == reqId).Select(p => p.m_PackData).FirstOrDefault();
 	}
 
-	/// <summary>Runs frames until no request waits for its reply.</summary>
-	public static bool Answered()
-	{
-		return Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0);
-	}
-
 	/// <summary>Hands a reply to the packet analyzer as the socket would and runs the frame that dispatches it.</summary>
 	public static void Reply(string json)
 	{

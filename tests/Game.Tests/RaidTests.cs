@@ -8,8 +8,8 @@ public class RaidTests
 	/// <summary>A row of the super raid list as ClickRaidFishListBtn builds it from a super_raid_list entry.</summary>
 	static ClickGoRaid RaidRow()
 	{
-		GameObject row = CatchScene.Obj("UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList");
-		RaidData data = CatchScene.Obj("UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList/Button_Record").AddComponent<RaidData>();
+		const string row = "UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList/";
+		RaidData data = CatchScene.Obj(row + "Button_Record").AddComponent<RaidData>();
 		data.m_SuperRaidSeq = "7001";
 		data.m_FishID = "3";
 		data.m_FishMaxHp = "1000";
@@ -21,10 +21,10 @@ public class RaidTests
 		data.m_FishFactor = "1";
 		data.m_RemainSec = "600";
 		data.m_TimeLimit = "120";
-		data.m_TimeObj = CatchScene.Label("UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList/Label_Time").gameObject;
-		data.m_BtnJoin = CatchScene.Obj("UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList/Button_Join");
-		data.m_Btnend = CatchScene.Obj("UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList/Button_end");
-		data.m_BtnClose = CatchScene.Obj("UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList/Button_Closing");
+		data.m_TimeObj = CatchScene.Label(row + "Label_Time").gameObject;
+		data.m_BtnJoin = CatchScene.Obj(row + "Button_Join");
+		data.m_Btnend = CatchScene.Obj(row + "Button_end");
+		data.m_BtnClose = CatchScene.Obj(row + "Button_Closing");
 		ClickGoRaid join = data.m_BtnJoin.AddComponent<ClickGoRaid>();
 		join.m_DataObj = data.gameObject;
 		join.m_RegionID = "1";
