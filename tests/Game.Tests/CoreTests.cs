@@ -6,6 +6,7 @@ static class Net
 {
 	public static GameObject Scene()
 	{
+		NetworkManager.GetInstance().m_PacketList.Clear();
 		GameObject sm = Game.Scene();
 		sm.AddComponent<BackBtnPress>();
 		SharedObject2.GetInstance().m_SendPacketList.Clear();

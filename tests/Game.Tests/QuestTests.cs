@@ -31,4 +31,38 @@ public class QuestTests
 		Assert.Equal("1", QuestInfos.WorldComplist[0].stage); // sorted by stage
 		Assert.Equal("Y", QuestInfos.WorldComplist[0].comp_YN);
 	}
+
+	// Job 36: collection / index book. SendIndexBookFishs.OnClick on a chosen collection -> collection_status,
+	// whose reply fills the book's fish list popup and counts.
+	[Fact]
+	public void IndexBookFishButtonShowsTheCollectionsFish()
+	{
+		Net.Scene();
+		new GameObject("IndexBookSetFish").AddComponent<IndexBookSetFish>();
+		Net.Path("WaitLoading/Camera");
+		Net.Path("BackGround/Camera/IndexAnchor/main_list");
+		Net.Path("BackGround/Camera/IndexAnchor/Panel_back/Panel_topright_btn/btn3");
+		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelPopupName/LabelName").AddComponent<UILabel>();
+		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)").AddComponent<UIPanel>().gameObject.AddComponent<UIDraggablePanel>();
+		GameObject grid = Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)/UIGrid");
+		grid.AddComponent<UIGrid>();
+		GameObject max = Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelMaxfish");
+		max.AddComponent<UILabel>();
+		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelNowFish").AddComponent<UILabel>();
+		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist").SetActive(false);
+		EngineLoop.RunFrame();
+		SharedObject2.GetInstance().IndexBookSelectObj = "1";
+		SharedObject2.GetInstance().m_IndexBookName = "Region 1";
+		SharedObject2.GetInstance().m_CollectionFishCnt = 0;
+
+		new GameObject("btn").AddComponent<SendIndexBookFishs>().SendMessage("OnClick");
+
+		Assert.Equal("1", SharedObject2.GetInstance().g_CollectionID);
+		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_CollectionFishCnt > 0));
+		Assert.Equal(4, SharedObject2.GetInstance().m_CollectionFishCnt);
+		Assert.Same(grid, SharedObject2.GetInstance().g_CollectionFishGrid);
+		Assert.Equal("4", max.GetComponent<UILabel>().text);
+		Assert.True(GameObject.Find("PopupFishlist").activeSelf);
+		Assert.Equal("Region 1", GameObject.Find("LabelName").GetComponent<UILabel>().text);
+	}
 }
