@@ -65,4 +65,31 @@ public class QuestTests
 		Assert.True(GameObject.Find("PopupFishlist").activeSelf);
 		Assert.Equal("Region 1", GameObject.Find("LabelName").GetComponent<UILabel>().text);
 	}
+
+	// Job 37: tutorial. The tutorial's exit button (ClickTutorialRe "Btn_exit") reports the skip with
+	// tutorial_complete; the reply moves a replayed tutorial on a step and shows the reward.
+	[Fact]
+	public void TutorialExitReportsTheSkipAndTheReplyStepsTheTutorial()
+	{
+		Net.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		GameObject popup = Net.Path("Tutorial/Camera/Anchor/popup_complete");
+		Net.Path("Tutorial/Camera/Anchor/popup_complete/Panel/Sprite (icon_gold)").AddComponent<UISprite>();
+		Net.Path("Tutorial/Camera/Anchor/popup_complete/Panel/Label").AddComponent<UILabel>();
+		popup.SetActive(false);
+		so.g_CompQuestRegionID = so.g_CompQuestStageID = so.g_CompQuestNum = string.Empty;
+		so.g_CurTutorialIndex = "2";
+		so.g_TutorialNum = "2";
+		so.g_TutorialRetry = true;
+
+		new GameObject("Btn_exit").AddComponent<ClickTutorialRe>().SendMessage("OnClick");
+
+		Assert.Contains("\"tutorial_id\":\"2\"", so.m_SendPacketList[0].m_PackData.Replace(" ", ""));
+		Assert.Equal("skip", so.g_TutorialType);
+		Assert.True(Game.RunUntil(() => popup.activeSelf));
+		Assert.Equal("3", so.g_TutorialNum);
+		Assert.True(so.m_IsTutorial);
+		Assert.Equal("icon_cash", popup.transform.Find("Panel/Sprite (icon_gold)").GetComponent<UISprite>().spriteName);
+		Assert.Equal("5", popup.transform.Find("Panel/Label").GetComponent<UILabel>().text);
+	}
 }
