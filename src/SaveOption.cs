@@ -25,10 +25,9 @@ public class SaveOption : MonoBehaviour {
         //파일에 기록
         else
         {
-            // The line order here is SFX then BGM, the reverse of the branch above.
             StreamWriter writer = new StreamWriter(strFilePath, true);
-            writer.WriteLine(!SharedObject2.GetInstance().m_EffectSoundMute); //SFX
             writer.WriteLine(!SharedObject2.GetInstance().m_BgmSoundMute); //BGM
+            writer.WriteLine(!SharedObject2.GetInstance().m_EffectSoundMute); //SFX
             writer.WriteLine(SharedObject2.GetInstance().m_VibFlage);
             writer.Close();
         }

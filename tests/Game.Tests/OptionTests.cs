@@ -1,0 +1,51 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class OptionTests
+{
+	// Job 38: options and push settings. The server's push settings (push_config_info) show on the options
+	// panel (ClickSettingBtn); turning push and vibration off saves them (push_config_save, Setting.txt).
+	[Fact]
+	public void OptionsShowTheServersPushSettingsAndSaveTheChanges()
+	{
+		Net.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		GameObject panel = Net.Path("UI/Camera/Anchor/Panel_option");
+		foreach (string slider in new string[] { "Slider_effect", "Slider_bgm", "Slider_vive", "Slider_push", "Slider_KakaoMesage" })
+			Net.Path("UI/Camera/Anchor/Panel_option/" + slider).AddComponent<UISlider>().sliderValue = 0.5f;
+		Net.Path("UI/Camera/Anchor/Panel_option/Panel_info/Label_id").AddComponent<UILabel>();
+		Net.Path("UI/Camera/Anchor/Panel_option/Panel_btn/Btn_GuestSecede");
+		Net.Path("UI/Camera/Anchor/Panel_option/Panel_btn/Btn_logout");
+		so.g_OptionKakaoMyServer = false;
+		so.g_GuestLogin = false;
+		so.m_VibFlage = true;
+
+		GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>().SendPushConfigInfo();
+		Assert.True(Game.RunUntil(() => so.g_OptionKakaoMyServer && so.m_SendPacketList.Count == 0));
+		panel.AddComponent<ClickSettingBtn>().m_OptionPanel = panel;
+		panel.SendMessage("OnClick");
+
+		Assert.Equal(1f, panel.transform.Find("Slider_push").GetComponent<UISlider>().sliderValue);
+		Assert.Equal(0f, panel.transform.Find("Slider_KakaoMesage").GetComponent<UISlider>().sliderValue);
+		Assert.True(panel.transform.Find("Panel_btn/Btn_logout").gameObject.activeSelf);
+
+		panel.transform.Find("Slider_push").GetComponent<UISlider>().sliderValue = 0f;
+		panel.transform.Find("Slider_push").gameObject.AddComponent<SettingSound>().OnSliderChange(0f);
+		Assert.Equal("N", so.g_PushNotice);
+		Assert.Contains("\"notice\":\"N\"", so.m_SendPacketList[0].m_PackData.Replace(" ", ""));
+		GameObject vib = panel.transform.Find("Slider_vive").gameObject;
+		vib.GetComponent<UISlider>().sliderValue = 0f;
+		vib.AddComponent<SettingSound>().m_SliderVib = vib;
+		vib.GetComponent<SettingSound>().OnSliderChange(0f);
+		Assert.False(so.m_VibFlage);
+
+		// Setting.txt goes next to the documents folder, in the order ReadSetting reads it: BGM, SFX, vibration.
+		Application.persistentDataPath = Path.Combine(Application.persistentDataPath, "files");
+		so.m_BgmSoundMute = true;
+		so.m_EffectSoundMute = false;
+		new GameObject("Btn_save").AddComponent<SaveOption>().SendMessage("OnClick");
+		Assert.Equal(new string[] { "False", "True", "False" }, File.ReadAllLines(GLOBAL.GetPathForDocumentsFile("Setting.txt")));
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
+	}
+}
