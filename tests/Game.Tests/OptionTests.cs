@@ -48,4 +48,51 @@ public class OptionTests
 		Assert.Equal(new string[] { "False", "True", "False" }, File.ReadAllLines(GLOBAL.GetPathForDocumentsFile("Setting.txt")));
 		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
 	}
+
+	// Job 39: customer Q&A. CustomerQnA asks for the customer scene, whose UXQnAManager (on "UI Root (2D)") loads the
+	// question types (getType) and sends a question (addComplaint) to the customer-service pages; MovePlayStore opens the store.
+	[Fact]
+	public void CustomerSceneLoadsTheQuestionTypesAndSendsAQuestion()
+	{
+		Net.Scene();
+		new GameObject("Btn_QnA").AddComponent<CustomerQnA>().OnSceneClick(null);
+		EngineLoop.RunFrame();
+		Assert.Equal("Scene_Customer_Android", EngineLoop.LoadedLevels[0]);
+
+		GameObject root = new GameObject("UI Root (2D)");
+		root.SetActive(false);
+		UXQnAManager mgr = root.AddComponent<UXQnAManager>();
+		mgr._uxQuestion = Net.Path("UI Root (2D)/Question").AddComponent<UXQnAQuestion>();
+		GameObject answer = Net.Path("UI Root (2D)/Answer");
+		answer.SetActive(false);
+		mgr._uxAnswer = answer.AddComponent<UXQnAAnswer>();
+		mgr._tabQuestion = Net.Path("UI Root (2D)/TabQ").AddComponent<UIImageButton>();
+		mgr._tabQuestion.target = mgr._tabQuestion.gameObject.AddComponent<UISprite>();
+		mgr._tabAnswer = Net.Path("UI Root (2D)/TabA").AddComponent<UIImageButton>();
+		mgr._tabAnswer.target = mgr._tabAnswer.gameObject.AddComponent<UISprite>();
+		mgr._msgBox = Net.Path("UI Root (2D)/MessageBox").AddComponent<UIQnAMessageBox>();
+		mgr._msgBox._txtDesc = mgr._msgBox.gameObject.AddComponent<UILabel>();
+		mgr._msgBox.gameObject.SetActive(false);
+		UXQnAQuestion q = mgr._uxQuestion;
+		q._listPopup = q.gameObject.AddComponent<UIPopupList>();
+		q._listPopup.textLabel = Net.Path("UI Root (2D)/Question/Type").AddComponent<UILabel>();
+		q._txtQuestion = Net.Path("UI Root (2D)/Question/Text").AddComponent<UILabel>();
+		q._lbLineID = Net.Path("UI Root (2D)/Question/LineID").AddComponent<UILabel>();
+		root.SetActive(true);
+
+		Assert.True(Game.RunUntil(() => q._listPopup.items.Count > 0));
+		Assert.Equal(new string[] { "Account", "Payment", "Bug", "Other" }, q._listPopup.items);
+		Assert.Equal("Account", q._listPopup.textLabel.text);
+		Assert.Equal("bg_tap_on", mgr._tabQuestion.target.spriteName);
+
+		q._txtQuestion.text = "Lost my rod";
+		q._lbLineID.text = "example@email.com";
+		q.OnSendQuestionClick(null);
+		Assert.True(Game.RunUntil(() => mgr._msgBox.gameObject.activeSelf));
+		Assert.Equal("發送成功", mgr._msgBox._txtDesc.text);
+		Assert.Equal("", q._txtQuestion.text);
+
+		new GameObject("Btn_store").AddComponent<MovePlayStore>().SendMessage("OnClick");
+		Assert.StartsWith("https://play.google.com/store/apps/", Application.OpenedUrls[0]);
+	}
 }
