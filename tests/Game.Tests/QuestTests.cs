@@ -16,6 +16,12 @@ public class QuestTests
 		QuestInfos.WorldComplist.Clear();
 		QuestInfos.EnableQuestlist.Clear();
 		QuestInfos.EnableQuestlist.Add(new EnableQuestInfo { quest_id = "1", region_id = "1", stage_id = "1", quest_num = "1", comp_type = "8", success = "N" });
+		Quest window = new GameObject("PanelQuest").AddComponent<Quest>();
+		window.DailyQuest = Net.Path("PanelQuest/Panel_daily");
+		foreach (string label in new string[] { "Label_quest", "Label_desc", "Label_CountNow", "Label_CountMax" })
+			Net.Path("PanelQuest/Panel_daily/Button_DailyQuest1/" + label).AddComponent<UILabel>();
+		foreach (string icon in new string[] { "clear", "now", "reward" })
+			Net.Path("PanelQuest/Panel_daily/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
 
 		GlobalFunc.QuestExec("8", false, "");
 
@@ -28,8 +34,14 @@ public class QuestTests
 		Assert.Equal("Y", QuestInfos.EnableQuestlist[0].m_RegionReward);
 		Assert.Equal("101", QuestInfos.EnableSubQuestlist[0].quest_id); // the daily quest
 		Assert.Equal("NULL", QuestInfos.EnableSubQuestlist[0].comp_cond);
+		Transform daily = window.DailyQuest.transform.Find("Button_DailyQuest1");
+		Assert.Equal("Catch fish", daily.Find("Label_quest").GetComponent<UILabel>().text); // from the dailyquest table
+		Assert.Equal("1", daily.Find("Label_CountNow").GetComponent<UILabel>().text);
+		Assert.Equal("3", daily.Find("Label_CountMax").GetComponent<UILabel>().text);
+		Assert.True(daily.Find("Sprite (q_icon_now)").gameObject.activeSelf);
 		Assert.Equal("1", QuestInfos.WorldComplist[0].stage); // sorted by stage
 		Assert.Equal("Y", QuestInfos.WorldComplist[0].comp_YN);
+		so.compQuestQue.Clear(); // no popup left for another scene's SceneManager
 	}
 
 	// Job 36: collection / index book. SendIndexBookFishs.OnClick on a chosen collection -> collection_status,
