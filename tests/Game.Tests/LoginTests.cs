@@ -1,0 +1,142 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LoginTests
+{
+	/// <summary>Creates the object at path (made of new objects where missing) and returns it.</summary>
+	public static GameObject Obj(string path)
+	{
+		GameObject go = null;
+		foreach (string name in path.Split('/'))
+		{
+			Transform t = go == null ? null : go.transform.Find(name);
+			GameObject next = t != null ? t.gameObject : (go == null ? GameObject.Find(name) : null);
+			if (next == null)
+			{
+				next = new GameObject(name);
+				if (go != null) next.transform.parent = go.transform;
+			}
+			go = next;
+		}
+		return go;
+	}
+
+	/// <summary>
+	/// Game.Scene() and what every scene holds for a scene change and a popup: the back key on "SceneManager", the
+	/// language table, "ComeBackObj" with the SDK's answers and User, "LoadingCircle", "Touch_Block", "WaitLoading", "Popup_Basic".
+	/// </summary>
+	public static GameObject Scene()
+	{
+		GameObject sm = Game.Scene();
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		NetworkManager.GetInstance().m_SocketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		sm.AddComponent<BackBtnPress>();
+		sm.AddComponent<CConvertKorean>();
+		Obj("ComeBackObj").AddComponent<ComeBack>();
+		sm.AddComponent<User>();
+		Obj("LoadingCircle/Camera");
+		Obj("Touch_Block/Camera");
+		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
+		FakeLoading fake = Obj("WaitLoading").AddComponent<FakeLoading>();
+		Obj("WaitLoading/Camera");
+		fake.Tips = Obj("WaitLoading/Tips");
+		Obj("WaitLoading/Tips/Loading_Tip_1");
+		fake.RandomCount = 2;
+		PopupBasic popup = Obj("Popup_Basic").AddComponent<PopupBasic>();
+		popup.CameraObj = Obj("Popup_Basic/Camera");
+		popup.txt = Obj("Popup_Basic/Camera/Anchor/popup_a-1/text");
+		popup.txt.AddComponent<UILabel>();
+		popup.CameraObj.SetActive(false);
+		EngineLoop.RunFrame();
+		return sm;
+	}
+
+	/// <summary>Scene() and the title scene's objects: "Title", its panel and buttons.</summary>
+	public static Title TitleScene()
+	{
+		Scene();
+		Obj("UI Root (2D)/Camera/Anchor/Panel/TitleButton");
+		Obj("SceneManager_friendList/Camera");
+		Title title = Obj("Title").AddComponent<Title>();
+		EngineLoop.RunFrame();
+		return title;
+	}
+
+	public static bool Asked(string level)
+	{
+		return EngineLoop.LoadedLevels.Contains(level);
+	}
+
+	/// <summary>Queues a reply as cNetwork hands it over, for PacketListCheck on the next frame.</summary>
+	public static void Reply(string json)
+	{
+		NetworkManager.GetInstance().m_PacketList.Add(json);
+		EngineLoop.RunFrame();
+	}
+
+	public static string PopupText()
+	{
+		return GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().txt.GetComponent<UILabel>().text;
+	}
+
+	// Job 2: platform login. The title button signs in through the SDK, whose answers come back on "ComeBackObj";
+	// the account and the push registration id go out in "login", login_ok leads to Scene_main and the friend list.
+	[Fact]
+	public void TitleButtonSignsInThroughTheSdkAndLogsIn()
+	{
+		TitleScene();
+		SharedObject2.GetInstance().g_GuestLogin = false;
+		User user = User.m_Instance;
+
+		Obj("UI Root (2D)/Camera/Anchor/Panel/TitleButton").AddComponent<TitleInvoke>().SendMessage("OnClick");
+
+		Assert.True(Game.RunUntil(() => Asked("Scene_main_Android")));
+		Assert.Equal(LeGameSDKHelper.TestAccountID, SharedObject2.GetInstance().AccountID);
+		Assert.Equal(LeGameSDKHelper.TestRegistrationID, user.GetPhoneRegistrationId());
+		Assert.Equal("1", SharedObject2.GetInstance().UserID);
+	}
+
+	// Issue 9: login through the game server. Title.SendLogin's "login" is answered login_ok, which sets the player's
+	// ids and asks for Scene_main; a login_fail takes its fail branch: forbidden_account stays with popup 143, any
+	// other code goes to Scene_Character.
+	[Fact]
+	public void LoginReplyTakesItsOkOrFailBranch()
+	{
+		Title title = TitleScene();
+		SharedObject2.GetInstance().UserID = null;
+		GameDataObject.GetInstance().m_sLastPlayID = null;
+
+		title.SendLogin("1234", "model", GLOBAL.strMarketType, "reg", "android", "4.4");
+
+		Assert.True(Game.RunUntil(() => Asked("Scene_main_Android")));
+		Assert.Equal("1", SharedObject2.GetInstance().UserID);
+		Assert.Equal("1", GameDataObject.GetInstance().m_sLastPlayID);
+
+		TitleScene();
+		Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"forbidden_account\"}");
+		Assert.Equal(CConvertKorean.KoreaHashTable["143"], PopupText());
+		Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"no_reply\"}");
+		EngineLoop.RunFrame();
+		Assert.Equal(new[] { "Scene_Character_Android" }, EngineLoop.LoadedLevels.ToArray());
+	}
+
+	// Job 3: guest login. The guest button sends "guest_check" with this phone's id; guest_check_ok's account logs in
+	// and login_ok leads to Scene_main without the friend list; a guest_check_fail goes to Scene_Character.
+	[Fact]
+	public void GuestButtonChecksTheGuestAndLogsIn()
+	{
+		TitleScene();
+		Obj("UI Root (2D)/Camera/Anchor/Panel/Button_Guest").AddComponent<GuestLoginBtn>().SendMessage("OnClick");
+
+		Assert.True(Game.RunUntil(() => Asked("Scene_main_Android")));
+		Assert.True(SharedObject2.GetInstance().g_GuestLogin);
+		Assert.DoesNotContain(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "friend_kakao");
+
+		TitleScene();
+		Reply("{\"category\":\"Fnd\",\"res_id\":\"guest_check_fail\",\"code\":\"no_reply\"}");
+		EngineLoop.RunFrame();
+		Assert.Equal(new[] { "Scene_Character_Android" }, EngineLoop.LoadedLevels.ToArray());
+	}
+}
