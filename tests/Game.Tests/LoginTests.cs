@@ -24,7 +24,7 @@ public class LoginTests
 
 	/// <summary>
 	/// Game.Scene() and what every scene holds for a scene change and a popup: the back key on "SceneManager", the
-	/// language table, "ComeBackObj" with the SDK's answers and User, "LoadingCircle", "Touch_Block", "WaitLoading", "Popup_Basic".
+	/// language table, "ComeBackObj" with the SDK's answers and User, "LoadingCircle", "Touch_Block", "UserData", "WaitLoading", "Popup_Basic".
 	/// </summary>
 	public static GameObject Scene()
 	{
@@ -44,6 +44,7 @@ public class LoginTests
 		fake.Tips = Obj("WaitLoading/Tips");
 		Obj("WaitLoading/Tips/Loading_Tip_1");
 		fake.RandomCount = 2;
+		Obj("UserData").AddComponent<UserData>();
 		PopupBasic popup = Obj("Popup_Basic").AddComponent<PopupBasic>();
 		popup.CameraObj = Obj("Popup_Basic/Camera");
 		popup.txt = Obj("Popup_Basic/Camera/Anchor/popup_a-1/text");
@@ -138,5 +139,61 @@ public class LoginTests
 		Reply("{\"category\":\"Fnd\",\"res_id\":\"guest_check_fail\",\"code\":\"no_reply\"}");
 		EngineLoop.RunFrame();
 		Assert.Equal(new[] { "Scene_Character_Android" }, EngineLoop.LoadedLevels.ToArray());
+	}
+
+	/// <summary>Scene() and Scene_Character's objects: "CreateCharacter", its two name popups, the ban list.</summary>
+	static UILabel CharacterScene()
+	{
+		Scene().AddComponent<BanWordList>();
+		Obj("UI Root (2D)/Camera/Anchor/Panel");
+		Obj("UI Root (3D)/Camera/Anchor/Panel");
+		Obj("Panel_popup2");
+		UILabel name = Obj("Panel_popup1/Label_id").AddComponent<UILabel>();
+		Obj("CreateCharacter").AddComponent<CreateCharacter>();
+		EngineLoop.RunFrame();
+		Click(CreateCharacterInvoke.Trigger.OnClickedCreateMaleBtn);
+		return name;
+	}
+
+	static void Click(CreateCharacterInvoke.Trigger trigger)
+	{
+		CreateCharacterInvoke button = new GameObject("Button").AddComponent<CreateCharacterInvoke>();
+		button.trigger = trigger;
+		button.SendMessage("OnClick");
+	}
+
+	// Job 4: create character. The male popup's name goes out in "signup"; signup_ok keeps the new character and
+	// starts the tutorial, basic_info_ok then takes the player to Scene_main.
+	[Fact]
+	public void ConfirmSignsUpTheCharacterAndGoesToTheLobby()
+	{
+		CharacterScene().text = "Angler";
+		SharedObject2.GetInstance().g_GuestLogin = true;
+		GameDataObject.GetInstance().m_sLastPlayID = null;
+
+		Click(CreateCharacterInvoke.Trigger.OnClickedConfirmMaleBtn);
+
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "signup" && p.m_PackData.Contains("\"Angler\""));
+		Assert.True(Game.RunUntil(() => Asked("Scene_main_Android")));
+		Assert.Equal("1", GameDataObject.GetInstance().m_sLastPlayID);
+		Assert.True(SharedObject2.GetInstance().m_IsTutorial);
+		Assert.Equal("1", SharedObject2.GetInstance().g_TutorialNum);
+		Assert.Equal("M", SharedObject2.GetInstance().CharacterGender);
+	}
+
+	// Job 4's name rules: longer than 8 characters, the placeholder text (language 43) or a name holding a banned word
+	// each get their popup, and no signup goes out.
+	[Theory]
+	[InlineData("Fisherman9", "142")]
+	[InlineData("L43", "44")]
+	[InlineData("xadminx", "119")]
+	public void NameChecksRejectTheName(string name, string popup)
+	{
+		CharacterScene().text = name;
+
+		Click(CreateCharacterInvoke.Trigger.OnClickedConfirmMaleBtn);
+
+		Assert.Equal(CConvertKorean.KoreaHashTable[popup], PopupText());
+		Assert.DoesNotContain(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "signup");
 	}
 }
