@@ -49,6 +49,9 @@ public class LoginTests
 		popup.CameraObj = Obj("Popup_Basic/Camera");
 		popup.txt = Obj("Popup_Basic/Camera/Anchor/popup_a-1/text");
 		popup.txt.AddComponent<UILabel>();
+		popup.title = Obj("Popup_Basic/Camera/Anchor/popup_a-1/title");
+		popup.title.AddComponent<UILabel>();
+		Obj("Popup_Basic/Camera/Anchor/popup_a-1").AddComponent<PopupAfter>();
 		popup.CameraObj.SetActive(false);
 		EngineLoop.RunFrame();
 		return sm;
