@@ -305,6 +305,9 @@ public class User : MonoBehaviour {
 			case "D":
 				nNum = 5;
 				break;
+			case "G":
+				nNum = 1;
+				break;
 			case "A":
 				nNum = 2;
 				break;

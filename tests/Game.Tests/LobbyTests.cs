@@ -74,4 +74,108 @@ public class LobbyTests
 		Assert.Equal("Y", SharedObject2.GetInstance().g_PushNotice);
 		Assert.True(Obj("UI/Camera/Anchor/Panel_AutoBite/Button_OFF").activeSelf);
 	}
+
+	static bool Pending(string reqId)
+	{
+		return SharedObject2.GetInstance().m_SendPacketList.Exists(p => p.m_ReqID == reqId);
+	}
+
+	// Job 6: daily attendance. At the lobby (level 13, no tutorial) a main_scene_info_ok with daily_attend Y asks for
+	// "curr_attend", and its reply is dispatched to RecvAttendanceInfoOK; the package offer stays off on a day the
+	// player chose not to see it. (The attendance board itself is the prefab 2D/Prefebs/Panel_Attendance: engine art,
+	// not here.)
+	[Fact]
+	public void DailyAttendRequestsTheAttendanceInfo()
+	{
+		MainScene(13);
+		PlayerPrefs.SetInt("dontDisplayDay", System.DateTime.Today.DayOfYear);
+		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0));
+
+		LoginTests.Reply("{\"category\":\"Fnd\",\"res_id\":\"main_scene_info_ok\",\"unread_mail\":\"0\",\"res_friend\":\"0\","
+			+ "\"curr_quest\":\"1\",\"wait_collection_reward\":\"0\",\"aquarium_full\":\"N\",\"aquarium_gold_full\":\"N\","
+			+ "\"super_raid_yn\":\"N\",\"auto_nibble_on_yn\":\"N\",\"daily_attend\":\"Y\"}");
+
+		Assert.True(Pending("curr_attend"));
+		Assert.True(Game.RunUntil(() => !Pending("curr_attend")));
+		Assert.False(GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown);
+	}
+
+	/// <summary>What the package popup prefab holds for csPanel_DirectBuy.Set: both packages, exit, checkbox, money.</summary>
+	static csPanel_DirectBuy DirectBuyPopup()
+	{
+		foreach (string side in new[] { "Left", "Right" })
+		{
+			Obj("Panel_Store_Prod_Package/Package_" + side + "/Store_Prod_SoldOut");
+			Obj("Panel_Store_Prod_Package/Package_" + side + "/Button_Store_Buy").AddComponent<UIButton>();
+			Obj("Panel_Store_Prod_Package/Package_" + side + "/Button_Store_Buy/Background").AddComponent<UISprite>();
+		}
+		Obj("Panel_Store_Prod_Package/Button_Exit");
+		Obj("Panel_Store_Prod_Package/Panel_Element/Checkbox_ViewYN").AddComponent<UICheckbox>();
+		Label("Panel_Store_Prod_Package/Panel_Gold_Cash/Label_gold");
+		Label("Panel_Store_Prod_Package/Panel_Gold_Cash/Label_cash");
+		return Obj("Panel_Store_Prod_Package").AddComponent<csPanel_DirectBuy>();
+	}
+
+	// Job 7: the direct-buy package popup. At the lobby (level 13) the offer is asked for ("iap_pkg_list") and shown; a
+	// package bought through the SDK (paid only by this test's own call) is marked sold out and the money is asked
+	// for again. The popup prefab is engine art, so the test holds it and Sets it with the reply's packages.
+	[Fact]
+	public void PaidPackageIsMarkedSoldOut()
+	{
+		MainScene(13);
+
+		Assert.True(Game.RunUntil(() => GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown));
+
+		csPanel_DirectBuy popup = DirectBuyPopup();
+		popup.Set("g.fh_monster", "Y", "g.fh_power", "Y");
+		LeGameSDKHelper.TestOnlySetChargePaid(true);
+		try
+		{
+			Obj("Panel_Store_Prod_Package/Package_Left/Button_Store_Buy").GetComponent<csClickDierecBuyBtn>().SendMessage("OnClick");
+			Assert.True(Game.RunUntil(() => Pending("basic_info")));
+		}
+		finally { LeGameSDKHelper.TestOnlySetChargePaid(false); }
+		EngineLoop.RunFrame();
+
+		Assert.True(GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().leftSoldOut);
+		Assert.False(GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().rightSoldOut);
+		Assert.Equal("N", popup.enableIap_Left);
+		Assert.Equal(CConvertKorean.KoreaHashTable["130"], LoginTests.PopupText());
+	}
+
+	// Job 8: buy cash. The cash button asks for "iap_list" and opens the shop with Price_Table's prices; the reply fills
+	// the amounts and the sale badge. A product bought through the SDK, which answers unpaid, shows popup 131 and
+	// nothing is asked for.
+	[Fact]
+	public void CashShopShowsPricesAndAnUnpaidPurchaseBuysNothing()
+	{
+		MainScene(0);
+		for (int i = 1; i <= 6; i++)
+		{
+			string item = "Popup_BuyCash/Camera/Anchor/Popup_BuyCash/PanelItem2/cash_" + i;
+			Label(item + "/Button_Charge_" + i + "/Cost");
+			Label(item + "/Button_Charge_" + i + "/Label");
+			Label(item + "/QTY");
+			Label(item + "/Panel/Sale");
+		}
+		Obj("Popup_BuyCash/Camera").SetActive(false);
+		EngineLoop.RunFrame();
+		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0));
+		string panel = "Popup_BuyCash/Camera/Anchor/Popup_BuyCash/PanelItem2/";
+
+		Obj("UI/Camera/Anchor/Panel_userdata/Button_Cash").AddComponent<BuyCash>().SendMessage("OnClick");
+
+		Assert.True(Obj("Popup_BuyCash/Camera").activeSelf);
+		Assert.Equal("1,000", Obj(panel + "cash_1/Button_Charge_1/Cost").GetComponent<UILabel>().text);
+		Assert.True(Game.RunUntil(() => Obj(panel + "cash_2/QTY").GetComponent<UILabel>().text == "55"));
+		Assert.Equal("10", Obj(panel + "cash_1/QTY").GetComponent<UILabel>().text);
+		Assert.False(Obj(panel + "cash_1/Panel").activeSelf);
+		Assert.Equal("+10%", Obj(panel + "cash_2/Panel/Sale").GetComponent<UILabel>().text);
+
+		Obj(panel + "cash_1").AddComponent<BuyCashProdBtn>().SendMessage("OnClick");
+
+		Assert.True(Game.RunUntil(() => LoginTests.PopupText() == (string)CConvertKorean.KoreaHashTable["131"]));
+		Assert.False(Pending("basic_info"));
+		Assert.False(SharedObject2.GetInstance().IsOneTouch);
+	}
 }
