@@ -34,11 +34,10 @@ namespace UnityEngine
 			return Path.Combine(Directory.GetCurrentDirectory(), "data", "Resources");
 		}
 
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		// Names match without regard to case, as in the engine.
-		public static Object Load(string path, Type systemTypeInstance)
+		// A TextAsset of the file (any extension); names match without regard to case, as in the engine.
+		public static Object Load(string path)
 		{
-			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) || !Directory.Exists(Root)) return null;
+			if (!Directory.Exists(Root)) return null;
 			string[] parts = path.Replace('\\', '/').Split('/');
 			string dir = Root;
 			for (int i = 0; i < parts.Length - 1 && dir != null; i++)
@@ -49,8 +48,6 @@ namespace UnityEngine
 				if (string.Equals(Path.GetFileNameWithoutExtension(f), file, StringComparison.OrdinalIgnoreCase)) return new TextAsset(file, File.ReadAllBytes(f));
 			return null;
 		}
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-		public static void UnloadUnusedAssets() { }
 	}
 
 	public class AssetBundle : Object
@@ -71,7 +68,6 @@ namespace UnityEngine
 				}
 		}
 
-		public bool Contains(string name) { return entries.ContainsKey(name); }
 		public Object Load(string name) { return Load(name, typeof(Object)); }
 		public Object Load(string name, Type type)
 		{
@@ -79,18 +75,15 @@ namespace UnityEngine
 			if (!type.IsAssignableFrom(typeof(TextAsset)) || !entries.TryGetValue(name, out data)) return null;
 			return new TextAsset(name, data);
 		}
-		public void Unload(bool unloadAllLoadedObjects) { entries.Clear(); }
 	}
 
 	public class WWWForm
 	{
 		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-		public byte[] data { get { return Encoding.UTF8.GetBytes(new FormUrlEncodedContent(fields).ReadAsStringAsync().Result); } }
 	}
 
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient http = new HttpClient();
 		internal static readonly Dictionary<string, AssetBundle> cache = new Dictionary<string, AssetBundle>();
@@ -99,7 +92,7 @@ namespace UnityEngine
 		string err;
 		AssetBundle bundle;
 
-		public string url { get; private set; }
+		readonly string url;
 
 		public WWW(string url) : this(url, (HttpContent)null) { }
 		public WWW(string url, WWWForm form) : this(url, new FormUrlEncodedContent(form.fields)) { }
@@ -147,7 +140,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool isDone { get { return task.IsCompleted; } }
+		bool isDone { get { return task.IsCompleted; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 		public byte[] bytes { get { return task.IsCompletedSuccessfully ? task.Result : new byte[0]; } }
 		public string text { get { return isDone ? Decode(bytes) : ""; } }
@@ -177,9 +170,7 @@ namespace UnityEngine
 		}
 
 		// Images are art: a blank placeholder of the right kind.
-		public Texture2D texture { get { return isDone ? new Texture2D(8, 8) { name = url } : null; } }
-
-		public void Dispose() { }
+		public Texture2D texture { get { return isDone ? new Texture2D { name = url } : null; } }
 
 		internal static string Decode(byte[] data)
 		{

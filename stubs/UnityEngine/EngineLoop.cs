@@ -6,23 +6,20 @@ namespace UnityEngine
 {
 	public static class EngineLoop
 	{
-		internal class Invocation { public MonoBehaviour owner; public string method; public float at, rate; }
-
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		internal static readonly List<Invocation> invokes = new List<Invocation>();
-		internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static string pendingLevel;
 		internal static AsyncOperation pendingLoad;
-		internal static float realTime;
 
-		/// <summary>Seconds that Time advances each frame.</summary>
+		/// <summary>Seconds that Time.time advances each frame (Time.deltaTime at timeScale 1).</summary>
 		public static float FrameStep = 0.02f;
-		/// <summary>Every level the code asked for, in order.</summary>
+		/// <summary>Every level loaded, in order.</summary>
 		public static readonly List<string> LoadedLevels = new List<string>();
 
 		public static void RunFrames(int n) { for (int i = 0; i < n; i++) RunFrame(); }
 
+		/// <summary>Runs frames until done() holds (checked before each frame); false if maxFrames ran out.</summary>
 		public static bool RunUntil(Func<bool> done, int maxFrames)
 		{
 			for (int i = 0; i < maxFrames; i++)
@@ -33,12 +30,11 @@ namespace UnityEngine
 			return done();
 		}
 
+		/// <summary>Start for new scripts, FixedUpdate, Update, coroutines, LateUpdate, pending destroys, then a pending level load.</summary>
 		public static void RunFrame()
 		{
 			Time.deltaTime = FrameStep * Time.timeScale;
 			Time.time += Time.deltaTime;
-			realTime += FrameStep;
-			Time.frameCount++;
 
 			List<MonoBehaviour> live = Live();
 			foreach (MonoBehaviour mb in live)
@@ -49,18 +45,10 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray()) c.Step();
 			coroutines.RemoveAll(c => c.done);
 
-			foreach (Invocation inv in invokes.ToArray())
-			{
-				if (inv.owner == null) { invokes.Remove(inv); continue; }
-				if (Time.time < inv.at || !Runs(inv.owner)) continue;
-				if (inv.rate > 0) inv.at += inv.rate; else invokes.Remove(inv);
-				inv.owner.Call(inv.method);
-			}
-
 			foreach (MonoBehaviour mb in live) if (mb.started && Runs(mb)) mb.Call("LateUpdate");
 
-			foreach (KeyValuePair<Object, float> d in destroyQueue.ToArray())
-				if (d.Value <= Time.time) { destroyQueue.Remove(d); Object.DestroyImmediate(d.Key); }
+			foreach (Object o in destroyQueue.ToArray()) o.OnDestroyed();
+			destroyQueue.Clear();
 
 			if (pendingLevel != null) LoadPending();
 		}
@@ -75,26 +63,18 @@ namespace UnityEngine
 			return l;
 		}
 
+		// The scene's own objects are engine data the project does not hold: none are created.
 		static void LoadPending()
 		{
 			string level = pendingLevel;
-			bool additive = pendingLoad != null && pendingLoad.additive;
 			pendingLevel = null;
-			if (!additive)
-				foreach (GameObject go in objects.ToArray())
-					if (go.transform.parent == null && !go.keepOnLoad) Object.DestroyImmediate(go);
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent == null && !go.keepOnLoad) go.OnDestroyed();
 			Application.loadedLevelName = level;
-			Application.loadedLevel = LoadedLevels.Count;
 			LoadedLevels.Add(level);
-			if (pendingLoad != null) pendingLoad.isDone = true;
+			pendingLoad.isDone = true;
 			pendingLoad = null;
-			foreach (MonoBehaviour mb in Live()) if (Runs(mb)) mb.Call("OnLevelWasLoaded", Application.loadedLevel);
-		}
-
-		internal static void Forget(MonoBehaviour mb)
-		{
-			coroutines.ForEach(c => { if (c.owner == mb) c.done = true; });
-			invokes.RemoveAll(i => i.owner == mb);
+			foreach (MonoBehaviour mb in Live()) if (Runs(mb)) mb.Call("OnLevelWasLoaded", LoadedLevels.Count - 1);
 		}
 
 		internal static Type FindType(string name)
@@ -109,23 +89,20 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>Destroys every object and forgets coroutines, timers, PlayerPrefs and the levels asked for.</summary>
+		/// <summary>Destroys every object and forgets coroutines, PlayerPrefs in memory, the levels loaded, Time.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) Object.DestroyImmediate(go);
+			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) go.OnDestroyed();
 			objects.Clear();
 			coroutines.Clear();
-			invokes.Clear();
 			destroyQueue.Clear();
 			pendingLevel = null;
 			pendingLoad = null;
 			LoadedLevels.Clear();
 			Application.loadedLevelName = "";
-			Application.loadedLevel = 0;
 			Application.Reset();
 			PlayerPrefs.Clear();
-			Input.SetTouches(null);
-			Time.time = 0; Time.deltaTime = 0; Time.frameCount = 0; Time.timeScale = 1f; realTime = 0;
+			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1f;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: MonoBehaviour, its messages, coroutines and Invoke timers.
+// Stand-in for the Unity engine: MonoBehaviour, its messages and coroutines, and Time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,19 +12,20 @@ namespace UnityEngine
 
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-		internal static MethodInfo FindMethod(Type type, string name)
+		// The method of that name with at most one parameter, private ones and base classes' too.
+		static MethodInfo FindMethod(Type type, string name)
 		{
 			string key = type.FullName + ":" + name;
 			MethodInfo m;
 			if (methods.TryGetValue(key, out m)) return m;
-			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			for (Type t = type; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (mi.Name == name && mi.GetParameters().Length <= 1 && (m == null || mi.GetParameters().Length > 0)) m = mi;
 			methods[key] = m;
 			return m;
 		}
 
-		// Calls a message by name, private ones too; a coroutine method is started. False when there is none.
+		// Calls a message by name; a coroutine method is started. False when there is no such method.
 		internal bool Call(string name, object arg = null)
 		{
 			MethodInfo m = FindMethod(GetType(), name);
@@ -38,9 +39,10 @@ namespace UnityEngine
 			return true;
 		}
 
+		// Runs to the first yield at once, then once a frame.
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine c = new Coroutine(this, routine, null);
+			Coroutine c = new Coroutine(this, routine);
 			EngineLoop.coroutines.Add(c);
 			c.Step();
 			return c;
@@ -49,36 +51,8 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = FindMethod(GetType(), methodName);
-			IEnumerator e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });
-			Coroutine c = StartCoroutine(e);
-			c.methodName = methodName;
-			return c;
+			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }));
 		}
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine c in EngineLoop.coroutines) if (c.owner == this && c.methodName == methodName) c.done = true;
-		}
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine c in EngineLoop.coroutines) if (c.owner == this && c.Runs(routine)) c.done = true;
-		}
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in EngineLoop.coroutines) if (c.owner == this) c.done = true;
-		}
-
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			EngineLoop.invokes.Add(new EngineLoop.Invocation { owner = this, method = methodName, at = Time.time + time, rate = repeatRate });
-		}
-		public void CancelInvoke() { EngineLoop.invokes.RemoveAll(i => i.owner == this); }
-		public void CancelInvoke(string methodName) { EngineLoop.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-		public bool IsInvoking() { return EngineLoop.invokes.Exists(i => i.owner == this); }
-		public bool IsInvoking(string methodName) { return EngineLoop.invokes.Exists(i => i.owner == this && i.method == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class YieldInstruction { }
@@ -88,26 +62,20 @@ namespace UnityEngine
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal string methodName;
+		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
 		object waitOn;
 		float resumeAt;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
 			stack.Push(routine);
-			this.methodName = methodName;
 		}
-
-		internal bool Runs(IEnumerator routine) { return stack.Contains(routine); }
 
 		bool Waiting()
 		{
@@ -118,7 +86,7 @@ namespace UnityEngine
 			return false;
 		}
 
-		// Runs the routine up to its next yield, when what it waits for is over.
+		// Runs the routine up to its next yield, once what it waits for is over; a yielded IEnumerator runs nested.
 		internal void Step()
 		{
 			if (done) return;
@@ -146,9 +114,6 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float fixedDeltaTime { get { return EngineLoop.FrameStep; } }
-		public static float realtimeSinceStartup { get { return EngineLoop.realTime; } }
 		public static float timeScale = 1f;
-		public static int frameCount { get; internal set; }
 	}
 }

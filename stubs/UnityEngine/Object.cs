@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: Object, GameObject, Component and the scene graph.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -13,6 +12,7 @@ namespace UnityEngine
 
 		public virtual string name { get { return objName; } set { objName = value; } }
 
+		// A destroyed object compares equal to null, as in the engine.
 		public static bool operator ==(Object a, Object b)
 		{
 			bool an = (object)a == null || a.destroyed, bn = (object)b == null || b.destroyed;
@@ -23,23 +23,12 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return o != null; }
 		public override bool Equals(object o) { return o is Object ? this == (Object)o : (o == null && destroyed); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public int GetInstanceID() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-		public static void Destroy(Object obj) { Destroy(obj, 0f); }
-		public static void Destroy(Object obj, float t)
-		{
-			if (obj == null) return;
-			EngineLoop.destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
-		}
-		public static void DestroyImmediate(Object obj)
-		{
-			if (obj == null) return;
-			obj.OnDestroyed();
-		}
+		// Takes effect at the end of the frame.
+		public static void Destroy(Object obj) { if (obj != null) EngineLoop.destroyQueue.Add(obj); }
+		public static void DestroyObject(Object obj) { Destroy(obj); }
 		internal virtual void OnDestroyed() { destroyed = true; }
-		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -49,34 +38,16 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType(Type type)
 		{
-			Object[] all = FindObjectsOfType(type);
-			return all.Length > 0 ? all[0] : null;
-		}
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			List<Object> found = new List<Object>();
-			foreach (GameObject go in EngineLoop.objects.ToArray())
+			foreach (GameObject go in EngineLoop.objects)
 			{
 				if (!go.activeInHierarchy) continue;
-				if (type.IsInstanceOfType(go)) found.Add(go);
-				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c) && !c.destroyed) found.Add(c);
+				Component c = go.GetComponent(type);
+				if (c != null) return c;
 			}
-			return found.ToArray();
+			return null;
 		}
-		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
-		public static Object Instantiate(Object original) { return Clone(original, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object o = Clone(original, null);
-			Transform t = o is GameObject ? ((GameObject)o).transform : o is Component ? ((Component)o).transform : null;
-			if (t != null) { t.position = position; t.rotation = rotation; }
-			return o;
-		}
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-
-		static Object Clone(Object original, object unused)
+		public static Object Instantiate(Object original)
 		{
 			if (original == null) throw new ArgumentException("The thing you want to instantiate is null.");
 			GameObject srcGo = original as GameObject ?? (original is Component ? ((Component)original).gameObject : null);
@@ -86,62 +57,65 @@ namespace UnityEngine
 				copy.name = original.name + "(Clone)";
 				return copy;
 			}
+			// Clone the tree, then copy each component's fields, pointing references inside the tree at the clones.
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject clone = srcGo.CloneTree(null, map);
 			clone.name = srcGo.name + "(Clone)";
 			foreach (KeyValuePair<object, object> kv in new List<KeyValuePair<object, object>>(map))
 				if (kv.Key is Component && !(kv.Key is Transform)) CopyFields((Component)kv.Key, (Component)kv.Value, map);
 			clone.WakeTree();
-			return original is GameObject ? (Object)clone : (Object)map[original];
+			return (Object)map[original];
+		}
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object o = Instantiate(original);
+			Transform t = o is GameObject ? ((GameObject)o).transform : o is Component ? ((Component)o).transform : null;
+			if (t != null) { t.position = position; t.rotation = rotation; }
+			return o;
 		}
 
 		static void CopyFields(Component from, Component to, Dictionary<object, object> map)
 		{
-			for (Type t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
+			for (Type t = from.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					object v = f.GetValue(from);
-					object mapped;
+					object v = f.GetValue(from), mapped;
 					if (v != null && map.TryGetValue(v, out mapped)) v = mapped;
 					f.SetValue(to, v);
 				}
-			Behaviour b = from as Behaviour;
-			if (b != null) ((Behaviour)to).enabledFlag = b.enabledFlag;
+			if (from is Behaviour) ((Behaviour)to).enabledFlag = ((Behaviour)from).enabledFlag;
 		}
 	}
 
-	public class GameObject : Object
+	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeFlag = true;
 		internal bool keepOnLoad;
-		Transform trans;
+		readonly Transform trans;
 
 		public string tag = "Untagged";
 		public int layer;
 
 		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, null) { }
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name)
 		{
 			this.name = name;
 			trans = new Transform();
 			trans.go = this;
-			this.components.Add(trans);
+			components.Add(trans);
 			EngineLoop.objects.Add(this);
-			if (components != null) foreach (Type t in components) AddComponent(t);
 		}
 
 		public Transform transform { get { return trans; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeFlag; } }
 		public bool activeInHierarchy { get { return activeFlag && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public void SetActive(bool value)
 		{
 			if (activeFlag == value) return;
-			if (!value) NotifyTree(false);
+			if (!value) DisableTree();
 			activeFlag = value;
 			if (value) WakeTree();
 		}
@@ -151,7 +125,7 @@ namespace UnityEngine
 			SetActive(value);
 		}
 
-		// Awake (once) and OnEnable for the components of an object that just became active.
+		// Awake (once) and OnEnable for the scripts of an object that just became active.
 		internal void WakeTree()
 		{
 			if (!activeInHierarchy) return;
@@ -160,11 +134,11 @@ namespace UnityEngine
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb == null || mb.destroyed) continue;
 				if (!mb.awoken) { mb.awoken = true; mb.Call("Awake"); }
-				if (mb.enabledFlag && !mb.isEnabledNow) { mb.isEnabledNow = true; mb.Call("OnEnable"); }
+				if (mb.enabledFlag && !mb.isEnabledNow && !mb.destroyed) { mb.isEnabledNow = true; mb.Call("OnEnable"); }
 			}
 			foreach (Transform c in trans.children.ToArray()) c.gameObject.WakeTree();
 		}
-		void NotifyTree(bool unused)
+		void DisableTree()
 		{
 			if (!activeInHierarchy) return;
 			foreach (Component c in components.ToArray())
@@ -172,7 +146,7 @@ namespace UnityEngine
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb != null && mb.isEnabledNow) { mb.isEnabledNow = false; mb.Call("OnDisable"); }
 			}
-			foreach (Transform c in trans.children.ToArray()) c.gameObject.NotifyTree(false);
+			foreach (Transform c in trans.children.ToArray()) c.gameObject.DisableTree();
 		}
 
 		internal GameObject CloneTree(Transform parent, Dictionary<object, object> map)
@@ -197,7 +171,7 @@ namespace UnityEngine
 		internal override void OnDestroyed()
 		{
 			if (destroyed) return;
-			NotifyTree(false);
+			DisableTree();
 			foreach (Transform c in trans.children.ToArray()) c.gameObject.OnDestroyed();
 			foreach (Component c in components.ToArray()) c.OnDestroyed();
 			if (trans.parent != null) trans.parent.children.Remove(trans);
@@ -205,6 +179,7 @@ namespace UnityEngine
 			destroyed = true;
 		}
 
+		// Awake and OnEnable run at once when the object is active.
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
@@ -232,42 +207,20 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component[] GetComponents(Type type)
+		public T[] GetComponentsInChildren<T>() where T : Component
 		{
-			List<Component> l = new List<Component>();
-			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) l.Add(c);
+			List<T> l = new List<T>();
+			CollectInChildren(l);
 			return l.ToArray();
 		}
-		public T[] GetComponents<T>() where T : Component { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)c); }
-		public Component GetComponentInChildren(Type type)
+		void CollectInChildren<T>(List<T> l) where T : Component
 		{
-			if (!activeInHierarchy) return null;
-			Component c = GetComponent(type);
-			if (c != null) return c;
-			foreach (Transform ch in trans.children)
-			{
-				c = ch.gameObject.GetComponentInChildren(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-		public T GetComponentInChildren<T>() where T : Component { return (T)GetComponentInChildren(typeof(T)); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			List<Component> l = new List<Component>();
-			CollectInChildren(type, includeInactive, l);
-			return l.ToArray();
-		}
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)c); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
-		void CollectInChildren(Type type, bool includeInactive, List<Component> l)
-		{
-			if (!includeInactive && !activeInHierarchy) return;
-			l.AddRange(GetComponents(type));
-			foreach (Transform ch in trans.children) ch.gameObject.CollectInChildren(type, includeInactive, l);
+			if (!activeInHierarchy) return;
+			foreach (Component c in components) if (c is T && !c.destroyed) l.Add((T)c);
+			foreach (Transform ch in trans.children) ch.gameObject.CollectInChildren(l);
 		}
 
+		// Calls the method on every script of the object by reflection, private ones too.
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
@@ -279,24 +232,13 @@ namespace UnityEngine
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			for (Transform t = trans; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-		}
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			if (!activeInHierarchy) return;
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform ch in trans.children.ToArray()) ch.gameObject.BroadcastMessage(methodName, value, options);
-		}
 
-		public bool CompareTag(string tag) { return this.tag == tag; }
-
+		// A name, or a path "A/B/C" of names down the hierarchy; only active objects are found.
 		public static GameObject Find(string name)
 		{
 			bool fromRoot = name.StartsWith("/");
 			string[] parts = name.TrimStart('/').Split('/');
-			foreach (GameObject go in EngineLoop.objects.ToArray())
+			foreach (GameObject go in EngineLoop.objects)
 			{
 				if (go.name != parts[parts.Length - 1] || !go.activeInHierarchy) continue;
 				Transform t = go.trans;
@@ -311,28 +253,19 @@ namespace UnityEngine
 			return null;
 		}
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			GameObject[] all = FindGameObjectsWithTag(tag);
-			return all.Length > 0 ? all[0] : null;
-		}
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			return EngineLoop.objects.FindAll(g => g.tag == tag && g.activeInHierarchy).ToArray();
-		}
+		public static GameObject FindGameObjectWithTag(string tag) { return EngineLoop.objects.Find(g => g.tag == tag && g.activeInHierarchy); }
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Light light { get { return GetComponent<Light>(); } }
 	}
 
-	public class ScriptableObject : Object { }
-
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public class ScriptableObject : Object { }
 
 	public class Component : Object
 	{
@@ -342,7 +275,6 @@ namespace UnityEngine
 		public Transform transform { get { return go != null ? go.transform : null; } }
 		public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string tag) { return go.tag == tag; }
 
 		internal override void OnDestroyed()
 		{
@@ -352,7 +284,7 @@ namespace UnityEngine
 			{
 				if (mb.isEnabledNow) { mb.isEnabledNow = false; mb.Call("OnDisable"); }
 				if (mb.awoken) mb.Call("OnDestroy");
-				EngineLoop.Forget(mb);
+				EngineLoop.coroutines.ForEach(c => { if (c.owner == mb) c.done = true; });
 			}
 			go.components.Remove(this);
 			destroyed = true;
@@ -361,26 +293,17 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public Component GetComponent(string type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public Component[] GetComponents(Type type) { return go.GetComponents(type); }
-		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
-		public Component GetComponentInChildren(Type type) { return go.GetComponentInChildren(type); }
-		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return go.GetComponentsInChildren(type, includeInactive); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(false); }
+		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
 
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(methodName, value, options); }
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(methodName, value, options); }
 
 		public Renderer renderer { get { return go.renderer; } }
 		public Camera camera { get { return go.camera; } }
 		public Animation animation { get { return go.animation; } }
 		public AudioSource audio { get { return go.audio; } }
-		public Collider collider { get { return go.collider; } }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Light light { get { return go.light; } }
 	}
