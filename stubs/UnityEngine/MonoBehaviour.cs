@@ -90,7 +90,7 @@ namespace UnityEngine
 		internal void Step()
 		{
 			if (done) return;
-			if (owner == null || !owner.gameObject.activeInHierarchy) { done = true; return; }
+			if (owner == null || owner.gameObject != null && !owner.gameObject.activeInHierarchy) { done = true; return; }
 			if (Waiting()) return;
 			waitOn = null;
 			while (stack.Count > 0)

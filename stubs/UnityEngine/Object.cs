@@ -193,7 +193,13 @@ namespace UnityEngine
 			}
 			return c;
 		}
-		public Component AddComponent(string className) { return AddComponent(EngineLoop.FindType(className)); }
+		public Component AddComponent(string className)
+		{
+			Type t = EngineLoop.FindType(className);
+			if (t != null) return AddComponent(t);
+			Debug.LogError("AddComponent: no script class named " + className);
+			return null;
+		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
 		public Component GetComponent(Type type)
