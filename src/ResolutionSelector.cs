@@ -54,6 +54,8 @@ public class ResolutionSelector : MonoBehaviour
 
 		// 전역 변수 초기화
 		GLOBAL.Initialize();
+		// 리소스 매니져의 큐는 로고 씬의 Launcher 가 이어서 쓴다.
+		DontDestroyOnLoad(gameObject);
 
         // 슬립모드 방지
         Screen.sleepTimeout = -1;

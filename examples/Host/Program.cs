@@ -19,7 +19,7 @@ public static class Program
 		GLOBAL.strTestStatusURL = servers.StatusUrl;
 		GLOBAL.strCustomerServiceURL = servers.CustomerServiceUrl;
 		Application.platform = RuntimePlatform.Android;
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "fishing-host");
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "fishing-host", "files");
 		Directory.CreateDirectory(Application.persistentDataPath);
 		Screen.width = 1080;
 		Screen.height = 1920;

@@ -36,7 +36,8 @@ public static class Game
 	{
 		EngineLoop.Reset();
 		Application.platform = RuntimePlatform.Android;
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "fishing-tests-" + Guid.NewGuid().ToString("N"));
+		// As on the phone, ".../<app>/files": fh_version goes into the app's folder.
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "fishing-tests-" + Guid.NewGuid().ToString("N"), "files");
 		Directory.CreateDirectory(Application.persistentDataPath);
 		Screen.width = 1080;
 		Screen.height = 1920;

@@ -21,3 +21,42 @@ public class StartTests
 		Assert.Equal(720, SharedObject2.GetInstance().m_OriPhoneWidth); // Resolution_Trans maps 1080x1920 to 720x1280
 	}
 }
+
+public class LauncherTests
+{
+	static UILabel Label(string name) { return new GameObject(name).AddComponent<UILabel>(); }
+
+	// Job 1, the logo scene: a new phone gets the Wi-Fi popup; its OK downloads every bundle, writes fh_version
+	// and asks for SceneManager_Android.
+	[Fact]
+	public void WifiOkDownloadsTheBundlesThenStartsTheGame()
+	{
+		Game.Reset();
+		Game.Selector();
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Count > 0));
+
+		// What Scene_Logo_Android holds.
+		new GameObject("UnityCom").AddComponent<AndroidComBase>();
+		GameObject popup = new GameObject("Popup_WiFi_Confirm");
+		GameObject camera = new GameObject("Camera");
+		camera.transform.parent = popup.transform;
+		camera.SetActive(false);
+		Launcher launcher = new GameObject("Launcher").AddComponent<Launcher>();
+		launcher.ProgressBar = new GameObject("ProgressBar").AddComponent<UISlider>();
+		UILabel number = Label("UpdateNumber");
+		launcher.UpdateNumber = number.gameObject;
+		LuncherTip tip = new GameObject("Tip").AddComponent<LuncherTip>();
+		tip._tip = Label("tip"); tip._fileInfo = Label("fileInfo"); tip._name = Label("name"); tip._desc = Label("desc");
+		launcher._luncherTip = tip;
+		EngineLoop.RunFrame();
+		Assert.True(camera.activeSelf);
+
+		launcher.SendMessage("OnWifiClick", camera);
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Count > 1));
+
+		Assert.Equal("SceneManager_Android", EngineLoop.LoadedLevels[1]);
+		Assert.Equal("6 / 6", number.text);
+		Assert.NotEqual("", tip._name.text); // a fish name from Language_Launcher
+		Assert.Contains("\"name\":\"Doc\"", File.ReadAllText(GLOBAL.GetPathForDocumentsFile("fh_version")));
+	}
+}
