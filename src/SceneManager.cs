@@ -27,6 +27,9 @@ public class SceneManager : MonoBehaviour
 	// Use this for initialization
 	void Awake()
 	{
+		  // 전역 객체: 씬이 바껴도 파괴되지 않는다 (GetInstance 참고).
+		  DontDestroyOnLoad(gameObject);
+
 		  // XML tables and fish info are loaded in Awake so they exist before any Start, including
 		  // this one's, asks for sound clips or animation info.
 		  XmlDatabase.GetInstance( ).InitXmlData( );

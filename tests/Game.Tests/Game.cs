@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -57,10 +58,14 @@ public static class Game
 		return selector;
 	}
 
+	/// <summary>The scenes asked for while the program started: the first scene, then SceneManager_Android.</summary>
+	public static readonly List<string> BootLevels = new List<string>();
+
 	/// <summary>
-	/// A clean engine after the start (the Doc bundle and the game server's address are there), with what a
-	/// game scene holds: "SceneManager" with its table components, the packet analyzer and the "PacketSender"
-	/// child, "UnityCom" and "LoopSoundManager". The tables are loaded as SceneManager.Awake and their Starts do.
+	/// A clean engine after the program's start has run once (the first scene, then SceneManager_Android: the Doc
+	/// bundle, the game server's address and the XML tables are there), with what every later scene finds:
+	/// the persistent "SceneManager" with its table components (loaded by their Starts), the packet analyzer and
+	/// the children "PacketSender", "UnityCom", "LoopSoundManager", "ComeBackObj" and "LoadingCircle".
 	/// </summary>
 	public static GameObject Scene()
 	{
@@ -69,15 +74,27 @@ public static class Game
 		{
 			Selector();
 			if (!RunUntil(() => EngineLoop.LoadedLevels.Count > 0)) throw new Exception("the start did not finish");
-			XmlDatabase.GetInstance().InitXmlData();
-			LoadingFishInfo.LoadingFishInfoFileM();
-			LoadingFishInfo.LoadingFishInfoFileF();
+			BootLevels.AddRange(EngineLoop.LoadedLevels);
+			Reset();
+			// SceneManager_Android: SceneManager.Awake loads the XML tables, User asks for the server's properties.
+			SharedObject2.GetInstance().g_AppleReqYN = "";
+			GameObject boot = SceneManagerObject();
+			boot.AddComponent<User>();
+			boot.AddComponent<SceneManager>();
+			if (!RunUntil(() => SharedObject2.GetInstance().g_AppleReqYN != "")) throw new Exception("SceneManager_Android did not finish");
+			BootLevels.AddRange(EngineLoop.LoadedLevels);
 			booted = true;
 			Reset();
 		}
-		new GameObject("UnityCom").AddComponent<AndroidComBase>();
-		new GameObject("LoopSoundManager").AddComponent<SoundScript>();
+		GameObject sm = SceneManagerObject();
+		EngineLoop.RunFrame();
+		return sm;
+	}
+
+	static GameObject SceneManagerObject()
+	{
 		GameObject sm = new GameObject("SceneManager");
+		UnityEngine.Object.DontDestroyOnLoad(sm);
 		foreach (Type t in new Type[] { typeof(CharacterInfoEx), typeof(AssetBundleLoad), typeof(CTotalLoad), typeof(QuestInfos),
 			typeof(MyItemdataSetting), typeof(CheckFishingState), typeof(SettingTable), typeof(LevBasicState), typeof(FishSizeTable),
 			typeof(NewItemPenalData), typeof(DailyQuests), typeof(ToolTipSpeech), typeof(SkillTable), typeof(VibratorData),
@@ -85,13 +102,22 @@ public static class Game
 			typeof(FishMoveMentTable), typeof(FishAddStrengthTable), typeof(FishAddLifeTable), typeof(TutorialTextInfo),
 			typeof(TensionDownValue), typeof(ReelSpoolSoundTable), typeof(PerfectHold), typeof(LuckyCasting), typeof(LuckyCasting2),
 			typeof(LocalCashPrice), typeof(LoadingTipTable), typeof(LoadBaitBuffScript), typeof(FishMovePatten), typeof(ExpTable),
-			typeof(PacketAnalyzer_fishing) })
+			typeof(BackBtnPress), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(PacketAnalyzer_fishing) })
 			sm.AddComponent(t);
-		GameObject ps = new GameObject("PacketSender");
-		ps.transform.parent = sm.transform;
-		ps.AddComponent<PacketSender>();
-		EngineLoop.RunFrame();
+		Child(sm, "PacketSender").AddComponent<PacketSender>();
+		Child(sm, "UnityCom").AddComponent<AndroidComBase>();
+		Child(sm, "LoopSoundManager").AddComponent<SoundScript>();
+		Child(sm, "ComeBackObj").AddComponent<ComeBack>();
+		Child(Child(sm, "LoadingCircle"), "Camera").SetActive(false);
 		return sm;
+	}
+
+	/// <summary>A new object under parent.</summary>
+	public static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
 	}
 
 	/// <summary>Runs frames until done() holds, giving the servers real time to answer.</summary>

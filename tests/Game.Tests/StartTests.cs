@@ -60,3 +60,17 @@ public class LauncherTests
 		Assert.Contains("\"name\":\"Doc\"", File.ReadAllText(GLOBAL.GetPathForDocumentsFile("fh_version")));
 	}
 }
+
+public class SceneManagerTests
+{
+	// Job 1, SceneManager_Android (run by the fixture's start, as the program runs it once): the XML tables load,
+	// User asks for the server's properties, and the title scene is asked for.
+	[Fact]
+	public void SceneManagerAsksForTheServerPropertiesAndTheTitle()
+	{
+		Game.Scene();
+		Assert.Equal(new[] { "Scene_Logo_Android", "Scene_Title_Android" }, Game.BootLevels);
+		Assert.Equal("N", SharedObject2.GetInstance().g_AppleReqYN);
+		Assert.Equal("f033_05_08", XmlDatabase.GetInstance().GetFishInfo(0).m_sFileName);
+	}
+}
