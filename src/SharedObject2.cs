@@ -212,7 +212,7 @@ public class SharedObject2 : Singleton<SharedObject2>
 	public bool m_GrowItemExistence;
 	public bool m_HairAndAccessory;
 	public bool m_Holding;
-	public bool m_IsAssetBundle;
+	public bool m_IsAssetBundle = true;	// 데이터와 3D 리소스는 에셋번들에서 읽는다
 	public bool m_IsItemEnchant;
 	public bool m_IsLuckyCasting;
 	public bool m_IsSendPacket;
