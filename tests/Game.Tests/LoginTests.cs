@@ -23,20 +23,17 @@ public class LoginTests
 	}
 
 	/// <summary>
-	/// Game.Scene() and what every scene holds for a scene change and a popup: the back key on "SceneManager", the
-	/// language table, "ComeBackObj" with the SDK's answers and User, "LoadingCircle", "Touch_Block", "UserData", "WaitLoading", "Popup_Basic".
+	/// Game.Scene() with no request or reply left from another test, and what every scene holds for a scene change and
+	/// a popup: the language table and User on "SceneManager", "Touch_Block", "WaitLoading", "UserData", "Popup_Basic".
 	/// </summary>
 	public static GameObject Scene()
 	{
-		GameObject sm = Game.Scene();
 		SharedObject2.GetInstance().m_SendPacketList.Clear();
 		NetworkManager.GetInstance().m_SocketList.Clear();
 		NetworkManager.GetInstance().m_PacketList.Clear();
-		sm.AddComponent<BackBtnPress>();
+		GameObject sm = Game.Scene();
 		sm.AddComponent<CConvertKorean>();
-		Obj("ComeBackObj").AddComponent<ComeBack>();
 		sm.AddComponent<User>();
-		Obj("LoadingCircle/Camera");
 		Obj("Touch_Block/Camera");
 		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
 		FakeLoading fake = Obj("WaitLoading").AddComponent<FakeLoading>();
@@ -121,9 +118,9 @@ public class LoginTests
 		TitleScene();
 		Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"forbidden_account\"}");
 		Assert.Equal(CConvertKorean.KoreaHashTable["143"], PopupText());
+		Assert.False(Asked("Scene_Character_Android"));
 		Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"no_reply\"}");
-		EngineLoop.RunFrame();
-		Assert.Equal(new[] { "Scene_Character_Android" }, EngineLoop.LoadedLevels.ToArray());
+		Assert.True(Asked("Scene_Character_Android"));
 	}
 
 	// Job 3: guest login. The guest button sends "guest_check" with this phone's id; guest_check_ok's account logs in
@@ -140,8 +137,7 @@ public class LoginTests
 
 		TitleScene();
 		Reply("{\"category\":\"Fnd\",\"res_id\":\"guest_check_fail\",\"code\":\"no_reply\"}");
-		EngineLoop.RunFrame();
-		Assert.Equal(new[] { "Scene_Character_Android" }, EngineLoop.LoadedLevels.ToArray());
+		Assert.True(Asked("Scene_Character_Android"));
 	}
 
 	/// <summary>Scene() and Scene_Character's objects: "CreateCharacter", its two name popups, the ban list.</summary>
