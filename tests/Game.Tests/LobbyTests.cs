@@ -17,7 +17,7 @@ public class LobbyTests
 	/// badges, "MainScene", "NotiCount", "Tutorial", and the sound manager's sources; the back key's level (13 once
 	/// Scene_main is loaded); a player past the tutorial.
 	/// </summary>
-	static MainMenu MainScene(int level)
+	static void MainScene(int level)
 	{
 		LoginTests.Scene().GetComponent<BackBtnPress>().curlevel = level;
 		SharedObject2.GetInstance().m_IsTutorial = false;
@@ -46,9 +46,7 @@ public class LobbyTests
 			Label("UI/Camera/Anchor/Panel_HotTimeEvent/HotTime_1st/Label_HotTimeTitle" + l);
 		for (int i = 1; i <= 6; i++)
 			Obj("UI/Cloude/cloude0" + i);
-		MainMenu menu = Obj("UI").AddComponent<MainMenu>();
-		menu.m_Cloude = Obj("UI/Cloude");
-		return menu;
+		Obj("UI").AddComponent<MainMenu>().m_Cloude = Obj("UI/Cloude");
 	}
 
 	static UILabel HotTimeLabel(string n)

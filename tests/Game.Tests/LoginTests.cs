@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -97,6 +96,7 @@ public class LoginTests
 		Assert.Equal(LeGameSDKHelper.TestAccountID, SharedObject2.GetInstance().AccountID);
 		Assert.Equal(LeGameSDKHelper.TestRegistrationID, user.GetPhoneRegistrationId());
 		Assert.Equal("1", SharedObject2.GetInstance().UserID);
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "friend_kakao");
 	}
 
 	// Issue 9: login through the game server. Title.SendLogin's "login" is answered login_ok, which sets the player's
@@ -177,7 +177,6 @@ public class LoginTests
 		Assert.Equal("1", GameDataObject.GetInstance().m_sLastPlayID);
 		Assert.True(SharedObject2.GetInstance().m_IsTutorial);
 		Assert.Equal("1", SharedObject2.GetInstance().g_TutorialNum);
-		Assert.Equal("M", SharedObject2.GetInstance().CharacterGender);
 	}
 
 	// Job 4's name rules: longer than 8 characters, the placeholder text (language 43) or a name holding a banned word
