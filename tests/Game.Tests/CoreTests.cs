@@ -10,13 +10,11 @@ static class Net
 	{
 		NetworkManager.GetInstance().m_PacketList.Clear();
 		GameObject sm = Game.Scene();
-		sm.AddComponent<BackBtnPress>();
 		SharedObject2.GetInstance().m_SendPacketList.Clear();
 		SharedObject2.GetInstance().m_IsTutorial = false;
 		NetworkManager.GetInstance().m_PacketList.Clear();
 		NetworkManager.GetInstance().m_SocketList.Clear();
 		GameDataObject.GetInstance().m_sLastPlayID = "1";
-		Path("LoadingCircle/Camera");
 		new GameObject("Language").AddComponent<CConvertKorean>(); // the popups' texts
 		EngineLoop.RunFrame();
 		return sm;
@@ -127,9 +125,6 @@ public class CoreTests
 	public void StartAsksForTheDownloadPopupWhenTheSavedBundleVersionsDiffer(int count, string firstName, int ver, bool popup)
 	{
 		Game.Reset();
-		// On Android the documents folder is the parent of persistentDataPath: a fresh one here.
-		Application.persistentDataPath = Path.Combine(Application.persistentDataPath, "files");
-		Directory.CreateDirectory(Application.persistentDataPath);
 		string[] names = { firstName, "Logo", "Fish", "Float", "Rod", "Stage", "Items" };
 		string list = string.Join(",", names.Take(count).Select((n, i) => "{\"name\":\"" + n + "\",\"ver\":" + (i == 0 ? ver : 1) + "}"));
 		File.WriteAllText(GLOBAL.GetPathForDocumentsFile(GLOBAL.strABVersionFileName), "{\"ver_list\":[" + list + "]}");

@@ -41,7 +41,6 @@ public class OptionTests
 		Assert.False(so.m_VibFlage);
 
 		// Setting.txt goes next to the documents folder, in the order ReadSetting reads it: BGM, SFX, vibration.
-		Application.persistentDataPath = Path.Combine(Application.persistentDataPath, "files");
 		so.m_BgmSoundMute = true;
 		so.m_EffectSoundMute = false;
 		new GameObject("Btn_save").AddComponent<SaveOption>().SendMessage("OnClick");

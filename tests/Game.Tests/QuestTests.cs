@@ -56,11 +56,13 @@ public class QuestTests
 		Net.Path("BackGround/Camera/IndexAnchor/Panel_back/Panel_topright_btn/btn3");
 		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelPopupName/LabelName").AddComponent<UILabel>();
 		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)").AddComponent<UIPanel>().gameObject.AddComponent<UIDraggablePanel>();
+		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Window)/Front_Fake_Fish").SetActive(false);
 		GameObject grid = Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)/UIGrid");
 		grid.AddComponent<UIGrid>();
 		GameObject max = Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelMaxfish");
 		max.AddComponent<UILabel>();
-		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelNowFish").AddComponent<UILabel>();
+		GameObject now = Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelNowFish");
+		now.AddComponent<UILabel>();
 		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist").SetActive(false);
 		EngineLoop.RunFrame();
 		SharedObject2.GetInstance().IndexBookSelectObj = "1";
@@ -74,6 +76,8 @@ public class QuestTests
 		Assert.Equal(4, SharedObject2.GetInstance().m_CollectionFishCnt);
 		Assert.Same(grid, SharedObject2.GetInstance().g_CollectionFishGrid);
 		Assert.Equal("4", max.GetComponent<UILabel>().text);
+		Assert.Equal("2", now.GetComponent<UILabel>().text); // the collected ones
+		Assert.True(GameObject.Find("Front_Fake_Fish").activeSelf); // the fish load from their bundles
 		Assert.True(GameObject.Find("PopupFishlist").activeSelf);
 		Assert.Equal("Region 1", GameObject.Find("LabelName").GetComponent<UILabel>().text);
 	}
