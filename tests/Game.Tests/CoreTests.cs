@@ -114,6 +114,8 @@ public class CoreTests
 		Assert.Equal(new string[] { "quest_list", "main_info" }, PendingIds());
 		Assert.True(Game.RunUntil(() => !indicator.activeSelf)); // the status page answered: not closed
 		Assert.False(GLOBAL.isCloseServer);
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		Game.RunUntil(() => false, 0.5); // the status checks of the frames before the answer come back here
 	}
 
 	// ResManager.coCheckCDNConfig: the saved fh_version against the CDN's bundle list (7 bundles, version 1).
