@@ -89,11 +89,14 @@ namespace UnityEngine
 			return null;
 		}
 
-		/// <summary>Destroys every object and forgets coroutines, PlayerPrefs in memory, the levels loaded, Time.</summary>
-		public static void Reset()
+		/// <summary>
+		/// Destroys every object (but keep and its children, if given) and forgets coroutines, PlayerPrefs in memory,
+		/// the levels loaded, Time.
+		/// </summary>
+		public static void Reset(GameObject keep = null)
 		{
-			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) go.OnDestroyed();
-			objects.Clear();
+			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null && go != keep) go.OnDestroyed();
+			objects.RemoveAll(go => keep == null || go.transform.root.gameObject != keep);
 			coroutines.Clear();
 			destroyQueue.Clear();
 			pendingLevel = null;

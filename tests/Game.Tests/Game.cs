@@ -32,10 +32,10 @@ public static class Game
 		return s;
 	}
 
-	/// <summary>A clean engine with the phone's settings and a fresh documents folder.</summary>
+	/// <summary>A clean engine (but the persistent "SceneManager", once started) with the phone's settings and a fresh documents folder.</summary>
 	public static void Reset()
 	{
-		EngineLoop.Reset();
+		EngineLoop.Reset(persistent);
 		Application.platform = RuntimePlatform.Android;
 		// As on the phone, ".../<app>/files": fh_version goes into the app's folder.
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "fishing-tests-" + Guid.NewGuid().ToString("N"), "files");
@@ -44,7 +44,7 @@ public static class Game
 		Screen.height = 1920;
 	}
 
-	static bool booted;
+	static GameObject persistent;
 
 	/// <summary>The first scene's object "Selector", as the host creates it.</summary>
 	public static GameObject Selector()
@@ -62,16 +62,16 @@ public static class Game
 	public static readonly List<string> BootLevels = new List<string>();
 
 	/// <summary>
-	/// A clean engine after the program's start has run once (the first scene, then SceneManager_Android: the Doc
+	/// A new scene after the program's start has run once (the first scene, then SceneManager_Android: the Doc
 	/// bundle, the game server's address and the XML tables are there), with what every later scene finds:
-	/// the persistent "SceneManager" with its table components (loaded by their Starts), the packet analyzer and
+	/// the persistent "SceneManager" with SceneManager, User, its table components, the packet analyzer and
 	/// the children "PacketSender", "UnityCom", "LoopSoundManager", "ComeBackObj" and "LoadingCircle".
 	/// </summary>
 	public static GameObject Scene()
 	{
-		Reset();
-		if (!booted)
+		if (!persistent)
 		{
+			Reset();
 			Selector();
 			if (!RunUntil(() => EngineLoop.LoadedLevels.Count > 0)) throw new Exception("the start did not finish");
 			BootLevels.AddRange(EngineLoop.LoadedLevels);
@@ -83,12 +83,15 @@ public static class Game
 			boot.AddComponent<SceneManager>();
 			if (!RunUntil(() => SharedObject2.GetInstance().g_AppleReqYN != "")) throw new Exception("SceneManager_Android did not finish");
 			BootLevels.AddRange(EngineLoop.LoadedLevels);
-			booted = true;
-			Reset();
+			persistent = boot;
 		}
-		GameObject sm = SceneManagerObject();
+		Reset();
+		// No request or reply left from another test.
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		NetworkManager.GetInstance().m_SocketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Clear();
 		EngineLoop.RunFrame();
-		return sm;
+		return persistent;
 	}
 
 	static GameObject SceneManagerObject()
@@ -102,7 +105,7 @@ public static class Game
 			typeof(FishMoveMentTable), typeof(FishAddStrengthTable), typeof(FishAddLifeTable), typeof(TutorialTextInfo),
 			typeof(TensionDownValue), typeof(ReelSpoolSoundTable), typeof(PerfectHold), typeof(LuckyCasting), typeof(LuckyCasting2),
 			typeof(LocalCashPrice), typeof(LoadingTipTable), typeof(LoadBaitBuffScript), typeof(FishMovePatten), typeof(ExpTable),
-			typeof(BackBtnPress), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(PacketAnalyzer_fishing) })
+			typeof(BackBtnPress), typeof(CConvertKorean), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(PacketAnalyzer_fishing) })
 			sm.AddComponent(t);
 		Child(sm, "PacketSender").AddComponent<PacketSender>();
 		Child(sm, "UnityCom").AddComponent<AndroidComBase>();

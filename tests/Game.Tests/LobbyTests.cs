@@ -86,6 +86,7 @@ public class LobbyTests
 	public void DailyAttendRequestsTheAttendanceInfo()
 	{
 		MainScene(13);
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown = false;
 		PlayerPrefs.SetInt("dontDisplayDay", System.DateTime.Today.DayOfYear);
 		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0));
 

@@ -27,12 +27,7 @@ public class LoginTests
 	/// </summary>
 	public static GameObject Scene()
 	{
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
-		NetworkManager.GetInstance().m_SocketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Clear();
 		GameObject sm = Game.Scene();
-		sm.AddComponent<CConvertKorean>();
-		sm.AddComponent<User>();
 		Obj("Touch_Block/Camera");
 		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
 		FakeLoading fake = Obj("WaitLoading").AddComponent<FakeLoading>();
