@@ -3,21 +3,23 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The game scene of Game.Scene() with what PacketListCheck looks up, and no request or reply left from another test.</summary>
+/// <summary>A new scene (Game.Scene()) out of the tutorial, for the character played last.</summary>
 static class Net
 {
 	public static GameObject Scene()
 	{
-		NetworkManager.GetInstance().m_PacketList.Clear();
 		GameObject sm = Game.Scene();
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
 		SharedObject2.GetInstance().m_IsTutorial = false;
-		NetworkManager.GetInstance().m_PacketList.Clear();
-		NetworkManager.GetInstance().m_SocketList.Clear();
 		GameDataObject.GetInstance().m_sLastPlayID = "1";
-		new GameObject("Language").AddComponent<CConvertKorean>(); // the popups' texts
-		EngineLoop.RunFrame();
 		return sm;
+	}
+
+	/// <summary>What a scene change (SceneManager.MoveLoadingScene) looks up: "Touch_Block" and its camera.</summary>
+	public static void TouchBlock()
+	{
+		Path("Touch_Block/Camera");
+		GameObject.Find("Touch_Block").AddComponent<Touch_Block_Check>();
+		EngineLoop.RunFrame();
 	}
 
 	/// <summary>Creates the objects of a path ("Popup_Basic/Camera/Anchor") that are not there yet; gives the last.</summary>

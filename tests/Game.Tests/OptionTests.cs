@@ -4,7 +4,7 @@ using Xunit;
 
 public class OptionTests
 {
-	// Job 38: options and push settings. The server's push settings (push_config_info) show on the options
+	// Job 38: options, push settings and logout. The server's push settings (push_config_info) show on the options
 	// panel (ClickSettingBtn); turning push and vibration off saves them (push_config_save, Setting.txt).
 	[Fact]
 	public void OptionsShowTheServersPushSettingsAndSaveTheChanges()
@@ -46,6 +46,13 @@ public class OptionTests
 		new GameObject("Btn_save").AddComponent<SaveOption>().SendMessage("OnClick");
 		Assert.Equal(new string[] { "False", "True", "False" }, File.ReadAllLines(GLOBAL.GetPathForDocumentsFile("Setting.txt")));
 		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
+
+		// Logout: the platform's callback (SecedeGame.LogOutComplete) goes back to the title.
+		Net.TouchBlock();
+		so.g_LogOut = false;
+		new GameObject("Btn_logout_ok").AddComponent<SecedeGame>().SendMessage("LogOutComplete");
+		Assert.True(so.g_LogOut);
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Title_Android")));
 	}
 
 	// Job 39: customer Q&A. CustomerQnA asks for the customer scene, whose UXQnAManager (on "UI Root (2D)") loads the

@@ -11,6 +11,7 @@ public class QuestTests
 		Net.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.compQuestQue.Clear();
+		so.QuestCompPopup = true; // a completion popup is up: SceneManager leaves the queue as it is
 		GameDataObject.GetInstance().m_iMapID = 1;
 		GameDataObject.GetInstance().m_iSelectedStage = 1;
 		QuestInfos.WorldComplist.Clear();
@@ -41,7 +42,8 @@ public class QuestTests
 		Assert.True(daily.Find("Sprite (q_icon_now)").gameObject.activeSelf);
 		Assert.Equal("1", QuestInfos.WorldComplist[0].stage); // sorted by stage
 		Assert.Equal("Y", QuestInfos.WorldComplist[0].comp_YN);
-		so.compQuestQue.Clear(); // no popup left for another scene's SceneManager
+		so.compQuestQue.Clear();
+		so.QuestCompPopup = false;
 	}
 
 	// Job 36: collection / index book. SendIndexBookFishs.OnClick on a chosen collection -> collection_status,
@@ -83,7 +85,8 @@ public class QuestTests
 	}
 
 	// Job 37: tutorial. The tutorial's exit button (ClickTutorialRe "Btn_exit") reports the skip with
-	// tutorial_complete; the reply moves a replayed tutorial on a step and shows the reward.
+	// tutorial_complete; the reply moves a replayed tutorial on a step and shows the reward. A replay
+	// button (ClickTutorialRe) goes to the stage screen in tutorial mode.
 	[Fact]
 	public void TutorialExitReportsTheSkipAndTheReplyStepsTheTutorial()
 	{
@@ -107,5 +110,15 @@ public class QuestTests
 		Assert.True(so.m_IsTutorial);
 		Assert.Equal("icon_cash", popup.transform.Find("Panel/Sprite (icon_gold)").GetComponent<UISprite>().spriteName);
 		Assert.Equal("5", popup.transform.Find("Panel/Label").GetComponent<UILabel>().text);
+
+		// A replay button starts that tutorial again on the stage screen.
+		Net.TouchBlock();
+		so.g_CurTutorialIndex = "0";
+		GameObject replay = Net.Path("TutorialList/Panel_1/Btn_replay");
+		replay.AddComponent<ClickTutorialRe>().m_TutorialIndex = "1";
+		replay.SendMessage("OnClick");
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_stage_Android")));
+		Assert.Equal("1", so.g_TutorialNum);
+		Assert.True(so.m_IsTutorial);
 	}
 }
