@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>A new scene (Game.Scene()) out of the tutorial, for the character played last.</summary>
-static class Net
+static class SceneParts
 {
 	public static GameObject Scene()
 	{
@@ -64,8 +64,8 @@ public class CoreTests
 	[Fact]
 	public void RepliesAreMatchedToTheirRequestsAndDispatchedOnResId()
 	{
-		Net.Scene();
-		GameObject closed = Net.Path("Popup_Server_Close/Camera");
+		SceneParts.Scene();
+		GameObject closed = SceneParts.Path("Popup_Server_Close/Camera");
 		closed.SetActive(false);
 		QuestInfos.WorldComplist.Clear();
 		Pending("quest_stage", "push_config_info", "collection_list");
@@ -92,12 +92,12 @@ public class CoreTests
 	[Fact]
 	public void UnansweredRequestsRaiseTheNetworkErrorAfterTwentySeconds()
 	{
-		Net.Scene();
+		SceneParts.Scene();
 		GLOBAL.isCloseServer = false;
-		GameObject popup = Net.Path("Popup_NetError/Camera/Anchor/popup_a-1");
-		Net.Path("Popup_NetError/Camera/Anchor/popup_a-1/text").AddComponent<UILabel>();
-		Net.Path("Popup_NetError/Camera/Anchor/popup_a-1/bt1/Label").AddComponent<UILabel>();
-		Net.Path("Popup_NetError/Camera/Anchor/popup_a-1/bt2/Label").AddComponent<UILabel>();
+		GameObject popup = SceneParts.Path("Popup_NetError/Camera/Anchor/popup_a-1");
+		SceneParts.Path("Popup_NetError/Camera/Anchor/popup_a-1/text").AddComponent<UILabel>();
+		SceneParts.Path("Popup_NetError/Camera/Anchor/popup_a-1/bt1/Label").AddComponent<UILabel>();
+		SceneParts.Path("Popup_NetError/Camera/Anchor/popup_a-1/bt2/Label").AddComponent<UILabel>();
 		GameObject.Find("Popup_NetError").AddComponent<NetworkErrPopup>();
 		GameObject camera = GameObject.Find("Popup_NetError").transform.Find("Camera").gameObject;
 		camera.SetActive(false);
@@ -145,7 +145,7 @@ public class CoreTests
 	[Fact]
 	public void TablesLoadFromTheDocBundleWithTheirValues()
 	{
-		GameObject sm = Net.Scene();
+		GameObject sm = SceneParts.Scene();
 		XmlDatabase db = XmlDatabase.GetInstance();
 
 		Assert.Equal(4, db.GetFishInfoCount());

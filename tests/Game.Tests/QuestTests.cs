@@ -8,7 +8,7 @@ public class QuestTests
 	[Fact]
 	public void QuestExecQueuesTheCompletedQuestAndRebuildsTheQuestLists()
 	{
-		Net.Scene();
+		SceneParts.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.compQuestQue.Clear();
 		so.QuestCompPopup = true; // a completion popup is up: SceneManager leaves the queue as it is
@@ -18,11 +18,11 @@ public class QuestTests
 		QuestInfos.EnableQuestlist.Clear();
 		QuestInfos.EnableQuestlist.Add(new EnableQuestInfo { quest_id = "1", region_id = "1", stage_id = "1", quest_num = "1", comp_type = "8", success = "N" });
 		Quest window = new GameObject("PanelQuest").AddComponent<Quest>();
-		window.DailyQuest = Net.Path("PanelQuest/Panel_daily");
+		window.DailyQuest = SceneParts.Path("PanelQuest/Panel_daily");
 		foreach (string label in new string[] { "Label_quest", "Label_desc", "Label_CountNow", "Label_CountMax" })
-			Net.Path("PanelQuest/Panel_daily/Button_DailyQuest1/" + label).AddComponent<UILabel>();
+			SceneParts.Path("PanelQuest/Panel_daily/Button_DailyQuest1/" + label).AddComponent<UILabel>();
 		foreach (string icon in new string[] { "clear", "now", "reward" })
-			Net.Path("PanelQuest/Panel_daily/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
+			SceneParts.Path("PanelQuest/Panel_daily/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
 
 		GlobalFunc.QuestExec("8", false, "");
 
@@ -51,21 +51,21 @@ public class QuestTests
 	[Fact]
 	public void IndexBookFishButtonShowsTheCollectionsFish()
 	{
-		Net.Scene();
+		SceneParts.Scene();
 		new GameObject("IndexBookSetFish").AddComponent<IndexBookSetFish>();
-		Net.Path("WaitLoading/Camera");
-		Net.Path("BackGround/Camera/IndexAnchor/main_list");
-		Net.Path("BackGround/Camera/IndexAnchor/Panel_back/Panel_topright_btn/btn3");
-		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelPopupName/LabelName").AddComponent<UILabel>();
-		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)").AddComponent<UIPanel>().gameObject.AddComponent<UIDraggablePanel>();
-		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Window)/Front_Fake_Fish").SetActive(false);
-		GameObject grid = Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)/UIGrid");
+		SceneParts.Path("WaitLoading/Camera");
+		SceneParts.Path("BackGround/Camera/IndexAnchor/main_list");
+		SceneParts.Path("BackGround/Camera/IndexAnchor/Panel_back/Panel_topright_btn/btn3");
+		SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelPopupName/LabelName").AddComponent<UILabel>();
+		SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)").AddComponent<UIPanel>().gameObject.AddComponent<UIDraggablePanel>();
+		SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Window)/Front_Fake_Fish").SetActive(false);
+		GameObject grid = SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)/UIGrid");
 		grid.AddComponent<UIGrid>();
-		GameObject max = Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelMaxfish");
+		GameObject max = SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelMaxfish");
 		max.AddComponent<UILabel>();
-		GameObject now = Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelNowFish");
+		GameObject now = SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelNowFish");
 		now.AddComponent<UILabel>();
-		Net.Path("BackGround/Camera/IndexAnchor/PopupFishlist").SetActive(false);
+		SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist").SetActive(false);
 		EngineLoop.RunFrame();
 		SharedObject2.GetInstance().IndexBookSelectObj = "1";
 		SharedObject2.GetInstance().m_IndexBookName = "Region 1";
@@ -90,11 +90,11 @@ public class QuestTests
 	[Fact]
 	public void TutorialExitReportsTheSkipAndTheReplyStepsTheTutorial()
 	{
-		Net.Scene();
+		SceneParts.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
-		GameObject popup = Net.Path("Tutorial/Camera/Anchor/popup_complete");
-		Net.Path("Tutorial/Camera/Anchor/popup_complete/Panel/Sprite (icon_gold)").AddComponent<UISprite>();
-		Net.Path("Tutorial/Camera/Anchor/popup_complete/Panel/Label").AddComponent<UILabel>();
+		GameObject popup = SceneParts.Path("Tutorial/Camera/Anchor/popup_complete");
+		SceneParts.Path("Tutorial/Camera/Anchor/popup_complete/Panel/Sprite (icon_gold)").AddComponent<UISprite>();
+		SceneParts.Path("Tutorial/Camera/Anchor/popup_complete/Panel/Label").AddComponent<UILabel>();
 		popup.SetActive(false);
 		so.g_CompQuestRegionID = so.g_CompQuestStageID = so.g_CompQuestNum = string.Empty;
 		so.g_CurTutorialIndex = "2";
@@ -112,9 +112,9 @@ public class QuestTests
 		Assert.Equal("5", popup.transform.Find("Panel/Label").GetComponent<UILabel>().text);
 
 		// A replay button starts that tutorial again on the stage screen.
-		Net.TouchBlock();
+		SceneParts.TouchBlock();
 		so.g_CurTutorialIndex = "0";
-		GameObject replay = Net.Path("TutorialList/Panel_1/Btn_replay");
+		GameObject replay = SceneParts.Path("TutorialList/Panel_1/Btn_replay");
 		replay.AddComponent<ClickTutorialRe>().m_TutorialIndex = "1";
 		replay.SendMessage("OnClick");
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_stage_Android")));
