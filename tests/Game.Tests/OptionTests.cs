@@ -53,6 +53,9 @@ public class OptionTests
 		new GameObject("Btn_logout_ok").AddComponent<SecedeGame>().SendMessage("LogOutComplete");
 		Assert.True(so.g_LogOut);
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Title_Android")));
+		so.g_LogOut = false;
+		so.m_VibFlage = true;
+		so.m_BgmSoundMute = false;
 	}
 
 	// Job 39: customer Q&A. CustomerQnA asks for the customer scene, whose UXQnAManager (on "UI Root (2D)") loads the

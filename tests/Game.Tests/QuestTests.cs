@@ -120,5 +120,7 @@ public class QuestTests
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_stage_Android")));
 		Assert.Equal("1", so.g_TutorialNum);
 		Assert.True(so.m_IsTutorial);
+		so.m_IsTutorial = so.m_StopIngame = so.g_TutorialRetry = false;
+		so.g_TutorialNum = so.g_CurTutorialIndex = string.Empty;
 	}
 }
