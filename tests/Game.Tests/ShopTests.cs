@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>What the shop, my-info and luck scenes hold that the jobs look up by name.</summary>
+public static class ShopScene
+{
+	/// <summary>Game.Scene() plus the SceneManager parts every reply needs (BackBtnPress, SceneManager with muted effects).</summary>
+	public static GameObject Scene()
+	{
+		Console.SetError(new StreamWriter("/tmp/errC.txt", true) { AutoFlush = true }); //DBG
+		GameObject sm = Game.Scene();
+		sm.AddComponent<BackBtnPress>();
+		sm.AddComponent<SceneManager>().enabled = false; // its Start (the title scene) ran long ago
+		SharedObject2.GetInstance().m_EffectSoundMute = true;
+		Make("LoadingCircle/Camera");
+		Make<UserData>("UserData");
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		return sm;
+	}
+
+	/// <summary>Creates the objects of a path ("UI/Camera/Anchor") that are not there yet; the last one.</summary>
+	public static GameObject Make(string path)
+	{
+		Transform parent = null;
+		GameObject go = null;
+		foreach (string name in path.Split('/'))
+		{
+			Transform t = parent == null ? (GameObject.Find(name) != null ? GameObject.Find(name).transform : null) : parent.FindChild(name);
+			if (t == null)
+			{
+				go = new GameObject(name);
+				if (parent != null) go.transform.parent = parent;
+				t = go.transform;
+			}
+			parent = t;
+		}
+		return parent.gameObject;
+	}
+
+	public static T Make<T>(string path) where T : Component
+	{
+		GameObject go = Make(path);
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
+	}
+
+	/// <summary>The stat panel "Panel_info/Info_Scroll" with its value and change labels.</summary>
+	public static void StatPanel()
+	{
+		foreach (string stat in ("anger_rage_descend atk attack_rage_raise crazy_rage_descend critical distance_rage_raise dive_rage_descend exp fish_move_jam "
+			+ "fish_recovery_resist gold high_tension_attack_inc high_tension_resist hold_move_resist hold_rage_raise hold_time_enhance ph_impact ph_tension_penalty "
+			+ "ph_tension_recovery reel_rage_raise reelspeed release_rage_descend skill_rage_raise tension_enhance tension_resist tensionrecovery time_enhance").Split(' '))
+		{
+			Make<UILabel>("Panel_info/Info_Scroll/Label_" + stat + "_value");
+			Make<UILabel>("Panel_info/Info_Scroll/Label_" + stat + "_revision");
+		}
+	}
+
+	public static PacketSender Sender { get { return GameObject.Find("SceneManager/PacketSender").GetComponent<PacketSender>(); } }
+
+	/// <summary>Runs frames until no request waits for its reply.</summary>
+	public static bool Answered() { return Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0 && NetworkManager.GetInstance().m_PacketList.Count == 0); }
+}
+
+public class ShopTests
+{
+	// Job 17: shop browse and buy - the supplies tab lists the products, buying one refreshes the gold.
+	[Fact]
+	public void ShopTabListsProductsAndBuyRefreshesGold()
+	{
+		ShopScene.Scene();
+		CMyShopManager shop = ShopScene.Make<CMyShopManager>("MyShopManager");
+		shop.enabled = false; // the tab's own path, not the scene's Start
+		shop.m_ItemListPenal = ShopScene.Make("UI/ItemList");
+		shop.BuyPopupOk = ShopScene.Make("UI/BuyPopupOk");
+		ShopScene.StatPanel();
+		GameObject tab = ShopScene.Make("Panel_tap/UseItemNoSelect");
+		tab.AddComponent<CMyShopMenuClick>();
+
+		tab.SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+
+		Assert.Equal(CMyShopManager.MyRoomPanel.FishingUseItem, shop.eNowSelectPanel);
+		Assert.Equal("1", SharedObject2.GetInstance().GlobalShopCtg);
+		Assert.Equal(new[] { "1101", "1102" }, shop.LShopInfo.ConvertAll(p => p.ProdId));
+		Assert.Equal("1", shop.mHtProdID["1102"]);
+
+		ShopScene.Sender.SendShopBuyItem("1101", false);
+		Assert.True(ShopScene.Answered());
+		Assert.True(shop.BuyPopupOk.activeSelf);
+		Assert.Equal("101", SharedObject2.GetInstance().JustEquipQue.Peek().itemID);
+	}
+}
