@@ -60,6 +60,18 @@ public static class ShopScene
 
 	public static PacketSender Sender { get { return GameObject.Find("SceneManager/PacketSender").GetComponent<PacketSender>(); } }
 
+	/// <summary>
+	/// Runs frames until done() holds, for a reply whose handler then builds rows from a prefab: prefabs are engine
+	/// data that is not here, so the handler stops there and its reply is dropped rather than dispatched again.
+	/// </summary>
+	public static bool Until(Func<bool> done)
+	{
+		bool ok = Game.RunUntil(done);
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		return ok;
+	}
+
 	/// <summary>Runs frames until no request waits for its reply.</summary>
 	public static bool Answered() { return Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0 && NetworkManager.GetInstance().m_PacketList.Count == 0); }
 }
@@ -91,5 +103,26 @@ public class ShopTests
 		Assert.True(ShopScene.Answered());
 		Assert.True(shop.BuyPopupOk.activeSelf);
 		Assert.Equal("101", SharedObject2.GetInstance().JustEquipQue.Peek().itemID);
+	}
+
+	// Job 18: package shop - the package list, then the first package's items, ready to buy.
+	[Fact]
+	public void PackageShopListsPackagesAndTheFirstPackagesItems()
+	{
+		ShopScene.Scene();
+		PackageShopInfo info = ShopScene.Make<PackageShopInfo>("UI Root (Package)");
+		info.enabled = false;
+		info.m_PackageItemListParent = ShopScene.Make("UI Root (Package)/List");
+		info.m_PackageItemDetailListParent = ShopScene.Make("UI Root (Package)/Detail");
+		SharedObject2.GetInstance().g_PackageItemBuy = false;
+		SharedObject2.GetInstance().g_ClickPackageItemList = false;
+
+		ShopScene.Make("Button_package").AddComponent<ClickPackageShopBtn>().SendMessage("OnClick");
+		Assert.True(ShopScene.Until(() => SharedObject2.GetInstance().g_PackageItemBuy));
+
+		Assert.Equal("2001", info.m_PackageItemList[0].m_ProdID);
+		Assert.Equal("20", info.m_PackageItemList[0].m_SalePrice);
+		Assert.Equal(new[] { "1", "101" }, info.m_PackageItemDetailList.ConvertAll(d => d.m_ItemID));
+		Assert.Equal("10", info.m_PackageItemDetailList[1].m_Qty);
 	}
 }
