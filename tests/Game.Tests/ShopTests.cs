@@ -12,6 +12,7 @@ public static class ShopScene
 		Console.SetError(new StreamWriter("/tmp/errC.txt", true) { AutoFlush = true }); //DBG
 		GameObject sm = Game.Scene();
 		sm.AddComponent<BackBtnPress>();
+		sm.AddComponent<CConvertKorean>();
 		sm.AddComponent<SceneManager>().enabled = false; // its Start (the title scene) ran long ago
 		SharedObject2.GetInstance().m_EffectSoundMute = true;
 		Make("LoadingCircle/Camera");
@@ -58,6 +59,18 @@ public static class ShopScene
 		}
 	}
 
+	/// <summary>An item detail grid: "STAT" with the rows LabelStat0-9 / LabelStatValue0-9, and "TEXT".</summary>
+	public static GameObject DetailGrid(string path)
+	{
+		for (int i = 0; i < 10; i++)
+		{
+			Make<UILabel>(path + "/STAT/LabelStat" + i);
+			Make<UILabel>(path + "/STAT/LabelStatValue" + i);
+		}
+		Make<UILabel>(path + "/TEXT/Label_quest");
+		return Make(path);
+	}
+
 	public static PacketSender Sender { get { return GameObject.Find("SceneManager/PacketSender").GetComponent<PacketSender>(); } }
 
 	/// <summary>
@@ -68,7 +81,6 @@ public static class ShopScene
 	{
 		bool ok = Game.RunUntil(done);
 		NetworkManager.GetInstance().m_PacketList.Clear();
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
 		return ok;
 	}
 
@@ -124,5 +136,32 @@ public class ShopTests
 		Assert.Equal("20", info.m_PackageItemList[0].m_SalePrice);
 		Assert.Equal(new[] { "1", "101" }, info.m_PackageItemDetailList.ConvertAll(d => d.m_ItemID));
 		Assert.Equal("10", info.m_PackageItemDetailList[1].m_Qty);
+	}
+
+	// Job 19: level-up shop - the level shop list, then a product's items and the first item's stats.
+	[Fact]
+	public void LevelUpShopListsProductsAndShowsTheChosenProductsItems()
+	{
+		ShopScene.Scene().AddComponent<ShowLevupShop>();
+		GameObject grid = ShopScene.DetailGrid("Item_LevelUp_Shop/PanelItemList/Panel_Package_popup2/Window Root1/UIPanel (Clipped View)/UIGrid");
+		ShopScene.Make<UIGrid>("Item_LevelUp_Shop/PanelItemList/UIGrid");
+		LevUpShopDataInfo.LevUpShopItemDetailList.Clear();
+		CCharacterStatusInfo.Operand.Atk = "0";
+
+		ShopScene.Sender.SendLevShop();
+		Assert.True(ShopScene.Until(() => LevUpShopDataInfo.LevUpShopItemList.Count > 0));
+		Assert.Equal(new[] { "1101", "1102" }, LevUpShopDataInfo.LevUpShopItemList.ConvertAll(d => d.m_ProdID));
+
+		ClickLeveShopPenal click = ShopScene.Make("Item_LevelUp_Shop/1102").AddComponent<ClickLeveShopPenal>();
+		click.m_ProdID = "1102";
+		click.m_AfterPrice = "15";
+		click.SendMessage("OnClick");
+		Assert.True(ShopScene.Until(() => LevUpShopDataInfo.LevUpShopItemDetailList.Count > 0));
+		Assert.True(ShopScene.Answered());
+
+		Assert.Equal("15", SharedObject2.GetInstance().g_CurrItemPrice);
+		Assert.Equal("101", LevUpShopDataInfo.LevUpShopItemDetailList[0].m_ItemID);
+		Assert.Equal("5", CCharacterStatusInfo.Operand.Atk);
+		Assert.Equal("5", grid.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
 	}
 }
