@@ -17,6 +17,9 @@ public static class ShopScene
 		SharedObject2.GetInstance().m_EffectSoundMute = true;
 		Make("LoadingCircle/Camera");
 		Make<UserData>("UserData");
+		SoundScript sounds = GameObject.Find("LoopSoundManager").GetComponent<SoundScript>();
+		foreach (System.Reflection.FieldInfo f in typeof(SoundScript).GetFields())
+			if (f.FieldType == typeof(GameObject)) f.SetValue(sounds, Make<AudioSource>("LoopSoundManager/" + f.Name).gameObject);
 		NetworkManager.GetInstance().m_PacketList.Clear();
 		SharedObject2.GetInstance().m_SendPacketList.Clear();
 		return sm;
@@ -70,6 +73,37 @@ public static class ShopScene
 		Make<UILabel>(path + "/TEXT/Label_quest");
 		return Make(path);
 	}
+
+	/// <summary>The luck scene: LuckData (its lists, the user and coupon panels), the ball machine and the draw button's grey cover.</summary>
+	public static LuckItemInfoData LuckScene()
+	{
+		LuckDataSetting setting = Make<LuckDataSetting>("LuckData");
+		setting.enabled = false; // its Start sets up the tab art
+		setting.m_UserPanel = Make("Panel_userdata");
+		foreach (string label in new[] { "Label_level", "Label_id", "Label_gold", "Label_exp", "Label_cash" })
+			Make<UILabel>("Panel_userdata/" + label);
+		Make("UI Root (2D)/Camera/Anchor/Anchor/PanelBg/Sprite_turchx");
+		setting.m_PanelCoupon = Make("PanelCoupon");
+		foreach (string child in new[] { "LabelQty", "Sprite (Luck_icon_coupon_1)", "Sprite (Luck_icon_coupon_2)" })
+			Make<UILabel>("PanelCoupon/" + child);
+		setting.m_PanelBtn = Make("PanelBtn");
+		foreach (string button in new[] { "Once_Cash", "Tenth_Cash", "Once_Gold", "Tenth_Gold", "Once_Coupon", "Tenth_Coupon" })
+			Make<UILabel>("PanelBtn/" + button + "/LabelGold").transform.parent.gameObject.SetActive(!button.EndsWith("Coupon"));
+		setting.m_LuckBall = Make<BallInit>("LuckBall").gameObject;
+		Make<StartLuckMachine>("luckyball__machine/BallCtrlBox").gameObject.AddComponent<Animation>();
+		Make<InitCreateBall>("CreateLuckBall");
+		for (int i = 1; i <= 8; i++) Make("CreateLuckBall/ball_00" + i);
+		return Make<LuckItemInfoData>("LuckData");
+	}
+
+	/// <summary>Feeds a reply as cNetwork hands it over and runs the frame that dispatches it.</summary>
+	public static void Feed(string reply)
+	{
+		NetworkManager.GetInstance().m_PacketList.Add(reply);
+		EngineLoop.RunFrame();
+	}
+
+	public static string Reply(string reqId) { return File.ReadAllText(Path.Combine(Game.Root, "stubs", "Servers", "replies", reqId + ".json")); }
 
 	public static PacketSender Sender { get { return GameObject.Find("SceneManager/PacketSender").GetComponent<PacketSender>(); } }
 
@@ -163,5 +197,83 @@ public class ShopTests
 		Assert.Equal("101", LevUpShopDataInfo.LevUpShopItemDetailList[0].m_ItemID);
 		Assert.Equal("5", CCharacterStatusInfo.Operand.Atk);
 		Assert.Equal("5", grid.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
+	}
+
+	// Job 26: luck machine - the scene's start, a tab's prize list, then a gold draw: prizes taken, gold paid.
+	[Fact]
+	public void LuckMachineListsPrizesAndAGoldDrawTakesThePrizeAndPaysGold()
+	{
+		ShopScene.Scene();
+		LuckItemInfoData luck = ShopScene.LuckScene();
+		SharedObject2.GetInstance().m_LuckPlayFlage = false;
+		SharedObject2.GetInstance().g_GachaCuponUse = false;
+		EngineLoop.RunFrame(); // InitCreateBall.Start: basic_info, gacha_coupon_list
+		Assert.True(ShopScene.Answered());
+		Assert.Equal("0", SharedObject2.GetInstance().n_coupon_qty);
+
+		ShopScene.Make("Tab_wear").AddComponent<ClickLuckNormalWearTap>().SendMessage("OnClick");
+		Assert.True(ShopScene.Until(() => luck.m_LuckItemList.Count > 0));
+		Assert.Equal("301", luck.m_LuckItemList[0].m_ItemID);
+		Assert.Equal("300", SharedObject2.GetInstance().g_GachaPrice);
+
+		ShopScene.Make("Once_Gold").AddComponent<ClickLuckGold>().SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+
+		Assert.Equal("C1", SharedObject2.GetInstance().m_LuckTapNum);
+		Assert.Equal("5", luck.m_LuckTakeSupplyItem[0].m_GainQty);
+		Assert.True(SharedObject2.GetInstance().m_LuckPlayFlage);
+		Assert.Equal("700", GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold);
+	}
+
+	// Job 26 rule: a draw's price comes off the gold shown at once, unless a coupon paid it; a cash draw waits for the server.
+	[Theory]
+	[InlineData(false, "1", "700")]
+	[InlineData(true, "1", "1,000")]
+	[InlineData(false, "0", "1,000")]
+	public void GachaDrawDeductsGoldUnlessACouponWasUsed(bool coupon, string currency, string gold)
+	{
+		ShopScene.Scene();
+		ShopScene.LuckScene();
+		EngineLoop.RunFrame();
+		Assert.True(ShopScene.Answered());
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.g_GachaFlage = true;
+		so.g_GachaCuponUse = coupon;
+		so.g_GachaCurrency = currency;
+		so.g_GachaPrice = "300";
+		so.g_CurrGoldValue = "1000";
+
+		ShopScene.Feed(ShopScene.Reply("gacha_exec"));
+
+		Assert.Equal(gold, GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold);
+		Assert.False(so.g_GachaCuponUse);
+		Assert.True(ShopScene.Answered());
+	}
+
+	// Shop error codes (PA.ShopErrorCode): short of gold or cash opens the exchange popup for that currency, a full
+	// inventory shows the server's message, a full inventory slot asks for the inventory.
+	[Fact]
+	public void ShopErrorCodesOpenTheirPopups()
+	{
+		ShopScene.Scene();
+		UILabel question = ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		UILabel full = ShopScene.Make<UILabel>("Popup_Inven_Full/Camera/Anchor/popup_a-2/text");
+		GameObject.Find("Popup_Ask_Exchange/Camera").SetActive(false);
+		string fail = "{\"category\":\"Fnd\",\"res_id\":\"prod_pruchase_fail\",\"code\":\"CODE\",\"field1\":\"E\",\"message\":\"inventory full\"}";
+
+		ShopScene.Feed(fail.Replace("CODE", "not_enough_gold"));
+		Assert.True(question.gameObject.activeInHierarchy);
+		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
+		string noGold = question.text;
+
+		ShopScene.Feed(fail.Replace("CODE", "not_enough_cash"));
+		Assert.Equal("Cash", SharedObject2.GetInstance().g_CurPopupType);
+		Assert.NotEqual(noGold, question.text);
+
+		ShopScene.Feed(fail.Replace("CODE", "no_more_extend_inventory"));
+		Assert.Equal("inventory full", full.text);
+
+		ShopScene.Feed(fail.Replace("CODE", "not_enough_inventory_field1"));
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "inventory_info" && p.m_PackData.Contains("\"E\""));
 	}
 }
