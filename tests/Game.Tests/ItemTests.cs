@@ -51,4 +51,75 @@ public class ItemTests
 		Assert.Equal("itembox_normal", room.m_IconGrade1.GetComponent<UISprite>().spriteName);
 		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "myitem_list");
 	}
+
+	const string Popup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";
+
+	/// <summary>The enchant popups: "popup_Enchant_Item" (EnchantInfo, the stat rows, the icons) and "popup_Enchant_Progress".</summary>
+	static EnchantInfo EnchantPopups()
+	{
+		string item = Popup + "popup_Enchant_Item/";
+		EnchantInfo info = ShopScene.Make<EnchantInfo>(Popup + "popup_Enchant_Item");
+		foreach (string label in new[] { "text_Item_name", "text_Item_nameAfter", "Panel_Mycoupon/Label_num", "BeforeLv", "AfterLv", "GoldNum", "CashNum" })
+			ShopScene.Make<UILabel>(item + label);
+		for (int i = 1; i <= 7; i++)
+		{
+			foreach (string row in new[] { "Before_Stat_", "Before_value_" }) ShopScene.Make<UILabel>(item + "Panel_Stat_Before/Grid/" + row + i);
+			foreach (string row in new[] { "After_Stat_", "After_value_", "After_IncPer_" }) ShopScene.Make<UILabel>(item + "Panel_Stat_Next/Grid/" + row + i);
+		}
+		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory", "ItemSkill" })
+		{
+			ShopScene.Make<UISprite>(item + "ItemIcon/" + icon);
+			ShopScene.Make<UISprite>(item + "ItemIconNext/" + icon);
+		}
+		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccesory", "ItemSkill", "Sprite (itembox_normal)" })
+			ShopScene.Make<UISprite>(Popup + "popup_Enchant_Progress/Panel_Item/" + icon);
+		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text_StageName");
+		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text");
+		ShopScene.Make<UISprite>(item + "Panel_Item/Sprite (bg)");
+		ShopScene.Make<UISprite>(item + "Panel_ItemAfter/Sprite (bg)");
+		info.ItemIcon = GameObject.Find(item + "ItemIcon");
+		info.ItemIconNext = GameObject.Find(item + "ItemIconNext");
+		info.BeforeLv = GameObject.Find(item + "BeforeLv");
+		info.AfterLv = GameObject.Find(item + "AfterLv");
+		info.GoldNum = GameObject.Find(item + "GoldNum");
+		info.CashNum = GameObject.Find(item + "CashNum");
+		return info;
+	}
+
+	// Job 21: enchant an item - the cost popup shows now and next, then enchanting raises the level.
+	[Fact]
+	public void EnchantShowsTheCostThenRaisesTheLevel()
+	{
+		cMyRoomPanel room = MyRoom();
+		room.mSelectedCategory = "0";
+		room.EquipPanel = ShopScene.Make<UIGrid>("UI/EquipPanel/UIGrid").transform.parent.gameObject;
+		EnchantInfo info = EnchantPopups();
+		ShopScene.Make("Tutorial/Camera/Anchor/Item_Enchant/Enchant6");
+		ShopScene.Make<UISprite>("UI/Item7/Myinfo_itemblock_equip/SlicedSprite (bg_itemspace)").spriteName = "itembox_rare";
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.SelectItemSeq = "7";
+		so.m_SelectMyItemName = "Gold Rod";
+		so.m_ItemEnchanting = false;
+		so.m_EnchantStart = false;
+		so.g_MyRoomEnchantYN = false;
+
+		ShopScene.Make("UI/Item7/Button_enchant").AddComponent<EnchantPopup>().SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+
+		Assert.Equal("3", so.g_CurMyEnchantCuponCnt);
+		Assert.Equal("+1", info.AfterLv.GetComponent<UILabel>().text);
+		Assert.Equal("500", info.GoldNum.GetComponent<UILabel>().text);
+		Assert.Equal("( +50% )", GameObject.Find(Popup + "popup_Enchant_Item/Panel_Stat_Next/Grid/After_IncPer_1").GetComponent<UILabel>().text);
+		Assert.Equal("itembox_rare", GameObject.Find(Popup + "popup_Enchant_Item/Panel_Item/Sprite (bg)").GetComponent<UISprite>().spriteName);
+
+		EnchantGo go = ShopScene.Make(Popup + "popup_Enchant_Item/Button_go").AddComponent<EnchantGo>();
+		go.enabled = false; // the result animation is not what is asserted
+		go.SendMessage("OnClick");
+		Assert.True(so.m_ItemEnchanting);
+		Assert.True(ShopScene.Until(() => so.m_EnchantStart));
+
+		Assert.True(so.m_ItemEnchantSuccess);
+		Assert.Equal("+1", so.m_ItemCurInchantLev);
+		Assert.Equal("+1 Gold Rod", GameObject.Find(Popup + "popup_Enchant_Progress/text_StageName").GetComponent<UILabel>().text);
+	}
 }
