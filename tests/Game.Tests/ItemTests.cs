@@ -122,4 +122,51 @@ public class ItemTests
 		Assert.Equal("+1", so.m_ItemCurInchantLev);
 		Assert.Equal("+1 Gold Rod", GameObject.Find(Popup + "popup_Enchant_Progress/text_StageName").GetComponent<UILabel>().text);
 	}
+
+	// Job 22: skills - the skill levels and the jerk skill's enchant cost, then enchanting the skill.
+	[Fact]
+	public void SkillInfoShowsLevelsAndCostThenEnchants()
+	{
+		cMyRoomPanel room = MyRoom();
+		foreach (System.Reflection.FieldInfo f in typeof(cMyRoomPanel).GetFields())
+			if (f.FieldType == typeof(GameObject) && f.Name.Contains("Skill")) f.SetValue(room, ShopScene.Make<UILabel>("UI/Skill/" + f.Name).gameObject);
+		foreach (string label in new[] { "LabelCoolTime2", "LabelCoolTimeUnit2", "LabelEffect2", "LabelLv.2", "Labelunit2" })
+			ShopScene.Make("UI/Skill/" + label);
+		foreach (string part in new[] { "Button_ench", "Panel_EnchPrice", "Label_LEVEL_MAX", "Panel_substance/Jerk/UIPanel (Clipped View)/UIGrid/Grid/AfterSkill" })
+			ShopScene.Make("UI/Camera/PanelpopupSkill/SkillPopup/" + part);
+		EnchantInfo skillPopup = ShopScene.Make<EnchantInfo>(Popup + "popup_Enchant");
+		skillPopup.AfterLv = ShopScene.Make<UILabel>(Popup + "popup_Enchant/AfterLv").gameObject;
+		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccesory", "ItemSkill" })
+			ShopScene.Make<UISprite>(Popup + "popup_Enchant_Progress/Panel_Item/" + icon);
+		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text_StageName");
+		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text");
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_IsSkillEnchant = false;
+		so.g_CheckTutorial_5 = false;
+		so.g_MyRoomSkillEnchantTutorial = false;
+		so.m_ItemEnchanting = false;
+		so.m_EnchantStart = false;
+
+		ShopScene.Make("UI/Button_skill").AddComponent<ClickSkillInfo>().SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		Assert.Equal("2", SkillDataInfo.m_UpSkillLev);
+		ShopScene.Make("UI/Jerk").AddComponent<ClickSkillPenal>().SendMessage("OnClick"); // the replies above may come in either order
+		Assert.True(ShopScene.Answered());
+
+		Assert.Equal("2", room.m_UpSkillLevObj.GetComponent<UILabel>().text);
+		Assert.Equal("200", room.m_SkillEnchantGold.GetComponent<UILabel>().text);
+		Assert.Equal("3", room.m_UpSkillNextLevObj.GetComponent<UILabel>().text);
+		Assert.Equal("28", room.m_UpSkillCollTimeObj.GetComponent<UILabel>().text); // Skill_Table: jerk level 2
+		Assert.Equal("1.3", room.m_UpSkillNextTimeObj.GetComponent<UILabel>().text);
+
+		so.m_ClickSkillEnchant = true;
+		EnchantGo go = ShopScene.Make(Popup + "popup_Enchant/Button_go").AddComponent<EnchantGo>();
+		go.enabled = false; // the result animation is not what is asserted
+		go.SendMessage("OnClick");
+		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "skill_enchant" && p.m_PackData.Contains("\"up\""));
+		Assert.True(ShopScene.Answered());
+
+		Assert.True(so.m_EnchantStart);
+		Assert.Equal("+3 ", GameObject.Find(Popup + "popup_Enchant_Progress/text_StageName").GetComponent<UILabel>().text.Substring(0, 3));
+	}
 }
