@@ -169,4 +169,75 @@ public class ItemTests
 		Assert.True(so.m_EnchantStart);
 		Assert.Equal("+3 ", GameObject.Find(Popup + "popup_Enchant_Progress/text_StageName").GetComponent<UILabel>().text.Substring(0, 3));
 	}
+
+	const string Synth = "UI/Camera/Anchor/Panel_Synth/";
+
+	/// <summary>What the Panel_Synth prefab holds, as ClickGoToSynthBtn puts it under "UI/Camera/Anchor" (prefabs are not here).</summary>
+	static CSynthPenal SynthPanel()
+	{
+		MyRoom();
+		foreach (string item in new[] { "Panel_MainItem_Info/", "Panel_ProbItem_Info/" })
+		{
+			foreach (string sprite in new[] { "Sprite (itembox_normal)", "Item_Icon_rod", "Item_Icon_float", "Sprite (Icon_Synth_Star)" })
+				ShopScene.Make<UISprite>(Synth + "Panel_SynthItem_Info/" + item + sprite);
+			ShopScene.Make<UILabel>(Synth + "Panel_SynthItem_Info/" + item + "Label_Item_Name");
+			ShopScene.Make<UILabel>(Synth + "Panel_SynthItem_Info/" + item + "Enchant");
+		}
+		ShopScene.Make<UISprite>(Synth + "Panel_Synth_Info/Sprite (Icon_Synth_Star1)");
+		ShopScene.Make<UIGrid>(Synth + "Panel_Synth_Info/Panel_Synth_Stat/UIGrid_SynthStat");
+		ShopScene.Make<UILabel>(Synth + "Panel_Synth_Info/Label_Suscess_Per");
+		ShopScene.Make<UILabel>(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer");
+		ShopScene.Make<UILabel>(Synth + "Button_Synth_Start/Label_SynthCost");
+		ShopScene.Make<UIGrid>(Synth + "Panel_Synth_ProbList/UIGrid_Synth");
+		SharedObject2.GetInstance().synthState = 0;
+		CSynthPenal synth = ShopScene.Make<CSynthPenal>("UI/Camera/Anchor/Panel_Synth");
+		synth.mainItemSeq = "7";
+		return synth;
+	}
+
+	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+	// Job 23: synthesize items - the synth panel shows the item, the chosen material's chance and the cost; short of
+	// gold it offers the exchange; the result comes back.
+	[Fact]
+	public void SynthShowsTheChanceAndCostAndTakesTheResult()
+	{
+		CSynthPenal synth = SynthPanel();
+		synth.prodItemSeq = "8";
+		ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "900";
+
+		synth.ReqestAllData();
+		Assert.True(ShopScene.Until(() => Label(Synth + "Button_Synth_Start/Label_SynthCost") != ""));
+
+		Assert.Equal("Gold Rod", Label(Synth + "Panel_SynthItem_Info/Panel_MainItem_Info/Label_Item_Name"));
+		Assert.Equal("Rod", Label(Synth + "Panel_SynthItem_Info/Panel_ProbItem_Info/Label_Item_Name"));
+		Assert.Equal("35.00%", Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
+		Assert.Equal("1,000", Label(Synth + "Button_Synth_Start/Label_SynthCost"));
+
+		synth.ClickSynthBtn();
+		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
+		Assert.Equal(0, SharedObject2.GetInstance().synthState);
+
+		ShopScene.Feed(ShopScene.Reply("synth_exec"));
+		Assert.Equal("Y", synth.strSynthResult);
+		Assert.Equal("", synth.prodItemSeq);
+	}
+
+	// Synth rule (CSynthPenal ~610): the chance shown is succ_prob x 100 with two decimals, the bonus bonus_prob x 100.
+	[Theory]
+	[InlineData("0.35", "0.05", "35.00%", "( + Bonus 5 % )")]
+	[InlineData("0.1234", "0", "12.34%", "( + Bonus 0 % )")]
+	[InlineData("1", "0.125", "100.00%", "( + Bonus 12.5 % )")]
+	public void SynthChanceIsSuccessAndBonusInPercent(string succ, string bonus, string shown, string shownBonus)
+	{
+		CSynthPenal synth = SynthPanel();
+		synth.prodItemSeq = "8";
+
+		ShopScene.Feed(ShopScene.Reply("synth_info").Replace("\"0.35\"", "\"" + succ + "\"").Replace("\"0.05\"", "\"" + bonus + "\""));
+		NetworkManager.GetInstance().m_PacketList.Clear(); // the material rows are prefabs
+
+		Assert.Equal(shown, Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
+		Assert.Equal(shownBonus, Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer"));
+	}
 }
