@@ -240,4 +240,74 @@ public class ItemTests
 		Assert.Equal(shown, Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
 		Assert.Equal(shownBonus, Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer"));
 	}
+
+	const string Trans = "UI/Camera/Anchor/Panel_Trans/";
+
+	/// <summary>What the Panel_Trans prefab holds, as ClickGoToSynthBtn puts it under "UI/Camera/Anchor".</summary>
+	static CTransPenal TransPanel()
+	{
+		MyRoom();
+		foreach (string item in new[] { "Panel_MainItem_Info/", "Panel_ProbItem_Info/" })
+		{
+			foreach (string sprite in new[] { "Sprite (itembox_normal)", "Item_Icon_rod", "Item_Icon_float", "Sprite (Icon_Synth_Star)" })
+				ShopScene.Make<UISprite>(Trans + "Panel_TransItem_Info/" + item + sprite);
+			ShopScene.Make<UILabel>(Trans + "Panel_TransItem_Info/" + item + "Label_Item_Name");
+			ShopScene.Make<UILabel>(Trans + "Panel_TransItem_Info/" + item + "Enchant");
+		}
+		foreach (string label in new[] { "Panel_Trans_Bg/Label_Rarity_1", "Panel_Trans_Bg/Label_Rarity_2", "Panel_Trans_Value/Label_Rarity_1_Value",
+			"Panel_Trans_Value/Label_Rarity_2_Value", "Panel_Trans_Value/Label_trans_Success_Per", "Panel_Trans_Value/Label_trans_Bonus_Per", "Button_Trans_Start/Label_TransCost" })
+			ShopScene.Make<UILabel>(Trans + label);
+		ShopScene.Make<UIGrid>(Trans + "Panel_Trans_ProbList/UIGrid_Trans");
+		SharedObject2.GetInstance().synthState = SYNTH_STATE.TRANS_STATE;
+		CTransPenal trans = ShopScene.Make<CTransPenal>("UI/Camera/Anchor/Panel_Trans");
+		trans.mainItemSeq = "7";
+		trans.prodItemSeq = "8";
+		return trans;
+	}
+
+	// Job 24: transcend items - the panel shows the item, the material's success chances and the cost; short of gold
+	// it offers the exchange; the result comes back.
+	[Fact]
+	public void TranscendShowsChancesAndCostAndTakesTheResult()
+	{
+		CTransPenal trans = TransPanel();
+		ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "1,500";
+
+		trans.ReqestAllData();
+		Assert.True(ShopScene.Until(() => Label(Trans + "Button_Trans_Start/Label_TransCost") != ""));
+
+		Assert.Equal("Gold Rod", Label(Trans + "Panel_TransItem_Info/Panel_MainItem_Info/Label_Item_Name"));
+		Assert.Equal("Icon_GlobalSynth5", GameObject.Find(Trans + "Panel_TransItem_Info/Panel_MainItem_Info/Sprite (Icon_Synth_Star)").GetComponent<UISprite>().spriteName);
+		Assert.Equal("30.00%", Label(Trans + "Panel_Trans_Value/Label_trans_Success_Per"));
+		Assert.Equal("2,000", Label(Trans + "Button_Trans_Start/Label_TransCost"));
+
+		trans.ClickTransBtn();
+		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
+
+		ShopScene.Feed(ShopScene.Reply("trans_exec"));
+		Assert.Equal("S", trans.strTransResult);
+		Assert.Equal(-1, trans.prodItemIdx);
+	}
+
+	// Transcend rule (CTransPenal ~427-455): a normal or rare item shows the success and big-success chances, a unique one
+	// only the success chance, any other grade none; the bonus is bonus_prob x 100.
+	[Theory]
+	[InlineData("0", "46", "47", "30.00%", "5.00%")]
+	[InlineData("2", "47", "102", "30.00%", "5.00%")]
+	[InlineData("3", "102", null, "30.00%", "")]
+	[InlineData("1", null, null, "", "")]
+	public void TranscendChancesFollowTheItemGrade(string grade, string rarity1, string rarity2, string succ, string bigSucc)
+	{
+		TransPanel();
+
+		ShopScene.Feed(ShopScene.Reply("trans_info").Replace("\"item_grade\":\"2\"", "\"item_grade\":\"" + grade + "\""));
+		NetworkManager.GetInstance().m_PacketList.Clear(); // the material rows are prefabs
+
+		Assert.Equal(rarity1 == null ? "" : CConvertKorean.KoreaHashTable[rarity1], Label(Trans + "Panel_Trans_Bg/Label_Rarity_1"));
+		Assert.Equal(rarity2 == null ? "" : CConvertKorean.KoreaHashTable[rarity2], Label(Trans + "Panel_Trans_Bg/Label_Rarity_2"));
+		Assert.Equal(succ, Label(Trans + "Panel_Trans_Value/Label_Rarity_1_Value"));
+		Assert.Equal(bigSucc, Label(Trans + "Panel_Trans_Value/Label_Rarity_2_Value"));
+		Assert.Equal("( +Bonus 10 % )", Label(Trans + "Panel_Trans_Value/Label_trans_Bonus_Per"));
+	}
 }
