@@ -310,4 +310,39 @@ public class ItemTests
 		Assert.Equal(bigSucc, Label(Trans + "Panel_Trans_Value/Label_Rarity_2_Value"));
 		Assert.Equal("( +Bonus 10 % )", Label(Trans + "Panel_Trans_Value/Label_trans_Bonus_Per"));
 	}
+
+	// Job 25: costume growth - the growth popup shows the costume's growth now, next and at most, and its stats.
+	[Fact]
+	public void CostumeGrowthShowsNowNextAndMax()
+	{
+		MyRoom();
+		GameObject popup = ShopScene.Make("UI/Camera/Popup_Grow");
+		foreach (string label in new[] { "Label_ItemName", "Panel_UpgradeNow/Progress Bar/Label_num", "Panel_UpgradeNow/Label_now", "Panel_UpgradeNow/Label_max",
+			"Panel_UpgradeNow/Label_num", "Panel_UpgradeNext/Panel_Next/Label_Nextnum", "Panel_UpgradeNext/Panel_Next/Label_Maxnum",
+			"Panel_UpgradeNext/Panel_Max/Label_Nextnum", "Panel_UpgradeNext/Panel_Max/Label_Maxnum" })
+			ShopScene.Make<UILabel>("UI/Camera/Popup_Grow/" + label);
+		foreach (string sprite in new[] { "Sprite (itembox_rare)", "SpriteGrade", "ItemRod", "ItemFloat", "ItemFishinggut", "ItemGbait", "ItemBait", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory" })
+			ShopScene.Make<UISprite>("UI/Camera/Popup_Grow/" + sprite);
+		ShopScene.Make<UISlider>("UI/Camera/Popup_Grow/Panel_UpgradeNow/Progress Bar");
+		GameObject now = ShopScene.DetailGrid("UI/Camera/Popup_Grow/Panel_UpgradeNow/Window Root1/UIPanel (Clipped View)/UIGrid");
+		GameObject next = ShopScene.DetailGrid("UI/Camera/Popup_Grow/Panel_UpgradeNext/Window Root1/UIPanel (Clipped View)/UIGrid");
+		popup.SetActive(false);
+		ClickGrowInfoBtn button = ShopScene.Make("UI/Camera/PanelpopupEq/Button_upcloth").AddComponent<ClickGrowInfoBtn>();
+		button.m_GrowDetailPopup = popup;
+		SharedObject2.GetInstance().SelectItemSeq = "12";
+
+		button.SendMessage("OnClick");
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "myitem_growth_info" && p.m_PackData.Contains("\"12\""));
+		Assert.True(ShopScene.Answered());
+
+		Assert.True(popup.activeSelf);
+		Assert.Equal("Cap", Label("UI/Camera/Popup_Grow/Label_ItemName")); // Item_costume 301
+		Assert.Equal(0.4f, GameObject.Find("UI/Camera/Popup_Grow/Panel_UpgradeNow/Progress Bar").GetComponent<UISlider>().sliderValue, 3);
+		Assert.Equal("3", Label("UI/Camera/Popup_Grow/Panel_UpgradeNow/Label_num"));
+		Assert.Equal("4", Label("UI/Camera/Popup_Grow/Panel_UpgradeNext/Panel_Next/Label_Nextnum"));
+		Assert.Equal("10", Label("UI/Camera/Popup_Grow/Panel_UpgradeNext/Panel_Next/Label_Maxnum"));
+		Assert.Equal("5", now.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
+		Assert.Equal("6", next.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
+		Assert.Equal("12", SharedObject2.GetInstance().g_MaxGrowItemData.m_Attack);
+	}
 }
