@@ -215,6 +215,7 @@ public class ItemTests
 		Assert.Equal("35.00%", Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
 		Assert.Equal("1,000", Label(Synth + "Button_Synth_Start/Label_SynthCost"));
 
+		SharedObject2.GetInstance().g_CurPopupType = "";
 		synth.ClickSynthBtn();
 		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
 		Assert.Equal(0, SharedObject2.GetInstance().synthState);
@@ -282,6 +283,7 @@ public class ItemTests
 		Assert.Equal("30.00%", Label(Trans + "Panel_Trans_Value/Label_trans_Success_Per"));
 		Assert.Equal("2,000", Label(Trans + "Button_Trans_Start/Label_TransCost"));
 
+		SharedObject2.GetInstance().g_CurPopupType = "";
 		trans.ClickTransBtn();
 		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
 
@@ -344,5 +346,28 @@ public class ItemTests
 		Assert.Equal("5", now.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
 		Assert.Equal("6", next.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
 		Assert.Equal("12", SharedObject2.GetInstance().g_MaxGrowItemData.m_Attack);
+	}
+
+	// Previewed stat changes (CCharacterStatusInfo.StatusPlusMinus): an item's bonuses are added to or taken from the
+	// totals; the saved snapshot restores attack, critical, exp and gold only.
+	[Fact]
+	public void StatusPlusMinusAddsAndRemovesAnItemsBonuses()
+	{
+		CCharacterStatusInfo.Total = new SStatusInfo { Atk = "10", Cri_Per = "1", Exp_Per = "0", Gold_Per = "0", m_TensionRecovery = "2", m_ReelSpeed = "1" };
+		CCharacterStatusInfo.Operand = new SStatusInfo { Atk = "2.5", Cri_Per = "0.5", Exp_Per = "1", Gold_Per = "2", m_TensionRecovery = "1", m_ReelSpeed = "0.5" };
+
+		CCharacterStatusInfo.SaveStatus();
+		CCharacterStatusInfo.StatusPlusMinus(true);
+		SStatusInfo t = CCharacterStatusInfo.Total;
+		Assert.Equal(new[] { "12.5", "1.5", "1", "2", "3", "1.5" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
+
+		CCharacterStatusInfo.StatusPlusMinus(false);
+		t = CCharacterStatusInfo.Total;
+		Assert.Equal(new[] { "10", "1", "0", "0", "2", "1" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
+
+		CCharacterStatusInfo.StatusPlusMinus(true);
+		CCharacterStatusInfo.ReturnStatus();
+		t = CCharacterStatusInfo.Total;
+		Assert.Equal(new[] { "10", "1", "0", "0", "3", "1.5" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
 	}
 }

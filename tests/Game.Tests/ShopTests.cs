@@ -9,7 +9,6 @@ public static class ShopScene
 	/// <summary>Game.Scene() plus the SceneManager parts every reply needs (BackBtnPress, SceneManager with muted effects).</summary>
 	public static GameObject Scene()
 	{
-		Console.SetError(new StreamWriter("/tmp/errC.txt", true) { AutoFlush = true }); //DBG
 		GameObject sm = Game.Scene();
 		sm.AddComponent<BackBtnPress>();
 		sm.AddComponent<CConvertKorean>();
@@ -124,9 +123,9 @@ public static class ShopScene
 
 public class ShopTests
 {
-	// Job 17: shop browse and buy - the supplies tab lists the products, buying one refreshes the gold.
+	// Job 17: shop browse and buy - the supplies tab lists the products, buying one shows the bought popup.
 	[Fact]
-	public void ShopTabListsProductsAndBuyRefreshesGold()
+	public void ShopTabListsProductsAndBuysOne()
 	{
 		ShopScene.Scene();
 		CMyShopManager shop = ShopScene.Make<CMyShopManager>("MyShopManager");
@@ -179,6 +178,7 @@ public class ShopTests
 		ShopScene.Scene().AddComponent<ShowLevupShop>();
 		GameObject grid = ShopScene.DetailGrid("Item_LevelUp_Shop/PanelItemList/Panel_Package_popup2/Window Root1/UIPanel (Clipped View)/UIGrid");
 		ShopScene.Make<UIGrid>("Item_LevelUp_Shop/PanelItemList/UIGrid");
+		LevUpShopDataInfo.LevUpShopItemList.Clear();
 		LevUpShopDataInfo.LevUpShopItemDetailList.Clear();
 		CCharacterStatusInfo.Operand.Atk = "0";
 
@@ -259,6 +259,7 @@ public class ShopTests
 		UILabel question = ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
 		UILabel full = ShopScene.Make<UILabel>("Popup_Inven_Full/Camera/Anchor/popup_a-2/text");
 		GameObject.Find("Popup_Ask_Exchange/Camera").SetActive(false);
+		SharedObject2.GetInstance().g_CurPopupType = "";
 		string fail = "{\"category\":\"Fnd\",\"res_id\":\"prod_pruchase_fail\",\"code\":\"CODE\",\"field1\":\"E\",\"message\":\"inventory full\"}";
 
 		ShopScene.Feed(fail.Replace("CODE", "not_enough_gold"));
