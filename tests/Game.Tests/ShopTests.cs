@@ -6,21 +6,15 @@ using Xunit;
 /// <summary>What the shop, my-info and luck scenes hold that the jobs look up by name.</summary>
 public static class ShopScene
 {
-	/// <summary>Game.Scene() plus the SceneManager parts every reply needs (BackBtnPress, SceneManager with muted effects).</summary>
+	/// <summary>Game.Scene() with effect sounds muted, "UserData" and the sound manager's sources.</summary>
 	public static GameObject Scene()
 	{
 		GameObject sm = Game.Scene();
-		sm.AddComponent<BackBtnPress>();
-		sm.AddComponent<CConvertKorean>();
-		sm.AddComponent<SceneManager>().enabled = false; // its Start (the title scene) ran long ago
 		SharedObject2.GetInstance().m_EffectSoundMute = true;
-		Make("LoadingCircle/Camera");
 		Make<UserData>("UserData");
 		SoundScript sounds = GameObject.Find("LoopSoundManager").GetComponent<SoundScript>();
 		foreach (System.Reflection.FieldInfo f in typeof(SoundScript).GetFields())
 			if (f.FieldType == typeof(GameObject)) f.SetValue(sounds, Make<AudioSource>("LoopSoundManager/" + f.Name).gameObject);
-		NetworkManager.GetInstance().m_PacketList.Clear();
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
 		return sm;
 	}
 
@@ -175,7 +169,7 @@ public class ShopTests
 	[Fact]
 	public void LevelUpShopListsProductsAndShowsTheChosenProductsItems()
 	{
-		ShopScene.Scene().AddComponent<ShowLevupShop>();
+		ShopScene.Scene();
 		GameObject grid = ShopScene.DetailGrid("Item_LevelUp_Shop/PanelItemList/Panel_Package_popup2/Window Root1/UIPanel (Clipped View)/UIGrid");
 		ShopScene.Make<UIGrid>("Item_LevelUp_Shop/PanelItemList/UIGrid");
 		LevUpShopDataInfo.LevUpShopItemList.Clear();
