@@ -35,6 +35,7 @@ public class ItemTests
 		ShopScene.Make("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1");
 		sold.SetActive(false);
 		MyItemdataSetting items = GameObject.Find("SceneManager").GetComponent<MyItemdataSetting>();
+		items.InitMyItemList();
 
 		GameObject.Find("Panel_tap/EquipNoSelect").AddComponent<cMenuSelect>().SendMessage("OnClick");
 		Assert.True(ShopScene.Until(() => items.m_MyItemList.Count > 0));

@@ -126,6 +126,7 @@ public class ShopTests
 		shop.enabled = false; // the tab's own path, not the scene's Start
 		shop.m_ItemListPenal = ShopScene.Make("UI/ItemList");
 		shop.BuyPopupOk = ShopScene.Make("UI/BuyPopupOk");
+		shop.BuyPopupOk.SetActive(false);
 		ShopScene.StatPanel();
 		GameObject tab = ShopScene.Make("Panel_tap/UseItemNoSelect");
 		tab.AddComponent<CMyShopMenuClick>();
