@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -31,18 +32,19 @@ public static class Game
 		return s;
 	}
 
-	/// <summary>A clean engine with the phone's settings and a fresh documents folder.</summary>
+	/// <summary>A clean engine (but the persistent "SceneManager", once started) with the phone's settings and a fresh documents folder.</summary>
 	public static void Reset()
 	{
-		EngineLoop.Reset();
+		EngineLoop.Reset(persistent);
 		Application.platform = RuntimePlatform.Android;
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "fishing-tests-" + Guid.NewGuid().ToString("N"));
+		// As on the phone, ".../<app>/files": fh_version goes into the app's folder.
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "fishing-tests-" + Guid.NewGuid().ToString("N"), "files");
 		Directory.CreateDirectory(Application.persistentDataPath);
 		Screen.width = 1080;
 		Screen.height = 1920;
 	}
 
-	static bool booted;
+	static GameObject persistent;
 
 	/// <summary>The first scene's object "Selector", as the host creates it.</summary>
 	public static GameObject Selector()
@@ -56,27 +58,46 @@ public static class Game
 		return selector;
 	}
 
+	/// <summary>The scenes asked for while the program started: the first scene, then SceneManager_Android.</summary>
+	public static readonly List<string> BootLevels = new List<string>();
+
 	/// <summary>
-	/// A clean engine after the start (the Doc bundle and the game server's address are there), with what a
-	/// game scene holds: "SceneManager" with its table components, the packet analyzer and the "PacketSender"
-	/// child, "UnityCom" and "LoopSoundManager". The tables are loaded as SceneManager.Awake and their Starts do.
+	/// A new scene after the program's start has run once (the first scene, then SceneManager_Android: the Doc
+	/// bundle, the game server's address and the XML tables are there), with what every later scene finds:
+	/// the persistent "SceneManager" with SceneManager, User, its table components, the packet analyzer and
+	/// the children "PacketSender", "UnityCom", "LoopSoundManager", "ComeBackObj" and "LoadingCircle".
 	/// </summary>
 	public static GameObject Scene()
 	{
-		Reset();
-		if (!booted)
+		if (!persistent)
 		{
+			Reset();
 			Selector();
 			if (!RunUntil(() => EngineLoop.LoadedLevels.Count > 0)) throw new Exception("the start did not finish");
-			XmlDatabase.GetInstance().InitXmlData();
-			LoadingFishInfo.LoadingFishInfoFileM();
-			LoadingFishInfo.LoadingFishInfoFileF();
-			booted = true;
+			BootLevels.AddRange(EngineLoop.LoadedLevels);
 			Reset();
+			// SceneManager_Android: SceneManager.Awake loads the XML tables, User asks for the server's properties.
+			SharedObject2.GetInstance().g_AppleReqYN = "";
+			GameObject boot = SceneManagerObject();
+			boot.AddComponent<User>();
+			boot.AddComponent<SceneManager>();
+			if (!RunUntil(() => SharedObject2.GetInstance().g_AppleReqYN != "")) throw new Exception("SceneManager_Android did not finish");
+			BootLevels.AddRange(EngineLoop.LoadedLevels);
+			persistent = boot;
 		}
-		new GameObject("UnityCom").AddComponent<AndroidComBase>();
-		new GameObject("LoopSoundManager").AddComponent<SoundScript>();
+		Reset();
+		// No request or reply left from another test.
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		NetworkManager.GetInstance().m_SocketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		EngineLoop.RunFrame();
+		return persistent;
+	}
+
+	static GameObject SceneManagerObject()
+	{
 		GameObject sm = new GameObject("SceneManager");
+		UnityEngine.Object.DontDestroyOnLoad(sm);
 		foreach (Type t in new Type[] { typeof(CharacterInfoEx), typeof(AssetBundleLoad), typeof(CTotalLoad), typeof(QuestInfos),
 			typeof(MyItemdataSetting), typeof(CheckFishingState), typeof(SettingTable), typeof(LevBasicState), typeof(FishSizeTable),
 			typeof(NewItemPenalData), typeof(DailyQuests), typeof(ToolTipSpeech), typeof(SkillTable), typeof(VibratorData),
@@ -84,13 +105,22 @@ public static class Game
 			typeof(FishMoveMentTable), typeof(FishAddStrengthTable), typeof(FishAddLifeTable), typeof(TutorialTextInfo),
 			typeof(TensionDownValue), typeof(ReelSpoolSoundTable), typeof(PerfectHold), typeof(LuckyCasting), typeof(LuckyCasting2),
 			typeof(LocalCashPrice), typeof(LoadingTipTable), typeof(LoadBaitBuffScript), typeof(FishMovePatten), typeof(ExpTable),
-			typeof(PacketAnalyzer_fishing) })
+			typeof(BackBtnPress), typeof(CConvertKorean), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(PacketAnalyzer_fishing) })
 			sm.AddComponent(t);
-		GameObject ps = new GameObject("PacketSender");
-		ps.transform.parent = sm.transform;
-		ps.AddComponent<PacketSender>();
-		EngineLoop.RunFrame();
+		Child(sm, "PacketSender").AddComponent<PacketSender>();
+		Child(sm, "UnityCom").AddComponent<AndroidComBase>();
+		Child(sm, "LoopSoundManager").AddComponent<SoundScript>();
+		Child(sm, "ComeBackObj").AddComponent<ComeBack>();
+		Child(Child(sm, "LoadingCircle"), "Camera").SetActive(false);
 		return sm;
+	}
+
+	/// <summary>A new object under parent.</summary>
+	public static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
 	}
 
 	/// <summary>Runs frames until done() holds, giving the servers real time to answer.</summary>

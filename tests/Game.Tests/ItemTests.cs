@@ -1,0 +1,374 @@
+using UnityEngine;
+using Xunit;
+
+public class ItemTests
+{
+	/// <summary>The my-info scene's "MyInfoManager" (its Start is the scene's, not the job's) with the stat panel and the popups.</summary>
+	static cMyRoomPanel MyRoom()
+	{
+		ShopScene.Scene();
+		cMyRoomPanel room = ShopScene.Make<cMyRoomPanel>("MyInfoManager");
+		room.enabled = false;
+		room.m_ItemPenalParent = ShopScene.Make("UI/ItemList");
+		ShopScene.StatPanel();
+		foreach (string tab in new[] { "Equip", "Costume", "Skill", "UseItem", "Coupon" })
+		{
+			ShopScene.Make("Panel_tap/" + tab + "Select");
+			ShopScene.Make("Panel_tap/" + tab + "NoSelect");
+		}
+		foreach (string text in new[] { "equipment", "cloth", "skill", "supplies", "coupon" })
+		{
+			ShopScene.Make("Panel_tap/Sprite (txt_" + text + "_on)");
+			ShopScene.Make("Panel_tap/Sprite (txt_" + text + "_off)");
+		}
+		return room;
+	}
+
+	// Job 20: my info / inventory - the equipment tab lists my items, then selling one refreshes the lists.
+	[Fact]
+	public void MyInfoListsMyItemsAndSellsOne()
+	{
+		cMyRoomPanel room = MyRoom();
+		room.mSelectedCategory = "0";
+		room.m_IconGrade1 = ShopScene.Make<UISprite>("UI/IconGrade1").gameObject;
+		GameObject sold = ShopScene.Make("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell2");
+		ShopScene.Make("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1");
+		sold.SetActive(false);
+		MyItemdataSetting items = GameObject.Find("SceneManager").GetComponent<MyItemdataSetting>();
+		items.InitMyItemList();
+
+		GameObject.Find("Panel_tap/EquipNoSelect").AddComponent<cMenuSelect>().SendMessage("OnClick");
+		Assert.True(ShopScene.Until(() => items.m_MyItemList.Count > 0));
+		Assert.Equal(new[] { "7", "1" }, items.m_MyItemList.ConvertAll(i => i.m_IssueSeq)); // the higher level first
+		Assert.Equal(0, SharedObject2.GetInstance().m_MyRoomClickMenuIndex);
+
+		SharedObject2.GetInstance().m_SelectMyItemType = (int)eItemType.eIT_Equip;
+		SharedObject2.GetInstance().SelectItemSeq = "7";
+		ShopScene.Make("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1/Button_sell").AddComponent<CMyInfoSellItem>().SendMessage("OnClick");
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "myitem_sell" && p.m_PackData.Contains("\"7\""));
+		Assert.True(ShopScene.Until(() => sold.activeSelf));
+
+		Assert.Equal("-1", SharedObject2.GetInstance().SelectItemSeq);
+		Assert.Equal("itembox_normal", room.m_IconGrade1.GetComponent<UISprite>().spriteName);
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "myitem_list");
+	}
+
+	const string Popup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";
+
+	/// <summary>The enchant popups: "popup_Enchant_Item" (EnchantInfo, the stat rows, the icons) and "popup_Enchant_Progress".</summary>
+	static EnchantInfo EnchantPopups()
+	{
+		string item = Popup + "popup_Enchant_Item/";
+		EnchantInfo info = ShopScene.Make<EnchantInfo>(Popup + "popup_Enchant_Item");
+		foreach (string label in new[] { "text_Item_name", "text_Item_nameAfter", "Panel_Mycoupon/Label_num", "BeforeLv", "AfterLv", "GoldNum", "CashNum" })
+			ShopScene.Make<UILabel>(item + label);
+		for (int i = 1; i <= 7; i++)
+		{
+			foreach (string row in new[] { "Before_Stat_", "Before_value_" }) ShopScene.Make<UILabel>(item + "Panel_Stat_Before/Grid/" + row + i);
+			foreach (string row in new[] { "After_Stat_", "After_value_", "After_IncPer_" }) ShopScene.Make<UILabel>(item + "Panel_Stat_Next/Grid/" + row + i);
+		}
+		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory", "ItemSkill" })
+		{
+			ShopScene.Make<UISprite>(item + "ItemIcon/" + icon);
+			ShopScene.Make<UISprite>(item + "ItemIconNext/" + icon);
+		}
+		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccesory", "ItemSkill", "Sprite (itembox_normal)" })
+			ShopScene.Make<UISprite>(Popup + "popup_Enchant_Progress/Panel_Item/" + icon);
+		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text_StageName");
+		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text");
+		ShopScene.Make<UISprite>(item + "Panel_Item/Sprite (bg)");
+		ShopScene.Make<UISprite>(item + "Panel_ItemAfter/Sprite (bg)");
+		info.ItemIcon = GameObject.Find(item + "ItemIcon");
+		info.ItemIconNext = GameObject.Find(item + "ItemIconNext");
+		info.BeforeLv = GameObject.Find(item + "BeforeLv");
+		info.AfterLv = GameObject.Find(item + "AfterLv");
+		info.GoldNum = GameObject.Find(item + "GoldNum");
+		info.CashNum = GameObject.Find(item + "CashNum");
+		return info;
+	}
+
+	// Job 21: enchant an item - the cost popup shows now and next, then enchanting raises the level.
+	[Fact]
+	public void EnchantShowsTheCostThenRaisesTheLevel()
+	{
+		cMyRoomPanel room = MyRoom();
+		room.mSelectedCategory = "0";
+		room.EquipPanel = ShopScene.Make<UIGrid>("UI/EquipPanel/UIGrid").transform.parent.gameObject;
+		EnchantInfo info = EnchantPopups();
+		ShopScene.Make("Tutorial/Camera/Anchor/Item_Enchant/Enchant6");
+		ShopScene.Make<UISprite>("UI/Item7/Myinfo_itemblock_equip/SlicedSprite (bg_itemspace)").spriteName = "itembox_rare";
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.SelectItemSeq = "7";
+		so.m_SelectMyItemName = "Gold Rod";
+		so.m_ItemEnchanting = false;
+		so.m_EnchantStart = false;
+		so.g_MyRoomEnchantYN = false;
+
+		ShopScene.Make("UI/Item7/Button_enchant").AddComponent<EnchantPopup>().SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+
+		Assert.Equal("3", so.g_CurMyEnchantCuponCnt);
+		Assert.Equal("+1", info.AfterLv.GetComponent<UILabel>().text);
+		Assert.Equal("500", info.GoldNum.GetComponent<UILabel>().text);
+		Assert.Equal("( +50% )", GameObject.Find(Popup + "popup_Enchant_Item/Panel_Stat_Next/Grid/After_IncPer_1").GetComponent<UILabel>().text);
+		Assert.Equal("itembox_rare", GameObject.Find(Popup + "popup_Enchant_Item/Panel_Item/Sprite (bg)").GetComponent<UISprite>().spriteName);
+
+		EnchantGo go = ShopScene.Make(Popup + "popup_Enchant_Item/Button_go").AddComponent<EnchantGo>();
+		go.enabled = false; // the result animation is not what is asserted
+		go.SendMessage("OnClick");
+		Assert.True(so.m_ItemEnchanting);
+		Assert.True(ShopScene.Until(() => so.m_EnchantStart));
+
+		Assert.True(so.m_ItemEnchantSuccess);
+		Assert.Equal("+1", so.m_ItemCurInchantLev);
+		Assert.Equal("+1 Gold Rod", GameObject.Find(Popup + "popup_Enchant_Progress/text_StageName").GetComponent<UILabel>().text);
+	}
+
+	// Job 22: skills - the skill levels and the jerk skill's enchant cost, then enchanting the skill.
+	[Fact]
+	public void SkillInfoShowsLevelsAndCostThenEnchants()
+	{
+		cMyRoomPanel room = MyRoom();
+		foreach (System.Reflection.FieldInfo f in typeof(cMyRoomPanel).GetFields())
+			if (f.FieldType == typeof(GameObject) && f.Name.Contains("Skill")) f.SetValue(room, ShopScene.Make<UILabel>("UI/Skill/" + f.Name).gameObject);
+		foreach (string label in new[] { "LabelCoolTime2", "LabelCoolTimeUnit2", "LabelEffect2", "LabelLv.2", "Labelunit2" })
+			ShopScene.Make("UI/Skill/" + label);
+		foreach (string part in new[] { "Button_ench", "Panel_EnchPrice", "Label_LEVEL_MAX", "Panel_substance/Jerk/UIPanel (Clipped View)/UIGrid/Grid/AfterSkill" })
+			ShopScene.Make("UI/Camera/PanelpopupSkill/SkillPopup/" + part);
+		EnchantInfo skillPopup = ShopScene.Make<EnchantInfo>(Popup + "popup_Enchant");
+		skillPopup.AfterLv = ShopScene.Make<UILabel>(Popup + "popup_Enchant/AfterLv").gameObject;
+		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccesory", "ItemSkill" })
+			ShopScene.Make<UISprite>(Popup + "popup_Enchant_Progress/Panel_Item/" + icon);
+		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text_StageName");
+		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text");
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_IsSkillEnchant = false;
+		so.g_CheckTutorial_5 = false;
+		so.g_MyRoomSkillEnchantTutorial = false;
+		so.m_ItemEnchanting = false;
+		so.m_EnchantStart = false;
+
+		ShopScene.Make("UI/Button_skill").AddComponent<ClickSkillInfo>().SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		Assert.Equal("2", SkillDataInfo.m_UpSkillLev);
+		ShopScene.Make("UI/Jerk").AddComponent<ClickSkillPenal>().SendMessage("OnClick"); // the replies above may come in either order
+		Assert.True(ShopScene.Answered());
+
+		Assert.Equal("2", room.m_UpSkillLevObj.GetComponent<UILabel>().text);
+		Assert.Equal("200", room.m_SkillEnchantGold.GetComponent<UILabel>().text);
+		Assert.Equal("3", room.m_UpSkillNextLevObj.GetComponent<UILabel>().text);
+		Assert.Equal("28", room.m_UpSkillCollTimeObj.GetComponent<UILabel>().text); // Skill_Table: jerk level 2
+		Assert.Equal("1.3", room.m_UpSkillNextTimeObj.GetComponent<UILabel>().text);
+
+		so.m_ClickSkillEnchant = true;
+		EnchantGo go = ShopScene.Make(Popup + "popup_Enchant/Button_go").AddComponent<EnchantGo>();
+		go.enabled = false; // the result animation is not what is asserted
+		go.SendMessage("OnClick");
+		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "skill_enchant" && p.m_PackData.Contains("\"up\""));
+		Assert.True(ShopScene.Answered());
+
+		Assert.True(so.m_EnchantStart);
+		Assert.Equal("+3 ", GameObject.Find(Popup + "popup_Enchant_Progress/text_StageName").GetComponent<UILabel>().text.Substring(0, 3));
+	}
+
+	const string Synth = "UI/Camera/Anchor/Panel_Synth/";
+
+	/// <summary>What the Panel_Synth prefab holds, as ClickGoToSynthBtn puts it under "UI/Camera/Anchor" (prefabs are not here).</summary>
+	static CSynthPenal SynthPanel()
+	{
+		MyRoom();
+		foreach (string item in new[] { "Panel_MainItem_Info/", "Panel_ProbItem_Info/" })
+		{
+			foreach (string sprite in new[] { "Sprite (itembox_normal)", "Item_Icon_rod", "Item_Icon_float", "Sprite (Icon_Synth_Star)" })
+				ShopScene.Make<UISprite>(Synth + "Panel_SynthItem_Info/" + item + sprite);
+			ShopScene.Make<UILabel>(Synth + "Panel_SynthItem_Info/" + item + "Label_Item_Name");
+			ShopScene.Make<UILabel>(Synth + "Panel_SynthItem_Info/" + item + "Enchant");
+		}
+		ShopScene.Make<UISprite>(Synth + "Panel_Synth_Info/Sprite (Icon_Synth_Star1)");
+		ShopScene.Make<UIGrid>(Synth + "Panel_Synth_Info/Panel_Synth_Stat/UIGrid_SynthStat");
+		ShopScene.Make<UILabel>(Synth + "Panel_Synth_Info/Label_Suscess_Per");
+		ShopScene.Make<UILabel>(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer");
+		ShopScene.Make<UILabel>(Synth + "Button_Synth_Start/Label_SynthCost");
+		ShopScene.Make<UIGrid>(Synth + "Panel_Synth_ProbList/UIGrid_Synth");
+		SharedObject2.GetInstance().synthState = 0;
+		CSynthPenal synth = ShopScene.Make<CSynthPenal>("UI/Camera/Anchor/Panel_Synth");
+		synth.mainItemSeq = "7";
+		return synth;
+	}
+
+	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+	// Job 23: synthesize items - the synth panel shows the item, the chosen material's chance and the cost; short of
+	// gold it offers the exchange; the result comes back.
+	[Fact]
+	public void SynthShowsTheChanceAndCostAndTakesTheResult()
+	{
+		CSynthPenal synth = SynthPanel();
+		synth.prodItemSeq = "8";
+		ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "900";
+
+		synth.ReqestAllData();
+		Assert.True(ShopScene.Until(() => Label(Synth + "Button_Synth_Start/Label_SynthCost") != ""));
+
+		Assert.Equal("Gold Rod", Label(Synth + "Panel_SynthItem_Info/Panel_MainItem_Info/Label_Item_Name"));
+		Assert.Equal("Rod", Label(Synth + "Panel_SynthItem_Info/Panel_ProbItem_Info/Label_Item_Name"));
+		Assert.Equal("35.00%", Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
+		Assert.Equal("1,000", Label(Synth + "Button_Synth_Start/Label_SynthCost"));
+
+		SharedObject2.GetInstance().g_CurPopupType = "";
+		synth.ClickSynthBtn();
+		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
+		Assert.Equal(0, SharedObject2.GetInstance().synthState);
+
+		ShopScene.Feed(ShopScene.Reply("synth_exec"));
+		Assert.Equal("Y", synth.strSynthResult);
+		Assert.Equal("", synth.prodItemSeq);
+	}
+
+	// Synth rule (CSynthPenal ~610): the chance shown is succ_prob x 100 with two decimals, the bonus bonus_prob x 100.
+	[Theory]
+	[InlineData("0.35", "0.05", "35.00%", "( + Bonus 5 % )")]
+	[InlineData("0.1234", "0", "12.34%", "( + Bonus 0 % )")]
+	[InlineData("1", "0.125", "100.00%", "( + Bonus 12.5 % )")]
+	public void SynthChanceIsSuccessAndBonusInPercent(string succ, string bonus, string shown, string shownBonus)
+	{
+		CSynthPenal synth = SynthPanel();
+		synth.prodItemSeq = "8";
+
+		ShopScene.Feed(ShopScene.Reply("synth_info").Replace("\"0.35\"", "\"" + succ + "\"").Replace("\"0.05\"", "\"" + bonus + "\""));
+		NetworkManager.GetInstance().m_PacketList.Clear(); // the material rows are prefabs
+
+		Assert.Equal(shown, Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
+		Assert.Equal(shownBonus, Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer"));
+	}
+
+	const string Trans = "UI/Camera/Anchor/Panel_Trans/";
+
+	/// <summary>What the Panel_Trans prefab holds, as ClickGoToSynthBtn puts it under "UI/Camera/Anchor".</summary>
+	static CTransPenal TransPanel()
+	{
+		MyRoom();
+		foreach (string item in new[] { "Panel_MainItem_Info/", "Panel_ProbItem_Info/" })
+		{
+			foreach (string sprite in new[] { "Sprite (itembox_normal)", "Item_Icon_rod", "Item_Icon_float", "Sprite (Icon_Synth_Star)" })
+				ShopScene.Make<UISprite>(Trans + "Panel_TransItem_Info/" + item + sprite);
+			ShopScene.Make<UILabel>(Trans + "Panel_TransItem_Info/" + item + "Label_Item_Name");
+			ShopScene.Make<UILabel>(Trans + "Panel_TransItem_Info/" + item + "Enchant");
+		}
+		foreach (string label in new[] { "Panel_Trans_Bg/Label_Rarity_1", "Panel_Trans_Bg/Label_Rarity_2", "Panel_Trans_Value/Label_Rarity_1_Value",
+			"Panel_Trans_Value/Label_Rarity_2_Value", "Panel_Trans_Value/Label_trans_Success_Per", "Panel_Trans_Value/Label_trans_Bonus_Per", "Button_Trans_Start/Label_TransCost" })
+			ShopScene.Make<UILabel>(Trans + label);
+		ShopScene.Make<UIGrid>(Trans + "Panel_Trans_ProbList/UIGrid_Trans");
+		SharedObject2.GetInstance().synthState = SYNTH_STATE.TRANS_STATE;
+		CTransPenal trans = ShopScene.Make<CTransPenal>("UI/Camera/Anchor/Panel_Trans");
+		trans.mainItemSeq = "7";
+		trans.prodItemSeq = "8";
+		return trans;
+	}
+
+	// Job 24: transcend items - the panel shows the item, the material's success chances and the cost; short of gold
+	// it offers the exchange; the result comes back.
+	[Fact]
+	public void TranscendShowsChancesAndCostAndTakesTheResult()
+	{
+		CTransPenal trans = TransPanel();
+		ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "1,500";
+
+		trans.ReqestAllData();
+		Assert.True(ShopScene.Until(() => Label(Trans + "Button_Trans_Start/Label_TransCost") != ""));
+
+		Assert.Equal("Gold Rod", Label(Trans + "Panel_TransItem_Info/Panel_MainItem_Info/Label_Item_Name"));
+		Assert.Equal("Icon_GlobalSynth5", GameObject.Find(Trans + "Panel_TransItem_Info/Panel_MainItem_Info/Sprite (Icon_Synth_Star)").GetComponent<UISprite>().spriteName);
+		Assert.Equal("30.00%", Label(Trans + "Panel_Trans_Value/Label_trans_Success_Per"));
+		Assert.Equal("2,000", Label(Trans + "Button_Trans_Start/Label_TransCost"));
+
+		SharedObject2.GetInstance().g_CurPopupType = "";
+		trans.ClickTransBtn();
+		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
+
+		ShopScene.Feed(ShopScene.Reply("trans_exec"));
+		Assert.Equal("S", trans.strTransResult);
+		Assert.Equal(-1, trans.prodItemIdx);
+	}
+
+	// Transcend rule (CTransPenal ~427-455): a normal or rare item shows the success and big-success chances, a unique one
+	// only the success chance, any other grade none; the bonus is bonus_prob x 100.
+	[Theory]
+	[InlineData("0", "46", "47", "30.00%", "5.00%")]
+	[InlineData("2", "47", "102", "30.00%", "5.00%")]
+	[InlineData("3", "102", null, "30.00%", "")]
+	[InlineData("1", null, null, "", "")]
+	public void TranscendChancesFollowTheItemGrade(string grade, string rarity1, string rarity2, string succ, string bigSucc)
+	{
+		TransPanel();
+
+		ShopScene.Feed(ShopScene.Reply("trans_info").Replace("\"item_grade\":\"2\"", "\"item_grade\":\"" + grade + "\""));
+		NetworkManager.GetInstance().m_PacketList.Clear(); // the material rows are prefabs
+
+		Assert.Equal(rarity1 == null ? "" : CConvertKorean.KoreaHashTable[rarity1], Label(Trans + "Panel_Trans_Bg/Label_Rarity_1"));
+		Assert.Equal(rarity2 == null ? "" : CConvertKorean.KoreaHashTable[rarity2], Label(Trans + "Panel_Trans_Bg/Label_Rarity_2"));
+		Assert.Equal(succ, Label(Trans + "Panel_Trans_Value/Label_Rarity_1_Value"));
+		Assert.Equal(bigSucc, Label(Trans + "Panel_Trans_Value/Label_Rarity_2_Value"));
+		Assert.Equal("( +Bonus 10 % )", Label(Trans + "Panel_Trans_Value/Label_trans_Bonus_Per"));
+	}
+
+	// Job 25: costume growth - the growth popup shows the costume's growth now, next and at most, and its stats.
+	[Fact]
+	public void CostumeGrowthShowsNowNextAndMax()
+	{
+		MyRoom();
+		GameObject popup = ShopScene.Make("UI/Camera/Popup_Grow");
+		foreach (string label in new[] { "Label_ItemName", "Panel_UpgradeNow/Progress Bar/Label_num", "Panel_UpgradeNow/Label_now", "Panel_UpgradeNow/Label_max",
+			"Panel_UpgradeNow/Label_num", "Panel_UpgradeNext/Panel_Next/Label_Nextnum", "Panel_UpgradeNext/Panel_Next/Label_Maxnum",
+			"Panel_UpgradeNext/Panel_Max/Label_Nextnum", "Panel_UpgradeNext/Panel_Max/Label_Maxnum" })
+			ShopScene.Make<UILabel>("UI/Camera/Popup_Grow/" + label);
+		foreach (string sprite in new[] { "Sprite (itembox_rare)", "SpriteGrade", "ItemRod", "ItemFloat", "ItemFishinggut", "ItemGbait", "ItemBait", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory" })
+			ShopScene.Make<UISprite>("UI/Camera/Popup_Grow/" + sprite);
+		ShopScene.Make<UISlider>("UI/Camera/Popup_Grow/Panel_UpgradeNow/Progress Bar");
+		GameObject now = ShopScene.DetailGrid("UI/Camera/Popup_Grow/Panel_UpgradeNow/Window Root1/UIPanel (Clipped View)/UIGrid");
+		GameObject next = ShopScene.DetailGrid("UI/Camera/Popup_Grow/Panel_UpgradeNext/Window Root1/UIPanel (Clipped View)/UIGrid");
+		popup.SetActive(false);
+		ClickGrowInfoBtn button = ShopScene.Make("UI/Camera/PanelpopupEq/Button_upcloth").AddComponent<ClickGrowInfoBtn>();
+		button.m_GrowDetailPopup = popup;
+		SharedObject2.GetInstance().SelectItemSeq = "12";
+
+		button.SendMessage("OnClick");
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "myitem_growth_info" && p.m_PackData.Contains("\"12\""));
+		Assert.True(ShopScene.Answered());
+
+		Assert.True(popup.activeSelf);
+		Assert.Equal("Cap", Label("UI/Camera/Popup_Grow/Label_ItemName")); // Item_costume 301
+		Assert.Equal(0.4f, GameObject.Find("UI/Camera/Popup_Grow/Panel_UpgradeNow/Progress Bar").GetComponent<UISlider>().sliderValue, 3);
+		Assert.Equal("3", Label("UI/Camera/Popup_Grow/Panel_UpgradeNow/Label_num"));
+		Assert.Equal("4", Label("UI/Camera/Popup_Grow/Panel_UpgradeNext/Panel_Next/Label_Nextnum"));
+		Assert.Equal("10", Label("UI/Camera/Popup_Grow/Panel_UpgradeNext/Panel_Next/Label_Maxnum"));
+		Assert.Equal("5", now.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
+		Assert.Equal("6", next.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
+		Assert.Equal("12", SharedObject2.GetInstance().g_MaxGrowItemData.m_Attack);
+	}
+
+	// Previewed stat changes (CCharacterStatusInfo.StatusPlusMinus): an item's bonuses are added to or taken from the
+	// totals; the saved snapshot restores attack, critical, exp and gold only.
+	[Fact]
+	public void StatusPlusMinusAddsAndRemovesAnItemsBonuses()
+	{
+		CCharacterStatusInfo.Total = new SStatusInfo { Atk = "10", Cri_Per = "1", Exp_Per = "0", Gold_Per = "0", m_TensionRecovery = "2", m_ReelSpeed = "1" };
+		CCharacterStatusInfo.Operand = new SStatusInfo { Atk = "2.5", Cri_Per = "0.5", Exp_Per = "1", Gold_Per = "2", m_TensionRecovery = "1", m_ReelSpeed = "0.5" };
+
+		CCharacterStatusInfo.SaveStatus();
+		CCharacterStatusInfo.StatusPlusMinus(true);
+		SStatusInfo t = CCharacterStatusInfo.Total;
+		Assert.Equal(new[] { "12.5", "1.5", "1", "2", "3", "1.5" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
+
+		CCharacterStatusInfo.StatusPlusMinus(false);
+		t = CCharacterStatusInfo.Total;
+		Assert.Equal(new[] { "10", "1", "0", "0", "2", "1" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
+
+		CCharacterStatusInfo.StatusPlusMinus(true);
+		CCharacterStatusInfo.ReturnStatus();
+		t = CCharacterStatusInfo.Total;
+		Assert.Equal(new[] { "10", "1", "0", "0", "3", "1.5" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
+	}
+}
