@@ -30,16 +30,10 @@ static class CatchScene
 		return go.GetComponent<UILabel>() ?? go.AddComponent<UILabel>();
 	}
 
-	/// <summary>Game.Scene() with the back key, the language table, the scene change's objects, no request or reply left over.</summary>
+	/// <summary>Game.Scene() with the scene change's objects and the loop sounds' sources (the sounds are art that is not here).</summary>
 	public static GameObject Scene()
 	{
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Clear();
-		NetworkManager.GetInstance().m_SocketList.Clear();
 		GameObject sm = Game.Scene();
-		sm.AddComponent<BackBtnPress>();
-		sm.AddComponent<CConvertKorean>();
-		Obj("LoadingCircle/Camera");
 		Obj("Touch_Block/Camera");
 		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
 		FakeLoading fake = Obj("WaitLoading").AddComponent<FakeLoading>();
@@ -47,21 +41,12 @@ static class CatchScene
 		fake.Tips = Obj("WaitLoading/Tips");
 		Obj("WaitLoading/Tips/Loading_Tip_1");
 		fake.RandomCount = 2;
-		SoundScript sound = GameObject.Find("LoopSoundManager").GetComponent<SoundScript>();
+		SoundScript sound = sm.transform.Find("LoopSoundManager").GetComponent<SoundScript>();
 		foreach (FieldInfo f in typeof(SoundScript).GetFields())
-			if (f.FieldType == typeof(GameObject))
-			{
-				GameObject source = new GameObject(f.Name);
-				source.AddComponent<AudioSource>();
-				f.SetValue(sound, source);
-			}
+			if (f.FieldType == typeof(GameObject) && (GameObject)f.GetValue(sound) == null)
+				f.SetValue(sound, Game.Child(sound.gameObject, f.Name).AddComponent<AudioSource>().gameObject);
 		EngineLoop.RunFrame();
 		return sm;
-	}
-
-	public static PacketSender Sender()
-	{
-		return GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 	}
 
 	/// <summary>The request still waiting for its reply under req_id, or null.</summary>
@@ -86,17 +71,19 @@ public class CatchTests
 	public void BiteButtonCastsAtTheAlertStageAndEntersTheGameScene()
 	{
 		CatchScene.Scene();
-		SharedObject2.GetInstance().g_NibbleStageID = "2";
-		SharedObject2.GetInstance().g_NibbleRegionID = "1";
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.g_NibbleStageID = "2";
+		so.g_NibbleRegionID = "1";
 
 		CatchScene.Obj("UI/Camera/Anchor/Panel_AutoBite/popup_YN/Button_Yes").AddComponent<GoNibbleFising>().SendMessage("OnClick");
 
 		Assert.Contains("\"casting_type\":\"3\"", CatchScene.Pending("casting"));
 		Assert.Contains("\"stage_id\":\"2\"", CatchScene.Pending("casting"));
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android")));
-		Assert.Equal("1", SharedObject2.GetInstance().curFishID);
-		Assert.True(SharedObject2.GetInstance().g_IsNibbleFising);
+		Assert.Equal("1", so.curFishID);
+		Assert.True(so.g_IsNibbleFising);
 		Assert.Empty(NetworkManager.GetInstance().m_PacketList); // the reply was handled to its end
+		so.g_IsNibbleFising = so.AutoNeedle = so.AutoNeedleFighting = false; // no bite alert for the tests after
 	}
 
 	// Job 11: resolve the catch, keeping the fish. The result screen's aquarium button sends the landed fish to the

@@ -55,6 +55,7 @@ public class RaidTests
 		Assert.True(so.g_RaidGoBtn);
 		Assert.Contains("\"stage_id\":\"3\"", CatchScene.Pending("enter_stage"));
 		Assert.NotNull(CatchScene.Pending("skill_info"));
+		so.g_RaidGoBtn = so.g_IsSuperRaid = so.g_RaidBtnSetFlage = false; // no raid for the tests after
 	}
 
 	// Job 16: stage raid (boss) fish. A raid fish that got away before is hooked again with the life it had left (the
@@ -114,10 +115,7 @@ public class RaidTests
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.m_IsTutorial = false;
 		so.m_EffectSoundMute = true;
-		so.m_IsAssetBundle = false;
 		so.CharacterGender = "M";
-		SceneManager scene = sm.AddComponent<SceneManager>();
-		scene.enabled = false; // its Start would load the title scene
 		GameObject ing = CatchScene.Obj("Ingame");
 		Ingame ingame = ing.AddComponent<Ingame>();
 		ingame.enabled = false;
@@ -176,5 +174,6 @@ public class RaidTests
 		Assert.Contains("\"deal\":\"" + dealt + "\"", CatchScene.Pending("super_raid_deal"));
 		Assert.Contains("7001", CatchScene.Pending("super_raid_deal"));
 		Assert.Null(CatchScene.Pending("fishing_done"));
+		so.g_RaidGoBtn = false;
 	}
 }
