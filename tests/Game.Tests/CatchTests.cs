@@ -173,20 +173,22 @@ public class CatchTests
 	}
 
 	// Job 13: in-game repair. The repair-all button asks what repairing the worn equipment costs and shows it in the
-	// game's popup; its buy button repairs everything worn and the game asks for the gold, equipment and stats again.
+	// game's popup; its buy button repairs everything worn, the game says so, closes the equipment panel and asks for
+	// the gold, equipment and stats again.
 	[Fact]
 	public void RepairAllShowsTheCostAndRepairsTheWornEquipment()
 	{
 		CatchScene.Scene();
-		SharedObject2 so = SharedObject2.GetInstance();
-		so.g_IsNibbleFising = true;
-		so.g_RepairInGame = false;
+		SharedObject2.GetInstance().g_RepairInGame = false;
+		Ingame ingame = CatchScene.Obj("Ingame").AddComponent<Ingame>();
+		ingame.enabled = false;
+		ingame.RepairPopup = CatchScene.Obj("Ingame/RepairPopup");
+		ingame.RepairPopup.SetActive(false);
+		GameObject equipment = CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/PanelpopupEq");
 		GameObject repair = CatchScene.Obj("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair");
 		repair.SetActive(false);
 		UILabel question = CatchScene.Label("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair/LabelQuestion");
 		UILabel gold = CatchScene.Label("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair/ButtonBuy/LabelNeedGold");
-		GameObject done = CatchScene.Obj("Ingame_Popup/Camera/Anchor/Panel/Panelrepaor2");
-		done.SetActive(false);
 
 		CatchScene.Obj("Ingame_UI/Button_Repair").AddComponent<ClickAllRepair>().SendMessage("OnClick");
 
@@ -197,7 +199,8 @@ public class CatchTests
 		repair.transform.Find("ButtonBuy").gameObject.AddComponent<ClickAllRepairGo>().SendMessage("OnClick");
 
 		Assert.Contains("\"issue_seq\":\"equiped\"", CatchScene.Pending("myitem_repair"));
-		Assert.True(Game.RunUntil(() => done.activeSelf));
+		Assert.True(Game.RunUntil(() => ingame.RepairPopup.activeSelf));
+		Assert.False(equipment.activeSelf);
 		Assert.NotNull(CatchScene.Pending("stat_info"));
 		Assert.NotNull(CatchScene.Pending("equip_info"));
 	}
