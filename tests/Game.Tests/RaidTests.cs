@@ -106,12 +106,12 @@ public class RaidTests
 	}
 
 	/// <summary>
-	/// The game scene at the end of a super raid fight, as far as Ingame.FightingSuccess looks: "Ingame" with its
+	/// The game scene as far as the cast's reply and the landing (Ingame.FightingSuccess) look: "Ingame" with its
 	/// references, the skill, auto and tutorial objects, the reel, the character and the fish.
 	/// </summary>
 	static Ingame Landing()
 	{
-		GameObject sm = CatchScene.Scene();
+		CatchScene.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.m_IsTutorial = false;
 		so.m_EffectSoundMute = true;
