@@ -1,0 +1,65 @@
+using UnityEngine;
+using Xunit;
+
+public class StageTests
+{
+	/// <summary>Creates the object at path (made of new objects where missing) and returns it.</summary>
+	public static GameObject Obj(string path)
+	{
+		GameObject go = null;
+		foreach (string name in path.Split('/'))
+		{
+			Transform t = go == null ? null : go.transform.Find(name);
+			GameObject next = t != null ? t.gameObject : (go == null ? GameObject.Find(name) : null);
+			if (next == null)
+			{
+				next = new GameObject(name);
+				if (go != null) next.transform.parent = go.transform;
+			}
+			go = next;
+		}
+		return go;
+	}
+
+	/// <summary>
+	/// Game.Scene() and what a scene holds for the replies and a scene change: the back key on "SceneManager"
+	/// (PacketListCheck reads it), "LoadingCircle", "Touch_Block", "WaitLoading"; no request left over from another test.
+	/// </summary>
+	public static GameObject Scene()
+	{
+		GameObject sm = Game.Scene();
+		sm.AddComponent<BackBtnPress>();
+		Obj("LoadingCircle/Camera");
+		Obj("Touch_Block/Camera");
+		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
+		FakeLoading fake = Obj("WaitLoading").AddComponent<FakeLoading>();
+		Obj("WaitLoading/Camera");
+		fake.Tips = Obj("WaitLoading/Tips");
+		Obj("WaitLoading/Tips/Loading_Tip_1");
+		fake.RandomCount = 2;
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		GameDataObject.GetInstance().m_sLastPlayID = "1";
+		EngineLoop.RunFrame();
+		return sm;
+	}
+
+	// Job 9: choose the stage and enter. The stage button "stage_1" of map 1 asks for the skills and enters the
+	// stage; skill_info_ok keeps the skill levels, enter_stage_ok the weather, then the loading goes to Scene_Ingame.
+	[Fact]
+	public void StageButtonEntersTheStageAndLoadsTheGameScene()
+	{
+		Scene();
+		GameDataObject.GetInstance().m_iMapID = 1;
+
+		Obj("UI Root (2DStageSelect)/Camera/stage_1").AddComponent<SelectStageBtn>().SendMessage("OnClick");
+
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android")));
+		Assert.Equal(1, GameDataObject.GetInstance().m_iSelectedStage);
+		Assert.Equal("1", SharedObject2.GetInstance().g_CurRegionIndex);
+		Assert.Equal("1", SharedObject2.GetInstance().g_CurStageIndex);
+		Assert.Equal(1, GameDataObject.GetInstance().m_iStageWeather);
+		Assert.Equal("rain", GameDataObject.GetInstance().m_strStageWeather);
+		Assert.Equal("3", SkillDataInfo.m_LarSkillLev);
+	}
+}
