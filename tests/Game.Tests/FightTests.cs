@@ -1,0 +1,199 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class FightTests
+{
+	const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+	static object Call(object o, string method, params object[] args) { return o.GetType().GetMethod(method, Members).Invoke(o, args); }
+	static void Set(object o, string field, object value) { o.GetType().GetField(field, Members).SetValue(o, value); }
+	static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Members).GetValue(o); }
+
+	/// <summary>
+	/// Gives each scene reference of c still empty (GameObject fields, also in its struct fields) a new child named
+	/// after it, holding a component of type with if given.
+	/// </summary>
+	static void Fill(Component c, Type with = null)
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+		{
+			if (f.FieldType == typeof(GameObject) && (GameObject)f.GetValue(c) == null) f.SetValue(c, Child(c, f.Name, with));
+			else if (f.FieldType.IsValueType && f.FieldType.Namespace == null)
+			{
+				object s = f.GetValue(c);
+				foreach (FieldInfo g in f.FieldType.GetFields())
+					if (g.FieldType == typeof(GameObject) && (GameObject)g.GetValue(s) == null) g.SetValue(s, Child(c, g.Name, with));
+					else if (g.FieldType == typeof(GameObject[]) && g.GetValue(s) == null)
+					{
+						GameObject[] all = new GameObject[6];
+						for (int i = 0; i < all.Length; i++) all[i] = Child(c, g.Name + i, with);
+						g.SetValue(s, all);
+					}
+				f.SetValue(c, s);
+			}
+		}
+	}
+
+	static GameObject Child(Component c, string name, Type with)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = c.transform;
+		if (with != null) go.AddComponent(with);
+		return go;
+	}
+
+	static UISlider Slider(string path) { return StageTests.Obj(path).AddComponent<UISlider>(); }
+
+	static stFightingInfo Fish { get { return GameDataObject.GetInstance().m_Fish.m_FightingFishInfo; } }
+
+	/// <summary>
+	/// StageTests.Scene() and what the Ingame scene holds for a fight: "Ingame" with its references filled, the rage
+	/// and perfect-hold systems, the gauges, the reel "UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG", the fighting
+	/// fish "FightingFish" and the character; a level 1 player with attack 100 on fish 0. The reel stays disabled:
+	/// its Start loads an effect prefab (art that is not here), so the values its Start keeps are set here.
+	/// </summary>
+	public static cReel2 Reel()
+	{
+		GameObject sm = StageTests.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_IsTutorial = false;
+		so.m_StopIngame = false;
+		so.m_EffectSoundMute = true;
+		so.currentAuto = false;
+		so.CharacterGender = "M";
+		sm.GetComponent<CharacterInfoEx>().lvl = "1";
+		// The balance table, as XmlDatabase.LoadDebugGameData asks for it on bundles (SharedObject2.m_IsAssetBundle is never set).
+		sm.GetComponent<AssetBundleLoad>().SetCoroutineFuntion("Xml", "balance", -1, 0);
+		CCharacterStatusInfo.Total = new SStatusInfo { Atk = "100", Cri_Per = "0", m_TensionResist = "20", m_HighTensionResist = "50", m_HigtTensionAttackInc = "10", m_TensionEnhance = "10", m_ReelSpeed = "0", m_TensionRecovery = "0" };
+
+		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));
+		GameObject ing = StageTests.Obj("Ingame");
+		Ingame ingame = ing.AddComponent<Ingame>();
+		ing.AddComponent<RageSystem>().m_RageGage = Slider("Ingame/RageGage").gameObject;
+		PerpectHoldingSystem hold = ing.AddComponent<PerpectHoldingSystem>();
+		ingame.m_UIIngame.m_RodGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Progress Bar").gameObject;
+		ingame.m_UIIngame.m_FishHealthGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_fish_info/Fish_Health").gameObject;
+		GameObject reelObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
+		cReel2 reel = reelObj.AddComponent<cReel2>();
+		reel.enabled = false;
+		ingame.m_UIIngame.m_OutReelUI = reelObj;
+		ingame.m_Reel_BG = reelObj;
+		Fill(ingame);
+		StageTests.Obj("Ingame/m_FightingCamera/effect_tentionalert");
+		Set(reel, "m_Ingame", ingame);
+		Set(reel, "m_RageSystem", ing.GetComponent<RageSystem>());
+		Set(reel, "m_PerfectHold", hold);
+		Set(reel, "m_TensionMaxPer", sm.GetComponent<SettingTable>().GetValueBySettingName("Tension_max_Per"));
+		Set(reel, "m_PerfectHoldingOverEffect", StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Perfect_Holding_Fail"));
+
+		GameDataObject.GetInstance().m_iFightFish = 0;
+		so.curFishID = "0";
+		so.m_FishInfo = XmlDatabase.GetInstance().GetFishInfo(0);
+		cCharacter me = new cCharacter();
+		GameDataObject.GetInstance().m_MyCharacter = me;
+		me.SetAttack(100f);
+		GameObject body = StageTests.Obj("MyCharacter");
+		body.AddComponent<Animation>();
+		me.SetCharacterObject(body);
+		GameDataObject.GetInstance().m_Fish = new cFish();
+		GameDataObject.GetInstance().m_Fish.m_FishInfo = so.m_FishInfo; // as its CreateFightingObject takes it
+		cFightingFish fighting = StageTests.Obj("FightingFish").AddComponent<cFightingFish>();
+		fighting.enabled = false;
+		fighting.fTesion_Regi_Descend = so.m_FishInfo.Tesion_Regi_Descend; // as its Start takes it
+		return reel;
+	}
+
+	/// <summary>The fish's stats as casting_ok gives them: max tension 100, strength 150, 1000 hp.</summary>
+	static void Hooked(float tension)
+	{
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_CurFishMaxTension = 100f;
+		so.m_BasicTensionGrow = 1f;
+		so.m_CurFishStrength = 150f;
+		so.curFisHp = so.curFishMaxHP = 1000f;
+		GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fStrength = 1000f;
+		GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fRemainStrength = 1000f;
+		GameObject.Find("Ingame").GetComponent<Ingame>().m_UIIngame.m_RodGauge.GetComponent<UISlider>().sliderValue = tension;
+	}
+
+	// cReel2.CalculationTension: a turn adds grow × (1 + (strength - atk) / atk) / 360 × (1 - resist/100 × the fish's
+	// descend) per degree, less HighTensionResist in the high-tension zone; at max tension × Tension_max_Per the line
+	// breaks (-1000, LANDINGFAIL_TENSION_OVER; the ground-bait guide is on, so the fail waits for it).
+	[Fact]
+	public void ReelTurnAddsTensionAndBreaksTheLineAtTheLimit()
+	{
+		cReel2 reel = Reel();
+		Hooked(0f);
+		float perDegree = 1.5f / 360f * (1f - 0.2f * SharedObject2.GetInstance().m_FishInfo.Tesion_Regi_Descend);
+		reel.SetStartTension(10f);
+		Set(reel, "m_TensionDegree", 40f);
+
+		Assert.Equal(1.5f, (float)Call(reel, "CalculationTension", true, 0f, 0f), 4);
+		Assert.Equal(10f + perDegree * 40f, reel.GetCurTension(), 4);
+
+		reel.SetStartTension(10f);
+		Set(reel, "m_TensionDegree", 40f);
+		Hooked(GameDataObject.GetInstance().m_HighTensionValue);
+		Call(reel, "CalculationTension", true, 0f, 0f);
+		Assert.Equal(10f + perDegree * 0.5f * 40f, reel.GetCurTension(), 4);
+
+		SharedObject2.GetInstance().g_GBaitGuideStart = true;
+		reel.SetStartTension(100f * Get<float>(reel, "m_TensionMaxPer"));
+		Assert.Equal(-1000f, (float)Call(reel, "CalculationTension", false, 0f, 0f));
+		Assert.Equal(LANDINGFAIL.LANDINGFAIL_TENSION_OVER, SharedObject2.GetInstance().LandingFail);
+		SharedObject2.GetInstance().g_GBaitGuideStart = false;
+	}
+
+	static float Hit(cReel2 reel)
+	{
+		float before = Fish.m_fRemainStrength;
+		try { Call(reel, "CalculationDamage", false); }
+		catch (TargetInvocationException e) when (e.InnerException is ArgumentException) { } // the damage label is a prefab (art) that is not here
+		return before - Fish.m_fRemainStrength;
+	}
+
+	// cReel2.CalculationDamage: atk × (1 - fish def); in the high-tension zone × (1 + HighTensionAttackInc/100 + base);
+	// × 2 on a critical (chance control/100 + revision + Cri_Per), and the critical holds for the next hits.
+	[Fact]
+	public void ReelHitDamagesTheFishMoreInHighTensionAndDoubleOnACritical()
+	{
+		cReel2 reel = Reel();
+		float normal = 100f * (1f - Convert.ToSingle(SharedObject2.GetInstance().m_FishInfo.m_FishDef));
+		Hooked(0f);
+		Assert.Equal(normal, Hit(reel), 3);
+
+		Hooked(GameDataObject.GetInstance().m_HighTensionValue);
+		Assert.Equal(normal * (1f + 0.1f + GameDataObject.GetInstance().m_HighTensionBaseDamage), Hit(reel), 3);
+
+		Hooked(0f);
+		CCharacterStatusInfo.Total.Cri_Per = "100";
+		Assert.Equal(normal * 2f, Hit(reel), 3);
+		CCharacterStatusInfo.Total.Cri_Per = "0";
+		Assert.Equal(normal * 2f, Hit(reel), 3);
+	}
+
+	// cReel2.AutoRotate: auto mode reels until tension passes max × AutoUpTentionLimit, then releases until it is
+	// below max × AutoDownTentionLimit.
+	[Fact]
+	public void AutoReelTurnsAtTheUpperAndLowerTensionLimits()
+	{
+		cReel2 reel = Reel();
+		Hooked(0f);
+		GameObject fish = GameObject.Find("FightingFish");
+
+		reel.AutoTensionUp = true;
+		reel.SetStartTension(100f * reel.AutoUpTentionLimit + 1f);
+		Call(reel, "AutoRotate", fish);
+		Assert.False(reel.AutoTensionUp);
+
+		reel.SetStartTension(100f * reel.AutoDownTentionLimit + 1f);
+		Call(reel, "AutoRotate", fish);
+		Assert.False(reel.AutoTensionUp);
+
+		reel.SetStartTension(100f * reel.AutoDownTentionLimit - 1f);
+		Call(reel, "AutoRotate", fish);
+		Assert.True(reel.AutoTensionUp);
+	}
+}
