@@ -95,7 +95,9 @@ public class FightTests
 		GameDataObject.GetInstance().m_MyCharacter = me;
 		me.SetAttack(100f);
 		GameObject body = StageTests.Obj("MyCharacter");
-		body.AddComponent<Animation>();
+		Animation clips = body.AddComponent<Animation>();
+		for (int i = 0; i < XmlDatabase.GetInstance().GetAnimationInfoCount(); i++) // the model's clips
+			clips.AddClip(new AnimationClip { length = 1f }, XmlDatabase.GetInstance().GetAnimationInfo(i).m_sAnimationName[0]);
 		me.SetCharacterObject(body);
 		GameDataObject.GetInstance().m_Fish = new cFish();
 		GameDataObject.GetInstance().m_Fish.m_FishInfo = so.m_FishInfo; // as its CreateFightingObject takes it
@@ -195,5 +197,77 @@ public class FightTests
 		reel.SetStartTension(100f * reel.AutoDownTentionLimit - 1f);
 		Call(reel, "AutoRotate", fish);
 		Assert.True(reel.AutoTensionUp);
+	}
+
+	/// <summary>
+	/// Reel() and what the casting button and the cast effects look up: the alarm, guide and effect objects, the
+	/// aquarium buttons, "CatchPoint", "Main Camera", "Effect", the result panel; the stage is ready for a cast (as ResetIngameUI
+	/// leaves it).
+	/// </summary>
+	static Ingame Casting()
+	{
+		Reel();
+		Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
+		foreach (string path in new string[] { "Panel_1/Panel_Alarm/Alarm_Collection", "Panel_1/Panel_Alarm/Alarm_Aqua_Fish",
+			"Panel_1/Panel_Alarm/Alarm_Aqua_Gold", "PanelEffect/Casting_After_Effect/1_Casting/BigFishCasting",
+			"PanelEffect/Casting_After_Effect/1_Casting/NiceCasting", "PanelEffect/Casting_After_Effect/2_Gbait/Gbait",
+			"PanelEffect/Casting_After_Effect/3_Bait/Conform_Stage", "PanelEffect/Casting_After_Effect/3_Bait/Noconform_Stage",
+			"PanelEffect/PanelCastign/Sprite (txt_normalcasting)", "PanelEffect/PanelCastign/Sprite (txt_nicecasting)" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting1");
+		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn");
+		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
+		StageTests.Obj("CatchPoint").AddComponent<CastingPoint>();
+		StageTests.Obj("Main Camera").AddComponent<Animation>();
+		Fill(StageTests.Obj("Effect").AddComponent<Effect>());
+		IngameResult result = ingame.ResultUI.AddComponent<IngameResult>();
+		result.enabled = false;
+		Fill(result);
+		StageTests.Obj("Ingame/ResultUI/m_FishReleaseBtn/label_release").AddComponent<UILabel>();
+		ingame.m_UIIngame.m_CatchBtn.AddComponent<IngameInvoke>().trigger = IngameInvoke.Trigger.OnClickedCatchBtn;
+		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance(); // as cStage.Initialize sets it
+		GameDataObject.GetInstance().m_iMapID = 1;
+		GameDataObject.GetInstance().m_iSelectedStage = 1;
+		SharedObject2.GetInstance().g_DoubleCasting = true;
+		SharedObject2.GetInstance().g_RaidAlarmFlage = false;
+		SharedObject2.GetInstance().g_IsNibbleFising = false;
+		return ingame;
+	}
+
+	// Job 10: cast, hook, fight and land. StartCasting puts up the casting bar; the casting button then sends
+	// "casting", and casting_ok gives the fish: its table life and strength raised by the factor's bonus, max tension
+	// from the level's table and TensionEnhance, the reel's start tension. The fight's end sends "fishing_done" (as
+	// FightingSuccess does) and fishing_done_ok gives the rewards.
+	[Fact]
+	public void CastingButtonHooksAFishAndTheLandingBringsTheRewards()
+	{
+		Ingame ingame = Casting();
+		SharedObject2 so = SharedObject2.GetInstance();
+		UnityEngine.Random.seed = 10;
+		ingame.StartCasting();
+		Assert.Equal(eIngameState.eIngameState_Casting, cStage.GetInstance().m_eGameState);
+		so.m_CastingPacketDone = false;
+
+		ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>().SendMessage("OnPress", true);
+
+		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
+		cFishInfo bass = XmlDatabase.GetInstance().GetFishInfo(1);
+		Assert.Equal("77", so.curFishSeq);
+		Assert.Equal(1, GameDataObject.GetInstance().m_iFightFish);
+		Assert.Equal(Convert.ToSingle(bass.m_FishLife) * 1.1f, so.curFishMaxHP, 3);
+		Assert.Equal(Convert.ToSingle(bass.m_FishStrength) * 1.1f, so.m_CurFishStrength, 3);
+		Assert.Equal(105f * 1.1f, so.m_CurFishMaxTension, 3);
+		Assert.Equal(Convert.ToSingle(bass.m_FishStartTension), ingame.m_UIIngame.m_OutReelUI.GetComponent<cReel2>().GetCurTension(), 3);
+
+		so.m_FishDone = so.g_LandingPacketDone = false;
+		GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>().SendLanding("Y");
+
+		Assert.True(Game.RunUntil(() => so.m_FishDone));
+		Assert.Equal("15", so.curAddExp);
+		Assert.Equal("3", so.g_UserRankPoint);
+		Assert.True(so.bNewFish);
+		Assert.True(so.bNewRecord);
+		Assert.True(Game.RunUntil(() => so.g_LandingPacketDone));
+		Assert.Equal("20", ingame.ResultUI.GetComponent<IngameResult>().m_FishReleaseBtn.transform.Find("label_release").GetComponent<UILabel>().text);
 	}
 }

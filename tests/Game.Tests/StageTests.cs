@@ -22,13 +22,16 @@ public class StageTests
 	}
 
 	/// <summary>
-	/// Game.Scene() and what a scene holds for the replies and a scene change: the back key on "SceneManager"
-	/// (PacketListCheck reads it), "LoadingCircle", "Touch_Block", "WaitLoading"; no request left over from another test.
+	/// Game.Scene() and what a scene holds for the replies and a scene change: SceneManager and the back key on
+	/// "SceneManager" (PacketListCheck reads it), "LoadingCircle", "Touch_Block", "WaitLoading"; no request left over from another test.
 	/// </summary>
 	public static GameObject Scene()
 	{
 		GameObject sm = Game.Scene();
 		sm.AddComponent<BackBtnPress>();
+		// SceneManager itself: its Awake and Start ran once at the logo scene (the start is asked for Scene_Title), so
+		// it stays disabled here; SceneManager.GetInstance() finds it.
+		sm.AddComponent<SceneManager>().enabled = false;
 		Obj("LoadingCircle/Camera");
 		Obj("Touch_Block/Camera");
 		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
