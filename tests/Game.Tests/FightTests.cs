@@ -201,7 +201,7 @@ public class FightTests
 
 	/// <summary>
 	/// Reel() and what the casting button and the cast effects look up: the alarm, guide and effect objects, the
-	/// aquarium buttons, "CatchPoint", "Main Camera", "Effect", the result panel; the stage is ready for a cast (as ResetIngameUI
+	/// aquarium buttons, "CatchPoint" and "CatchPoint_Lucky", "Main Camera", "Effect", the result panel; the stage is ready for a cast (as ResetIngameUI
 	/// leaves it).
 	/// </summary>
 	static Ingame Casting()
@@ -218,6 +218,7 @@ public class FightTests
 		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn");
 		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
 		StageTests.Obj("CatchPoint").AddComponent<CastingPoint>();
+		StageTests.Obj("CatchPoint_Lucky").AddComponent<CastingPoint>();
 		StageTests.Obj("Main Camera").AddComponent<Animation>();
 		Fill(StageTests.Obj("Effect").AddComponent<Effect>());
 		IngameResult result = ingame.ResultUI.AddComponent<IngameResult>();
@@ -269,5 +270,58 @@ public class FightTests
 		Assert.True(so.bNewRecord);
 		Assert.True(Game.RunUntil(() => so.g_LandingPacketDone));
 		Assert.Equal("20", ingame.ResultUI.GetComponent<IngameResult>().m_FishReleaseBtn.transform.Find("label_release").GetComponent<UILabel>().text);
+	}
+
+	// Ingame.StartCasting: the cast is lucky when Lucky_Casting[bait] + Lucky_Casting2[chum] reaches the roll (0..99).
+	[Fact]
+	public void CastIsLuckyWhenTheBaitAndChumChanceReachTheRoll()
+	{
+		Ingame ingame = Casting();
+		int seed = 0;
+		while (true) { UnityEngine.Random.seed = seed; if (UnityEngine.Random.Range(0, 100) == 15) break; seed++; } // StartCasting's first roll is 15
+		FishingSupplyInfo.m_BaitID = "102"; // 10
+		FishingSupplyInfo.m_ChumID = "101"; // 5
+
+		UnityEngine.Random.seed = seed;
+		ingame.StartCasting();
+		Assert.True(SharedObject2.GetInstance().m_IsLuckyCasting);
+		Assert.True(ingame.m_LuckyCastingEffect.activeSelf);
+
+		FishingSupplyInfo.m_BaitID = "101"; // 5
+		UnityEngine.Random.seed = seed;
+		ingame.StartCasting();
+		Assert.False(SharedObject2.GetInstance().m_IsLuckyCasting);
+		Assert.False(ingame.m_LuckyCastingEffect.activeSelf);
+	}
+
+	// Job 12: auto fishing. With an auto bait (Bait_AutoList) saved, the auto button turns auto on; AutoChecker then
+	// sends the cast by itself ("casting", auto, a good cast on the normal point = casting_type 2) and casting_ok
+	// hooks the fish as in job 10.
+	[Fact]
+	public void AutoButtonCastsByItselfAndHooksAFish()
+	{
+		Ingame ingame = Casting();
+		SharedObject2 so = SharedObject2.GetInstance();
+		StageTests.Obj("Ingame").AddComponent<AutoBaitTable>();
+		StageTests.Obj("AutoChecker").AddComponent<AutoChecker>();
+		StageTests.Obj("Panel_Autofishing_Ingame/Button_off");
+		StageTests.Obj("Panel_Autofishing_Ingame/Panel_TopText/QTY").AddComponent<UILabel>();
+		GameObject on = StageTests.Obj("Panel_Autofishing_Ingame/Button_on");
+		EngineLoop.RunFrame();
+		so.SavedBaitID = "101";
+		so.SavedBaitQty = "5";
+		so.curFishSeq = string.Empty;
+		UnityEngine.Random.seed = 10;
+		ingame.StartCasting();
+
+		on.AddComponent<AutoOn>().SendMessage("OnClick");
+
+		Assert.True(so.currentAuto);
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Exists(p => p.m_ReqID == "casting")));
+		Assert.Contains("\"casting_type\":\"" + (so.m_IsLuckyCasting ? 1 : 2) + "\"", so.m_SendPacketList.Find(p => p.m_ReqID == "casting").m_PackData);
+		Assert.True(so.IsAutoCasting);
+		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
+		Assert.Equal("77", so.curFishSeq);
+		Assert.Equal(1, GameDataObject.GetInstance().m_iFightFish);
 	}
 }

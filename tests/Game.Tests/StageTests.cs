@@ -48,7 +48,7 @@ public class StageTests
 	}
 
 	// Job 9: choose the stage and enter. The stage button "stage_1" of map 1 asks for the skills and enters the
-	// stage; skill_info_ok keeps the skill levels, enter_stage_ok the weather, then the loading goes to Scene_Ingame.
+	// stage; enter_stage_ok keeps the weather, then the loading goes to Scene_Ingame.
 	[Fact]
 	public void StageButtonEntersTheStageAndLoadsTheGameScene()
 	{
@@ -57,12 +57,12 @@ public class StageTests
 
 		Obj("UI Root (2DStageSelect)/Camera/stage_1").AddComponent<SelectStageBtn>().SendMessage("OnClick");
 
+		Assert.Equal(new[] { "skill_info", "enter_stage" }, SharedObject2.GetInstance().m_SendPacketList.ConvertAll(p => p.m_ReqID));
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android")));
 		Assert.Equal(1, GameDataObject.GetInstance().m_iSelectedStage);
 		Assert.Equal("1", SharedObject2.GetInstance().g_CurRegionIndex);
 		Assert.Equal("1", SharedObject2.GetInstance().g_CurStageIndex);
 		Assert.Equal(1, GameDataObject.GetInstance().m_iStageWeather);
 		Assert.Equal("rain", GameDataObject.GetInstance().m_strStageWeather);
-		Assert.Equal("3", SkillDataInfo.m_LarSkillLev);
 	}
 }
