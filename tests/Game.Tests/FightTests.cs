@@ -15,7 +15,7 @@ public class FightTests
 	/// Gives each scene reference of c still empty (GameObject fields, also in its struct fields) a new child named
 	/// after it, holding a component of type with if given.
 	/// </summary>
-	static void Fill(Component c, Type with = null)
+	public static void Fill(Component c, Type with = null)
 	{
 		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{

@@ -47,12 +47,30 @@ public class StageTests
 		return sm;
 	}
 
-	// Job 9: choose the stage and enter. The stage button "stage_1" of map 1 asks for the skills and enters the
-	// stage; enter_stage_ok keeps the weather, then the loading goes to Scene_Ingame.
+	// Job 9: choose the stage and enter. A stage of the quest panel asks for its quests ("quest_list"; quest_list_ok
+	// fills the stage's main quests); the stage button "stage_1" of map 1 asks for the skills and enters the stage;
+	// enter_stage_ok keeps the weather, then the loading goes to Scene_Ingame.
 	[Fact]
 	public void StageButtonEntersTheStageAndLoadsTheGameScene()
 	{
-		Scene();
+		GameObject sm = Scene();
+		Quest quest = Obj("PanelQuest").AddComponent<Quest>();
+		quest.enabled = false; // its Update builds the list rows from a prefab (art)
+		FightTests.Fill(quest);
+		foreach (string label in new[] { "Label_StageName", "Label_Now", "Label_Max" })
+			Obj("PanelQuest/StageQuestName/" + label).AddComponent<UILabel>();
+		QuestComp stage = Obj("PanelQuest/Stage1").AddComponent<QuestComp>();
+		stage.WorldIdx = stage.StageIdx = 1;
+		stage.stagenm = "Stage1";
+		SharedObject2.GetInstance().bStageQuestRecv = false;
+
+		stage.gameObject.AddComponent<MoveToStageSelect>().SendMessage("OnClick");
+
+		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().bStageQuestRecv));
+		Assert.Equal("Stage1", Obj("PanelQuest/StageQuestName/Label_StageName").GetComponent<UILabel>().text);
+		Assert.Equal("Y", sm.GetComponent<QuestInfos>().GetMainQuestInfo("1", "1", "1").enable);
+		Assert.Equal("1", sm.GetComponent<QuestInfos>().GetMainQuestInfo("1", "1", "1").curr_num);
+
 		GameDataObject.GetInstance().m_iMapID = 1;
 
 		Obj("UI Root (2DStageSelect)/Camera/stage_1").AddComponent<SelectStageBtn>().SendMessage("OnClick");
