@@ -324,4 +324,24 @@ public class FightTests
 		Assert.Equal("77", so.curFishSeq);
 		Assert.Equal(1, GameDataObject.GetInstance().m_iFightFish);
 	}
+
+	// PacketAnalyzer_fishing.RecvEnterCastingOK with remain_hp other than "-1" (a raid fish fought before): the full
+	// life is still the table's life with the factor's bonus, but the fight starts from the remaining life.
+	[Fact]
+	public void CastingReplyOfAFishFoughtBeforeStartsFromItsRemainingLife()
+	{
+		Casting();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_CastingPacketDone = false;
+
+		NetworkManager.GetInstance().m_PacketList.Add("{\"category\":\"Fnd\",\"res_id\":\"casting_ok\",\"fish_info\":{\"fish_id\":\"3\",\"fishing_seq\":\"78\","
+			+ "\"height\":\"90\",\"weight\":\"9\",\"factor\":\"2\",\"rarity\":\"5\",\"grade\":\"5\",\"fish_type\":\"raid\",\"fish_class\":\"1\","
+			+ "\"time_limit\":\"60\",\"gold_per_hour\":\"0\",\"sell_cost\":\"500\",\"retry_cost\":\"5\",\"remain_hp\":\"500\"}}");
+
+		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
+		Assert.True(so.g_IsRaidFish);
+		Assert.Equal(500f, so.curFisHp);
+		Assert.Equal(500f, so.curFishMaxHP);
+		Assert.Equal(Convert.ToSingle(XmlDatabase.GetInstance().GetFishInfo(3).m_FishLife) * 1.2f, so.m_RaidFishFullLife, 3);
+	}
 }
