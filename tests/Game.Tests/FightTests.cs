@@ -201,8 +201,8 @@ public class FightTests
 
 	/// <summary>
 	/// Reel() and what the casting button and the cast effects look up: the alarm, guide and effect objects, the
-	/// aquarium buttons, "CatchPoint" and "CatchPoint_Lucky", "Main Camera", "Effect", the result panel; the stage is ready for a cast (as ResetIngameUI
-	/// leaves it).
+	/// aquarium buttons, "CatchPoint" and "CatchPoint_Lucky", "Main Camera", "Effect", the result panel; the stage is
+	/// ready for a cast (as ResetIngameUI leaves it).
 	/// </summary>
 	static Ingame Casting()
 	{
