@@ -64,8 +64,6 @@ public class FightTests
 		so.currentAuto = false;
 		so.CharacterGender = "M";
 		sm.GetComponent<CharacterInfoEx>().lvl = "1";
-		// The balance table, as XmlDatabase.LoadDebugGameData asks for it on bundles (SharedObject2.m_IsAssetBundle is never set).
-		sm.GetComponent<AssetBundleLoad>().SetCoroutineFuntion("Xml", "balance", -1, 0);
 		CCharacterStatusInfo.Total = new SStatusInfo { Atk = "100", Cri_Per = "0", m_TensionResist = "20", m_HighTensionResist = "50", m_HigtTensionAttackInc = "10", m_TensionEnhance = "10", m_ReelSpeed = "0", m_TensionRecovery = "0" };
 
 		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));

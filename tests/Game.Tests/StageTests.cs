@@ -21,18 +21,10 @@ public class StageTests
 		return go;
 	}
 
-	/// <summary>
-	/// Game.Scene() and what a scene holds for the replies and a scene change: SceneManager and the back key on
-	/// "SceneManager" (PacketListCheck reads it), "LoadingCircle", "Touch_Block", "WaitLoading"; no request left over from another test.
-	/// </summary>
+	/// <summary>Game.Scene() and what a scene holds for a scene change: "Touch_Block", "WaitLoading"; char_id 1.</summary>
 	public static GameObject Scene()
 	{
 		GameObject sm = Game.Scene();
-		sm.AddComponent<BackBtnPress>();
-		// SceneManager itself: its Awake and Start ran once at the logo scene (the start is asked for Scene_Title), so
-		// it stays disabled here; SceneManager.GetInstance() finds it.
-		sm.AddComponent<SceneManager>().enabled = false;
-		Obj("LoadingCircle/Camera");
 		Obj("Touch_Block/Camera");
 		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
 		FakeLoading fake = Obj("WaitLoading").AddComponent<FakeLoading>();
@@ -40,8 +32,6 @@ public class StageTests
 		fake.Tips = Obj("WaitLoading/Tips");
 		Obj("WaitLoading/Tips/Loading_Tip_1");
 		fake.RandomCount = 2;
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Clear();
 		GameDataObject.GetInstance().m_sLastPlayID = "1";
 		EngineLoop.RunFrame();
 		return sm;
@@ -62,14 +52,16 @@ public class StageTests
 		QuestComp stage = Obj("PanelQuest/Stage1").AddComponent<QuestComp>();
 		stage.WorldIdx = stage.StageIdx = 1;
 		stage.stagenm = "Stage1";
+		QuestInfos quests = sm.GetComponent<QuestInfos>();
+		quests.GetMainQuestInfo("1", "1", "1").clear = quests.GetMainQuestInfo("1", "1", "2").enable = null;
 		SharedObject2.GetInstance().bStageQuestRecv = false;
 
 		stage.gameObject.AddComponent<MoveToStageSelect>().SendMessage("OnClick");
 
 		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().bStageQuestRecv));
 		Assert.Equal("Stage1", Obj("PanelQuest/StageQuestName/Label_StageName").GetComponent<UILabel>().text);
-		Assert.Equal("Y", sm.GetComponent<QuestInfos>().GetMainQuestInfo("1", "1", "1").enable);
-		Assert.Equal("1", sm.GetComponent<QuestInfos>().GetMainQuestInfo("1", "1", "1").curr_num);
+		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "1").clear);
+		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "2").enable);
 
 		GameDataObject.GetInstance().m_iMapID = 1;
 
