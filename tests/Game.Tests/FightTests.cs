@@ -293,7 +293,7 @@ public class FightTests
 	}
 
 	// Job 12: auto fishing. With an auto bait (Bait_AutoList) saved, the auto button turns auto on; AutoChecker then
-	// sends the cast by itself ("casting", auto, a good cast on the normal point = casting_type 2) and casting_ok
+	// sends the cast by itself ("casting", auto, always a good cast: casting_type 2, or 1 on a lucky cast) and casting_ok
 	// hooks the fish as in job 10.
 	[Fact]
 	public void AutoButtonCastsByItselfAndHooksAFish()
