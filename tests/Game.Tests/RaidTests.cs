@@ -58,36 +58,27 @@ public class RaidTests
 		so.g_RaidGoBtn = so.g_IsSuperRaid = so.g_RaidBtnSetFlage = false; // no raid for the tests after
 	}
 
-	// Job 16: stage raid (boss) fish. A raid fish that got away before is hooked again with the life it had left (the
-	// raid branch of casting_ok); its full life is the table's, raised by the factor's bonus. Landing it reports the
-	// boss through fishing_done with its remaining life.
+	// Job 16: stage raid (boss) fish. Landing a raid fish reports the boss through fishing_done with its remaining
+	// life, not a plain landing, and deals no super raid damage. (The raid branch of casting_ok is FightTests'.)
 	[Fact]
-	public void RaidFishIsHookedWithTheLifeItHadLeftAndItsLandingReportsTheBoss()
+	public void LandingARaidFishReportsTheBoss()
 	{
 		Ingame ingame = Landing();
 		SharedObject2 so = SharedObject2.GetInstance();
-		so.g_IsNibbleFising = false;
+		so.curFishType = "raid"; // as casting_ok leaves it for a raid fish
+		so.curFishSeq = "88";
 		so.g_RaidAlarmFlage = false;
 		so.g_RaidGoBtn = false;
-		CatchScene.Obj("Main Camera").AddComponent<Animation>();
-		CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCastign/Sprite (txt_normalcasting)");
-		CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCastign/Sprite (txt_nicecasting)");
-		ingame.m_UIIngame.m_CatchBtn.AddComponent<IngameInvoke>().trigger = IngameInvoke.Trigger.OnClickedCatchBtn;
-
-		CatchScene.Reply("{\"category\":\"Fnd\",\"res_id\":\"casting_ok\",\"fish_info\":{\"fish_id\":\"3\",\"fishing_seq\":\"88\",\"height\":\"100\",\"weight\":\"20\",\"factor\":\"1\",\"rarity\":\"5\",\"grade\":\"4\",\"fish_type\":\"raid\",\"fish_class\":\"3\",\"time_limit\":\"120\",\"gold_per_hour\":\"0\",\"sell_cost\":\"500\",\"retry_cost\":\"50\",\"remain_hp\":\"400\"}}");
-
-		Assert.Empty(NetworkManager.GetInstance().m_PacketList);
-		Assert.True(so.g_IsRaidFish);
-		Assert.Equal(Convert.ToSingle(XmlDatabase.GetInstance().GetFishInfo(3).m_FishLife) * 1.1f, so.m_RaidFishFullLife, 3);
-		Assert.Equal(400f, so.curFisHp);
-		Assert.True(so.m_CastingPacketDone);
 
 		ingame.FightingSuccess();
 
 		string done = CatchScene.Pending("fishing_done");
 		Assert.Contains("\"fishing_seq\":\"88\"", done);
+		Assert.Contains("\"success_yn\":\"Y\"", done);
 		Assert.Contains("\"remain_hp\":\"0\"", done);
+		Assert.True(GameObject.Find("SceneManager").GetComponent<CheckFishingState>().CheckFishingStageByStateValue(FishingStateValue.FISHING_FIGHTING_SUCCESS));
 		Assert.Null(CatchScene.Pending("super_raid_deal"));
+		Landed();
 	}
 
 	/// <summary>Gives each empty GameObject field of o (and of its struct fields) a new child of parent named after it.</summary>
@@ -106,7 +97,7 @@ public class RaidTests
 	}
 
 	/// <summary>
-	/// The game scene as far as the cast's reply and the landing (Ingame.FightingSuccess) look: "Ingame" with its
+	/// The game scene at the end of a fight, as far as the landing (Ingame.FightingSuccess) looks: "Ingame" with its
 	/// references, the skill, auto and tutorial objects, the reel, the character and the fish.
 	/// </summary>
 	static Ingame Landing()
@@ -134,8 +125,7 @@ public class RaidTests
 			CatchScene.Obj("Ingame/SkillTouchUI/" + arrow);
 		CatchScene.Obj("Ingame/m_TimeLimitObj/Fish_TimeLimit").AddComponent<AnimatedColor>();
 		foreach (string path in new[] { "ResultPanel/Sprite (blank)", "Panel_1/Panel_Skill_btn/Skill_charge", "Panel_1/Panel_skill/skill_1",
-			"Panel_1/Panel_skill/skill_2", "Panel_1/Panel_skill/skill_3", "PanelEffect/Panel_Fish_Type_Text",
-			"PanelEffect/Casting_After_Effect" })
+			"Panel_1/Panel_skill/skill_2", "Panel_1/Panel_skill/skill_3", "PanelEffect/Panel_Fish_Type_Text" })
 			CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
 		CatchScene.Obj("Tutorial/Camera/Anchor/guide_casting5");
 		CatchScene.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
@@ -150,6 +140,14 @@ public class RaidTests
 		GameDataObject.GetInstance().m_Fish = new cFish();
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance();
 		return ingame;
+	}
+
+	/// <summary>Leaves nothing of the landing for the tests after (the result screen's buttons clear it in the game).</summary>
+	static void Landed()
+	{
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.AutoLandingSuccess = so.m_FishgSuccess = so.g_FishLanding = so.g_RaidGoBtn = false;
+		cStage.GetInstance().m_eGameState = eIngameState.eIngameState_Ready;
 	}
 
 	// The super raid damage a landing deals (Ingame.FightingSuccess): the fish's remaining strength less the raid
@@ -174,6 +172,6 @@ public class RaidTests
 		Assert.Contains("\"deal\":\"" + dealt + "\"", CatchScene.Pending("super_raid_deal"));
 		Assert.Contains("7001", CatchScene.Pending("super_raid_deal"));
 		Assert.Null(CatchScene.Pending("fishing_done"));
-		so.g_RaidGoBtn = false;
+		Landed();
 	}
 }
