@@ -1,0 +1,158 @@
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Scene objects the aquarium and social screens look up by name, made as a scene would hold them.</summary>
+static class ScreenObjects
+{
+	/// <summary>Finds or makes the object at a path such as "UI Root (2D)/Camera".</summary>
+	public static GameObject Obj(string path)
+	{
+		string[] parts = path.Split('/');
+		GameObject go = GameObject.Find(parts[0]) ?? new GameObject(parts[0]);
+		for (int i = 1; i < parts.Length; i++)
+		{
+			Transform t = go.transform.Find(parts[i]);
+			if (t == null)
+			{
+				t = new GameObject(parts[i]).transform;
+				t.parent = go.transform;
+			}
+			go = t.gameObject;
+		}
+		return go;
+	}
+
+	public static T Add<T>(string path) where T : Component
+	{
+		GameObject go = Obj(path);
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
+	}
+
+	/// <summary>Gives every unset GameObject field of c a child object named after the field (holding a part, if given).</summary>
+	public static T Fill<T>(T c, System.Type part = null) where T : Component
+	{
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+			if (f.FieldType == typeof(GameObject) && f.GetValue(c) as GameObject == null)
+			{
+				GameObject go = new GameObject(f.Name);
+				go.transform.parent = c.transform;
+				if (part != null) go.AddComponent(part);
+				f.SetValue(c, go);
+			}
+		return c;
+	}
+
+	/// <summary>The game scene with what every reply passes through, and no request or reply left over.</summary>
+	public static GameObject Scene()
+	{
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		NetworkManager.GetInstance().m_SocketList.Clear();
+		GameObject sm = Game.Scene();
+		sm.AddComponent<BackBtnPress>();
+		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));
+		Obj("LoadingCircle/Camera");
+		Obj("WaitLoading/Camera");
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		NetworkManager.GetInstance().m_SocketList.Clear();
+		return sm;
+	}
+
+	public static PacketSender Sender()
+	{
+		return GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+	}
+
+	public static bool Sent(string reqId)
+	{
+		return SharedObject2.GetInstance().m_SendPacketList.Exists(p => p.m_ReqID == reqId);
+	}
+
+	/// <summary>
+	/// Answers reqId with the game server stand-in's reply file and dispatches it, leaving out the other replies
+	/// still on their way (their order over the sockets is not fixed).
+	/// </summary>
+	public static void Reply(string reqId)
+	{
+		Assert.True(Sent(reqId), reqId + " was not sent");
+		NetworkManager.GetInstance().m_SocketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Add(File.ReadAllText(Path.Combine(Game.Root, "stubs", "Servers", "replies", reqId + ".json")));
+		EngineLoop.RunFrame();
+		Assert.False(Sent(reqId), reqId + " was not answered");
+	}
+
+	/// <summary>Runs frames until the reply to reqId has been matched and dispatched.</summary>
+	public static bool Answered(string reqId)
+	{
+		Assert.True(Sent(reqId), reqId + " was not sent");
+		return Game.RunUntil(() => !Sent(reqId));
+	}
+}
+
+public class AquariumTests
+{
+	/// <summary>The aquarium screen's objects: "AquaManager" and the UI roots its Start switches.</summary>
+	static AquariumManager AquaScene()
+	{
+		ScreenObjects.Scene();
+		ScreenObjects.Add<CConvertKorean>("Language");
+		ScreenObjects.Add<UILabel>("AquaManager/fishlistupperbtn/Label_Aqua_Title");
+		ScreenObjects.Add<UILabel>("AquaManager/fishlistupperbtn/Label_rep_Aqua");
+		ScreenObjects.Obj("UI Root (2D)/Camera");
+		ScreenObjects.Obj("UI Root (Event)/Camera");
+		AquariumManager am = ScreenObjects.Obj("AquaManager").AddComponent<AquariumManager>();
+		am.fishlistupperbtn = ScreenObjects.Obj("AquaManager/fishlistupperbtn");
+		return ScreenObjects.Fill(am);
+	}
+
+	// Job 27: own aquarium - the screen asks for the tank list, the harvest button gathers the tank's gold.
+	[Fact]
+	public void HarvestGathersTheSelectedTanksGold()
+	{
+		AquaScene();
+		SharedObject2.GetInstance().IsMissionAqua = false;
+		EngineLoop.RunFrame();
+		Assert.True(ScreenObjects.Sent("aquarium_list"));
+		Assert.Equal(AquaKind.NormalAqua, SharedObject2.GetInstance().currAquaKind);
+
+		ScreenObjects.Add<ControlAquaGoldEffect>("Gold_effect_Aqua");
+		ScreenObjects.Obj("Gold_effect_Aqua/Camera").SetActive(false);
+		SharedObject2.GetInstance().m_CurAquaSeq = "11";
+		SharedObject2.GetInstance().g_AquaHavist = false;
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		ScreenObjects.Add<Clickhavest>("havest/Button").SendMessage("OnClick");
+		Assert.Contains("\"aquarium_seq\":\"11\"", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "aquarium_gather_gold").m_PackData.Replace(" ", ""));
+
+		ScreenObjects.Reply("aquarium_gather_gold");
+
+		Assert.True(SharedObject2.GetInstance().g_AquaHavist);
+		Assert.True(ScreenObjects.Obj("Gold_effect_Aqua/Camera").activeSelf);
+		Assert.True(ScreenObjects.Sent("aquarium_list")); // the gathered tank is listed again
+	}
+
+	// Aquarium gold accrual (AquariumManager.Update): curr_gold += goldpersec once a second, until max_gold.
+	[Fact]
+	public void TankGoldGrowsOnceASecondUntilFull()
+	{
+		AquariumManager am = AquaScene();
+		AquaComp tank = ScreenObjects.Add<AquaComp>("AquaManager/AquariumGrid/11");
+		ScreenObjects.Add<UILabel>("AquaManager/AquariumGrid/11/Gold_Now");
+		tank.seq = "11";
+		tank.curr_gold = "90";
+		tank.max_gold = "100";
+		tank.goldpersec = "5";
+		EngineLoop.RunFrame();
+		tank.curtime = Time.time;
+
+		EngineLoop.RunFrames(25); // half a second: nothing yet
+		Assert.Equal("90", tank.curr_gold);
+		EngineLoop.RunFrames(30); // past one second: one step
+		Assert.Equal("95", tank.curr_gold);
+		Assert.Equal("95", ScreenObjects.Obj("AquaManager/AquariumGrid/11/Gold_Now").GetComponent<UILabel>().text);
+		EngineLoop.RunFrames(200); // full at 100, no further
+		Assert.Equal("100", tank.curr_gold);
+	}
+}
