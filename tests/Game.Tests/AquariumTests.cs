@@ -155,4 +155,31 @@ public class AquariumTests
 		EngineLoop.RunFrames(200); // full at 100, no further
 		Assert.Equal("100", tank.curr_gold);
 	}
+
+	// Job 28: event (mission) aquarium - the event tab asks for the event tank, then its fish; an empty tank
+	// closes the loading screen.
+	[Fact]
+	public void EventTabLoadsTheEventTanksFish()
+	{
+		AquariumManager am = AquaScene();
+		foreach (string tank in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
+			ScreenObjects.Obj("AquaManager/AquaUICamera/" + tank);
+		ScreenObjects.Obj("FishCrowd");
+		ScreenObjects.Fill(ScreenObjects.Add<NormalAquaUI>("NormalAquaUI"));
+		ScreenObjects.Fill(ScreenObjects.Add<EventAquaUI>("EventAquaUI"));
+		EngineLoop.RunFrame();
+		SharedObject2.GetInstance().showwaitloadingback = true;
+
+		ScreenObjects.Add<EventAquaBtn>("EventAquaUI/normalaquamove/EventTab").SendMessage("OnClick");
+		Assert.Equal(AquaKind.EventAqua, SharedObject2.GetInstance().currAquaKind);
+		Assert.False(GameObject.Find("NormalAquaUI").GetComponent<NormalAquaUI>().havest.activeSelf);
+
+		ScreenObjects.Reply("event_aqua_info");
+		ScreenObjects.Reply("event_aqua_fish_list");
+
+		Assert.False(SharedObject2.GetInstance().showwaitloadingback);
+		Assert.False(ScreenObjects.Obj("WaitLoading/Camera").activeSelf);
+		Assert.True(ScreenObjects.Obj("AquaManager/AquaUICamera/AquaEvent").activeSelf);
+		Assert.False(ScreenObjects.Obj("AquaManager/AquaUICamera/Aqua1").activeSelf);
+	}
 }
