@@ -60,6 +60,18 @@ static class ScreenObjects
 		return sm;
 	}
 
+	/// <summary>
+	/// The scene mover as it stands after the start: SceneManager (already started, so it does not load the title
+	/// again) and the touch block it raises.
+	/// </summary>
+	public static void Mover()
+	{
+		GameObject.Find("SceneManager").AddComponent<SceneManager>().enabled = false;
+		Obj("Touch_Block/Camera");
+		Add<Touch_Block_Check>("Touch_Block");
+		EngineLoop.RunFrame();
+	}
+
 	public static PacketSender Sender()
 	{
 		return GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
