@@ -30,13 +30,14 @@ static class ScreenObjects
 		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
-	/// <summary>Gives every unset GameObject field of c a child object named after the field (holding a part, if given).</summary>
+	/// <summary>Gives every unset GameObject field of c its child named after the field, made if missing (holding a part, if given).</summary>
 	public static T Fill<T>(T c, System.Type part = null) where T : Component
 	{
 		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
 			if (f.FieldType == typeof(GameObject) && f.GetValue(c) as GameObject == null)
 			{
-				GameObject go = new GameObject(f.Name);
+				Transform t = c.transform.Find(f.Name);
+				GameObject go = t != null ? t.gameObject : new GameObject(f.Name);
 				go.transform.parent = c.transform;
 				if (part != null) go.AddComponent(part);
 				f.SetValue(c, go);

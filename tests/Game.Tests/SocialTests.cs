@@ -46,4 +46,55 @@ public class SocialTests
 		Assert.Equal("2", ScreenObjects.Obj("FriendInfoManager/m_BaseInfoPenal/hour/Label_hournum").GetComponent<UILabel>().text);
 		Assert.True(info.m_FriendGiftBtn.activeSelf); // friends, no gift sent yet
 	}
+
+	// Job 30: visit a friend's aquarium - the screen asks for the friend's tanks; choosing one shows its
+	// background and asks for its fish (none here, so the loading screen closes).
+	[Fact]
+	public void FriendsTankShowsItsBackgroundAndFish()
+	{
+		ScreenObjects.Scene();
+		ScreenObjects.Add<AquaBackTable>("AquaTables");
+		SharedObject2.GetInstance().g_VisiteFriendCharID = "friend1";
+		SharedObject2.GetInstance().TargetID = "friend1";
+		SharedObject2.GetInstance().TargetLv = "5";
+		SharedObject2.GetInstance().TargetTime = "7200";
+		foreach (string label in new[] { "Label_id", "Label_level", "day/Label_daynum", "hour/Label_hournum", "minute/Label_minnum" })
+			ScreenObjects.Add<UILabel>("Panel_frienduserdata/" + label);
+		FriendAquariumManager am = ScreenObjects.Add<FriendAquariumManager>("AquaManager");
+		foreach (string label in new[] { "Label_Now_Fish", "Label_Max_Fish", "Label_Aqua_Title", "Label_rep_Aqua" })
+			ScreenObjects.Add<UILabel>("AquaManager/normalAquaFishTop/" + label);
+		foreach (string back in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
+			ScreenObjects.Obj("AquaManager/AquaUICamera/" + back);
+		ScreenObjects.Fill(am);
+		ScreenObjects.Obj("FishCrowd");
+		ScreenObjects.Obj("fish_list/Camera/Anchor - Center/Aqua2");
+		ScreenObjects.Fill(ScreenObjects.Add<AquariumObj>("AquariumObj"));
+		ScreenObjects.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root");
+		EngineLoop.RunFrame();
+
+		Assert.Contains("friend1", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "friend_aquarium_list").m_PackData);
+		Assert.Equal("2", ScreenObjects.Obj("Panel_frienduserdata/hour/Label_hournum").GetComponent<UILabel>().text); // 7200 s ago
+		Assert.True(SharedObject2.GetInstance().IsFriendAqurium);
+
+		// A tank of the list (what RecvFriendAquariumListOK builds from the prefab)
+		AquaComp tank = ScreenObjects.Add<AquaComp>("AquaManager/AquariumGrid/21");
+		tank.id = "2";
+		tank.seq = "21";
+		tank.cur_fish = "0";
+		tank.curr_gold = "0";
+		tank.goldpersec = "1";
+		ScreenObjects.Obj("AquaManager/AquariumGrid/21/Sprite (bg_aquaselect)");
+		SharedObject2.GetInstance().prevSelectAquaInfo = new AquariumInfo();
+		SharedObject2.GetInstance().showwaitloadingback = true;
+		ScreenObjects.Add<EnterFriendAquarium>("AquaManager/AquariumGrid/21/Button").SendMessage("OnClick");
+		Assert.Equal("2", SharedObject2.GetInstance().FriendAquaID);
+		Assert.Equal(820f, ScreenObjects.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root").transform.position.x); // the list slides aside
+
+		ScreenObjects.Reply("friend_aquarium_info");
+
+		Assert.True(ScreenObjects.Obj("AquaManager/AquaUICamera/Aqua2").activeSelf);
+		Assert.False(ScreenObjects.Obj("AquaManager/AquaUICamera/Aqua1").activeSelf);
+		Assert.False(SharedObject2.GetInstance().showwaitloadingback);
+		Assert.Equal(0, SharedObject2.GetInstance().AquaFishLoadingCount);
+	}
 }
