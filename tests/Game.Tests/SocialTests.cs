@@ -97,4 +97,44 @@ public class SocialTests
 		Assert.False(SharedObject2.GetInstance().showwaitloadingback);
 		Assert.Equal(0, SharedObject2.GetInstance().AquaFishLoadingCount);
 	}
+
+	// Job 31: friends list and follow - the friends tab lists the friends and asks for their feed; following a
+	// recommended player takes them off the recommendations.
+	[Fact]
+	public void FriendsTabListsFriendsAndFollowRemovesARecommendation()
+	{
+		ScreenObjects.Scene();
+		ScreenObjects.Add<CConvertKorean>("Language");
+		const string clipped = "Camera/Anchor - Center/Window Root/UIPanel(Clipped View)/";
+		ScreenObjects.Add<UIDraggablePanel>("friendList/" + clipped.TrimEnd('/'));
+		ScreenObjects.Add<UIGrid>("friendList/" + clipped + "FriendUIGrid");
+		ScreenObjects.Add<UIGrid>("leftList_Invite/" + clipped + "UIGrid");
+		ScreenObjects.Obj("friendList_cacao_invite/Camera");
+		UILabel count = ScreenObjects.Add<UILabel>("leftList_Friend/Camera/Anchor - Center/Window Root/UIPanel (Window)/Panel_tip/Panel_InviteNum/Label_now");
+		ScreenObjects.Fill(ScreenObjects.Add<ReceiveFriendListBtn>("UI Root (2D)/Camera/Anchor/Panel_friendslist/tap3"));
+		CreateScrool scroll = ScreenObjects.Fill(ScreenObjects.Add<CreateScrool>("FriendScene"));
+		ScreenObjects.Add<UIGrid>("FriendScene/m_GameInviteNoKakao");
+		ScreenObjects.Add<UILabel>("Popup_Basic/Camera/Anchor/popup_a-1/text");
+		EngineLoop.RunFrame();
+
+		ScreenObjects.Add<FriendListBtn>("UI Root (2D)/Camera/Anchor/Panel_friendslist/tap1").SendMessage("OnClick");
+		Assert.Contains("\"flag\":\"F\"", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "friend_list").m_PackData.Replace(" ", ""));
+		ScreenObjects.Reply("friend_list");
+
+		Assert.Equal(new[] { "friend1", "friend2" }, scroll.m_FriendList.ConvertAll(f => f.m_CharID));
+		Assert.Equal("K", scroll.m_FriendList[0].m_FriendShipState);
+		Assert.Equal("2", count.text);
+		Assert.True(ScreenObjects.Sent("feed_list_for_all"));
+
+		// A recommended player (a row CreateScrool.SetFriendRecommend builds from its prefab)
+		GameObject row = ScreenObjects.Obj("FriendScene/m_GameInviteNoKakao/friend3");
+		ScreenObjects.Add<FollowFriend>("FriendScene/m_GameInviteNoKakao/friend3/Button_friend_invite").m_FriendID = "friend3";
+		row.transform.Find("Button_friend_invite").SendMessage("OnClick");
+		Assert.Contains("friend3", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "follow_friend").m_PackData);
+		ScreenObjects.Reply("follow_friend");
+
+		Assert.False(SharedObject2.GetInstance().g_FollowFrinedFlage);
+		Assert.True(row == null); // destroyed
+		Assert.True(ScreenObjects.Obj("Popup_Basic/Camera").activeSelf);
+	}
 }
