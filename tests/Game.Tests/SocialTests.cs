@@ -137,4 +137,51 @@ public class SocialTests
 		Assert.True(row == null); // destroyed
 		Assert.True(ScreenObjects.Obj("Popup_Basic/Camera").activeSelf);
 	}
+
+	// Job 32: invite platform friends and invite rewards - the invite tab asks for the invite count, an invite
+	// goes out through the LeGame SDK (its answer comes back through ComeBack on "ComeBackObj"), a sent invite
+	// asks for the invite rewards, and the SDK's reward notice asks the server for that reward.
+	[Fact]
+	public void InvitesGoThroughTheSdkAndListTheRewards()
+	{
+		GameObject sm = ScreenObjects.Scene();
+		ScreenObjects.Add<CConvertKorean>("Language");
+		GameObject comeBack = ScreenObjects.Add<ComeBack>("ComeBackObj").gameObject;
+		sm.AddComponent<User>();
+		ScreenObjects.Fill(ScreenObjects.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
+		ScreenObjects.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
+		ScreenObjects.Obj("SceneManager_friendList/Camera");
+		ScreenObjects.Obj("leftList_Invite_Cacao/Camera/Anchor - Center/Window Root/UIPanel (Window)/Sprite_IosMask");
+		KakaoFriendNoApp invite = ScreenObjects.Fill(ScreenObjects.Add<KakaoFriendNoApp>("UI Root (2D)/Camera/Anchor/Panel_friendslist/tap1"), typeof(UILabel));
+		KakaoFriendData friend = ScreenObjects.Fill(ScreenObjects.Add<KakaoFriendData>("InviteList/kakao7/Button_Invite_on"));
+		friend.m_AccountID = "kakao7";
+		ScreenObjects.Add<SecedeGame>("SecedeGame");
+		SharedObject2.GetInstance().g_InviteCount = "2";
+		SharedObject2.GetInstance().g_GuestLogin = false;
+		ComeBack.RESULT_MESSAGE = string.Empty;
+		EngineLoop.RunFrame();
+
+		invite.SetDefaultSetting();
+		Assert.True(ScreenObjects.Sent("invite_kakao_list"));
+		Assert.Equal("2", invite.m_CurrInviteCnt.GetComponent<UILabel>().text);
+
+		friend.SendMessage("OnClick");
+		ScreenObjects.Reply("invite_kakao_before_send"); // invitable: the SDK's invite screen opens
+		EngineLoop.RunFrame();
+		Assert.Equal("invite closed", ComeBack.RESULT_MESSAGE);
+
+		ScreenObjects.Obj("SecedeGame").SendMessage("SendInviteImageMessageComplete"); // the invite was sent
+		Assert.Contains("kakao7", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "invite_kakao_after_send").m_PackData);
+		Assert.Equal("3", SharedObject2.GetInstance().g_InviteCount);
+		Assert.True(friend.m_InviteOff.activeSelf);
+		Assert.False(friend.m_inviteOn.activeSelf);
+		ScreenObjects.Reply("invite_kakao_status");
+
+		Assert.Equal(new[] { "1", "5" }, invite.m_KakaoInviteRewardList.ConvertAll(r => r.m_InviteCnt));
+		Assert.Equal("N", invite.m_KakaoInviteRewardList[1].m_RewardDone);
+		Assert.Equal("3", invite.m_CurrInviteCnt.GetComponent<UILabel>().text);
+
+		comeBack.SendMessage("OnGetReward", "5");
+		Assert.Contains("\"reward_no\":\"5\"", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "tw_friend_invite_reward_request").m_PackData.Replace(" ", ""));
+	}
 }
