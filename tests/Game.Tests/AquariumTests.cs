@@ -84,15 +84,15 @@ static class ScreenObjects
 	}
 
 	/// <summary>
-	/// Answers reqId with the game server stand-in's reply file and dispatches it, leaving out the other replies
-	/// still on their way (their order over the sockets is not fixed).
+	/// Answers reqId with the game server stand-in's reply file (or the reply given) and dispatches it, leaving out
+	/// the other replies still on their way (their order over the sockets is not fixed).
 	/// </summary>
-	public static void Reply(string reqId)
+	public static void Reply(string reqId, string reply = null)
 	{
 		Assert.True(Sent(reqId), reqId + " was not sent");
 		NetworkManager.GetInstance().m_SocketList.Clear();
 		NetworkManager.GetInstance().m_PacketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Add(File.ReadAllText(Path.Combine(Game.Root, "stubs", "Servers", "replies", reqId + ".json")));
+		NetworkManager.GetInstance().m_PacketList.Add(reply ?? File.ReadAllText(Path.Combine(Game.Root, "stubs", "Servers", "replies", reqId + ".json")));
 		EngineLoop.RunFrame();
 		Assert.False(Sent(reqId), reqId + " was not answered");
 	}

@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -183,5 +184,71 @@ public class SocialTests
 
 		comeBack.SendMessage("OnGetReward", "5");
 		Assert.Contains("\"reward_no\":\"5\"", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "tw_friend_invite_reward_request").m_PackData.Replace(" ", ""));
+	}
+
+	/// <summary>The mailbox screen: "MailBoxObj", its grid and the popups the mail replies use.</summary>
+	static MailBoxObj MailScene()
+	{
+		ScreenObjects.Scene();
+		ScreenObjects.Add<CConvertKorean>("Language");
+		ScreenObjects.Fill(ScreenObjects.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
+		ScreenObjects.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
+		ScreenObjects.Add<UIGrid>("MailUIGrid");
+		ScreenObjects.Obj("UI Root (2D)/Camera/Sprite (Mail_bg_nomailinfo)");
+		ScreenObjects.Obj("UI Root (2D)/Camera/Panel_Load");
+		MailBoxObj mail = ScreenObjects.Add<MailBoxObj>("MailBoxObj");
+		foreach (string label in new[] { "GiftCount/Label", "NoteCount/Label", "UnReadCount/Label", "m_MailNoInvenPopup/LabelText1", "m_MailNoInvenPopup/LabelMoney" })
+			ScreenObjects.Add<UILabel>("MailBoxObj/" + label);
+		ScreenObjects.Add<UISprite>("MailBoxObj/m_MailNoInvenPopup/Sprite (icon_gold)");
+		ScreenObjects.Fill(mail).m_MailNoInvenPopup.SetActive(false);
+		return mail;
+	}
+
+	// Job 33: mailbox - the mailbox asks for the gifts and counts them; taking a gift's item claims it, and the
+	// claim refreshes both mail lists.
+	[Fact]
+	public void MailboxListsGiftsAndClaimsOne()
+	{
+		MailBoxObj mail = MailScene();
+		SharedObject2.GetInstance().g_MailAllGet = false;
+		ScreenObjects.Add<MailBox>("MailBox");
+		EngineLoop.RunFrame();
+		ScreenObjects.Reply("mail_gift_list");
+		Assert.Equal("1", mail.GiftCount.transform.Find("Label").GetComponent<UILabel>().text);
+		Assert.False(ScreenObjects.Obj("UI Root (2D)/Camera/Sprite (Mail_bg_nomailinfo)").activeSelf);
+
+		// The gift row (what RecvMailGiftListOK builds from its prefab)
+		ScreenObjects.Add<MailComp>("MailUIGrid/501").seq = "501";
+		ScreenObjects.Add<FastGetMailItem>("MailUIGrid/501/ItemBait").m_MailParent = ScreenObjects.Obj("MailUIGrid/501");
+		ScreenObjects.Obj("MailUIGrid/501/ItemBait").SendMessage("OnClick");
+		Assert.Equal("501", SharedObject2.GetInstance().RecvMailSeq);
+		Assert.Contains("501", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "mail_gift_earn").m_PackData);
+		ScreenObjects.Reply("mail_gift_earn");
+
+		Assert.True(GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().CameraObj.activeSelf);
+		Assert.Equal(CConvertKorean.KoreaHashTable["60"], GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().txt.GetComponent<UILabel>().text);
+		Assert.True(ScreenObjects.Sent("mail_note_list"));
+		Assert.True(ScreenObjects.Sent("mail_gift_list"));
+	}
+
+	// A gift refused for a full inventory (RecvInventoryInfoOK): with room in every category the gift is claimed
+	// again; with one category full, the mailbox's no-room popup shows and nothing is claimed.
+	[Theory]
+	[InlineData("10", true)]
+	[InlineData("50", false)]
+	public void InventoryCheckReclaimsTheGiftOnlyWithRoom(string occupied, bool claimed)
+	{
+		MailBoxObj mail = MailScene();
+		SharedObject2.GetInstance().g_IsNibbleFising = false;
+		SharedObject2.GetInstance().RecvMailSeq = "501";
+		EngineLoop.RunFrame();
+		ScreenObjects.Sender().SendMailItemGet("501");
+		ScreenObjects.Reply("mail_gift_earn", "{\"category\":\"Fnd\",\"res_id\":\"mail_gift_earn_fail\",\"code\":\"not_enough_inventory_field1\",\"field1\":\"1\"}");
+		Assert.Equal(eScene.SCENE_MAIL_BOX, SharedObject2.GetInstance().SendScene);
+
+		ScreenObjects.Reply("inventory_info", File.ReadAllText(Path.Combine(Game.Root, "stubs", "Servers", "replies", "inventory_info.json")).Replace("\"occupied\":\"3\"", "\"occupied\":\"" + occupied + "\""));
+
+		Assert.Equal(claimed, ScreenObjects.Sent("mail_gift_earn"));
+		Assert.Equal(!claimed, mail.m_MailNoInvenPopup.activeSelf);
 	}
 }
