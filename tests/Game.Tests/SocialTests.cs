@@ -251,4 +251,27 @@ public class SocialTests
 		Assert.Equal(claimed, ScreenObjects.Sent("mail_gift_earn"));
 		Assert.Equal(!claimed, mail.m_MailNoInvenPopup.activeSelf);
 	}
+
+	// Job 34: rankings - the ranking screen asks for this week's ranking, its prizes and last week's reward;
+	// the replies fill the ranking rows and the prize tiers.
+	[Fact]
+	public void RankingScreenListsTheWeeksRankingAndPrizes()
+	{
+		ScreenObjects.Scene();
+		ScreenObjects.Add<CConvertKorean>("Language");
+		ScreenObjects.Add<UserData>("UserData");
+		RankingManager ranking = ScreenObjects.Fill(ScreenObjects.Add<RankingManager>("RankingManager"));
+		EngineLoop.RunFrame();
+		Assert.Contains("\"term\":\"week\"", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "ranking_curr").m_PackData.Replace(" ", ""));
+		Assert.True(ScreenObjects.Sent("ranking_prev_reward"));
+
+		ScreenObjects.Reply("ranking_curr");
+		Assert.Equal(new[] { "friend1", "me" }, ranking.m_NewRankingDataList.ConvertAll(r => r.m_CharID));
+		Assert.Equal("900", ranking.m_NewRankingDataList[0].m_RankPoint);
+
+		ScreenObjects.Reply("ranking_curr_prize");
+		Assert.Equal(new[] { "1", "2" }, ranking.m_RankingRewardItemList.ConvertAll(r => r.m_Rank));
+		Assert.Equal(2, ranking.m_RankingRewardItemList[0].m_RewardItem.Count);
+		Assert.Equal("gold", ranking.m_RankingRewardItemList[0].m_RewardItem[1].m_RewardType);
+	}
 }
