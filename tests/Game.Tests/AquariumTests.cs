@@ -158,6 +158,8 @@ public class AquariumTests
 		tank.max_gold = "100";
 		tank.goldpersec = "5";
 		EngineLoop.RunFrame();
+		NetworkManager.GetInstance().m_SocketList.Clear(); // the tank list the screen asked for would replace this tank
+		NetworkManager.GetInstance().m_PacketList.Clear();
 		tank.curtime = Time.time;
 
 		EngineLoop.RunFrames(25); // half a second: nothing yet
