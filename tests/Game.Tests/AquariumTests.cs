@@ -121,7 +121,8 @@ public class AquariumTests
 		return ScreenObjects.Fill(am);
 	}
 
-	// Job 27: own aquarium - the screen asks for the tank list, the harvest button gathers the tank's gold.
+	// Job 27: own aquarium - the screen asks for the tank list; a tank chosen from the list popup shows its fish,
+	// and the harvest button gathers that tank's gold.
 	[Fact]
 	public void HarvestGathersTheSelectedTanksGold()
 	{
@@ -131,9 +132,24 @@ public class AquariumTests
 		Assert.True(ScreenObjects.Sent("aquarium_list"));
 		Assert.Equal(AquaKind.NormalAqua, SharedObject2.GetInstance().currAquaKind);
 
+		// The tank list popup, then a tank of it (a row the list holds)
+		ScreenObjects.Add<AquaFishAdd>("AquaManager");
+		ScreenObjects.Add<AquaBaseUIInfo>("AquaManager");
+		ScreenObjects.Add<ClickAquaListBtn>("AquaListBtn").SendMessage("OnClick");
+		ScreenObjects.Add<UISlider>("AquariumList/Grid/11/Progress Bar_Gold");
+		ScreenObjects.Add<UILabel>("AquariumList/Grid/11/Gold_Slash");
+		ScreenObjects.Add<UILabel>("AquariumList/Grid/11/Gold_max");
+		ClickAquaList row = ScreenObjects.Add<ClickAquaList>("AquariumList/Grid/11/Button");
+		row.m_ClickAquaSeq = "11";
+		row.m_CurGold = "90";
+		row.m_MaxGold = "100";
+		row.m_GoldPerSec = "5";
+		row.SendMessage("OnClick");
+		Assert.Equal("11", SharedObject2.GetInstance().m_CurAquaSeq);
+		Assert.True(ScreenObjects.Sent("aquarium_fish_list"));
+
 		ScreenObjects.Add<ControlAquaGoldEffect>("Gold_effect_Aqua");
 		ScreenObjects.Obj("Gold_effect_Aqua/Camera").SetActive(false);
-		SharedObject2.GetInstance().m_CurAquaSeq = "11";
 		SharedObject2.GetInstance().g_AquaHavist = false;
 		SharedObject2.GetInstance().m_SendPacketList.Clear();
 		ScreenObjects.Add<Clickhavest>("havest/Button").SendMessage("OnClick");
