@@ -1,4 +1,4 @@
-using System.IO;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -50,6 +50,7 @@ static class ScreenObjects
 	{
 		NetworkManager.GetInstance().m_PacketList.Clear();
 		NetworkManager.GetInstance().m_SocketList.Clear();
+		held.Clear();
 		GameObject sm = Game.Scene();
 		sm.AddComponent<BackBtnPress>();
 		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));
@@ -83,25 +84,33 @@ static class ScreenObjects
 		return SharedObject2.GetInstance().m_SendPacketList.Exists(p => p.m_ReqID == reqId);
 	}
 
+	static readonly List<string> held = new List<string>();
+
 	/// <summary>
-	/// Answers reqId with the game server stand-in's reply file (or the reply given) and dispatches it, leaving out
-	/// the other replies still on their way (their order over the sockets is not fixed).
+	/// Runs frames until the game server stand-in's reply to reqId is dispatched, holding back the replies to the
+	/// other requests until they are asked for (their order over the sockets is not fixed). A reply given is
+	/// dispatched instead.
 	/// </summary>
 	public static void Reply(string reqId, string reply = null)
 	{
 		Assert.True(Sent(reqId), reqId + " was not sent");
-		NetworkManager.GetInstance().m_SocketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Add(reply ?? File.ReadAllText(Path.Combine(Game.Root, "stubs", "Servers", "replies", reqId + ".json")));
-		EngineLoop.RunFrame();
-		Assert.False(Sent(reqId), reqId + " was not answered");
-	}
-
-	/// <summary>Runs frames until the reply to reqId has been matched and dispatched.</summary>
-	public static bool Answered(string reqId)
-	{
-		Assert.True(Sent(reqId), reqId + " was not sent");
-		return Game.RunUntil(() => !Sent(reqId));
+		System.Predicate<string> answer = p => p.Contains("\"res_id\":\"" + reqId + "_ok\"") || p.Contains("\"res_id\":\"" + reqId + "_fail\"");
+		List<string> packets = NetworkManager.GetInstance().m_PacketList;
+		if (reply != null)
+		{
+			NetworkManager.GetInstance().m_SocketList.Clear();
+			packets.Clear();
+			held.Clear();
+			packets.Add(reply);
+		}
+		packets.AddRange(held.FindAll(answer));
+		held.RemoveAll(answer);
+		Assert.True(Game.RunUntil(() =>
+		{
+			held.AddRange(packets.FindAll(p => !answer(p)));
+			packets.RemoveAll(p => !answer(p));
+			return !Sent(reqId);
+		}), reqId + " was not answered");
 	}
 }
 

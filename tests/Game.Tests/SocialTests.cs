@@ -39,7 +39,7 @@ public class SocialTests
 		EngineLoop.RunFrame();
 
 		Assert.Contains("friend1", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "target_info").m_PackData);
-		Assert.True(ScreenObjects.Answered("target_info"));
+		ScreenObjects.Reply("target_info");
 
 		Assert.Equal("friend1", SharedObject2.GetInstance().TargetID);
 		Assert.Equal("5", SharedObject2.GetInstance().TargetLv);
