@@ -175,7 +175,7 @@ public class AquariumTests
 	[Fact]
 	public void TankGoldGrowsOnceASecondUntilFull()
 	{
-		AquariumManager am = AquaScene();
+		AquaScene();
 		AquaComp tank = ScreenObjects.Add<AquaComp>("AquaManager/AquariumGrid/11");
 		ScreenObjects.Add<UILabel>("AquaManager/AquariumGrid/11/Gold_Now");
 		tank.seq = "11";
@@ -201,7 +201,7 @@ public class AquariumTests
 	[Fact]
 	public void EventTabLoadsTheEventTanksFish()
 	{
-		AquariumManager am = AquaScene();
+		AquaScene();
 		foreach (string tank in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
 			ScreenObjects.Obj("AquaManager/AquaUICamera/" + tank);
 		ScreenObjects.Obj("FishCrowd");
