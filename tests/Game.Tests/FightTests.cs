@@ -1,0 +1,345 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class FightTests
+{
+	const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+	static object Call(object o, string method, params object[] args) { return o.GetType().GetMethod(method, Members).Invoke(o, args); }
+	static void Set(object o, string field, object value) { o.GetType().GetField(field, Members).SetValue(o, value); }
+	static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Members).GetValue(o); }
+
+	/// <summary>
+	/// Gives each scene reference of c still empty (GameObject fields, also in its struct fields) a new child named
+	/// after it, holding a component of type with if given.
+	/// </summary>
+	public static void Fill(Component c, Type with = null)
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+		{
+			if (f.FieldType == typeof(GameObject) && (GameObject)f.GetValue(c) == null) f.SetValue(c, Child(c, f.Name, with));
+			else if (f.FieldType.IsValueType && f.FieldType.Namespace == null)
+			{
+				object s = f.GetValue(c);
+				foreach (FieldInfo g in f.FieldType.GetFields())
+					if (g.FieldType == typeof(GameObject) && (GameObject)g.GetValue(s) == null) g.SetValue(s, Child(c, g.Name, with));
+					else if (g.FieldType == typeof(GameObject[]) && g.GetValue(s) == null)
+					{
+						GameObject[] all = new GameObject[6];
+						for (int i = 0; i < all.Length; i++) all[i] = Child(c, g.Name + i, with);
+						g.SetValue(s, all);
+					}
+				f.SetValue(c, s);
+			}
+		}
+	}
+
+	static GameObject Child(Component c, string name, Type with)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = c.transform;
+		if (with != null) go.AddComponent(with);
+		return go;
+	}
+
+	static UISlider Slider(string path) { return StageTests.Obj(path).AddComponent<UISlider>(); }
+
+	static stFightingInfo Fish { get { return GameDataObject.GetInstance().m_Fish.m_FightingFishInfo; } }
+
+	/// <summary>
+	/// StageTests.Scene() and what the Ingame scene holds for a fight: "Ingame" with its references filled, the rage
+	/// and perfect-hold systems, the gauges, the reel "UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG", the fighting
+	/// fish "FightingFish" and the character; a level 1 player with attack 100 on fish 0. The reel stays disabled:
+	/// its Start loads an effect prefab (art that is not here), so the values its Start keeps are set here.
+	/// </summary>
+	public static cReel2 Reel()
+	{
+		GameObject sm = StageTests.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_IsTutorial = false;
+		so.m_StopIngame = false;
+		so.m_EffectSoundMute = true;
+		so.currentAuto = false;
+		so.CharacterGender = "M";
+		sm.GetComponent<CharacterInfoEx>().lvl = "1";
+		CCharacterStatusInfo.Total = new SStatusInfo { Atk = "100", Cri_Per = "0", m_TensionResist = "20", m_HighTensionResist = "50", m_HigtTensionAttackInc = "10", m_TensionEnhance = "10", m_ReelSpeed = "0", m_TensionRecovery = "0" };
+
+		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));
+		GameObject ing = StageTests.Obj("Ingame");
+		Ingame ingame = ing.AddComponent<Ingame>();
+		ing.AddComponent<RageSystem>().m_RageGage = Slider("Ingame/RageGage").gameObject;
+		PerpectHoldingSystem hold = ing.AddComponent<PerpectHoldingSystem>();
+		ingame.m_UIIngame.m_RodGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Progress Bar").gameObject;
+		ingame.m_UIIngame.m_FishHealthGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_fish_info/Fish_Health").gameObject;
+		GameObject reelObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
+		cReel2 reel = reelObj.AddComponent<cReel2>();
+		reel.enabled = false;
+		ingame.m_UIIngame.m_OutReelUI = reelObj;
+		ingame.m_Reel_BG = reelObj;
+		Fill(ingame);
+		StageTests.Obj("Ingame/m_FightingCamera/effect_tentionalert");
+		Set(reel, "m_Ingame", ingame);
+		Set(reel, "m_RageSystem", ing.GetComponent<RageSystem>());
+		Set(reel, "m_PerfectHold", hold);
+		Set(reel, "m_TensionMaxPer", sm.GetComponent<SettingTable>().GetValueBySettingName("Tension_max_Per"));
+		Set(reel, "m_PerfectHoldingOverEffect", StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Perfect_Holding_Fail"));
+
+		GameDataObject.GetInstance().m_iFightFish = 0;
+		so.curFishID = "0";
+		so.m_FishInfo = XmlDatabase.GetInstance().GetFishInfo(0);
+		cCharacter me = new cCharacter();
+		GameDataObject.GetInstance().m_MyCharacter = me;
+		me.SetAttack(100f);
+		GameObject body = StageTests.Obj("MyCharacter");
+		Animation clips = body.AddComponent<Animation>();
+		for (int i = 0; i < XmlDatabase.GetInstance().GetAnimationInfoCount(); i++) // the model's clips
+			clips.AddClip(new AnimationClip { length = 1f }, XmlDatabase.GetInstance().GetAnimationInfo(i).m_sAnimationName[0]);
+		me.SetCharacterObject(body);
+		GameDataObject.GetInstance().m_Fish = new cFish();
+		GameDataObject.GetInstance().m_Fish.m_FishInfo = so.m_FishInfo; // as its CreateFightingObject takes it
+		cFightingFish fighting = StageTests.Obj("FightingFish").AddComponent<cFightingFish>();
+		fighting.enabled = false;
+		fighting.fTesion_Regi_Descend = so.m_FishInfo.Tesion_Regi_Descend; // as its Start takes it
+		return reel;
+	}
+
+	/// <summary>The fish's stats as casting_ok gives them: max tension 100, strength 150, 1000 hp.</summary>
+	static void Hooked(float tension)
+	{
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_CurFishMaxTension = 100f;
+		so.m_BasicTensionGrow = 1f;
+		so.m_CurFishStrength = 150f;
+		so.curFisHp = so.curFishMaxHP = 1000f;
+		GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fStrength = 1000f;
+		GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fRemainStrength = 1000f;
+		GameObject.Find("Ingame").GetComponent<Ingame>().m_UIIngame.m_RodGauge.GetComponent<UISlider>().sliderValue = tension;
+	}
+
+	// cReel2.CalculationTension: a turn adds grow × (1 + (strength - atk) / atk) / 360 × (1 - resist/100 × the fish's
+	// descend) per degree, less HighTensionResist in the high-tension zone; at max tension × Tension_max_Per the line
+	// breaks (-1000, LANDINGFAIL_TENSION_OVER; the ground-bait guide is on, so the fail waits for it).
+	[Fact]
+	public void ReelTurnAddsTensionAndBreaksTheLineAtTheLimit()
+	{
+		cReel2 reel = Reel();
+		Hooked(0f);
+		float perDegree = 1.5f / 360f * (1f - 0.2f * SharedObject2.GetInstance().m_FishInfo.Tesion_Regi_Descend);
+		reel.SetStartTension(10f);
+		Set(reel, "m_TensionDegree", 40f);
+
+		Assert.Equal(1.5f, (float)Call(reel, "CalculationTension", true, 0f, 0f), 4);
+		Assert.Equal(10f + perDegree * 40f, reel.GetCurTension(), 4);
+
+		reel.SetStartTension(10f);
+		Set(reel, "m_TensionDegree", 40f);
+		Hooked(GameDataObject.GetInstance().m_HighTensionValue);
+		Call(reel, "CalculationTension", true, 0f, 0f);
+		Assert.Equal(10f + perDegree * 0.5f * 40f, reel.GetCurTension(), 4);
+
+		SharedObject2.GetInstance().g_GBaitGuideStart = true;
+		reel.SetStartTension(100f * Get<float>(reel, "m_TensionMaxPer"));
+		Assert.Equal(-1000f, (float)Call(reel, "CalculationTension", false, 0f, 0f));
+		Assert.Equal(LANDINGFAIL.LANDINGFAIL_TENSION_OVER, SharedObject2.GetInstance().LandingFail);
+		SharedObject2.GetInstance().g_GBaitGuideStart = false;
+	}
+
+	static float Hit(cReel2 reel)
+	{
+		float before = Fish.m_fRemainStrength;
+		try { Call(reel, "CalculationDamage", false); }
+		catch (TargetInvocationException e) when (e.InnerException is ArgumentException) { } // the damage label is a prefab (art) that is not here
+		return before - Fish.m_fRemainStrength;
+	}
+
+	// cReel2.CalculationDamage: atk × (1 - fish def); in the high-tension zone × (1 + HighTensionAttackInc/100 + base);
+	// × 2 on a critical (chance control/100 + revision + Cri_Per), and the critical holds for the next hits.
+	[Fact]
+	public void ReelHitDamagesTheFishMoreInHighTensionAndDoubleOnACritical()
+	{
+		cReel2 reel = Reel();
+		float normal = 100f * (1f - Convert.ToSingle(SharedObject2.GetInstance().m_FishInfo.m_FishDef));
+		Hooked(0f);
+		Assert.Equal(normal, Hit(reel), 3);
+
+		Hooked(GameDataObject.GetInstance().m_HighTensionValue);
+		Assert.Equal(normal * (1f + 0.1f + GameDataObject.GetInstance().m_HighTensionBaseDamage), Hit(reel), 3);
+
+		Hooked(0f);
+		CCharacterStatusInfo.Total.Cri_Per = "100";
+		Assert.Equal(normal * 2f, Hit(reel), 3);
+		CCharacterStatusInfo.Total.Cri_Per = "0";
+		Assert.Equal(normal * 2f, Hit(reel), 3);
+	}
+
+	// cReel2.AutoRotate: auto mode reels until tension passes max × AutoUpTentionLimit, then releases until it is
+	// below max × AutoDownTentionLimit.
+	[Fact]
+	public void AutoReelTurnsAtTheUpperAndLowerTensionLimits()
+	{
+		cReel2 reel = Reel();
+		Hooked(0f);
+		GameObject fish = GameObject.Find("FightingFish");
+
+		reel.AutoTensionUp = true;
+		reel.SetStartTension(100f * reel.AutoUpTentionLimit + 1f);
+		Call(reel, "AutoRotate", fish);
+		Assert.False(reel.AutoTensionUp);
+
+		reel.SetStartTension(100f * reel.AutoDownTentionLimit + 1f);
+		Call(reel, "AutoRotate", fish);
+		Assert.False(reel.AutoTensionUp);
+
+		reel.SetStartTension(100f * reel.AutoDownTentionLimit - 1f);
+		Call(reel, "AutoRotate", fish);
+		Assert.True(reel.AutoTensionUp);
+	}
+
+	/// <summary>
+	/// Reel() and what the casting button and the cast effects look up: the alarm, guide and effect objects, the
+	/// aquarium buttons, "CatchPoint" and "CatchPoint_Lucky", "Main Camera", "Effect", the result panel; the stage is
+	/// ready for a cast (as ResetIngameUI leaves it).
+	/// </summary>
+	static Ingame Casting()
+	{
+		Reel();
+		Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
+		foreach (string path in new string[] { "Panel_1/Panel_Alarm/Alarm_Collection", "Panel_1/Panel_Alarm/Alarm_Aqua_Fish",
+			"Panel_1/Panel_Alarm/Alarm_Aqua_Gold", "PanelEffect/Casting_After_Effect/1_Casting/BigFishCasting",
+			"PanelEffect/Casting_After_Effect/1_Casting/NiceCasting", "PanelEffect/Casting_After_Effect/2_Gbait/Gbait",
+			"PanelEffect/Casting_After_Effect/3_Bait/Conform_Stage", "PanelEffect/Casting_After_Effect/3_Bait/Noconform_Stage",
+			"PanelEffect/PanelCastign/Sprite (txt_normalcasting)", "PanelEffect/PanelCastign/Sprite (txt_nicecasting)" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting1");
+		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn");
+		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
+		StageTests.Obj("CatchPoint").AddComponent<CastingPoint>();
+		StageTests.Obj("CatchPoint_Lucky").AddComponent<CastingPoint>();
+		StageTests.Obj("Main Camera").AddComponent<Animation>();
+		Fill(StageTests.Obj("Effect").AddComponent<Effect>());
+		IngameResult result = ingame.ResultUI.AddComponent<IngameResult>();
+		result.enabled = false;
+		Fill(result);
+		StageTests.Obj("Ingame/ResultUI/m_FishReleaseBtn/label_release").AddComponent<UILabel>();
+		ingame.m_UIIngame.m_CatchBtn.AddComponent<IngameInvoke>().trigger = IngameInvoke.Trigger.OnClickedCatchBtn;
+		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance(); // as cStage.Initialize sets it
+		GameDataObject.GetInstance().m_iMapID = 1;
+		GameDataObject.GetInstance().m_iSelectedStage = 1;
+		SharedObject2.GetInstance().g_DoubleCasting = true;
+		SharedObject2.GetInstance().g_RaidAlarmFlage = false;
+		SharedObject2.GetInstance().g_IsNibbleFising = false;
+		return ingame;
+	}
+
+	// Job 10: cast, hook, fight and land. StartCasting puts up the casting bar; the casting button then sends
+	// "casting", and casting_ok gives the fish: its table life and strength raised by the factor's bonus, max tension
+	// from the level's table and TensionEnhance, the reel's start tension. The fight's end sends "fishing_done" (as
+	// FightingSuccess does) and fishing_done_ok gives the rewards.
+	[Fact]
+	public void CastingButtonHooksAFishAndTheLandingBringsTheRewards()
+	{
+		Ingame ingame = Casting();
+		SharedObject2 so = SharedObject2.GetInstance();
+		UnityEngine.Random.seed = 10;
+		ingame.StartCasting();
+		Assert.Equal(eIngameState.eIngameState_Casting, cStage.GetInstance().m_eGameState);
+		so.m_CastingPacketDone = false;
+
+		ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>().SendMessage("OnPress", true);
+
+		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
+		cFishInfo bass = XmlDatabase.GetInstance().GetFishInfo(1);
+		Assert.Equal("77", so.curFishSeq);
+		Assert.Equal(1, GameDataObject.GetInstance().m_iFightFish);
+		Assert.Equal(Convert.ToSingle(bass.m_FishLife) * 1.1f, so.curFishMaxHP, 3);
+		Assert.Equal(Convert.ToSingle(bass.m_FishStrength) * 1.1f, so.m_CurFishStrength, 3);
+		Assert.Equal(105f * 1.1f, so.m_CurFishMaxTension, 3);
+		Assert.Equal(Convert.ToSingle(bass.m_FishStartTension), ingame.m_UIIngame.m_OutReelUI.GetComponent<cReel2>().GetCurTension(), 3);
+
+		so.m_FishDone = so.g_LandingPacketDone = false;
+		GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>().SendLanding("Y");
+
+		Assert.True(Game.RunUntil(() => so.m_FishDone));
+		Assert.Equal("15", so.curAddExp);
+		Assert.Equal("3", so.g_UserRankPoint);
+		Assert.True(so.bNewFish);
+		Assert.True(so.bNewRecord);
+		Assert.True(Game.RunUntil(() => so.g_LandingPacketDone));
+		Assert.Equal("20", ingame.ResultUI.GetComponent<IngameResult>().m_FishReleaseBtn.transform.Find("label_release").GetComponent<UILabel>().text);
+	}
+
+	// Ingame.StartCasting: the cast is lucky when Lucky_Casting[bait] + Lucky_Casting2[chum] reaches the roll (0..99).
+	[Fact]
+	public void CastIsLuckyWhenTheBaitAndChumChanceReachTheRoll()
+	{
+		Ingame ingame = Casting();
+		int seed = 0;
+		while (true) { UnityEngine.Random.seed = seed; if (UnityEngine.Random.Range(0, 100) == 15) break; seed++; } // StartCasting's first roll is 15
+		FishingSupplyInfo.m_BaitID = "102"; // 10
+		FishingSupplyInfo.m_ChumID = "101"; // 5
+
+		UnityEngine.Random.seed = seed;
+		ingame.StartCasting();
+		Assert.True(SharedObject2.GetInstance().m_IsLuckyCasting);
+		Assert.True(ingame.m_LuckyCastingEffect.activeSelf);
+
+		FishingSupplyInfo.m_BaitID = "101"; // 5
+		UnityEngine.Random.seed = seed;
+		ingame.StartCasting();
+		Assert.False(SharedObject2.GetInstance().m_IsLuckyCasting);
+		Assert.False(ingame.m_LuckyCastingEffect.activeSelf);
+	}
+
+	// Job 12: auto fishing. With an auto bait (Bait_AutoList) saved, the auto button turns auto on; AutoChecker then
+	// sends the cast by itself ("casting", auto, always a good cast: casting_type 2, or 1 on a lucky cast) and casting_ok
+	// hooks the fish as in job 10.
+	[Fact]
+	public void AutoButtonCastsByItselfAndHooksAFish()
+	{
+		Ingame ingame = Casting();
+		SharedObject2 so = SharedObject2.GetInstance();
+		StageTests.Obj("Ingame").AddComponent<AutoBaitTable>();
+		StageTests.Obj("AutoChecker").AddComponent<AutoChecker>();
+		StageTests.Obj("Panel_Autofishing_Ingame/Button_off");
+		StageTests.Obj("Panel_Autofishing_Ingame/Panel_TopText/QTY").AddComponent<UILabel>();
+		GameObject on = StageTests.Obj("Panel_Autofishing_Ingame/Button_on");
+		EngineLoop.RunFrame();
+		so.SavedBaitID = "101";
+		so.SavedBaitQty = "5";
+		so.curFishSeq = string.Empty;
+		UnityEngine.Random.seed = 10;
+		ingame.StartCasting();
+
+		on.AddComponent<AutoOn>().SendMessage("OnClick");
+
+		Assert.True(so.currentAuto);
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Exists(p => p.m_ReqID == "casting")));
+		Assert.Contains("\"casting_type\":\"" + (so.m_IsLuckyCasting ? 1 : 2) + "\"", so.m_SendPacketList.Find(p => p.m_ReqID == "casting").m_PackData);
+		Assert.True(so.IsAutoCasting);
+		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
+		Assert.Equal("77", so.curFishSeq);
+		Assert.Equal(1, GameDataObject.GetInstance().m_iFightFish);
+	}
+
+	// PacketAnalyzer_fishing.RecvEnterCastingOK with remain_hp other than "-1" (a raid fish fought before): the full
+	// life is still the table's life with the factor's bonus, but the fight starts from the remaining life.
+	[Fact]
+	public void CastingReplyOfAFishFoughtBeforeStartsFromItsRemainingLife()
+	{
+		Casting();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_CastingPacketDone = false;
+
+		NetworkManager.GetInstance().m_PacketList.Add("{\"category\":\"Fnd\",\"res_id\":\"casting_ok\",\"fish_info\":{\"fish_id\":\"3\",\"fishing_seq\":\"78\","
+			+ "\"height\":\"90\",\"weight\":\"9\",\"factor\":\"2\",\"rarity\":\"5\",\"grade\":\"5\",\"fish_type\":\"raid\",\"fish_class\":\"1\","
+			+ "\"time_limit\":\"60\",\"gold_per_hour\":\"0\",\"sell_cost\":\"500\",\"retry_cost\":\"5\",\"remain_hp\":\"500\"}}");
+
+		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
+		Assert.True(so.g_IsRaidFish);
+		Assert.Equal(500f, so.curFisHp);
+		Assert.Equal(500f, so.curFishMaxHP);
+		Assert.Equal(Convert.ToSingle(XmlDatabase.GetInstance().GetFishInfo(3).m_FishLife) * 1.2f, so.m_RaidFishFullLife, 3);
+	}
+}

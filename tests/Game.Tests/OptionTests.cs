@@ -1,0 +1,107 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class OptionTests
+{
+	// Job 38: options, push settings and logout. The server's push settings (push_config_info) show on the options
+	// panel (ClickSettingBtn); turning push and vibration off saves them (push_config_save, Setting.txt).
+	[Fact]
+	public void OptionsShowTheServersPushSettingsAndSaveTheChanges()
+	{
+		SceneParts.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		GameObject panel = SceneParts.Path("UI/Camera/Anchor/Panel_option");
+		foreach (string slider in new string[] { "Slider_effect", "Slider_bgm", "Slider_vive", "Slider_push", "Slider_KakaoMesage" })
+			SceneParts.Path("UI/Camera/Anchor/Panel_option/" + slider).AddComponent<UISlider>().sliderValue = 0.5f;
+		SceneParts.Path("UI/Camera/Anchor/Panel_option/Panel_info/Label_id").AddComponent<UILabel>();
+		SceneParts.Path("UI/Camera/Anchor/Panel_option/Panel_btn/Btn_GuestSecede");
+		SceneParts.Path("UI/Camera/Anchor/Panel_option/Panel_btn/Btn_logout");
+		so.g_OptionKakaoMyServer = false;
+		so.g_GuestLogin = false;
+		so.m_VibFlage = true;
+
+		GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>().SendPushConfigInfo();
+		Assert.True(Game.RunUntil(() => so.g_OptionKakaoMyServer && so.m_SendPacketList.Count == 0));
+		panel.AddComponent<ClickSettingBtn>().m_OptionPanel = panel;
+		panel.SendMessage("OnClick");
+
+		Assert.Equal(1f, panel.transform.Find("Slider_push").GetComponent<UISlider>().sliderValue);
+		Assert.Equal(0f, panel.transform.Find("Slider_KakaoMesage").GetComponent<UISlider>().sliderValue);
+		Assert.True(panel.transform.Find("Panel_btn/Btn_logout").gameObject.activeSelf);
+
+		panel.transform.Find("Slider_push").GetComponent<UISlider>().sliderValue = 0f;
+		panel.transform.Find("Slider_push").gameObject.AddComponent<SettingSound>().OnSliderChange(0f);
+		Assert.Equal("N", so.g_PushNotice);
+		Assert.Contains("\"notice\":\"N\"", so.m_SendPacketList[0].m_PackData.Replace(" ", ""));
+		GameObject vib = panel.transform.Find("Slider_vive").gameObject;
+		vib.GetComponent<UISlider>().sliderValue = 0f;
+		vib.AddComponent<SettingSound>().m_SliderVib = vib;
+		vib.GetComponent<SettingSound>().OnSliderChange(0f);
+		Assert.False(so.m_VibFlage);
+
+		// Setting.txt goes next to the documents folder, in the order ReadSetting reads it: BGM, SFX, vibration.
+		so.m_BgmSoundMute = true;
+		so.m_EffectSoundMute = false;
+		new GameObject("Btn_save").AddComponent<SaveOption>().SendMessage("OnClick");
+		Assert.Equal(new string[] { "False", "True", "False" }, File.ReadAllLines(GLOBAL.GetPathForDocumentsFile("Setting.txt")));
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
+
+		// Logout: the platform's callback (SecedeGame.LogOutComplete) goes back to the title.
+		SceneParts.TouchBlock();
+		so.g_LogOut = false;
+		new GameObject("Btn_logout_ok").AddComponent<SecedeGame>().SendMessage("LogOutComplete");
+		Assert.True(so.g_LogOut);
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Title_Android")));
+		so.g_LogOut = false;
+		so.m_VibFlage = true;
+		so.m_BgmSoundMute = false;
+	}
+
+	// Job 39: customer Q&A. CustomerQnA asks for the customer scene, whose UXQnAManager (on "UI Root (2D)") loads the
+	// question types (getType) and sends a question (addComplaint) to the customer-service pages; MovePlayStore opens the store.
+	[Fact]
+	public void CustomerSceneLoadsTheQuestionTypesAndSendsAQuestion()
+	{
+		SceneParts.Scene();
+		new GameObject("Btn_QnA").AddComponent<CustomerQnA>().OnSceneClick(null);
+		EngineLoop.RunFrame();
+		Assert.Equal("Scene_Customer_Android", EngineLoop.LoadedLevels[0]);
+
+		GameObject root = new GameObject("UI Root (2D)");
+		root.SetActive(false);
+		UXQnAManager mgr = root.AddComponent<UXQnAManager>();
+		mgr._uxQuestion = SceneParts.Path("UI Root (2D)/Question").AddComponent<UXQnAQuestion>();
+		GameObject answer = SceneParts.Path("UI Root (2D)/Answer");
+		answer.SetActive(false);
+		mgr._uxAnswer = answer.AddComponent<UXQnAAnswer>();
+		mgr._tabQuestion = SceneParts.Path("UI Root (2D)/TabQ").AddComponent<UIImageButton>();
+		mgr._tabQuestion.target = mgr._tabQuestion.gameObject.AddComponent<UISprite>();
+		mgr._tabAnswer = SceneParts.Path("UI Root (2D)/TabA").AddComponent<UIImageButton>();
+		mgr._tabAnswer.target = mgr._tabAnswer.gameObject.AddComponent<UISprite>();
+		mgr._msgBox = SceneParts.Path("UI Root (2D)/MessageBox").AddComponent<UIQnAMessageBox>();
+		mgr._msgBox._txtDesc = mgr._msgBox.gameObject.AddComponent<UILabel>();
+		mgr._msgBox.gameObject.SetActive(false);
+		UXQnAQuestion q = mgr._uxQuestion;
+		q._listPopup = q.gameObject.AddComponent<UIPopupList>();
+		q._listPopup.textLabel = SceneParts.Path("UI Root (2D)/Question/Type").AddComponent<UILabel>();
+		q._txtQuestion = SceneParts.Path("UI Root (2D)/Question/Text").AddComponent<UILabel>();
+		q._lbLineID = SceneParts.Path("UI Root (2D)/Question/LineID").AddComponent<UILabel>();
+		root.SetActive(true);
+
+		Assert.True(Game.RunUntil(() => q._listPopup.items.Count > 0));
+		Assert.Equal(new string[] { "Account", "Payment", "Bug", "Other" }, q._listPopup.items);
+		Assert.Equal("Account", q._listPopup.textLabel.text);
+		Assert.Equal("bg_tap_on", mgr._tabQuestion.target.spriteName);
+
+		q._txtQuestion.text = "Lost my rod";
+		q._lbLineID.text = "example@email.com";
+		q.OnSendQuestionClick(null);
+		Assert.True(Game.RunUntil(() => mgr._msgBox.gameObject.activeSelf));
+		Assert.Equal("發送成功", mgr._msgBox._txtDesc.text);
+		Assert.Equal("", q._txtQuestion.text);
+
+		new GameObject("Btn_store").AddComponent<MovePlayStore>().SendMessage("OnClick");
+		Assert.StartsWith("https://play.google.com/store/apps/", Application.OpenedUrls[0]);
+	}
+}
