@@ -45,30 +45,19 @@ static class ScreenObjects
 		return c;
 	}
 
-	/// <summary>The game scene with what every reply passes through, and no request or reply left over.</summary>
+	/// <summary>The game scene with what the replies here pass through.</summary>
 	public static GameObject Scene()
 	{
-		NetworkManager.GetInstance().m_PacketList.Clear();
-		NetworkManager.GetInstance().m_SocketList.Clear();
 		held.Clear();
 		GameObject sm = Game.Scene();
-		sm.AddComponent<BackBtnPress>();
 		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));
-		Obj("LoadingCircle/Camera");
 		Obj("WaitLoading/Camera");
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Clear();
-		NetworkManager.GetInstance().m_SocketList.Clear();
 		return sm;
 	}
 
-	/// <summary>
-	/// The scene mover as it stands after the start: SceneManager (already started, so it does not load the title
-	/// again) and the touch block it raises.
-	/// </summary>
-	public static void Mover()
+	/// <summary>The touch block SceneManager raises when it moves to another scene.</summary>
+	public static void TouchBlock()
 	{
-		GameObject.Find("SceneManager").AddComponent<SceneManager>().enabled = false;
 		Obj("Touch_Block/Camera");
 		Add<Touch_Block_Check>("Touch_Block");
 		EngineLoop.RunFrame();
@@ -120,7 +109,6 @@ public class AquariumTests
 	static AquariumManager AquaScene()
 	{
 		ScreenObjects.Scene();
-		ScreenObjects.Add<CConvertKorean>("Language");
 		ScreenObjects.Add<UILabel>("AquaManager/fishlistupperbtn/Label_Aqua_Title");
 		ScreenObjects.Add<UILabel>("AquaManager/fishlistupperbtn/Label_rep_Aqua");
 		ScreenObjects.Obj("UI Root (2D)/Camera");

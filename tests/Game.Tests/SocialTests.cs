@@ -10,42 +10,59 @@ public class SocialTests
 	public void VisitingAFriendShowsTheirInfo()
 	{
 		ScreenObjects.Scene();
-		ScreenObjects.Mover();
+		ScreenObjects.TouchBlock();
 		ScreenObjects.Add<VisitFriend>("FriendList/friend1").m_CharID = "friend1";
 		ScreenObjects.Obj("FriendList/friend1").SendMessage("OnClick");
 		EngineLoop.RunFrame();
 		Assert.Equal("Scene_Frdinfo_Android", EngineLoop.LoadedLevels[0]);
 
-		// The friend screen
-		ScreenObjects.Scene();
-		ScreenObjects.Add<CFishingLoad>("ItemTables");
-		ScreenObjects.Add<CCostumeLoad>("ItemTables");
-
-		ScreenObjects.Add<Animation>("3D/Panel/Male/Orc/friend_m");
-		ScreenObjects.Add<Animation>("3D/Panel/Female/Orc/friend_w");
-		FriendEquipData info = ScreenObjects.Fill(ScreenObjects.Add<FriendEquipData>("FriendInfoManager"));
-		string[,] slots = { { "m_SlotRod", "ItemRod" }, { "m_SlotHair", "ItemHair" }, { "m_SlotBob", "ItemFloat" },
-			{ "m_SlotTop", "ItemUpper" }, { "m_SlotAccessory", "ItemAccessory" }, { "m_SlotPants", "ItemPants" } };
-		for (int i = 0; i < slots.GetLength(0); i++)
+		// The friend screen; its item tables are put back as they were after (other screens here hold none)
+		SharedObject2 so = SharedObject2.GetInstance();
+		bool tables = so.equipList.Count > 0 || so.costumeList.Count > 0;
+		try
 		{
-			string slot = "FriendInfoManager/" + slots[i, 0] + "/";
-			ScreenObjects.Add<UISprite>(slot + "Item/" + slots[i, 1]);
-			foreach (string label in new[] { "MaxDur", "NowDur", "DurSlash" }) ScreenObjects.Add<UILabel>(slot + "PanelDur/" + label);
-			ScreenObjects.Add<UISprite>(slot + "Icon_grade");
-			ScreenObjects.Add<UISprite>(slot + "Sprite (Icon_Synth_Star)");
+			ScreenObjects.Scene();
+			ScreenObjects.Add<CFishingLoad>("ItemTables");
+			ScreenObjects.Add<CCostumeLoad>("ItemTables");
+
+			ScreenObjects.Add<Animation>("3D/Panel/Male/Orc/friend_m");
+			ScreenObjects.Add<Animation>("3D/Panel/Female/Orc/friend_w");
+			FriendEquipData info = ScreenObjects.Fill(ScreenObjects.Add<FriendEquipData>("FriendInfoManager"));
+			string[,] slots = { { "m_SlotRod", "ItemRod" }, { "m_SlotHair", "ItemHair" }, { "m_SlotBob", "ItemFloat" },
+				{ "m_SlotTop", "ItemUpper" }, { "m_SlotAccessory", "ItemAccessory" }, { "m_SlotPants", "ItemPants" } };
+			for (int i = 0; i < slots.GetLength(0); i++)
+			{
+				string slot = "FriendInfoManager/" + slots[i, 0] + "/";
+				ScreenObjects.Add<UISprite>(slot + "Item/" + slots[i, 1]);
+				foreach (string label in new[] { "MaxDur", "NowDur", "DurSlash" }) ScreenObjects.Add<UILabel>(slot + "PanelDur/" + label);
+				ScreenObjects.Add<UISprite>(slot + "Icon_grade");
+				ScreenObjects.Add<UISprite>(slot + "Sprite (Icon_Synth_Star)");
+			}
+			foreach (string label in new[] { "Label_id", "Label_level", "day/Label_daynum", "hour/Label_hournum", "minute/Label_minnum" })
+				ScreenObjects.Add<UILabel>("FriendInfoManager/m_BaseInfoPenal/" + label);
+			EngineLoop.RunFrame();
+
+			Assert.Contains("friend1", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "target_info").m_PackData);
+			ScreenObjects.Reply("target_info");
+
+			Assert.Equal("friend1", SharedObject2.GetInstance().TargetID);
+			Assert.Equal("5", SharedObject2.GetInstance().TargetLv);
+			Assert.Equal("icon_rod_2", ScreenObjects.Obj("FriendInfoManager/m_SlotRod/Item/ItemRod").GetComponent<UISprite>().spriteName);
+			Assert.Equal("2", ScreenObjects.Obj("FriendInfoManager/m_BaseInfoPenal/hour/Label_hournum").GetComponent<UILabel>().text);
+			Assert.True(info.m_FriendGiftBtn.activeSelf); // friends, no gift sent yet
 		}
-		foreach (string label in new[] { "Label_id", "Label_level", "day/Label_daynum", "hour/Label_hournum", "minute/Label_minnum" })
-			ScreenObjects.Add<UILabel>("FriendInfoManager/m_BaseInfoPenal/" + label);
-		EngineLoop.RunFrame();
-
-		Assert.Contains("friend1", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "target_info").m_PackData);
-		ScreenObjects.Reply("target_info");
-
-		Assert.Equal("friend1", SharedObject2.GetInstance().TargetID);
-		Assert.Equal("5", SharedObject2.GetInstance().TargetLv);
-		Assert.Equal("icon_rod_2", ScreenObjects.Obj("FriendInfoManager/m_SlotRod/Item/ItemRod").GetComponent<UISprite>().spriteName);
-		Assert.Equal("2", ScreenObjects.Obj("FriendInfoManager/m_BaseInfoPenal/hour/Label_hournum").GetComponent<UILabel>().text);
-		Assert.True(info.m_FriendGiftBtn.activeSelf); // friends, no gift sent yet
+		finally
+		{
+			if (!tables)
+			{
+				so.equipList.Clear();
+				so.HashTableEquip.Clear();
+				so.HashEquipShop.Clear();
+				so.costumeList.Clear();
+				so.HashTableCos.Clear();
+				so.HashCosShop.Clear();
+			}
+		}
 	}
 
 	// Job 30: visit a friend's aquarium - the screen asks for the friend's tanks; choosing one shows its
@@ -105,7 +122,6 @@ public class SocialTests
 	public void FriendsTabListsFriendsAndFollowRemovesARecommendation()
 	{
 		ScreenObjects.Scene();
-		ScreenObjects.Add<CConvertKorean>("Language");
 		const string clipped = "Camera/Anchor - Center/Window Root/UIPanel(Clipped View)/";
 		ScreenObjects.Add<UIDraggablePanel>("friendList/" + clipped.TrimEnd('/'));
 		ScreenObjects.Add<UIGrid>("friendList/" + clipped + "FriendUIGrid");
@@ -145,10 +161,8 @@ public class SocialTests
 	[Fact]
 	public void InvitesGoThroughTheSdkAndListTheRewards()
 	{
-		GameObject sm = ScreenObjects.Scene();
-		ScreenObjects.Add<CConvertKorean>("Language");
-		GameObject comeBack = ScreenObjects.Add<ComeBack>("ComeBackObj").gameObject;
-		sm.AddComponent<User>();
+		ScreenObjects.Scene();
+		GameObject comeBack = GameObject.Find("ComeBackObj");
 		ScreenObjects.Fill(ScreenObjects.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
 		ScreenObjects.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
 		ScreenObjects.Obj("SceneManager_friendList/Camera");
@@ -190,7 +204,6 @@ public class SocialTests
 	static MailBoxObj MailScene()
 	{
 		ScreenObjects.Scene();
-		ScreenObjects.Add<CConvertKorean>("Language");
 		ScreenObjects.Fill(ScreenObjects.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
 		ScreenObjects.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
 		ScreenObjects.Add<UIGrid>("MailUIGrid");
@@ -258,7 +271,6 @@ public class SocialTests
 	public void RankingScreenListsTheWeeksRankingAndPrizes()
 	{
 		ScreenObjects.Scene();
-		ScreenObjects.Add<CConvertKorean>("Language");
 		ScreenObjects.Add<UserData>("UserData");
 		RankingManager ranking = ScreenObjects.Fill(ScreenObjects.Add<RankingManager>("RankingManager"));
 		EngineLoop.RunFrame();
