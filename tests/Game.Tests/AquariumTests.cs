@@ -1,76 +1,18 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 /// <summary>Scene objects the aquarium and social screens look up by name, made as a scene would hold them.</summary>
 static class ScreenObjects
 {
-	/// <summary>Finds or makes the object at a path such as "UI Root (2D)/Camera".</summary>
-	public static GameObject Obj(string path)
-	{
-		string[] parts = path.Split('/');
-		GameObject go = GameObject.Find(parts[0]) ?? new GameObject(parts[0]);
-		for (int i = 1; i < parts.Length; i++)
-		{
-			Transform t = go.transform.Find(parts[i]);
-			if (t == null)
-			{
-				t = new GameObject(parts[i]).transform;
-				t.parent = go.transform;
-			}
-			go = t.gameObject;
-		}
-		return go;
-	}
-
-	public static T Add<T>(string path) where T : Component
-	{
-		GameObject go = Obj(path);
-		return go.GetComponent<T>() ?? go.AddComponent<T>();
-	}
-
-	/// <summary>Gives every unset GameObject field of c its child named after the field, made if missing (holding a part, if given).</summary>
-	public static T Fill<T>(T c, System.Type part = null) where T : Component
-	{
-		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
-			if (f.FieldType == typeof(GameObject) && f.GetValue(c) as GameObject == null)
-			{
-				Transform t = c.transform.Find(f.Name);
-				GameObject go = t != null ? t.gameObject : new GameObject(f.Name);
-				go.transform.parent = c.transform;
-				if (part != null) go.AddComponent(part);
-				f.SetValue(c, go);
-			}
-		return c;
-	}
-
 	/// <summary>The game scene with what the replies here pass through.</summary>
 	public static GameObject Scene()
 	{
 		held.Clear();
 		GameObject sm = Game.Scene();
-		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));
-		Obj("WaitLoading/Camera");
+		Game.Sounds();
+		Game.Obj("WaitLoading/Camera");
 		return sm;
-	}
-
-	/// <summary>The touch block SceneManager raises when it moves to another scene.</summary>
-	public static void TouchBlock()
-	{
-		Obj("Touch_Block/Camera");
-		Add<Touch_Block_Check>("Touch_Block");
-		EngineLoop.RunFrame();
-	}
-
-	public static PacketSender Sender()
-	{
-		return GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
-	}
-
-	public static bool Sent(string reqId)
-	{
-		return SharedObject2.GetInstance().m_SendPacketList.Exists(p => p.m_ReqID == reqId);
 	}
 
 	static readonly List<string> held = new List<string>();
@@ -82,7 +24,7 @@ static class ScreenObjects
 	/// </summary>
 	public static void Reply(string reqId, string reply = null)
 	{
-		Assert.True(Sent(reqId), reqId + " was not sent");
+		Assert.True(Game.Pending(reqId) != null, reqId + " was not sent");
 		System.Predicate<string> answer = p => p.Contains("\"res_id\":\"" + reqId + "_ok\"") || p.Contains("\"res_id\":\"" + reqId + "_fail\"");
 		List<string> packets = NetworkManager.GetInstance().m_PacketList;
 		if (reply != null)
@@ -98,7 +40,7 @@ static class ScreenObjects
 		{
 			held.AddRange(packets.FindAll(p => !answer(p)));
 			packets.RemoveAll(p => !answer(p));
-			return !Sent(reqId);
+			return Game.Pending(reqId) == null;
 		}), reqId + " was not answered");
 	}
 }
@@ -109,13 +51,13 @@ public class AquariumTests
 	static AquariumManager AquaScene()
 	{
 		ScreenObjects.Scene();
-		ScreenObjects.Add<UILabel>("AquaManager/fishlistupperbtn/Label_Aqua_Title");
-		ScreenObjects.Add<UILabel>("AquaManager/fishlistupperbtn/Label_rep_Aqua");
-		ScreenObjects.Obj("UI Root (2D)/Camera");
-		ScreenObjects.Obj("UI Root (Event)/Camera");
-		AquariumManager am = ScreenObjects.Obj("AquaManager").AddComponent<AquariumManager>();
-		am.fishlistupperbtn = ScreenObjects.Obj("AquaManager/fishlistupperbtn");
-		return ScreenObjects.Fill(am);
+		Game.Label("AquaManager/fishlistupperbtn/Label_Aqua_Title");
+		Game.Label("AquaManager/fishlistupperbtn/Label_rep_Aqua");
+		Game.Obj("UI Root (2D)/Camera");
+		Game.Obj("UI Root (Event)/Camera");
+		AquariumManager am = Game.Obj("AquaManager").AddComponent<AquariumManager>();
+		am.fishlistupperbtn = Game.Obj("AquaManager/fishlistupperbtn");
+		return Game.Fill(am);
 	}
 
 	// Job 27: own aquarium - the screen asks for the tank list; a tank chosen from the list popup shows its fish,
@@ -126,37 +68,37 @@ public class AquariumTests
 		AquaScene();
 		SharedObject2.GetInstance().IsMissionAqua = false;
 		EngineLoop.RunFrame();
-		Assert.True(ScreenObjects.Sent("aquarium_list"));
+		Assert.NotNull(Game.Pending("aquarium_list"));
 		Assert.Equal(AquaKind.NormalAqua, SharedObject2.GetInstance().currAquaKind);
 
 		// The tank list popup, then a tank of it (a row the list holds)
-		ScreenObjects.Add<AquaFishAdd>("AquaManager");
-		ScreenObjects.Add<AquaBaseUIInfo>("AquaManager");
-		ScreenObjects.Add<ClickAquaListBtn>("AquaListBtn").SendMessage("OnClick");
-		ScreenObjects.Add<UISlider>("AquariumList/Grid/11/Progress Bar_Gold");
-		ScreenObjects.Add<UILabel>("AquariumList/Grid/11/Gold_Slash");
-		ScreenObjects.Add<UILabel>("AquariumList/Grid/11/Gold_max");
-		ClickAquaList row = ScreenObjects.Add<ClickAquaList>("AquariumList/Grid/11/Button");
+		Game.Add<AquaFishAdd>("AquaManager");
+		Game.Add<AquaBaseUIInfo>("AquaManager");
+		Game.Add<ClickAquaListBtn>("AquaListBtn").SendMessage("OnClick");
+		Game.Add<UISlider>("AquariumList/Grid/11/Progress Bar_Gold");
+		Game.Label("AquariumList/Grid/11/Gold_Slash");
+		Game.Label("AquariumList/Grid/11/Gold_max");
+		ClickAquaList row = Game.Add<ClickAquaList>("AquariumList/Grid/11/Button");
 		row.m_ClickAquaSeq = "11";
 		row.m_CurGold = "90";
 		row.m_MaxGold = "100";
 		row.m_GoldPerSec = "5";
 		row.SendMessage("OnClick");
 		Assert.Equal("11", SharedObject2.GetInstance().m_CurAquaSeq);
-		Assert.True(ScreenObjects.Sent("aquarium_fish_list"));
+		Assert.NotNull(Game.Pending("aquarium_fish_list"));
 
-		ScreenObjects.Add<ControlAquaGoldEffect>("Gold_effect_Aqua");
-		ScreenObjects.Obj("Gold_effect_Aqua/Camera").SetActive(false);
+		Game.Add<ControlAquaGoldEffect>("Gold_effect_Aqua");
+		Game.Obj("Gold_effect_Aqua/Camera").SetActive(false);
 		SharedObject2.GetInstance().g_AquaHavist = false;
 		SharedObject2.GetInstance().m_SendPacketList.Clear();
-		ScreenObjects.Add<Clickhavest>("havest/Button").SendMessage("OnClick");
-		Assert.Contains("\"aquarium_seq\":\"11\"", SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == "aquarium_gather_gold").m_PackData.Replace(" ", ""));
+		Game.Add<Clickhavest>("havest/Button").SendMessage("OnClick");
+		Assert.Contains("\"aquarium_seq\":\"11\"", Game.Pending("aquarium_gather_gold").Replace(" ", ""));
 
 		ScreenObjects.Reply("aquarium_gather_gold");
 
 		Assert.True(SharedObject2.GetInstance().g_AquaHavist);
-		Assert.True(ScreenObjects.Obj("Gold_effect_Aqua/Camera").activeSelf);
-		Assert.True(ScreenObjects.Sent("aquarium_list")); // the gathered tank is listed again
+		Assert.True(Game.Obj("Gold_effect_Aqua/Camera").activeSelf);
+		Assert.NotNull(Game.Pending("aquarium_list")); // the gathered tank is listed again
 	}
 
 	// Aquarium gold accrual (AquariumManager.Update): curr_gold += goldpersec once a second, until max_gold.
@@ -164,8 +106,8 @@ public class AquariumTests
 	public void TankGoldGrowsOnceASecondUntilFull()
 	{
 		AquaScene();
-		AquaComp tank = ScreenObjects.Add<AquaComp>("AquaManager/AquariumGrid/11");
-		ScreenObjects.Add<UILabel>("AquaManager/AquariumGrid/11/Gold_Now");
+		AquaComp tank = Game.Add<AquaComp>("AquaManager/AquariumGrid/11");
+		Game.Label("AquaManager/AquariumGrid/11/Gold_Now");
 		tank.seq = "11";
 		tank.curr_gold = "90";
 		tank.max_gold = "100";
@@ -179,7 +121,7 @@ public class AquariumTests
 		Assert.Equal("90", tank.curr_gold);
 		EngineLoop.RunFrames(30); // past one second: one step
 		Assert.Equal("95", tank.curr_gold);
-		Assert.Equal("95", ScreenObjects.Obj("AquaManager/AquariumGrid/11/Gold_Now").GetComponent<UILabel>().text);
+		Assert.Equal("95", Game.Obj("AquaManager/AquariumGrid/11/Gold_Now").GetComponent<UILabel>().text);
 		EngineLoop.RunFrames(200); // full at 100, no further
 		Assert.Equal("100", tank.curr_gold);
 	}
@@ -191,14 +133,14 @@ public class AquariumTests
 	{
 		AquaScene();
 		foreach (string tank in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
-			ScreenObjects.Obj("AquaManager/AquaUICamera/" + tank);
-		ScreenObjects.Obj("FishCrowd");
-		ScreenObjects.Fill(ScreenObjects.Add<NormalAquaUI>("NormalAquaUI"));
-		ScreenObjects.Fill(ScreenObjects.Add<EventAquaUI>("EventAquaUI"));
+			Game.Obj("AquaManager/AquaUICamera/" + tank);
+		Game.Obj("FishCrowd");
+		Game.Fill(Game.Add<NormalAquaUI>("NormalAquaUI"));
+		Game.Fill(Game.Add<EventAquaUI>("EventAquaUI"));
 		EngineLoop.RunFrame();
 		SharedObject2.GetInstance().showwaitloadingback = true;
 
-		ScreenObjects.Add<EventAquaBtn>("EventAquaUI/normalaquamove/EventTab").SendMessage("OnClick");
+		Game.Add<EventAquaBtn>("EventAquaUI/normalaquamove/EventTab").SendMessage("OnClick");
 		Assert.Equal(AquaKind.EventAqua, SharedObject2.GetInstance().currAquaKind);
 		Assert.False(GameObject.Find("NormalAquaUI").GetComponent<NormalAquaUI>().havest.activeSelf);
 
@@ -206,8 +148,8 @@ public class AquariumTests
 		ScreenObjects.Reply("event_aqua_fish_list");
 
 		Assert.False(SharedObject2.GetInstance().showwaitloadingback);
-		Assert.False(ScreenObjects.Obj("WaitLoading/Camera").activeSelf);
-		Assert.True(ScreenObjects.Obj("AquaManager/AquaUICamera/AquaEvent").activeSelf);
-		Assert.False(ScreenObjects.Obj("AquaManager/AquaUICamera/Aqua1").activeSelf);
+		Assert.False(Game.Obj("WaitLoading/Camera").activeSelf);
+		Assert.True(Game.Obj("AquaManager/AquaUICamera/AquaEvent").activeSelf);
+		Assert.False(Game.Obj("AquaManager/AquaUICamera/Aqua1").activeSelf);
 	}
 }

@@ -13,31 +13,6 @@ static class SceneParts
 		GameDataObject.GetInstance().m_sLastPlayID = "1";
 		return sm;
 	}
-
-	/// <summary>What a scene change (SceneManager.MoveLoadingScene) looks up: "Touch_Block" and its camera.</summary>
-	public static void TouchBlock()
-	{
-		Path("Touch_Block/Camera");
-		GameObject.Find("Touch_Block").AddComponent<Touch_Block_Check>();
-		EngineLoop.RunFrame();
-	}
-
-	/// <summary>Creates the objects of a path ("Popup_Basic/Camera/Anchor") that are not there yet; gives the last.</summary>
-	public static GameObject Path(string path)
-	{
-		Transform parent = null;
-		foreach (string name in path.Split('/'))
-		{
-			Transform t = parent == null ? (GameObject.Find(name) ? GameObject.Find(name).transform : null) : parent.Find(name);
-			if (t == null)
-			{
-				t = new GameObject(name).transform;
-				t.parent = parent;
-			}
-			parent = t;
-		}
-		return parent.gameObject;
-	}
 }
 
 public class CoreTests
@@ -65,7 +40,7 @@ public class CoreTests
 	public void RepliesAreMatchedToTheirRequestsAndDispatchedOnResId()
 	{
 		SceneParts.Scene();
-		GameObject closed = SceneParts.Path("Popup_Server_Close/Camera");
+		GameObject closed = Game.Obj("Popup_Server_Close/Camera");
 		closed.SetActive(false);
 		QuestInfos.WorldComplist.Clear();
 		Pending("quest_stage", "push_config_info", "collection_list");
@@ -94,10 +69,10 @@ public class CoreTests
 	{
 		SceneParts.Scene();
 		GLOBAL.isCloseServer = false;
-		GameObject popup = SceneParts.Path("Popup_NetError/Camera/Anchor/popup_a-1");
-		SceneParts.Path("Popup_NetError/Camera/Anchor/popup_a-1/text").AddComponent<UILabel>();
-		SceneParts.Path("Popup_NetError/Camera/Anchor/popup_a-1/bt1/Label").AddComponent<UILabel>();
-		SceneParts.Path("Popup_NetError/Camera/Anchor/popup_a-1/bt2/Label").AddComponent<UILabel>();
+		GameObject popup = Game.Obj("Popup_NetError/Camera/Anchor/popup_a-1");
+		Game.Label("Popup_NetError/Camera/Anchor/popup_a-1/text");
+		Game.Label("Popup_NetError/Camera/Anchor/popup_a-1/bt1/Label");
+		Game.Label("Popup_NetError/Camera/Anchor/popup_a-1/bt2/Label");
 		GameObject.Find("Popup_NetError").AddComponent<NetworkErrPopup>();
 		GameObject camera = GameObject.Find("Popup_NetError").transform.Find("Camera").gameObject;
 		camera.SetActive(false);

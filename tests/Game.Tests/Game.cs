@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -121,6 +122,86 @@ public static class Game
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent.transform;
 		return go;
+	}
+
+	/// <summary>Finds or makes the object at a path such as "UI Root (2D)/Camera/Anchor".</summary>
+	public static GameObject Obj(string path)
+	{
+		string[] parts = path.Split('/');
+		GameObject go = GameObject.Find(parts[0]) ?? new GameObject(parts[0]);
+		for (int i = 1; i < parts.Length; i++)
+		{
+			Transform t = go.transform.Find(parts[i]);
+			go = t != null ? t.gameObject : Child(go, parts[i]);
+		}
+		return go;
+	}
+
+	/// <summary>The T of the object at path (Obj), found or added.</summary>
+	public static T Add<T>(string path) where T : Component
+	{
+		GameObject go = Obj(path);
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
+	}
+
+	public static UILabel Label(string path) { return Add<UILabel>(path); }
+
+	/// <summary>What a scene change (SceneManager.MoveLoadingScene) looks up: "Touch_Block" and "WaitLoading" (FakeLoading, a tip), each with its camera.</summary>
+	public static void SceneChange()
+	{
+		Obj("Touch_Block/Camera");
+		Add<Touch_Block_Check>("Touch_Block");
+		FakeLoading fake = Add<FakeLoading>("WaitLoading");
+		Obj("WaitLoading/Camera");
+		fake.Tips = Obj("WaitLoading/Tips");
+		Obj("WaitLoading/Tips/Loading_Tip_1");
+		fake.RandomCount = 2;
+	}
+
+	/// <summary>Gives every empty GameObject field of c (also in its struct fields) its child named after the field, made if missing (holding a part, if given).</summary>
+	public static T Fill<T>(T c, Type part = null) where T : Component
+	{
+		Fill(c, c.transform, part);
+		return c;
+	}
+
+	static object Fill(object o, Transform parent, Type part)
+	{
+		foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+			if (f.FieldType == typeof(GameObject) && f.GetValue(o) as GameObject == null)
+			{
+				Transform t = parent.Find(f.Name);
+				GameObject go = t != null ? t.gameObject : Child(parent.gameObject, f.Name);
+				if (part != null) go.AddComponent(part);
+				f.SetValue(o, go);
+			}
+			else if (f.FieldType.IsValueType && f.FieldType.Namespace == null && !f.FieldType.IsPrimitive && !f.FieldType.IsEnum)
+				f.SetValue(o, Fill(f.GetValue(o), parent, part));
+		return o;
+	}
+
+	/// <summary>The sound manager's sources (the sounds are art that is not here).</summary>
+	public static void Sounds()
+	{
+		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));
+	}
+
+	public static PacketSender Sender { get { return GameObject.Find("SceneManager/PacketSender").GetComponent<PacketSender>(); } }
+
+	/// <summary>Hands a reply to the packet analyzer as the socket would and runs the frame that dispatches it.</summary>
+	public static void Reply(string json)
+	{
+		NetworkManager.GetInstance().m_PacketList.Add(json);
+		EngineLoop.RunFrame();
+	}
+
+	/// <summary>The game server stand-in's reply to reqId (stubs/Servers/replies).</summary>
+	public static string ReplyFile(string reqId) { return File.ReadAllText(Path.Combine(Root, "stubs", "Servers", "replies", reqId + ".json")); }
+
+	/// <summary>The request still waiting for its reply under req_id, or null.</summary>
+	public static string Pending(string reqId)
+	{
+		return SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID == reqId).m_PackData;
 	}
 
 	/// <summary>Runs frames until done() holds, giving the servers real time to answer.</summary>

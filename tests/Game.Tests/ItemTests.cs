@@ -7,19 +7,19 @@ public class ItemTests
 	static cMyRoomPanel MyRoom()
 	{
 		ShopScene.Scene();
-		cMyRoomPanel room = ShopScene.Make<cMyRoomPanel>("MyInfoManager");
+		cMyRoomPanel room = Game.Add<cMyRoomPanel>("MyInfoManager");
 		room.enabled = false;
-		room.m_ItemPenalParent = ShopScene.Make("UI/ItemList");
+		room.m_ItemPenalParent = Game.Obj("UI/ItemList");
 		ShopScene.StatPanel();
 		foreach (string tab in new[] { "Equip", "Costume", "Skill", "UseItem", "Coupon" })
 		{
-			ShopScene.Make("Panel_tap/" + tab + "Select");
-			ShopScene.Make("Panel_tap/" + tab + "NoSelect");
+			Game.Obj("Panel_tap/" + tab + "Select");
+			Game.Obj("Panel_tap/" + tab + "NoSelect");
 		}
 		foreach (string text in new[] { "equipment", "cloth", "skill", "supplies", "coupon" })
 		{
-			ShopScene.Make("Panel_tap/Sprite (txt_" + text + "_on)");
-			ShopScene.Make("Panel_tap/Sprite (txt_" + text + "_off)");
+			Game.Obj("Panel_tap/Sprite (txt_" + text + "_on)");
+			Game.Obj("Panel_tap/Sprite (txt_" + text + "_off)");
 		}
 		return room;
 	}
@@ -30,9 +30,9 @@ public class ItemTests
 	{
 		cMyRoomPanel room = MyRoom();
 		room.mSelectedCategory = "0";
-		room.m_IconGrade1 = ShopScene.Make<UISprite>("UI/IconGrade1").gameObject;
-		GameObject sold = ShopScene.Make("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell2");
-		ShopScene.Make("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1");
+		room.m_IconGrade1 = Game.Add<UISprite>("UI/IconGrade1").gameObject;
+		GameObject sold = Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell2");
+		Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1");
 		sold.SetActive(false);
 		MyItemdataSetting items = GameObject.Find("SceneManager").GetComponent<MyItemdataSetting>();
 		items.InitMyItemList();
@@ -44,7 +44,7 @@ public class ItemTests
 
 		SharedObject2.GetInstance().m_SelectMyItemType = (int)eItemType.eIT_Equip;
 		SharedObject2.GetInstance().SelectItemSeq = "7";
-		ShopScene.Make("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1/Button_sell").AddComponent<CMyInfoSellItem>().SendMessage("OnClick");
+		Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1/Button_sell").AddComponent<CMyInfoSellItem>().SendMessage("OnClick");
 		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "myitem_sell" && p.m_PackData.Contains("\"7\""));
 		Assert.True(ShopScene.Until(() => sold.activeSelf));
 
@@ -59,25 +59,25 @@ public class ItemTests
 	static EnchantInfo EnchantPopups()
 	{
 		string item = Popup + "popup_Enchant_Item/";
-		EnchantInfo info = ShopScene.Make<EnchantInfo>(Popup + "popup_Enchant_Item");
+		EnchantInfo info = Game.Add<EnchantInfo>(Popup + "popup_Enchant_Item");
 		foreach (string label in new[] { "text_Item_name", "text_Item_nameAfter", "Panel_Mycoupon/Label_num", "BeforeLv", "AfterLv", "GoldNum", "CashNum" })
-			ShopScene.Make<UILabel>(item + label);
+			Game.Label(item + label);
 		for (int i = 1; i <= 7; i++)
 		{
-			foreach (string row in new[] { "Before_Stat_", "Before_value_" }) ShopScene.Make<UILabel>(item + "Panel_Stat_Before/Grid/" + row + i);
-			foreach (string row in new[] { "After_Stat_", "After_value_", "After_IncPer_" }) ShopScene.Make<UILabel>(item + "Panel_Stat_Next/Grid/" + row + i);
+			foreach (string row in new[] { "Before_Stat_", "Before_value_" }) Game.Label(item + "Panel_Stat_Before/Grid/" + row + i);
+			foreach (string row in new[] { "After_Stat_", "After_value_", "After_IncPer_" }) Game.Label(item + "Panel_Stat_Next/Grid/" + row + i);
 		}
 		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory", "ItemSkill" })
 		{
-			ShopScene.Make<UISprite>(item + "ItemIcon/" + icon);
-			ShopScene.Make<UISprite>(item + "ItemIconNext/" + icon);
+			Game.Add<UISprite>(item + "ItemIcon/" + icon);
+			Game.Add<UISprite>(item + "ItemIconNext/" + icon);
 		}
 		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccesory", "ItemSkill", "Sprite (itembox_normal)" })
-			ShopScene.Make<UISprite>(Popup + "popup_Enchant_Progress/Panel_Item/" + icon);
-		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text_StageName");
-		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text");
-		ShopScene.Make<UISprite>(item + "Panel_Item/Sprite (bg)");
-		ShopScene.Make<UISprite>(item + "Panel_ItemAfter/Sprite (bg)");
+			Game.Add<UISprite>(Popup + "popup_Enchant_Progress/Panel_Item/" + icon);
+		Game.Label(Popup + "popup_Enchant_Progress/text_StageName");
+		Game.Label(Popup + "popup_Enchant_Progress/text");
+		Game.Add<UISprite>(item + "Panel_Item/Sprite (bg)");
+		Game.Add<UISprite>(item + "Panel_ItemAfter/Sprite (bg)");
 		info.ItemIcon = GameObject.Find(item + "ItemIcon");
 		info.ItemIconNext = GameObject.Find(item + "ItemIconNext");
 		info.BeforeLv = GameObject.Find(item + "BeforeLv");
@@ -93,10 +93,10 @@ public class ItemTests
 	{
 		cMyRoomPanel room = MyRoom();
 		room.mSelectedCategory = "0";
-		room.EquipPanel = ShopScene.Make<UIGrid>("UI/EquipPanel/UIGrid").transform.parent.gameObject;
+		room.EquipPanel = Game.Add<UIGrid>("UI/EquipPanel/UIGrid").transform.parent.gameObject;
 		EnchantInfo info = EnchantPopups();
-		ShopScene.Make("Tutorial/Camera/Anchor/Item_Enchant/Enchant6");
-		ShopScene.Make<UISprite>("UI/Item7/Myinfo_itemblock_equip/SlicedSprite (bg_itemspace)").spriteName = "itembox_rare";
+		Game.Obj("Tutorial/Camera/Anchor/Item_Enchant/Enchant6");
+		Game.Add<UISprite>("UI/Item7/Myinfo_itemblock_equip/SlicedSprite (bg_itemspace)").spriteName = "itembox_rare";
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.SelectItemSeq = "7";
 		so.m_SelectMyItemName = "Gold Rod";
@@ -104,7 +104,7 @@ public class ItemTests
 		so.m_EnchantStart = false;
 		so.g_MyRoomEnchantYN = false;
 
-		ShopScene.Make("UI/Item7/Button_enchant").AddComponent<EnchantPopup>().SendMessage("OnClick");
+		Game.Obj("UI/Item7/Button_enchant").AddComponent<EnchantPopup>().SendMessage("OnClick");
 		Assert.True(ShopScene.Answered());
 
 		Assert.Equal("3", so.g_CurMyEnchantCuponCnt);
@@ -113,7 +113,7 @@ public class ItemTests
 		Assert.Equal("( +50% )", GameObject.Find(Popup + "popup_Enchant_Item/Panel_Stat_Next/Grid/After_IncPer_1").GetComponent<UILabel>().text);
 		Assert.Equal("itembox_rare", GameObject.Find(Popup + "popup_Enchant_Item/Panel_Item/Sprite (bg)").GetComponent<UISprite>().spriteName);
 
-		EnchantGo go = ShopScene.Make(Popup + "popup_Enchant_Item/Button_go").AddComponent<EnchantGo>();
+		EnchantGo go = Game.Obj(Popup + "popup_Enchant_Item/Button_go").AddComponent<EnchantGo>();
 		go.enabled = false; // the result animation is not what is asserted
 		go.SendMessage("OnClick");
 		Assert.True(so.m_ItemEnchanting);
@@ -130,17 +130,17 @@ public class ItemTests
 	{
 		cMyRoomPanel room = MyRoom();
 		foreach (System.Reflection.FieldInfo f in typeof(cMyRoomPanel).GetFields())
-			if (f.FieldType == typeof(GameObject) && f.Name.Contains("Skill")) f.SetValue(room, ShopScene.Make<UILabel>("UI/Skill/" + f.Name).gameObject);
+			if (f.FieldType == typeof(GameObject) && f.Name.Contains("Skill")) f.SetValue(room, Game.Label("UI/Skill/" + f.Name).gameObject);
 		foreach (string label in new[] { "LabelCoolTime2", "LabelCoolTimeUnit2", "LabelEffect2", "LabelLv.2", "Labelunit2" })
-			ShopScene.Make("UI/Skill/" + label);
+			Game.Obj("UI/Skill/" + label);
 		foreach (string part in new[] { "Button_ench", "Panel_EnchPrice", "Label_LEVEL_MAX", "Panel_substance/Jerk/UIPanel (Clipped View)/UIGrid/Grid/AfterSkill" })
-			ShopScene.Make("UI/Camera/PanelpopupSkill/SkillPopup/" + part);
-		EnchantInfo skillPopup = ShopScene.Make<EnchantInfo>(Popup + "popup_Enchant");
-		skillPopup.AfterLv = ShopScene.Make<UILabel>(Popup + "popup_Enchant/AfterLv").gameObject;
+			Game.Obj("UI/Camera/PanelpopupSkill/SkillPopup/" + part);
+		EnchantInfo skillPopup = Game.Add<EnchantInfo>(Popup + "popup_Enchant");
+		skillPopup.AfterLv = Game.Label(Popup + "popup_Enchant/AfterLv").gameObject;
 		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccesory", "ItemSkill" })
-			ShopScene.Make<UISprite>(Popup + "popup_Enchant_Progress/Panel_Item/" + icon);
-		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text_StageName");
-		ShopScene.Make<UILabel>(Popup + "popup_Enchant_Progress/text");
+			Game.Add<UISprite>(Popup + "popup_Enchant_Progress/Panel_Item/" + icon);
+		Game.Label(Popup + "popup_Enchant_Progress/text_StageName");
+		Game.Label(Popup + "popup_Enchant_Progress/text");
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.m_IsSkillEnchant = false;
 		so.g_CheckTutorial_5 = false;
@@ -148,10 +148,10 @@ public class ItemTests
 		so.m_ItemEnchanting = false;
 		so.m_EnchantStart = false;
 
-		ShopScene.Make("UI/Button_skill").AddComponent<ClickSkillInfo>().SendMessage("OnClick");
+		Game.Obj("UI/Button_skill").AddComponent<ClickSkillInfo>().SendMessage("OnClick");
 		Assert.True(ShopScene.Answered());
 		Assert.Equal("2", SkillDataInfo.m_UpSkillLev);
-		ShopScene.Make("UI/Jerk").AddComponent<ClickSkillPenal>().SendMessage("OnClick"); // the replies above may come in either order
+		Game.Obj("UI/Jerk").AddComponent<ClickSkillPenal>().SendMessage("OnClick"); // the replies above may come in either order
 		Assert.True(ShopScene.Answered());
 
 		Assert.Equal("2", room.m_UpSkillLevObj.GetComponent<UILabel>().text);
@@ -161,7 +161,7 @@ public class ItemTests
 		Assert.Equal("1.3", room.m_UpSkillNextTimeObj.GetComponent<UILabel>().text);
 
 		so.m_ClickSkillEnchant = true;
-		EnchantGo go = ShopScene.Make(Popup + "popup_Enchant/Button_go").AddComponent<EnchantGo>();
+		EnchantGo go = Game.Obj(Popup + "popup_Enchant/Button_go").AddComponent<EnchantGo>();
 		go.enabled = false; // the result animation is not what is asserted
 		go.SendMessage("OnClick");
 		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "skill_enchant" && p.m_PackData.Contains("\"up\""));
@@ -180,18 +180,18 @@ public class ItemTests
 		foreach (string item in new[] { "Panel_MainItem_Info/", "Panel_ProbItem_Info/" })
 		{
 			foreach (string sprite in new[] { "Sprite (itembox_normal)", "Item_Icon_rod", "Item_Icon_float", "Sprite (Icon_Synth_Star)" })
-				ShopScene.Make<UISprite>(Synth + "Panel_SynthItem_Info/" + item + sprite);
-			ShopScene.Make<UILabel>(Synth + "Panel_SynthItem_Info/" + item + "Label_Item_Name");
-			ShopScene.Make<UILabel>(Synth + "Panel_SynthItem_Info/" + item + "Enchant");
+				Game.Add<UISprite>(Synth + "Panel_SynthItem_Info/" + item + sprite);
+			Game.Label(Synth + "Panel_SynthItem_Info/" + item + "Label_Item_Name");
+			Game.Label(Synth + "Panel_SynthItem_Info/" + item + "Enchant");
 		}
-		ShopScene.Make<UISprite>(Synth + "Panel_Synth_Info/Sprite (Icon_Synth_Star1)");
-		ShopScene.Make<UIGrid>(Synth + "Panel_Synth_Info/Panel_Synth_Stat/UIGrid_SynthStat");
-		ShopScene.Make<UILabel>(Synth + "Panel_Synth_Info/Label_Suscess_Per");
-		ShopScene.Make<UILabel>(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer");
-		ShopScene.Make<UILabel>(Synth + "Button_Synth_Start/Label_SynthCost");
-		ShopScene.Make<UIGrid>(Synth + "Panel_Synth_ProbList/UIGrid_Synth");
+		Game.Add<UISprite>(Synth + "Panel_Synth_Info/Sprite (Icon_Synth_Star1)");
+		Game.Add<UIGrid>(Synth + "Panel_Synth_Info/Panel_Synth_Stat/UIGrid_SynthStat");
+		Game.Label(Synth + "Panel_Synth_Info/Label_Suscess_Per");
+		Game.Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer");
+		Game.Label(Synth + "Button_Synth_Start/Label_SynthCost");
+		Game.Add<UIGrid>(Synth + "Panel_Synth_ProbList/UIGrid_Synth");
 		SharedObject2.GetInstance().synthState = 0;
-		CSynthPenal synth = ShopScene.Make<CSynthPenal>("UI/Camera/Anchor/Panel_Synth");
+		CSynthPenal synth = Game.Add<CSynthPenal>("UI/Camera/Anchor/Panel_Synth");
 		synth.mainItemSeq = "7";
 		return synth;
 	}
@@ -205,7 +205,7 @@ public class ItemTests
 	{
 		CSynthPenal synth = SynthPanel();
 		synth.prodItemSeq = "8";
-		ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		Game.Label("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
 		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "900";
 
 		synth.ReqestAllData();
@@ -221,7 +221,7 @@ public class ItemTests
 		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
 		Assert.Equal(0, SharedObject2.GetInstance().synthState);
 
-		ShopScene.Feed(ShopScene.Reply("synth_exec"));
+		Game.Reply(Game.ReplyFile("synth_exec"));
 		Assert.Equal("Y", synth.strSynthResult);
 		Assert.Equal("", synth.prodItemSeq);
 	}
@@ -236,7 +236,7 @@ public class ItemTests
 		CSynthPenal synth = SynthPanel();
 		synth.prodItemSeq = "8";
 
-		ShopScene.Feed(ShopScene.Reply("synth_info").Replace("\"0.35\"", "\"" + succ + "\"").Replace("\"0.05\"", "\"" + bonus + "\""));
+		Game.Reply(Game.ReplyFile("synth_info").Replace("\"0.35\"", "\"" + succ + "\"").Replace("\"0.05\"", "\"" + bonus + "\""));
 		NetworkManager.GetInstance().m_PacketList.Clear(); // the material rows are prefabs
 
 		Assert.Equal(shown, Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
@@ -252,16 +252,16 @@ public class ItemTests
 		foreach (string item in new[] { "Panel_MainItem_Info/", "Panel_ProbItem_Info/" })
 		{
 			foreach (string sprite in new[] { "Sprite (itembox_normal)", "Item_Icon_rod", "Item_Icon_float", "Sprite (Icon_Synth_Star)" })
-				ShopScene.Make<UISprite>(Trans + "Panel_TransItem_Info/" + item + sprite);
-			ShopScene.Make<UILabel>(Trans + "Panel_TransItem_Info/" + item + "Label_Item_Name");
-			ShopScene.Make<UILabel>(Trans + "Panel_TransItem_Info/" + item + "Enchant");
+				Game.Add<UISprite>(Trans + "Panel_TransItem_Info/" + item + sprite);
+			Game.Label(Trans + "Panel_TransItem_Info/" + item + "Label_Item_Name");
+			Game.Label(Trans + "Panel_TransItem_Info/" + item + "Enchant");
 		}
 		foreach (string label in new[] { "Panel_Trans_Bg/Label_Rarity_1", "Panel_Trans_Bg/Label_Rarity_2", "Panel_Trans_Value/Label_Rarity_1_Value",
 			"Panel_Trans_Value/Label_Rarity_2_Value", "Panel_Trans_Value/Label_trans_Success_Per", "Panel_Trans_Value/Label_trans_Bonus_Per", "Button_Trans_Start/Label_TransCost" })
-			ShopScene.Make<UILabel>(Trans + label);
-		ShopScene.Make<UIGrid>(Trans + "Panel_Trans_ProbList/UIGrid_Trans");
+			Game.Label(Trans + label);
+		Game.Add<UIGrid>(Trans + "Panel_Trans_ProbList/UIGrid_Trans");
 		SharedObject2.GetInstance().synthState = SYNTH_STATE.TRANS_STATE;
-		CTransPenal trans = ShopScene.Make<CTransPenal>("UI/Camera/Anchor/Panel_Trans");
+		CTransPenal trans = Game.Add<CTransPenal>("UI/Camera/Anchor/Panel_Trans");
 		trans.mainItemSeq = "7";
 		trans.prodItemSeq = "8";
 		return trans;
@@ -273,7 +273,7 @@ public class ItemTests
 	public void TranscendShowsChancesAndCostAndTakesTheResult()
 	{
 		CTransPenal trans = TransPanel();
-		ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		Game.Label("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
 		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "1,500";
 
 		trans.ReqestAllData();
@@ -288,7 +288,7 @@ public class ItemTests
 		trans.ClickTransBtn();
 		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
 
-		ShopScene.Feed(ShopScene.Reply("trans_exec"));
+		Game.Reply(Game.ReplyFile("trans_exec"));
 		Assert.Equal("S", trans.strTransResult);
 		Assert.Equal(-1, trans.prodItemIdx);
 	}
@@ -304,7 +304,7 @@ public class ItemTests
 	{
 		TransPanel();
 
-		ShopScene.Feed(ShopScene.Reply("trans_info").Replace("\"item_grade\":\"2\"", "\"item_grade\":\"" + grade + "\""));
+		Game.Reply(Game.ReplyFile("trans_info").Replace("\"item_grade\":\"2\"", "\"item_grade\":\"" + grade + "\""));
 		NetworkManager.GetInstance().m_PacketList.Clear(); // the material rows are prefabs
 
 		Assert.Equal(rarity1 == null ? "" : CConvertKorean.KoreaHashTable[rarity1], Label(Trans + "Panel_Trans_Bg/Label_Rarity_1"));
@@ -319,18 +319,18 @@ public class ItemTests
 	public void CostumeGrowthShowsNowNextAndMax()
 	{
 		MyRoom();
-		GameObject popup = ShopScene.Make("UI/Camera/Popup_Grow");
+		GameObject popup = Game.Obj("UI/Camera/Popup_Grow");
 		foreach (string label in new[] { "Label_ItemName", "Panel_UpgradeNow/Progress Bar/Label_num", "Panel_UpgradeNow/Label_now", "Panel_UpgradeNow/Label_max",
 			"Panel_UpgradeNow/Label_num", "Panel_UpgradeNext/Panel_Next/Label_Nextnum", "Panel_UpgradeNext/Panel_Next/Label_Maxnum",
 			"Panel_UpgradeNext/Panel_Max/Label_Nextnum", "Panel_UpgradeNext/Panel_Max/Label_Maxnum" })
-			ShopScene.Make<UILabel>("UI/Camera/Popup_Grow/" + label);
+			Game.Label("UI/Camera/Popup_Grow/" + label);
 		foreach (string sprite in new[] { "Sprite (itembox_rare)", "SpriteGrade", "ItemRod", "ItemFloat", "ItemFishinggut", "ItemGbait", "ItemBait", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory" })
-			ShopScene.Make<UISprite>("UI/Camera/Popup_Grow/" + sprite);
-		ShopScene.Make<UISlider>("UI/Camera/Popup_Grow/Panel_UpgradeNow/Progress Bar");
+			Game.Add<UISprite>("UI/Camera/Popup_Grow/" + sprite);
+		Game.Add<UISlider>("UI/Camera/Popup_Grow/Panel_UpgradeNow/Progress Bar");
 		GameObject now = ShopScene.DetailGrid("UI/Camera/Popup_Grow/Panel_UpgradeNow/Window Root1/UIPanel (Clipped View)/UIGrid");
 		GameObject next = ShopScene.DetailGrid("UI/Camera/Popup_Grow/Panel_UpgradeNext/Window Root1/UIPanel (Clipped View)/UIGrid");
 		popup.SetActive(false);
-		ClickGrowInfoBtn button = ShopScene.Make("UI/Camera/PanelpopupEq/Button_upcloth").AddComponent<ClickGrowInfoBtn>();
+		ClickGrowInfoBtn button = Game.Obj("UI/Camera/PanelpopupEq/Button_upcloth").AddComponent<ClickGrowInfoBtn>();
 		button.m_GrowDetailPopup = popup;
 		SharedObject2.GetInstance().SelectItemSeq = "12";
 

@@ -3,15 +3,6 @@ using Xunit;
 
 public class LobbyTests
 {
-	static GameObject Obj(string path) { return LoginTests.Obj(path); }
-
-	static GameObject Label(string path)
-	{
-		GameObject go = Obj(path);
-		go.AddComponent<UILabel>();
-		return go;
-	}
-
 	/// <summary>
 	/// LoginTests.Scene() and what Scene_main holds: "UI" with MainMenu, its clouds, hot-time labels, buttons and
 	/// badges, "MainScene", "NotiCount", "Tutorial", and the sound manager's sources; the back key's level (13 once
@@ -23,35 +14,29 @@ public class LobbyTests
 		SharedObject2.GetInstance().m_IsTutorial = false;
 		SharedObject2.GetInstance().g_TutorialNum = null;
 		SharedObject2.GetInstance().g_CurTutorialIndex = "0";
-		SoundScript sound = GameObject.Find("LoopSoundManager").GetComponent<SoundScript>();
-		foreach (System.Reflection.FieldInfo f in typeof(SoundScript).GetFields())
-		{
-			GameObject source = Obj("LoopSoundManager/" + f.Name);
-			source.AddComponent<AudioSource>();
-			f.SetValue(sound, source);
-		}
-		Obj("MainScene");
-		Obj("Tutorial/Camera/Anchor/guide_gamestart");
-		NotiCount noti = Obj("NotiCount").AddComponent<NotiCount>();
-		noti.unreadcount = Label("NotiCount/Mail/Label").transform.parent.gameObject;
-		noti.friendReqcount = Label("NotiCount/Friend/Label").transform.parent.gameObject;
-		noti.AquaFishfull = Obj("NotiCount/AquaFishFull");
-		noti.AquaGoldFull = Obj("NotiCount/AquaGoldFull");
-		Label("UI/Camera/Anchor/Panel_mainbutton/Button_Index/PanelCount/Label");
-		Obj("UI/Camera/Anchor/Panel_mainbutton/ButtonSuperRaid");
+		Game.Sounds();
+		Game.Obj("MainScene");
+		Game.Obj("Tutorial/Camera/Anchor/guide_gamestart");
+		NotiCount noti = Game.Obj("NotiCount").AddComponent<NotiCount>();
+		noti.unreadcount = Game.Label("NotiCount/Mail/Label").transform.parent.gameObject;
+		noti.friendReqcount = Game.Label("NotiCount/Friend/Label").transform.parent.gameObject;
+		noti.AquaFishfull = Game.Obj("NotiCount/AquaFishFull");
+		noti.AquaGoldFull = Game.Obj("NotiCount/AquaGoldFull");
+		Game.Label("UI/Camera/Anchor/Panel_mainbutton/Button_Index/PanelCount/Label");
+		Game.Obj("UI/Camera/Anchor/Panel_mainbutton/ButtonSuperRaid");
 		foreach (string b in new[] { "Button_ON", "Button_OFF", "Button_Bite" })
-			Obj("UI/Camera/Anchor/Panel_AutoBite/" + b);
-		Obj("UI/Camera/Anchor/Panel_HotTimeEvent/Panel_HotTimeBg");
+			Game.Obj("UI/Camera/Anchor/Panel_AutoBite/" + b);
+		Game.Obj("UI/Camera/Anchor/Panel_HotTimeEvent/Panel_HotTimeBg");
 		foreach (string l in new[] { "", "2", "3" })
-			Label("UI/Camera/Anchor/Panel_HotTimeEvent/HotTime_1st/Label_HotTimeTitle" + l);
+			Game.Label("UI/Camera/Anchor/Panel_HotTimeEvent/HotTime_1st/Label_HotTimeTitle" + l);
 		for (int i = 1; i <= 6; i++)
-			Obj("UI/Cloude/cloude0" + i);
-		Obj("UI").AddComponent<MainMenu>().m_Cloude = Obj("UI/Cloude");
+			Game.Obj("UI/Cloude/cloude0" + i);
+		Game.Obj("UI").AddComponent<MainMenu>().m_Cloude = Game.Obj("UI/Cloude");
 	}
 
 	static UILabel HotTimeLabel(string n)
 	{
-		return Obj("UI/Camera/Anchor/Panel_HotTimeEvent/HotTime_1st/Label_HotTimeTitle" + n).GetComponent<UILabel>();
+		return Game.Obj("UI/Camera/Anchor/Panel_HotTimeEvent/HotTime_1st/Label_HotTimeTitle" + n).GetComponent<UILabel>();
 	}
 
 	// Job 5: the main lobby. MainMenu.Start asks for basic, equip, main scene, push and hot-time info; the replies
@@ -70,12 +55,7 @@ public class LobbyTests
 		Assert.Equal("1000", SharedObject2.GetInstance().g_CurrGoldValue);
 		Assert.Equal("1", GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().m_CurrQuest);
 		Assert.Equal("Y", SharedObject2.GetInstance().g_PushNotice);
-		Assert.True(Obj("UI/Camera/Anchor/Panel_AutoBite/Button_OFF").activeSelf);
-	}
-
-	static bool Pending(string reqId)
-	{
-		return SharedObject2.GetInstance().m_SendPacketList.Exists(p => p.m_ReqID == reqId);
+		Assert.True(Game.Obj("UI/Camera/Anchor/Panel_AutoBite/Button_OFF").activeSelf);
 	}
 
 	// Job 6: daily attendance. At the lobby (level 13, no tutorial) a main_scene_info_ok with daily_attend Y asks for
@@ -90,12 +70,12 @@ public class LobbyTests
 		PlayerPrefs.SetInt("dontDisplayDay", System.DateTime.Today.DayOfYear);
 		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0));
 
-		LoginTests.Reply("{\"category\":\"Fnd\",\"res_id\":\"main_scene_info_ok\",\"unread_mail\":\"0\",\"res_friend\":\"0\","
+		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"main_scene_info_ok\",\"unread_mail\":\"0\",\"res_friend\":\"0\","
 			+ "\"curr_quest\":\"1\",\"wait_collection_reward\":\"0\",\"aquarium_full\":\"N\",\"aquarium_gold_full\":\"N\","
 			+ "\"super_raid_yn\":\"N\",\"auto_nibble_on_yn\":\"N\",\"daily_attend\":\"Y\"}");
 
-		Assert.True(Pending("curr_attend"));
-		Assert.True(Game.RunUntil(() => !Pending("curr_attend")));
+		Assert.NotNull(Game.Pending("curr_attend"));
+		Assert.True(Game.RunUntil(() => Game.Pending("curr_attend") == null));
 		Assert.False(GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown);
 	}
 
@@ -104,15 +84,15 @@ public class LobbyTests
 	{
 		foreach (string side in new[] { "Left", "Right" })
 		{
-			Obj("Panel_Store_Prod_Package/Package_" + side + "/Store_Prod_SoldOut");
-			Obj("Panel_Store_Prod_Package/Package_" + side + "/Button_Store_Buy").AddComponent<UIButton>();
-			Obj("Panel_Store_Prod_Package/Package_" + side + "/Button_Store_Buy/Background").AddComponent<UISprite>();
+			Game.Obj("Panel_Store_Prod_Package/Package_" + side + "/Store_Prod_SoldOut");
+			Game.Obj("Panel_Store_Prod_Package/Package_" + side + "/Button_Store_Buy").AddComponent<UIButton>();
+			Game.Obj("Panel_Store_Prod_Package/Package_" + side + "/Button_Store_Buy/Background").AddComponent<UISprite>();
 		}
-		Obj("Panel_Store_Prod_Package/Button_Exit");
-		Obj("Panel_Store_Prod_Package/Panel_Element/Checkbox_ViewYN").AddComponent<UICheckbox>();
-		Label("Panel_Store_Prod_Package/Panel_Gold_Cash/Label_gold");
-		Label("Panel_Store_Prod_Package/Panel_Gold_Cash/Label_cash");
-		return Obj("Panel_Store_Prod_Package").AddComponent<csPanel_DirectBuy>();
+		Game.Obj("Panel_Store_Prod_Package/Button_Exit");
+		Game.Obj("Panel_Store_Prod_Package/Panel_Element/Checkbox_ViewYN").AddComponent<UICheckbox>();
+		Game.Label("Panel_Store_Prod_Package/Panel_Gold_Cash/Label_gold");
+		Game.Label("Panel_Store_Prod_Package/Panel_Gold_Cash/Label_cash");
+		return Game.Obj("Panel_Store_Prod_Package").AddComponent<csPanel_DirectBuy>();
 	}
 
 	// Job 7: the direct-buy package popup. At the lobby (level 13) the offer is asked for ("iap_pkg_list") and shown; a
@@ -130,8 +110,8 @@ public class LobbyTests
 		LeGameSDKHelper.TestOnlySetChargePaid(true);
 		try
 		{
-			Obj("Panel_Store_Prod_Package/Package_Left/Button_Store_Buy").GetComponent<csClickDierecBuyBtn>().SendMessage("OnClick");
-			Assert.True(Game.RunUntil(() => Pending("basic_info")));
+			Game.Obj("Panel_Store_Prod_Package/Package_Left/Button_Store_Buy").GetComponent<csClickDierecBuyBtn>().SendMessage("OnClick");
+			Assert.True(Game.RunUntil(() => Game.Pending("basic_info") != null));
 		}
 		finally { LeGameSDKHelper.TestOnlySetChargePaid(false); }
 		EngineLoop.RunFrame();
@@ -152,29 +132,29 @@ public class LobbyTests
 		for (int i = 1; i <= 6; i++)
 		{
 			string item = "Popup_BuyCash/Camera/Anchor/Popup_BuyCash/PanelItem2/cash_" + i;
-			Label(item + "/Button_Charge_" + i + "/Cost");
-			Label(item + "/Button_Charge_" + i + "/Label");
-			Label(item + "/QTY");
-			Label(item + "/Panel/Sale");
+			Game.Label(item + "/Button_Charge_" + i + "/Cost");
+			Game.Label(item + "/Button_Charge_" + i + "/Label");
+			Game.Label(item + "/QTY");
+			Game.Label(item + "/Panel/Sale");
 		}
-		Obj("Popup_BuyCash/Camera").SetActive(false);
+		Game.Obj("Popup_BuyCash/Camera").SetActive(false);
 		EngineLoop.RunFrame();
 		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0));
 		string panel = "Popup_BuyCash/Camera/Anchor/Popup_BuyCash/PanelItem2/";
 
-		Obj("UI/Camera/Anchor/Panel_userdata/Button_Cash").AddComponent<BuyCash>().SendMessage("OnClick");
+		Game.Obj("UI/Camera/Anchor/Panel_userdata/Button_Cash").AddComponent<BuyCash>().SendMessage("OnClick");
 
-		Assert.True(Obj("Popup_BuyCash/Camera").activeSelf);
-		Assert.Equal("1,000", Obj(panel + "cash_1/Button_Charge_1/Cost").GetComponent<UILabel>().text);
-		Assert.True(Game.RunUntil(() => Obj(panel + "cash_2/QTY").GetComponent<UILabel>().text == "55"));
-		Assert.Equal("10", Obj(panel + "cash_1/QTY").GetComponent<UILabel>().text);
-		Assert.False(Obj(panel + "cash_1/Panel").activeSelf);
-		Assert.Equal("+10%", Obj(panel + "cash_2/Panel/Sale").GetComponent<UILabel>().text);
+		Assert.True(Game.Obj("Popup_BuyCash/Camera").activeSelf);
+		Assert.Equal("1,000", Game.Obj(panel + "cash_1/Button_Charge_1/Cost").GetComponent<UILabel>().text);
+		Assert.True(Game.RunUntil(() => Game.Obj(panel + "cash_2/QTY").GetComponent<UILabel>().text == "55"));
+		Assert.Equal("10", Game.Obj(panel + "cash_1/QTY").GetComponent<UILabel>().text);
+		Assert.False(Game.Obj(panel + "cash_1/Panel").activeSelf);
+		Assert.Equal("+10%", Game.Obj(panel + "cash_2/Panel/Sale").GetComponent<UILabel>().text);
 
-		Obj(panel + "cash_1").AddComponent<BuyCashProdBtn>().SendMessage("OnClick");
+		Game.Obj(panel + "cash_1").AddComponent<BuyCashProdBtn>().SendMessage("OnClick");
 
 		Assert.True(Game.RunUntil(() => LoginTests.PopupText() == (string)CConvertKorean.KoreaHashTable["131"]));
-		Assert.False(Pending("basic_info"));
+		Assert.Null(Game.Pending("basic_info"));
 		Assert.False(SharedObject2.GetInstance().IsOneTouch);
 	}
 }

@@ -3,24 +3,6 @@ using Xunit;
 
 public class LoginTests
 {
-	/// <summary>Creates the object at path (made of new objects where missing) and returns it.</summary>
-	public static GameObject Obj(string path)
-	{
-		GameObject go = null;
-		foreach (string name in path.Split('/'))
-		{
-			Transform t = go == null ? null : go.transform.Find(name);
-			GameObject next = t != null ? t.gameObject : (go == null ? GameObject.Find(name) : null);
-			if (next == null)
-			{
-				next = new GameObject(name);
-				if (go != null) next.transform.parent = go.transform;
-			}
-			go = next;
-		}
-		return go;
-	}
-
 	/// <summary>
 	/// Game.Scene() with no request or reply left from another test, and what every scene holds for a scene change and
 	/// a popup: the language table and User on "SceneManager", "Touch_Block", "WaitLoading", "UserData", "Popup_Basic".
@@ -28,21 +10,13 @@ public class LoginTests
 	public static GameObject Scene()
 	{
 		GameObject sm = Game.Scene();
-		Obj("Touch_Block/Camera");
-		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
-		FakeLoading fake = Obj("WaitLoading").AddComponent<FakeLoading>();
-		Obj("WaitLoading/Camera");
-		fake.Tips = Obj("WaitLoading/Tips");
-		Obj("WaitLoading/Tips/Loading_Tip_1");
-		fake.RandomCount = 2;
-		Obj("UserData").AddComponent<UserData>();
-		PopupBasic popup = Obj("Popup_Basic").AddComponent<PopupBasic>();
-		popup.CameraObj = Obj("Popup_Basic/Camera");
-		popup.txt = Obj("Popup_Basic/Camera/Anchor/popup_a-1/text");
-		popup.txt.AddComponent<UILabel>();
-		popup.title = Obj("Popup_Basic/Camera/Anchor/popup_a-1/title");
-		popup.title.AddComponent<UILabel>();
-		Obj("Popup_Basic/Camera/Anchor/popup_a-1").AddComponent<PopupAfter>();
+		Game.SceneChange();
+		Game.Obj("UserData").AddComponent<UserData>();
+		PopupBasic popup = Game.Obj("Popup_Basic").AddComponent<PopupBasic>();
+		popup.CameraObj = Game.Obj("Popup_Basic/Camera");
+		popup.txt = Game.Label("Popup_Basic/Camera/Anchor/popup_a-1/text").gameObject;
+		popup.title = Game.Label("Popup_Basic/Camera/Anchor/popup_a-1/title").gameObject;
+		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1").AddComponent<PopupAfter>();
 		popup.CameraObj.SetActive(false);
 		EngineLoop.RunFrame();
 		return sm;
@@ -52,9 +26,9 @@ public class LoginTests
 	public static Title TitleScene()
 	{
 		Scene();
-		Obj("UI Root (2D)/Camera/Anchor/Panel/TitleButton");
-		Obj("SceneManager_friendList/Camera");
-		Title title = Obj("Title").AddComponent<Title>();
+		Game.Obj("UI Root (2D)/Camera/Anchor/Panel/TitleButton");
+		Game.Obj("SceneManager_friendList/Camera");
+		Title title = Game.Obj("Title").AddComponent<Title>();
 		EngineLoop.RunFrame();
 		return title;
 	}
@@ -62,13 +36,6 @@ public class LoginTests
 	public static bool Asked(string level)
 	{
 		return EngineLoop.LoadedLevels.Contains(level);
-	}
-
-	/// <summary>Queues a reply as cNetwork hands it over, for PacketListCheck on the next frame.</summary>
-	public static void Reply(string json)
-	{
-		NetworkManager.GetInstance().m_PacketList.Add(json);
-		EngineLoop.RunFrame();
 	}
 
 	public static string PopupText()
@@ -85,7 +52,7 @@ public class LoginTests
 		SharedObject2.GetInstance().g_GuestLogin = false;
 		User user = User.m_Instance;
 
-		Obj("UI Root (2D)/Camera/Anchor/Panel/TitleButton").AddComponent<TitleInvoke>().SendMessage("OnClick");
+		Game.Obj("UI Root (2D)/Camera/Anchor/Panel/TitleButton").AddComponent<TitleInvoke>().SendMessage("OnClick");
 
 		Assert.True(Game.RunUntil(() => Asked("Scene_main_Android")));
 		Assert.Equal(LeGameSDKHelper.TestAccountID, SharedObject2.GetInstance().AccountID);
@@ -111,10 +78,10 @@ public class LoginTests
 		Assert.Equal("1", GameDataObject.GetInstance().m_sLastPlayID);
 
 		TitleScene();
-		Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"forbidden_account\"}");
+		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"forbidden_account\"}");
 		Assert.Equal(CConvertKorean.KoreaHashTable["143"], PopupText());
 		Assert.False(Asked("Scene_Character_Android"));
-		Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"no_reply\"}");
+		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"no_reply\"}");
 		Assert.True(Asked("Scene_Character_Android"));
 	}
 
@@ -124,14 +91,14 @@ public class LoginTests
 	public void GuestButtonChecksTheGuestAndLogsIn()
 	{
 		TitleScene();
-		Obj("UI Root (2D)/Camera/Anchor/Panel/Button_Guest").AddComponent<GuestLoginBtn>().SendMessage("OnClick");
+		Game.Obj("UI Root (2D)/Camera/Anchor/Panel/Button_Guest").AddComponent<GuestLoginBtn>().SendMessage("OnClick");
 
 		Assert.True(Game.RunUntil(() => Asked("Scene_main_Android")));
 		Assert.True(SharedObject2.GetInstance().g_GuestLogin);
 		Assert.DoesNotContain(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "friend_kakao");
 
 		TitleScene();
-		Reply("{\"category\":\"Fnd\",\"res_id\":\"guest_check_fail\",\"code\":\"no_reply\"}");
+		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"guest_check_fail\",\"code\":\"no_reply\"}");
 		Assert.True(Asked("Scene_Character_Android"));
 	}
 
@@ -139,11 +106,11 @@ public class LoginTests
 	static UILabel CharacterScene()
 	{
 		Scene().AddComponent<BanWordList>();
-		Obj("UI Root (2D)/Camera/Anchor/Panel");
-		Obj("UI Root (3D)/Camera/Anchor/Panel");
-		Obj("Panel_popup2");
-		UILabel name = Obj("Panel_popup1/Label_id").AddComponent<UILabel>();
-		Obj("CreateCharacter").AddComponent<CreateCharacter>();
+		Game.Obj("UI Root (2D)/Camera/Anchor/Panel");
+		Game.Obj("UI Root (3D)/Camera/Anchor/Panel");
+		Game.Obj("Panel_popup2");
+		UILabel name = Game.Label("Panel_popup1/Label_id");
+		Game.Obj("CreateCharacter").AddComponent<CreateCharacter>();
 		EngineLoop.RunFrame();
 		Click(CreateCharacterInvoke.Trigger.OnClickedCreateMaleBtn);
 		return name;

@@ -11,17 +11,17 @@ public class OptionTests
 	{
 		SceneParts.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
-		GameObject panel = SceneParts.Path("UI/Camera/Anchor/Panel_option");
+		GameObject panel = Game.Obj("UI/Camera/Anchor/Panel_option");
 		foreach (string slider in new string[] { "Slider_effect", "Slider_bgm", "Slider_vive", "Slider_push", "Slider_KakaoMesage" })
-			SceneParts.Path("UI/Camera/Anchor/Panel_option/" + slider).AddComponent<UISlider>().sliderValue = 0.5f;
-		SceneParts.Path("UI/Camera/Anchor/Panel_option/Panel_info/Label_id").AddComponent<UILabel>();
-		SceneParts.Path("UI/Camera/Anchor/Panel_option/Panel_btn/Btn_GuestSecede");
-		SceneParts.Path("UI/Camera/Anchor/Panel_option/Panel_btn/Btn_logout");
+			Game.Obj("UI/Camera/Anchor/Panel_option/" + slider).AddComponent<UISlider>().sliderValue = 0.5f;
+		Game.Label("UI/Camera/Anchor/Panel_option/Panel_info/Label_id");
+		Game.Obj("UI/Camera/Anchor/Panel_option/Panel_btn/Btn_GuestSecede");
+		Game.Obj("UI/Camera/Anchor/Panel_option/Panel_btn/Btn_logout");
 		so.g_OptionKakaoMyServer = false;
 		so.g_GuestLogin = false;
 		so.m_VibFlage = true;
 
-		GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>().SendPushConfigInfo();
+		Game.Sender.SendPushConfigInfo();
 		Assert.True(Game.RunUntil(() => so.g_OptionKakaoMyServer && so.m_SendPacketList.Count == 0));
 		panel.AddComponent<ClickSettingBtn>().m_OptionPanel = panel;
 		panel.SendMessage("OnClick");
@@ -48,7 +48,8 @@ public class OptionTests
 		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
 
 		// Logout: the platform's callback (SecedeGame.LogOutComplete) goes back to the title.
-		SceneParts.TouchBlock();
+		Game.SceneChange();
+		EngineLoop.RunFrame();
 		so.g_LogOut = false;
 		new GameObject("Btn_logout_ok").AddComponent<SecedeGame>().SendMessage("LogOutComplete");
 		Assert.True(so.g_LogOut);
@@ -71,22 +72,22 @@ public class OptionTests
 		GameObject root = new GameObject("UI Root (2D)");
 		root.SetActive(false);
 		UXQnAManager mgr = root.AddComponent<UXQnAManager>();
-		mgr._uxQuestion = SceneParts.Path("UI Root (2D)/Question").AddComponent<UXQnAQuestion>();
-		GameObject answer = SceneParts.Path("UI Root (2D)/Answer");
+		mgr._uxQuestion = Game.Obj("UI Root (2D)/Question").AddComponent<UXQnAQuestion>();
+		GameObject answer = Game.Obj("UI Root (2D)/Answer");
 		answer.SetActive(false);
 		mgr._uxAnswer = answer.AddComponent<UXQnAAnswer>();
-		mgr._tabQuestion = SceneParts.Path("UI Root (2D)/TabQ").AddComponent<UIImageButton>();
+		mgr._tabQuestion = Game.Obj("UI Root (2D)/TabQ").AddComponent<UIImageButton>();
 		mgr._tabQuestion.target = mgr._tabQuestion.gameObject.AddComponent<UISprite>();
-		mgr._tabAnswer = SceneParts.Path("UI Root (2D)/TabA").AddComponent<UIImageButton>();
+		mgr._tabAnswer = Game.Obj("UI Root (2D)/TabA").AddComponent<UIImageButton>();
 		mgr._tabAnswer.target = mgr._tabAnswer.gameObject.AddComponent<UISprite>();
-		mgr._msgBox = SceneParts.Path("UI Root (2D)/MessageBox").AddComponent<UIQnAMessageBox>();
+		mgr._msgBox = Game.Obj("UI Root (2D)/MessageBox").AddComponent<UIQnAMessageBox>();
 		mgr._msgBox._txtDesc = mgr._msgBox.gameObject.AddComponent<UILabel>();
 		mgr._msgBox.gameObject.SetActive(false);
 		UXQnAQuestion q = mgr._uxQuestion;
 		q._listPopup = q.gameObject.AddComponent<UIPopupList>();
-		q._listPopup.textLabel = SceneParts.Path("UI Root (2D)/Question/Type").AddComponent<UILabel>();
-		q._txtQuestion = SceneParts.Path("UI Root (2D)/Question/Text").AddComponent<UILabel>();
-		q._lbLineID = SceneParts.Path("UI Root (2D)/Question/LineID").AddComponent<UILabel>();
+		q._listPopup.textLabel = Game.Label("UI Root (2D)/Question/Type");
+		q._txtQuestion = Game.Label("UI Root (2D)/Question/Text");
+		q._lbLineID = Game.Label("UI Root (2D)/Question/LineID");
 		root.SetActive(true);
 
 		Assert.True(Game.RunUntil(() => q._listPopup.items.Count > 0));

@@ -18,11 +18,11 @@ public class QuestTests
 		QuestInfos.EnableQuestlist.Clear();
 		QuestInfos.EnableQuestlist.Add(new EnableQuestInfo { quest_id = "1", region_id = "1", stage_id = "1", quest_num = "1", comp_type = "8", success = "N" });
 		Quest window = new GameObject("PanelQuest").AddComponent<Quest>();
-		window.DailyQuest = SceneParts.Path("PanelQuest/Panel_daily");
+		window.DailyQuest = Game.Obj("PanelQuest/Panel_daily");
 		foreach (string label in new string[] { "Label_quest", "Label_desc", "Label_CountNow", "Label_CountMax" })
-			SceneParts.Path("PanelQuest/Panel_daily/Button_DailyQuest1/" + label).AddComponent<UILabel>();
+			Game.Label("PanelQuest/Panel_daily/Button_DailyQuest1/" + label);
 		foreach (string icon in new string[] { "clear", "now", "reward" })
-			SceneParts.Path("PanelQuest/Panel_daily/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
+			Game.Obj("PanelQuest/Panel_daily/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
 
 		GlobalFunc.QuestExec("8", false, "");
 
@@ -53,19 +53,19 @@ public class QuestTests
 	{
 		SceneParts.Scene();
 		new GameObject("IndexBookSetFish").AddComponent<IndexBookSetFish>();
-		SceneParts.Path("WaitLoading/Camera");
-		SceneParts.Path("BackGround/Camera/IndexAnchor/main_list");
-		SceneParts.Path("BackGround/Camera/IndexAnchor/Panel_back/Panel_topright_btn/btn3");
-		SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelPopupName/LabelName").AddComponent<UILabel>();
-		SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)").AddComponent<UIPanel>().gameObject.AddComponent<UIDraggablePanel>();
-		SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Window)/Front_Fake_Fish").SetActive(false);
-		GameObject grid = SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)/UIGrid");
+		Game.Obj("WaitLoading/Camera");
+		Game.Obj("BackGround/Camera/IndexAnchor/main_list");
+		Game.Obj("BackGround/Camera/IndexAnchor/Panel_back/Panel_topright_btn/btn3");
+		Game.Label("BackGround/Camera/IndexAnchor/PopupFishlist/PanelPopupName/LabelName");
+		Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)").AddComponent<UIPanel>().gameObject.AddComponent<UIDraggablePanel>();
+		Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Window)/Front_Fake_Fish").SetActive(false);
+		GameObject grid = Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)/UIGrid");
 		grid.AddComponent<UIGrid>();
-		GameObject max = SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelMaxfish");
+		GameObject max = Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelMaxfish");
 		max.AddComponent<UILabel>();
-		GameObject now = SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelNowFish");
+		GameObject now = Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelNowFish");
 		now.AddComponent<UILabel>();
-		SceneParts.Path("BackGround/Camera/IndexAnchor/PopupFishlist").SetActive(false);
+		Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist").SetActive(false);
 		EngineLoop.RunFrame();
 		SharedObject2.GetInstance().IndexBookSelectObj = "1";
 		SharedObject2.GetInstance().m_IndexBookName = "Region 1";
@@ -92,9 +92,9 @@ public class QuestTests
 	{
 		SceneParts.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
-		GameObject popup = SceneParts.Path("Tutorial/Camera/Anchor/popup_complete");
-		SceneParts.Path("Tutorial/Camera/Anchor/popup_complete/Panel/Sprite (icon_gold)").AddComponent<UISprite>();
-		SceneParts.Path("Tutorial/Camera/Anchor/popup_complete/Panel/Label").AddComponent<UILabel>();
+		GameObject popup = Game.Obj("Tutorial/Camera/Anchor/popup_complete");
+		Game.Obj("Tutorial/Camera/Anchor/popup_complete/Panel/Sprite (icon_gold)").AddComponent<UISprite>();
+		Game.Label("Tutorial/Camera/Anchor/popup_complete/Panel/Label");
 		popup.SetActive(false);
 		so.g_CompQuestRegionID = so.g_CompQuestStageID = so.g_CompQuestNum = string.Empty;
 		so.g_CurTutorialIndex = "2";
@@ -112,9 +112,10 @@ public class QuestTests
 		Assert.Equal("5", popup.transform.Find("Panel/Label").GetComponent<UILabel>().text);
 
 		// A replay button starts that tutorial again on the stage screen.
-		SceneParts.TouchBlock();
+		Game.SceneChange();
+		EngineLoop.RunFrame();
 		so.g_CurTutorialIndex = "0";
-		GameObject replay = SceneParts.Path("TutorialList/Panel_1/Btn_replay");
+		GameObject replay = Game.Obj("TutorialList/Panel_1/Btn_replay");
 		replay.AddComponent<ClickTutorialRe>().m_TutorialIndex = "1";
 		replay.SendMessage("OnClick");
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_stage_Android")));

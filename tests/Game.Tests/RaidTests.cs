@@ -9,7 +9,7 @@ public class RaidTests
 	static ClickGoRaid RaidRow()
 	{
 		const string row = "UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList/";
-		RaidData data = CatchScene.Obj(row + "Button_Record").AddComponent<RaidData>();
+		RaidData data = Game.Obj(row + "Button_Record").AddComponent<RaidData>();
 		data.m_SuperRaidSeq = "7001";
 		data.m_FishID = "3";
 		data.m_FishMaxHp = "1000";
@@ -21,10 +21,10 @@ public class RaidTests
 		data.m_FishFactor = "1";
 		data.m_RemainSec = "600";
 		data.m_TimeLimit = "120";
-		data.m_TimeObj = CatchScene.Label(row + "Label_Time").gameObject;
-		data.m_BtnJoin = CatchScene.Obj(row + "Button_Join");
-		data.m_Btnend = CatchScene.Obj(row + "Button_end");
-		data.m_BtnClose = CatchScene.Obj(row + "Button_Closing");
+		data.m_TimeObj = Game.Label(row + "Label_Time").gameObject;
+		data.m_BtnJoin = Game.Obj(row + "Button_Join");
+		data.m_Btnend = Game.Obj(row + "Button_end");
+		data.m_BtnClose = Game.Obj(row + "Button_Closing");
 		ClickGoRaid join = data.m_BtnJoin.AddComponent<ClickGoRaid>();
 		join.m_DataObj = data.gameObject;
 		join.m_RegionID = "1";
@@ -45,7 +45,7 @@ public class RaidTests
 
 		join.SendMessage("OnClick");
 
-		Assert.Contains("\"super_raid_seq\":\"7001\"", CatchScene.Pending("super_raid_join"));
+		Assert.Contains("\"super_raid_seq\":\"7001\"", Game.Pending("super_raid_join"));
 		Assert.True(Game.RunUntil(() => so.g_FishClass == "4"));
 		Assert.Equal("superRaid", so.curFishType);
 		Assert.Equal("3", so.curFishID);
@@ -53,8 +53,8 @@ public class RaidTests
 		Assert.Equal(1000f, so.curFishMaxHP);
 		Assert.Equal(3, GameDataObject.GetInstance().m_iFightFish);
 		Assert.True(so.g_RaidGoBtn);
-		Assert.Contains("\"stage_id\":\"3\"", CatchScene.Pending("enter_stage"));
-		Assert.NotNull(CatchScene.Pending("skill_info"));
+		Assert.Contains("\"stage_id\":\"3\"", Game.Pending("enter_stage"));
+		Assert.NotNull(Game.Pending("skill_info"));
 		so.g_RaidGoBtn = so.g_IsSuperRaid = so.g_RaidBtnSetFlage = false; // no raid for the tests after
 	}
 
@@ -72,28 +72,13 @@ public class RaidTests
 
 		ingame.FightingSuccess();
 
-		string done = CatchScene.Pending("fishing_done");
+		string done = Game.Pending("fishing_done");
 		Assert.Contains("\"fishing_seq\":\"88\"", done);
 		Assert.Contains("\"success_yn\":\"Y\"", done);
 		Assert.Contains("\"remain_hp\":\"0\"", done);
 		Assert.True(GameObject.Find("SceneManager").GetComponent<CheckFishingState>().CheckFishingStageByStateValue(FishingStateValue.FISHING_FIGHTING_SUCCESS));
-		Assert.Null(CatchScene.Pending("super_raid_deal"));
+		Assert.Null(Game.Pending("super_raid_deal"));
 		Landed();
-	}
-
-	/// <summary>Gives each empty GameObject field of o (and of its struct fields) a new child of parent named after it.</summary>
-	static object Fill(object o, Transform parent)
-	{
-		foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-			if (f.FieldType == typeof(GameObject) && (GameObject)f.GetValue(o) == null)
-			{
-				GameObject go = new GameObject(f.Name);
-				go.transform.parent = parent;
-				f.SetValue(o, go);
-			}
-			else if (f.FieldType.IsValueType && f.FieldType.Namespace == null && !f.FieldType.IsPrimitive && !f.FieldType.IsEnum)
-				f.SetValue(o, Fill(f.GetValue(o), parent));
-		return o;
 	}
 
 	/// <summary>
@@ -107,36 +92,36 @@ public class RaidTests
 		so.m_IsTutorial = false;
 		so.m_EffectSoundMute = true;
 		so.CharacterGender = "M";
-		GameObject ing = CatchScene.Obj("Ingame");
+		GameObject ing = Game.Obj("Ingame");
 		Ingame ingame = ing.AddComponent<Ingame>();
 		ingame.enabled = false;
-		ing.AddComponent<RageSystem>().m_RageGage = CatchScene.Obj("Ingame/RageGage");
+		ing.AddComponent<RageSystem>().m_RageGage = Game.Obj("Ingame/RageGage");
 		ing.GetComponent<RageSystem>().m_RageGage.AddComponent<UISlider>();
 		ing.AddComponent<PerpectHoldingSystem>();
-		GameObject reel = CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
+		GameObject reel = Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
 		cReel2 reel2 = reel.AddComponent<cReel2>();
 		reel2.enabled = false; // its Start loads an effect prefab (art that is not here); the effect object it keeps:
-		typeof(cReel2).GetField("m_PerfectHoldingOverEffect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(reel2, CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Perfect_Holding_Fail"));
+		typeof(cReel2).GetField("m_PerfectHoldingOverEffect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(reel2, Game.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Perfect_Holding_Fail"));
 		ingame.m_UIIngame.m_OutReelUI = reel;
-		Fill(ingame, ing.transform);
+		Game.Fill(ingame);
 		ingame.m_FightingCamera.AddComponent<Camera>();
 		ingame.m_LandingCamera.AddComponent<Animation>();
 		foreach (string arrow in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
-			CatchScene.Obj("Ingame/SkillTouchUI/" + arrow);
-		CatchScene.Obj("Ingame/m_TimeLimitObj/Fish_TimeLimit").AddComponent<AnimatedColor>();
+			Game.Obj("Ingame/SkillTouchUI/" + arrow);
+		Game.Obj("Ingame/m_TimeLimitObj/Fish_TimeLimit").AddComponent<AnimatedColor>();
 		foreach (string path in new[] { "ResultPanel/Sprite (blank)", "Panel_1/Panel_Skill_btn/Skill_charge", "Panel_1/Panel_skill/skill_1",
 			"Panel_1/Panel_skill/skill_2", "Panel_1/Panel_skill/skill_3", "PanelEffect/Panel_Fish_Type_Text" })
-			CatchScene.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
-		CatchScene.Obj("Tutorial/Camera/Anchor/guide_casting5");
-		CatchScene.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
-		Fill(CatchScene.Obj("SkillObj").AddComponent<SkillObj>(), CatchScene.Obj("SkillObj").transform);
-		CatchScene.Obj("AutoChecker").AddComponent<AutoChecker>().enabled = false;
+			Game.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
+		Game.Obj("Tutorial/Camera/Anchor/guide_casting5");
+		Game.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
+		Game.Fill(Game.Obj("SkillObj").AddComponent<SkillObj>());
+		Game.Obj("AutoChecker").AddComponent<AutoChecker>().enabled = false;
 		cCharacter me = new cCharacter();
 		GameDataObject.GetInstance().m_MyCharacter = me;
-		Animation clips = CatchScene.Obj("MyCharacter").AddComponent<Animation>();
+		Animation clips = Game.Obj("MyCharacter").AddComponent<Animation>();
 		for (int i = 0; i < XmlDatabase.GetInstance().GetAnimationInfoCount(); i++) // the model's clips (art that is not here)
 			clips.AddClip(new AnimationClip { length = 1f }, XmlDatabase.GetInstance().GetAnimationInfo(i).m_sAnimationName[0]);
-		me.SetCharacterObject(CatchScene.Obj("MyCharacter"));
+		me.SetCharacterObject(Game.Obj("MyCharacter"));
 		GameDataObject.GetInstance().m_Fish = new cFish();
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance();
 		return ingame;
@@ -169,9 +154,9 @@ public class RaidTests
 		ingame.FightingSuccess();
 
 		Assert.Equal(Convert.ToInt32(dealt), so.g_FriendRaidAccumulateDamage);
-		Assert.Contains("\"deal\":\"" + dealt + "\"", CatchScene.Pending("super_raid_deal"));
-		Assert.Contains("7001", CatchScene.Pending("super_raid_deal"));
-		Assert.Null(CatchScene.Pending("fishing_done"));
+		Assert.Contains("\"deal\":\"" + dealt + "\"", Game.Pending("super_raid_deal"));
+		Assert.Contains("7001", Game.Pending("super_raid_deal"));
+		Assert.Null(Game.Pending("fishing_done"));
 		Landed();
 	}
 }

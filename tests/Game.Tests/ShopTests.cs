@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -11,36 +10,9 @@ public static class ShopScene
 	{
 		GameObject sm = Game.Scene();
 		SharedObject2.GetInstance().m_EffectSoundMute = true;
-		Make<UserData>("UserData");
-		SoundScript sounds = GameObject.Find("LoopSoundManager").GetComponent<SoundScript>();
-		foreach (System.Reflection.FieldInfo f in typeof(SoundScript).GetFields())
-			if (f.FieldType == typeof(GameObject)) f.SetValue(sounds, Make<AudioSource>("LoopSoundManager/" + f.Name).gameObject);
+		Game.Add<UserData>("UserData");
+		Game.Sounds();
 		return sm;
-	}
-
-	/// <summary>Creates the objects of a path ("UI/Camera/Anchor") that are not there yet; the last one.</summary>
-	public static GameObject Make(string path)
-	{
-		Transform parent = null;
-		GameObject go = null;
-		foreach (string name in path.Split('/'))
-		{
-			Transform t = parent == null ? (GameObject.Find(name) != null ? GameObject.Find(name).transform : null) : parent.FindChild(name);
-			if (t == null)
-			{
-				go = new GameObject(name);
-				if (parent != null) go.transform.parent = parent;
-				t = go.transform;
-			}
-			parent = t;
-		}
-		return parent.gameObject;
-	}
-
-	public static T Make<T>(string path) where T : Component
-	{
-		GameObject go = Make(path);
-		return go.GetComponent<T>() ?? go.AddComponent<T>();
 	}
 
 	/// <summary>The stat panel "Panel_info/Info_Scroll" with its value and change labels.</summary>
@@ -50,8 +22,8 @@ public static class ShopScene
 			+ "fish_recovery_resist gold high_tension_attack_inc high_tension_resist hold_move_resist hold_rage_raise hold_time_enhance ph_impact ph_tension_penalty "
 			+ "ph_tension_recovery reel_rage_raise reelspeed release_rage_descend skill_rage_raise tension_enhance tension_resist tensionrecovery time_enhance").Split(' '))
 		{
-			Make<UILabel>("Panel_info/Info_Scroll/Label_" + stat + "_value");
-			Make<UILabel>("Panel_info/Info_Scroll/Label_" + stat + "_revision");
+			Game.Label("Panel_info/Info_Scroll/Label_" + stat + "_value");
+			Game.Label("Panel_info/Info_Scroll/Label_" + stat + "_revision");
 		}
 	}
 
@@ -60,45 +32,34 @@ public static class ShopScene
 	{
 		for (int i = 0; i < 10; i++)
 		{
-			Make<UILabel>(path + "/STAT/LabelStat" + i);
-			Make<UILabel>(path + "/STAT/LabelStatValue" + i);
+			Game.Label(path + "/STAT/LabelStat" + i);
+			Game.Label(path + "/STAT/LabelStatValue" + i);
 		}
-		Make<UILabel>(path + "/TEXT/Label_quest");
-		return Make(path);
+		Game.Label(path + "/TEXT/Label_quest");
+		return Game.Obj(path);
 	}
 
 	/// <summary>The luck scene: LuckData (its lists, the user and coupon panels), the ball machine and the draw button's grey cover.</summary>
 	public static LuckItemInfoData LuckScene()
 	{
-		LuckDataSetting setting = Make<LuckDataSetting>("LuckData");
+		LuckDataSetting setting = Game.Add<LuckDataSetting>("LuckData");
 		setting.enabled = false; // its Start sets up the tab art
-		setting.m_UserPanel = Make("Panel_userdata");
+		setting.m_UserPanel = Game.Obj("Panel_userdata");
 		foreach (string label in new[] { "Label_level", "Label_id", "Label_gold", "Label_exp", "Label_cash" })
-			Make<UILabel>("Panel_userdata/" + label);
-		Make("UI Root (2D)/Camera/Anchor/Anchor/PanelBg/Sprite_turchx");
-		setting.m_PanelCoupon = Make("PanelCoupon");
+			Game.Label("Panel_userdata/" + label);
+		Game.Obj("UI Root (2D)/Camera/Anchor/Anchor/PanelBg/Sprite_turchx");
+		setting.m_PanelCoupon = Game.Obj("PanelCoupon");
 		foreach (string child in new[] { "LabelQty", "Sprite (Luck_icon_coupon_1)", "Sprite (Luck_icon_coupon_2)" })
-			Make<UILabel>("PanelCoupon/" + child);
-		setting.m_PanelBtn = Make("PanelBtn");
+			Game.Label("PanelCoupon/" + child);
+		setting.m_PanelBtn = Game.Obj("PanelBtn");
 		foreach (string button in new[] { "Once_Cash", "Tenth_Cash", "Once_Gold", "Tenth_Gold", "Once_Coupon", "Tenth_Coupon" })
-			Make<UILabel>("PanelBtn/" + button + "/LabelGold").transform.parent.gameObject.SetActive(!button.EndsWith("Coupon"));
-		setting.m_LuckBall = Make<BallInit>("LuckBall").gameObject;
-		Make<StartLuckMachine>("luckyball__machine/BallCtrlBox").gameObject.AddComponent<Animation>();
-		Make<InitCreateBall>("CreateLuckBall");
-		for (int i = 1; i <= 8; i++) Make("CreateLuckBall/ball_00" + i);
-		return Make<LuckItemInfoData>("LuckData");
+			Game.Label("PanelBtn/" + button + "/LabelGold").transform.parent.gameObject.SetActive(!button.EndsWith("Coupon"));
+		setting.m_LuckBall = Game.Add<BallInit>("LuckBall").gameObject;
+		Game.Add<StartLuckMachine>("luckyball__machine/BallCtrlBox").gameObject.AddComponent<Animation>();
+		Game.Add<InitCreateBall>("CreateLuckBall");
+		for (int i = 1; i <= 8; i++) Game.Obj("CreateLuckBall/ball_00" + i);
+		return Game.Add<LuckItemInfoData>("LuckData");
 	}
-
-	/// <summary>Feeds a reply as cNetwork hands it over and runs the frame that dispatches it.</summary>
-	public static void Feed(string reply)
-	{
-		NetworkManager.GetInstance().m_PacketList.Add(reply);
-		EngineLoop.RunFrame();
-	}
-
-	public static string Reply(string reqId) { return File.ReadAllText(Path.Combine(Game.Root, "stubs", "Servers", "replies", reqId + ".json")); }
-
-	public static PacketSender Sender { get { return GameObject.Find("SceneManager/PacketSender").GetComponent<PacketSender>(); } }
 
 	/// <summary>
 	/// Runs frames until done() holds, for a reply whose handler then builds rows from a prefab: prefabs are engine
@@ -122,13 +83,13 @@ public class ShopTests
 	public void ShopTabListsProductsAndBuysOne()
 	{
 		ShopScene.Scene();
-		CMyShopManager shop = ShopScene.Make<CMyShopManager>("MyShopManager");
+		CMyShopManager shop = Game.Add<CMyShopManager>("MyShopManager");
 		shop.enabled = false; // the tab's own path, not the scene's Start
-		shop.m_ItemListPenal = ShopScene.Make("UI/ItemList");
-		shop.BuyPopupOk = ShopScene.Make("UI/BuyPopupOk");
+		shop.m_ItemListPenal = Game.Obj("UI/ItemList");
+		shop.BuyPopupOk = Game.Obj("UI/BuyPopupOk");
 		shop.BuyPopupOk.SetActive(false);
 		ShopScene.StatPanel();
-		GameObject tab = ShopScene.Make("Panel_tap/UseItemNoSelect");
+		GameObject tab = Game.Obj("Panel_tap/UseItemNoSelect");
 		tab.AddComponent<CMyShopMenuClick>();
 
 		tab.SendMessage("OnClick");
@@ -139,7 +100,7 @@ public class ShopTests
 		Assert.Equal(new[] { "1101", "1102" }, shop.LShopInfo.ConvertAll(p => p.ProdId));
 		Assert.Equal("1", shop.mHtProdID["1102"]);
 
-		ShopScene.Sender.SendShopBuyItem("1101", false);
+		Game.Sender.SendShopBuyItem("1101", false);
 		Assert.True(ShopScene.Answered());
 		Assert.True(shop.BuyPopupOk.activeSelf);
 		Assert.Equal("101", SharedObject2.GetInstance().JustEquipQue.Peek().itemID);
@@ -150,14 +111,14 @@ public class ShopTests
 	public void PackageShopListsPackagesAndTheFirstPackagesItems()
 	{
 		ShopScene.Scene();
-		PackageShopInfo info = ShopScene.Make<PackageShopInfo>("UI Root (Package)");
+		PackageShopInfo info = Game.Add<PackageShopInfo>("UI Root (Package)");
 		info.enabled = false;
-		info.m_PackageItemListParent = ShopScene.Make("UI Root (Package)/List");
-		info.m_PackageItemDetailListParent = ShopScene.Make("UI Root (Package)/Detail");
+		info.m_PackageItemListParent = Game.Obj("UI Root (Package)/List");
+		info.m_PackageItemDetailListParent = Game.Obj("UI Root (Package)/Detail");
 		SharedObject2.GetInstance().g_PackageItemBuy = false;
 		SharedObject2.GetInstance().g_ClickPackageItemList = false;
 
-		ShopScene.Make("Button_package").AddComponent<ClickPackageShopBtn>().SendMessage("OnClick");
+		Game.Obj("Button_package").AddComponent<ClickPackageShopBtn>().SendMessage("OnClick");
 		Assert.True(ShopScene.Until(() => SharedObject2.GetInstance().g_PackageItemBuy));
 
 		Assert.Equal("2001", info.m_PackageItemList[0].m_ProdID);
@@ -172,16 +133,16 @@ public class ShopTests
 	{
 		ShopScene.Scene();
 		GameObject grid = ShopScene.DetailGrid("Item_LevelUp_Shop/PanelItemList/Panel_Package_popup2/Window Root1/UIPanel (Clipped View)/UIGrid");
-		ShopScene.Make<UIGrid>("Item_LevelUp_Shop/PanelItemList/UIGrid");
+		Game.Add<UIGrid>("Item_LevelUp_Shop/PanelItemList/UIGrid");
 		LevUpShopDataInfo.LevUpShopItemList.Clear();
 		LevUpShopDataInfo.LevUpShopItemDetailList.Clear();
 		CCharacterStatusInfo.Operand.Atk = "0";
 
-		ShopScene.Sender.SendLevShop();
+		Game.Sender.SendLevShop();
 		Assert.True(ShopScene.Until(() => LevUpShopDataInfo.LevUpShopItemList.Count > 0));
 		Assert.Equal(new[] { "1101", "1102" }, LevUpShopDataInfo.LevUpShopItemList.ConvertAll(d => d.m_ProdID));
 
-		ClickLeveShopPenal click = ShopScene.Make("Item_LevelUp_Shop/1102").AddComponent<ClickLeveShopPenal>();
+		ClickLeveShopPenal click = Game.Obj("Item_LevelUp_Shop/1102").AddComponent<ClickLeveShopPenal>();
 		click.m_ProdID = "1102";
 		click.m_AfterPrice = "15";
 		click.SendMessage("OnClick");
@@ -206,12 +167,12 @@ public class ShopTests
 		Assert.True(ShopScene.Answered());
 		Assert.Equal("0", SharedObject2.GetInstance().n_coupon_qty);
 
-		ShopScene.Make("Tab_wear").AddComponent<ClickLuckNormalWearTap>().SendMessage("OnClick");
+		Game.Obj("Tab_wear").AddComponent<ClickLuckNormalWearTap>().SendMessage("OnClick");
 		Assert.True(ShopScene.Until(() => luck.m_LuckItemList.Count > 0));
 		Assert.Equal("301", luck.m_LuckItemList[0].m_ItemID);
 		Assert.Equal("300", SharedObject2.GetInstance().g_GachaPrice);
 
-		ShopScene.Make("Once_Gold").AddComponent<ClickLuckGold>().SendMessage("OnClick");
+		Game.Obj("Once_Gold").AddComponent<ClickLuckGold>().SendMessage("OnClick");
 		Assert.True(ShopScene.Answered());
 
 		Assert.Equal("C1", SharedObject2.GetInstance().m_LuckTapNum);
@@ -238,7 +199,7 @@ public class ShopTests
 		so.g_GachaPrice = "300";
 		so.g_CurrGoldValue = "1000";
 
-		ShopScene.Feed(ShopScene.Reply("gacha_exec"));
+		Game.Reply(Game.ReplyFile("gacha_exec"));
 
 		Assert.Equal(gold, GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold);
 		Assert.False(so.g_GachaCuponUse);
@@ -251,25 +212,25 @@ public class ShopTests
 	public void ShopErrorCodesOpenTheirPopups()
 	{
 		ShopScene.Scene();
-		UILabel question = ShopScene.Make<UILabel>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
-		UILabel full = ShopScene.Make<UILabel>("Popup_Inven_Full/Camera/Anchor/popup_a-2/text");
+		UILabel question = Game.Label("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		UILabel full = Game.Label("Popup_Inven_Full/Camera/Anchor/popup_a-2/text");
 		GameObject.Find("Popup_Ask_Exchange/Camera").SetActive(false);
 		SharedObject2.GetInstance().g_CurPopupType = "";
 		string fail = "{\"category\":\"Fnd\",\"res_id\":\"prod_pruchase_fail\",\"code\":\"CODE\",\"field1\":\"E\",\"message\":\"inventory full\"}";
 
-		ShopScene.Feed(fail.Replace("CODE", "not_enough_gold"));
+		Game.Reply(fail.Replace("CODE", "not_enough_gold"));
 		Assert.True(question.gameObject.activeInHierarchy);
 		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
 		string noGold = question.text;
 
-		ShopScene.Feed(fail.Replace("CODE", "not_enough_cash"));
+		Game.Reply(fail.Replace("CODE", "not_enough_cash"));
 		Assert.Equal("Cash", SharedObject2.GetInstance().g_CurPopupType);
 		Assert.NotEqual(noGold, question.text);
 
-		ShopScene.Feed(fail.Replace("CODE", "no_more_extend_inventory"));
+		Game.Reply(fail.Replace("CODE", "no_more_extend_inventory"));
 		Assert.Equal("inventory full", full.text);
 
-		ShopScene.Feed(fail.Replace("CODE", "not_enough_inventory_field1"));
+		Game.Reply(fail.Replace("CODE", "not_enough_inventory_field1"));
 		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "inventory_info" && p.m_PackData.Contains("\"E\""));
 	}
 }
