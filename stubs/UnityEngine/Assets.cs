@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Resources, TextAsset, AssetBundle (a zip archive) and WWW.
+// Stand-in for the Unity engine: Resources, TextAsset, AssetBundle (a zip archive), blank art placeholders and WWW.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,7 +34,7 @@ namespace UnityEngine
 			return Path.Combine(Directory.GetCurrentDirectory(), "data", "Resources");
 		}
 
-		// A TextAsset of the file (any extension); names match without regard to case, as in the engine.
+		// A TextAsset of the file (a placeholder for a ".prefab"); names match without regard to case, as in the engine.
 		public static Object Load(string path)
 		{
 			if (!Directory.Exists(Root)) return null;
@@ -45,14 +45,32 @@ namespace UnityEngine
 			if (dir == null) return null;
 			string file = parts[parts.Length - 1];
 			foreach (string f in Directory.GetFiles(dir))
-				if (string.Equals(Path.GetFileNameWithoutExtension(f), file, StringComparison.OrdinalIgnoreCase)) return new TextAsset(file, File.ReadAllBytes(f));
+				if (string.Equals(Path.GetFileNameWithoutExtension(f), file, StringComparison.OrdinalIgnoreCase)) return Art.Load(f, file, File.ReadAllBytes(f), typeof(Object));
 			return null;
+		}
+	}
+
+	// Art is not here: a ".prefab" file is a blank model or effect, a GameObject asset named after it and not in the
+	// scene (Instantiate clones it in); its one line may name engine components it holds, an Animation with a blank clip.
+	static class Art
+	{
+		internal static Object Load(string file, string name, byte[] data, Type type)
+		{
+			if (!file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase)) return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset(name, data) : null;
+			if (!type.IsAssignableFrom(typeof(GameObject))) return null;
+			GameObject go = new GameObject(name);
+			EngineLoop.objects.Remove(go);
+			foreach (string c in WWW.Decode(data).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+				go.AddComponent(Type.GetType("UnityEngine." + c, true));
+			if (go.animation != null) go.animation.clip = new AnimationClip { name = name };
+			return go;
 		}
 	}
 
 	public class AssetBundle : Object
 	{
 		readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+		readonly Dictionary<string, string> files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
 		internal AssetBundle(byte[] zip)
 		{
@@ -63,8 +81,9 @@ namespace UnityEngine
 					MemoryStream m = new MemoryStream();
 					using (Stream s = e.Open()) s.CopyTo(m);
 					entries[e.Name] = m.ToArray();
+					files[e.Name] = e.Name;
 					string bare = Path.GetFileNameWithoutExtension(e.Name);
-					if (!entries.ContainsKey(bare)) entries[bare] = entries[e.Name];
+					if (!entries.ContainsKey(bare)) { entries[bare] = entries[e.Name]; files[bare] = e.Name; }
 				}
 		}
 
@@ -72,8 +91,8 @@ namespace UnityEngine
 		public Object Load(string name, Type type)
 		{
 			byte[] data;
-			if (!type.IsAssignableFrom(typeof(TextAsset)) || !entries.TryGetValue(name, out data)) return null;
-			return new TextAsset(name, data);
+			if (!entries.TryGetValue(name, out data)) return null;
+			return Art.Load(files[name], name, data, type);
 		}
 	}
 

@@ -37,13 +37,52 @@ public class StageTests
 		return sm;
 	}
 
-	// Job 9: choose the stage and enter. A stage of the quest panel asks for its quests ("quest_list"; quest_list_ok
-	// fills the stage's main quests); the stage button "stage_1" of map 1 asks for the skills and enters the stage;
-	// enter_stage_ok keeps the weather, then the loading goes to Scene_Ingame.
+	/// <summary>The art bundle id as the logo scene's update downloads it (AssetBundleManager keeps it for the run).</summary>
+	public static void Bundle(eABRES id)
+	{
+		GameObject.Find("SceneManager").GetComponent<SceneManager>().StartCoroutine(AssetBundleManager.downloadAssetBundle(GLOBAL.Get_ABUrl(id), GLOBAL.Get_ABVer(id), null));
+		Assert.True(Game.RunUntil(() => AssetBundleManager.getAssetBundle(GLOBAL.Get_ABUrl(id), GLOBAL.Get_ABVer(id)) != null));
+	}
+
+	// Job 9: choose the map and stage and enter. The map "stage1" asks for its stages ("region_info"; region_info_ok
+	// fills Stage.m_RegionInfoList and the map's popup with the four stages and their raid fish models); a stage of
+	// the quest panel asks for its quests ("quest_list"; quest_list_ok fills the stage's main quests); the stage button
+	// "stage_1" asks for the skills and enters the stage; enter_stage_ok keeps the weather, then the loading goes to
+	// Scene_Ingame.
 	[Fact]
-	public void StageButtonEntersTheStageAndLoadsTheGameScene()
+	public void MapAndStageButtonsEnterTheStageAndLoadTheGameScene()
 	{
 		GameObject sm = Scene();
+		sm.GetComponent<CharacterInfoEx>().lvl = "1";
+		Bundle(eABRES.Fish);
+		Obj("MonsterFishCheck").AddComponent<MonsterFishCheck>();
+		Obj("Stage").AddComponent<Stage>().enabled = false; // its Start asks for the top bar's main info
+		Obj("PopupObj").AddComponent<PopupObj>().popup1 = Obj("PopupObj/popup1");
+		Obj("PopupObj/popup1").SetActive(false);
+		string grid = "UI Root (2DStageSelect)/Camera/Anchor - Center/Window Root1/Panel/UIPanel (Clipped View)1/UIGrid/Stage_Item";
+		for (int i = 1; i <= 4; i++)
+		{
+			foreach (string label in new[] { "Label_fishname", "LabelNowlv", "col_00" + i + "/Label_IndexMax", "col_00" + i + "/Label_IndexNow" })
+				Obj(grid + i + "/" + label).AddComponent<UILabel>();
+			foreach (string part in new[] { "Panel_bg", "Panel_bg_raid", "Raid_Item", "dont_enter_1_" + i, "stage_" + i, "Fish_Dummy1", "Fish_Dummy2" })
+				Obj(grid + i + "/" + part);
+			Obj(grid + i + "/LabelNowlv").GetComponent<UILabel>().text = (5 * i - 4).ToString();
+		}
+		EngineLoop.RunFrame();
+
+		Obj("UI Root (2DStageSelect)/Camera/stage1").AddComponent<SelectMap>().SendMessage("OnClick");
+
+		Stage stages = Obj("Stage").GetComponent<Stage>();
+		Assert.True(Game.RunUntil(() => stages.m_RegionInfoList.Count == 4));
+		Assert.Equal(1, GameDataObject.GetInstance().m_iMapID);
+		Assert.Equal(new[] { "3", "3", "3", "3" }, stages.m_RegionInfoList.ConvertAll(r => r.m_RaidFish));
+		Assert.True(Obj("PopupObj/popup1").activeSelf);
+		Assert.Equal("King Pike", Obj(grid + "1/Label_fishname").GetComponent<UILabel>().text);
+		Assert.Equal("2", Obj(grid + "1/col_001/Label_IndexNow").GetComponent<UILabel>().text);
+		Assert.NotNull(Obj(grid + "1/Fish_Dummy2").transform.Find("f208_08_24"));
+		Assert.True(Obj(grid + "1/stage_1").activeSelf);
+		Assert.False(Obj(grid + "2/stage_2").activeSelf);
+
 		Quest quest = Obj("PanelQuest").AddComponent<Quest>();
 		quest.enabled = false; // its Update builds the list rows from a prefab (art)
 		FightTests.Fill(quest);
@@ -63,9 +102,9 @@ public class StageTests
 		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "1").clear);
 		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "2").enable);
 
-		GameDataObject.GetInstance().m_iMapID = 1;
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
 
-		Obj("UI Root (2DStageSelect)/Camera/stage_1").AddComponent<SelectStageBtn>().SendMessage("OnClick");
+		Obj(grid + "1/stage_1").AddComponent<SelectStageBtn>().SendMessage("OnClick");
 
 		Assert.Equal(new[] { "skill_info", "enter_stage" }, SharedObject2.GetInstance().m_SendPacketList.ConvertAll(p => p.m_ReqID));
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android")));
