@@ -51,7 +51,8 @@ namespace UnityEngine
 	}
 
 	// Art is not here: a ".prefab" file is a blank model or effect, a GameObject asset named after it and not in the
-	// scene (Instantiate clones it in); its one line may name engine components it holds, an Animation with a blank clip.
+	// scene (Instantiate clones it in). Its one line may name the engine components it holds, an Animation last, then
+	// the Animation's blank clips; the Animation's own clip is a blank one named after the asset.
 	static class Art
 	{
 		internal static Object Load(string file, string name, byte[] data, Type type)
@@ -60,8 +61,9 @@ namespace UnityEngine
 			if (!type.IsAssignableFrom(typeof(GameObject))) return null;
 			GameObject go = new GameObject(name);
 			EngineLoop.objects.Remove(go);
-			foreach (string c in WWW.Decode(data).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
-				go.AddComponent(Type.GetType("UnityEngine." + c, true));
+			foreach (string w in WWW.Decode(data).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+				if (go.animation != null) go.animation.AddClip(new AnimationClip { name = w }, w);
+				else go.AddComponent(Type.GetType("UnityEngine." + w, true));
 			if (go.animation != null) go.animation.clip = new AnimationClip { name = name };
 			return go;
 		}

@@ -92,7 +92,7 @@ public class FightTests
 		cCharacter me = new cCharacter();
 		GameDataObject.GetInstance().m_MyCharacter = me;
 		me.SetAttack(100f);
-		GameObject body = StageTests.Obj("MyCharacter");
+		GameObject body = StageTests.Obj("base_m");
 		Animation clips = body.AddComponent<Animation>();
 		for (int i = 0; i < XmlDatabase.GetInstance().GetAnimationInfoCount(); i++) // the model's clips
 			clips.AddClip(new AnimationClip { length = 1f }, XmlDatabase.GetInstance().GetAnimationInfo(i).m_sAnimationName[0]);
@@ -213,6 +213,7 @@ public class FightTests
 			"PanelEffect/PanelCastign/Sprite (txt_normalcasting)", "PanelEffect/PanelCastign/Sprite (txt_nicecasting)" })
 			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
 		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting1");
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting2");
 		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn");
 		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
 		StageTests.Obj("CatchPoint").AddComponent<CastingPoint>();
@@ -221,7 +222,9 @@ public class FightTests
 		Fill(StageTests.Obj("Effect").AddComponent<Effect>());
 		IngameResult result = ingame.ResultUI.AddComponent<IngameResult>();
 		result.enabled = false;
-		Fill(result);
+		Fill(result, typeof(UILabel));
+		result.m_ResultExpProgress.AddComponent<UISlider>();
+		Game.Child(result.m_ResultExpProgress, "Label_exp").AddComponent<UILabel>();
 		StageTests.Obj("Ingame/ResultUI/m_FishReleaseBtn/label_release").AddComponent<UILabel>();
 		ingame.m_UIIngame.m_CatchBtn.AddComponent<IngameInvoke>().trigger = IngameInvoke.Trigger.OnClickedCatchBtn;
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance(); // as cStage.Initialize sets it
@@ -242,12 +245,17 @@ public class FightTests
 	{
 		Ingame ingame = Casting();
 		SharedObject2 so = SharedObject2.GetInstance();
+		StageTests.Bundle(eABRES.Float);
+		StageTests.Bundle(eABRES.Fish);
+		equipSelectInfo.mFloatName = "2"; // equip_info's bob_id
 		UnityEngine.Random.seed = 10;
-		ingame.StartCasting();
+		cStage.GetInstance().m_eGameState = eIngameState.eIngameState_Waiting;
+		IngameInvoke castBtn = ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>();
+		castBtn.SendMessage("OnPress", true);
 		Assert.Equal(eIngameState.eIngameState_Casting, cStage.GetInstance().m_eGameState);
 		so.m_CastingPacketDone = false;
 
-		ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>().SendMessage("OnPress", true);
+		castBtn.SendMessage("OnPress", true);
 
 		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
 		cFishInfo bass = XmlDatabase.GetInstance().GetFishInfo(1);
@@ -258,8 +266,43 @@ public class FightTests
 		Assert.Equal(105f * 1.1f, so.m_CurFishMaxTension, 3);
 		Assert.Equal(Convert.ToSingle(bass.m_FishStartTension), ingame.m_UIIngame.m_OutReelUI.GetComponent<cReel2>().GetCurTension(), 3);
 
+		Assert.True(Game.RunUntil(() => so.g_FloatObject != null)); // the float model the cast drops
+		cFloatAnimation bob = so.g_FloatObject.GetComponent<cFloatAnimation>();
+		bob.m_sCurrAniname = "ani03_swim"; // as the character's cast animation leaves it swimming (art timing)
+		bob.ResetWaitTime();
+		Assert.True(Game.RunUntil(() => so.FloatSink));
+		foreach (string path in new[] { "perfectcatch", "health15", "greatcatch", "health10", "nicecatch", "health5", "normalcatch", "Fish_Warning_Panel" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCatch/" + path);
+		foreach (string path in new[] { "Panel_Skill_btn/Skill_charge", "Panel_TimeLimit/Fish_TimeLimit", "Panel_TimeLimit/PanelGut/Icon_grade" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<UILabel>();
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/Icon_grade").AddComponent<UISprite>();
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Panel_Fish_Type_Text");
+		Fill(StageTests.Obj("SkillObj").AddComponent<SkillObj>());
+		ingame.m_FightingCamera.AddComponent<Camera>();
+		so.bFight = false;
+		ingame.m_UIIngame.m_CatchBtn.GetComponent<IngameInvoke>().SendMessage("OnPress", true);
+
+		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting));
+		Assert.Equal(so.curFishMaxHP * 0.85f, GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fRemainStrength, 3); // a perfect catch takes 15%
+		Assert.NotNull(GameObject.Find("FightingFish").GetComponent<cFightingFish>());
+
 		so.m_FishDone = so.g_LandingPacketDone = false;
-		GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>().SendLanding("Y");
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Sprite (blank)");
+		foreach (string path in new[] { "Panel_skill/skill_1", "Panel_skill/skill_2", "Panel_skill/skill_3" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting5");
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
+		foreach (string path in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
+			Game.Child(ingame.SkillTouchUI, path);
+		ingame.m_TimeLimitObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit");
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<AnimatedColor>();
+		ingame.m_LandingCamera.AddComponent<Animation>();
+		StageTests.Obj("AutoChecker").AddComponent<AutoChecker>();
+		StageTests.Obj("UserData").AddComponent<UserData>();
+		foreach (string path in new[] { "Button_off", "Button_on", "Panel_TopText", "Button_off_Success", "Button_on_Success", "Button_off_Release", "Button_on_Release" })
+			StageTests.Obj("Panel_Autofishing_Ingame/" + path);
+		ingame.FightingSuccess();
 
 		Assert.True(Game.RunUntil(() => so.m_FishDone));
 		Assert.Equal("15", so.curAddExp);
