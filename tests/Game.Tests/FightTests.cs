@@ -51,8 +51,8 @@ public class FightTests
 	/// <summary>
 	/// StageTests.Scene() and what the Ingame scene holds for a fight: "Ingame" with its references filled, the rage
 	/// and perfect-hold systems, the gauges, the reel "UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG", the fighting
-	/// fish "FightingFish" and the character; a level 1 player with attack 100 on fish 0. The reel stays disabled:
-	/// its Start loads an effect prefab (art that is not here), so the values its Start keeps are set here.
+	/// fish "FightingFish" and the character "base_m"; a level 1 player with attack 100 on fish 0. The reel's Start
+	/// has run.
 	/// </summary>
 	public static cReel2 Reel()
 	{
@@ -75,16 +75,21 @@ public class FightTests
 		ingame.m_UIIngame.m_FishHealthGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_fish_info/Fish_Health").gameObject;
 		GameObject reelObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
 		cReel2 reel = reelObj.AddComponent<cReel2>();
-		reel.enabled = false;
+		StageTests.Obj("UI Root (2D)/Camera_ui").AddComponent<Camera>();
+		foreach (string path in new[] { "Panel_1/Panel_fish_info/Sprite (icon_warning)", "PanelEffect/Perfect_Holding_Start_1",
+			"PanelEffect/Perfect_Holding_Sucess", "PanelEffect/Perfect_Holding_Fail", "Panel_1/Progress Bar2", "Panel_1/Panel_PerfectHold",
+			"PanelEffect/Casting_After_Effect" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
+		StageTests.Obj("Popup_Basic/Camera/Anchor/popup_a-1").AddComponent<PopupAfter>();
+		Fill(StageTests.Obj("SkillObj").AddComponent<SkillObj>());
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting5");
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
 		ingame.m_UIIngame.m_OutReelUI = reelObj;
 		ingame.m_Reel_BG = reelObj;
 		Fill(ingame);
+		ingame.m_PerfectHoldingGage.AddComponent<UIPanel>();
+		ingame.m_UIFish.m_FishDistance.AddComponent<UILabel>();
 		StageTests.Obj("Ingame/m_FightingCamera/effect_tentionalert");
-		Set(reel, "m_Ingame", ingame);
-		Set(reel, "m_RageSystem", ing.GetComponent<RageSystem>());
-		Set(reel, "m_PerfectHold", hold);
-		Set(reel, "m_TensionMaxPer", sm.GetComponent<SettingTable>().GetValueBySettingName("Tension_max_Per"));
-		Set(reel, "m_PerfectHoldingOverEffect", StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Perfect_Holding_Fail"));
 
 		GameDataObject.GetInstance().m_iFightFish = 0;
 		so.curFishID = "0";
@@ -102,6 +107,7 @@ public class FightTests
 		cFightingFish fighting = StageTests.Obj("FightingFish").AddComponent<cFightingFish>();
 		fighting.enabled = false;
 		fighting.fTesion_Regi_Descend = so.m_FishInfo.Tesion_Regi_Descend; // as its Start takes it
+		EngineLoop.RunFrame();
 		return reel;
 	}
 
@@ -278,7 +284,6 @@ public class FightTests
 		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<UILabel>();
 		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/Icon_grade").AddComponent<UISprite>();
 		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Panel_Fish_Type_Text");
-		Fill(StageTests.Obj("SkillObj").AddComponent<SkillObj>());
 		ingame.m_FightingCamera.AddComponent<Camera>();
 		so.bFight = false;
 		ingame.m_UIIngame.m_CatchBtn.GetComponent<IngameInvoke>().SendMessage("OnPress", true);
@@ -291,8 +296,6 @@ public class FightTests
 		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Sprite (blank)");
 		foreach (string path in new[] { "Panel_skill/skill_1", "Panel_skill/skill_2", "Panel_skill/skill_3" })
 			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
-		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting5");
-		StageTests.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
 		foreach (string path in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
 			Game.Child(ingame.SkillTouchUI, path);
 		ingame.m_TimeLimitObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit");
