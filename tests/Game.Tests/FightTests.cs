@@ -70,7 +70,7 @@ public class FightTests
 		GameObject ing = StageTests.Obj("Ingame");
 		Ingame ingame = ing.AddComponent<Ingame>();
 		ing.AddComponent<RageSystem>().m_RageGage = Slider("Ingame/RageGage").gameObject;
-		PerpectHoldingSystem hold = ing.AddComponent<PerpectHoldingSystem>();
+		ing.AddComponent<PerpectHoldingSystem>();
 		ingame.m_UIIngame.m_RodGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Progress Bar").gameObject;
 		ingame.m_UIIngame.m_FishHealthGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_fish_info/Fish_Health").gameObject;
 		GameObject reelObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
@@ -242,10 +242,34 @@ public class FightTests
 		return ingame;
 	}
 
-	// Job 10: cast, hook, fight and land. StartCasting puts up the casting bar; the casting button then sends
-	// "casting", and casting_ok gives the fish: its table life and strength raised by the factor's bonus, max tension
-	// from the level's table and TensionEnhance, the reel's start tension. The fight's end sends "fishing_done" (as
-	// FightingSuccess does) and fishing_done_ok gives the rewards.
+	/// <summary>What the catch, the fight's start and the landing look up in the Ingame scene.</summary>
+	static void FightScene(Ingame ingame)
+	{
+		foreach (string path in new[] { "perfectcatch", "health15", "greatcatch", "health10", "nicecatch", "health5", "normalcatch", "Fish_Warning_Panel" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCatch/" + path);
+		foreach (string path in new[] { "Panel_Skill_btn/Skill_charge", "Panel_skill/skill_1", "Panel_skill/skill_2", "Panel_skill/skill_3" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<UILabel>();
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/Icon_grade").AddComponent<UISprite>();
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Panel_Fish_Type_Text");
+		ingame.m_FightingCamera.AddComponent<Camera>();
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Sprite (blank)");
+		foreach (string path in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
+			Game.Child(ingame.SkillTouchUI, path);
+		ingame.m_TimeLimitObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit");
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<AnimatedColor>();
+		ingame.m_LandingCamera.AddComponent<Animation>();
+		StageTests.Obj("AutoChecker").AddComponent<AutoChecker>();
+		StageTests.Obj("UserData").AddComponent<UserData>();
+		foreach (string path in new[] { "Button_off", "Button_on", "Panel_TopText", "Button_off_Success", "Button_on_Success", "Button_off_Release", "Button_on_Release" })
+			StageTests.Obj("Panel_Autofishing_Ingame/" + path);
+	}
+
+	// Job 10: cast, hook, fight and land. The casting button puts up the casting bar, then sends "casting"; casting_ok
+	// gives the fish (its table life and strength raised by the factor's bonus, max tension from the level's table and
+	// TensionEnhance, the reel's start tension) and drops the float model. When it bites, the catch button hooks the
+	// fish (a perfect catch takes 15% of its life) and the fight starts; FightingSuccess sends "fishing_done" and
+	// fishing_done_ok gives the rewards.
 	[Fact]
 	public void CastingButtonHooksAFishAndTheLandingBringsTheRewards()
 	{
@@ -275,17 +299,10 @@ public class FightTests
 		Assert.True(Game.RunUntil(() => so.g_FloatObject != null)); // the float model the cast drops
 		cFloatAnimation bob = so.g_FloatObject.GetComponent<cFloatAnimation>();
 		bob.m_sCurrAniname = "ani03_swim"; // as the character's cast animation leaves it swimming (art timing)
+		so.FloatSink = false;
 		bob.ResetWaitTime();
 		Assert.True(Game.RunUntil(() => so.FloatSink));
-		foreach (string path in new[] { "perfectcatch", "health15", "greatcatch", "health10", "nicecatch", "health5", "normalcatch", "Fish_Warning_Panel" })
-			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCatch/" + path);
-		foreach (string path in new[] { "Panel_Skill_btn/Skill_charge", "Panel_TimeLimit/Fish_TimeLimit", "Panel_TimeLimit/PanelGut/Icon_grade" })
-			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<UILabel>();
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/Icon_grade").AddComponent<UISprite>();
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Panel_Fish_Type_Text");
-		ingame.m_FightingCamera.AddComponent<Camera>();
-		so.bFight = false;
+		FightScene(ingame);
 		ingame.m_UIIngame.m_CatchBtn.GetComponent<IngameInvoke>().SendMessage("OnPress", true);
 
 		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting));
@@ -293,18 +310,6 @@ public class FightTests
 		Assert.NotNull(GameObject.Find("FightingFish").GetComponent<cFightingFish>());
 
 		so.m_FishDone = so.g_LandingPacketDone = false;
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Sprite (blank)");
-		foreach (string path in new[] { "Panel_skill/skill_1", "Panel_skill/skill_2", "Panel_skill/skill_3" })
-			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
-		foreach (string path in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
-			Game.Child(ingame.SkillTouchUI, path);
-		ingame.m_TimeLimitObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit");
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<AnimatedColor>();
-		ingame.m_LandingCamera.AddComponent<Animation>();
-		StageTests.Obj("AutoChecker").AddComponent<AutoChecker>();
-		StageTests.Obj("UserData").AddComponent<UserData>();
-		foreach (string path in new[] { "Button_off", "Button_on", "Panel_TopText", "Button_off_Success", "Button_on_Success", "Button_off_Release", "Button_on_Release" })
-			StageTests.Obj("Panel_Autofishing_Ingame/" + path);
 		ingame.FightingSuccess();
 
 		Assert.True(Game.RunUntil(() => so.m_FishDone));
