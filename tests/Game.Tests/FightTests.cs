@@ -297,11 +297,8 @@ public class FightTests
 		Assert.Equal(Convert.ToSingle(bass.m_FishStartTension), ingame.m_UIIngame.m_OutReelUI.GetComponent<cReel2>().GetCurTension(), 3);
 
 		Assert.True(Game.RunUntil(() => so.g_FloatObject != null)); // the float model the cast drops
-		cFloatAnimation bob = so.g_FloatObject.GetComponent<cFloatAnimation>();
-		bob.m_sCurrAniname = "ani03_swim"; // as the character's cast animation leaves it swimming (art timing)
 		so.FloatSink = false;
-		bob.ResetWaitTime();
-		Assert.True(Game.RunUntil(() => so.FloatSink));
+		Assert.True(Game.RunUntil(() => so.FloatSink)); // it swims ("ani03_swim"), then bites
 		FightScene(ingame);
 		ingame.m_UIIngame.m_CatchBtn.GetComponent<IngameInvoke>().SendMessage("OnPress", true);
 
