@@ -68,6 +68,7 @@ public class StageTests
 				Obj(grid + i + "/" + part);
 			Obj(grid + i + "/LabelNowlv").GetComponent<UILabel>().text = (5 * i - 4).ToString();
 		}
+		GameDataObject.GetInstance().m_iMapID = 0;
 		EngineLoop.RunFrame();
 
 		Obj("UI Root (2DStageSelect)/Camera/stage1").AddComponent<SelectMap>().SendMessage("OnClick");
