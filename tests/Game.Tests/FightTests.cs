@@ -51,8 +51,8 @@ public class FightTests
 	/// <summary>
 	/// StageTests.Scene() and what the Ingame scene holds for a fight: "Ingame" with its references filled, the rage
 	/// and perfect-hold systems, the gauges, the reel "UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG", the fighting
-	/// fish "FightingFish" and the character; a level 1 player with attack 100 on fish 0. The reel stays disabled:
-	/// its Start loads an effect prefab (art that is not here), so the values its Start keeps are set here.
+	/// fish "FightingFish" and the character "base_m"; a level 1 player with attack 100 on fish 0. The reel's Start
+	/// has run.
 	/// </summary>
 	public static cReel2 Reel()
 	{
@@ -70,21 +70,26 @@ public class FightTests
 		GameObject ing = StageTests.Obj("Ingame");
 		Ingame ingame = ing.AddComponent<Ingame>();
 		ing.AddComponent<RageSystem>().m_RageGage = Slider("Ingame/RageGage").gameObject;
-		PerpectHoldingSystem hold = ing.AddComponent<PerpectHoldingSystem>();
+		ing.AddComponent<PerpectHoldingSystem>();
 		ingame.m_UIIngame.m_RodGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Progress Bar").gameObject;
 		ingame.m_UIIngame.m_FishHealthGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_fish_info/Fish_Health").gameObject;
 		GameObject reelObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
 		cReel2 reel = reelObj.AddComponent<cReel2>();
-		reel.enabled = false;
+		StageTests.Obj("UI Root (2D)/Camera_ui").AddComponent<Camera>();
+		foreach (string path in new[] { "Panel_1/Panel_fish_info/Sprite (icon_warning)", "PanelEffect/Perfect_Holding_Start_1",
+			"PanelEffect/Perfect_Holding_Sucess", "PanelEffect/Perfect_Holding_Fail", "Panel_1/Progress Bar2", "Panel_1/Panel_PerfectHold",
+			"PanelEffect/Casting_After_Effect" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
+		StageTests.Obj("Popup_Basic/Camera/Anchor/popup_a-1").AddComponent<PopupAfter>();
+		Fill(StageTests.Obj("SkillObj").AddComponent<SkillObj>());
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting5");
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
 		ingame.m_UIIngame.m_OutReelUI = reelObj;
 		ingame.m_Reel_BG = reelObj;
 		Fill(ingame);
+		ingame.m_PerfectHoldingGage.AddComponent<UIPanel>();
+		ingame.m_UIFish.m_FishDistance.AddComponent<UILabel>();
 		StageTests.Obj("Ingame/m_FightingCamera/effect_tentionalert");
-		Set(reel, "m_Ingame", ingame);
-		Set(reel, "m_RageSystem", ing.GetComponent<RageSystem>());
-		Set(reel, "m_PerfectHold", hold);
-		Set(reel, "m_TensionMaxPer", sm.GetComponent<SettingTable>().GetValueBySettingName("Tension_max_Per"));
-		Set(reel, "m_PerfectHoldingOverEffect", StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Perfect_Holding_Fail"));
 
 		GameDataObject.GetInstance().m_iFightFish = 0;
 		so.curFishID = "0";
@@ -92,7 +97,7 @@ public class FightTests
 		cCharacter me = new cCharacter();
 		GameDataObject.GetInstance().m_MyCharacter = me;
 		me.SetAttack(100f);
-		GameObject body = StageTests.Obj("MyCharacter");
+		GameObject body = StageTests.Obj("base_m");
 		Animation clips = body.AddComponent<Animation>();
 		for (int i = 0; i < XmlDatabase.GetInstance().GetAnimationInfoCount(); i++) // the model's clips
 			clips.AddClip(new AnimationClip { length = 1f }, XmlDatabase.GetInstance().GetAnimationInfo(i).m_sAnimationName[0]);
@@ -102,6 +107,7 @@ public class FightTests
 		cFightingFish fighting = StageTests.Obj("FightingFish").AddComponent<cFightingFish>();
 		fighting.enabled = false;
 		fighting.fTesion_Regi_Descend = so.m_FishInfo.Tesion_Regi_Descend; // as its Start takes it
+		EngineLoop.RunFrame();
 		return reel;
 	}
 
@@ -213,6 +219,7 @@ public class FightTests
 			"PanelEffect/PanelCastign/Sprite (txt_normalcasting)", "PanelEffect/PanelCastign/Sprite (txt_nicecasting)" })
 			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
 		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting1");
+		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting2");
 		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn");
 		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
 		StageTests.Obj("CatchPoint").AddComponent<CastingPoint>();
@@ -221,7 +228,9 @@ public class FightTests
 		Fill(StageTests.Obj("Effect").AddComponent<Effect>());
 		IngameResult result = ingame.ResultUI.AddComponent<IngameResult>();
 		result.enabled = false;
-		Fill(result);
+		Fill(result, typeof(UILabel));
+		result.m_ResultExpProgress.AddComponent<UISlider>();
+		Game.Child(result.m_ResultExpProgress, "Label_exp").AddComponent<UILabel>();
 		StageTests.Obj("Ingame/ResultUI/m_FishReleaseBtn/label_release").AddComponent<UILabel>();
 		ingame.m_UIIngame.m_CatchBtn.AddComponent<IngameInvoke>().trigger = IngameInvoke.Trigger.OnClickedCatchBtn;
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance(); // as cStage.Initialize sets it
@@ -233,21 +242,50 @@ public class FightTests
 		return ingame;
 	}
 
-	// Job 10: cast, hook, fight and land. StartCasting puts up the casting bar; the casting button then sends
-	// "casting", and casting_ok gives the fish: its table life and strength raised by the factor's bonus, max tension
-	// from the level's table and TensionEnhance, the reel's start tension. The fight's end sends "fishing_done" (as
-	// FightingSuccess does) and fishing_done_ok gives the rewards.
+	/// <summary>What the catch, the fight's start and the landing look up in the Ingame scene.</summary>
+	static void FightScene(Ingame ingame)
+	{
+		foreach (string path in new[] { "perfectcatch", "health15", "greatcatch", "health10", "nicecatch", "health5", "normalcatch", "Fish_Warning_Panel" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCatch/" + path);
+		foreach (string path in new[] { "Panel_Skill_btn/Skill_charge", "Panel_skill/skill_1", "Panel_skill/skill_2", "Panel_skill/skill_3" })
+			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<UILabel>();
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/Icon_grade").AddComponent<UISprite>();
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Panel_Fish_Type_Text");
+		ingame.m_FightingCamera.AddComponent<Camera>();
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Sprite (blank)");
+		foreach (string path in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
+			Game.Child(ingame.SkillTouchUI, path);
+		ingame.m_TimeLimitObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit");
+		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<AnimatedColor>();
+		ingame.m_LandingCamera.AddComponent<Animation>();
+		StageTests.Obj("AutoChecker").AddComponent<AutoChecker>();
+		StageTests.Obj("UserData").AddComponent<UserData>();
+		foreach (string path in new[] { "Button_off", "Button_on", "Panel_TopText", "Button_off_Success", "Button_on_Success", "Button_off_Release", "Button_on_Release" })
+			StageTests.Obj("Panel_Autofishing_Ingame/" + path);
+	}
+
+	// Job 10: cast, hook, fight and land. The casting button puts up the casting bar, then sends "casting"; casting_ok
+	// gives the fish (its table life and strength raised by the factor's bonus, max tension from the level's table and
+	// TensionEnhance, the reel's start tension) and drops the float model. When it bites, the catch button hooks the
+	// fish (a perfect catch takes 15% of its life) and the fight starts; FightingSuccess sends "fishing_done" and
+	// fishing_done_ok gives the rewards.
 	[Fact]
 	public void CastingButtonHooksAFishAndTheLandingBringsTheRewards()
 	{
 		Ingame ingame = Casting();
 		SharedObject2 so = SharedObject2.GetInstance();
+		StageTests.Bundle(eABRES.Float);
+		StageTests.Bundle(eABRES.Fish);
+		equipSelectInfo.mFloatName = "2"; // equip_info's bob_id
 		UnityEngine.Random.seed = 10;
-		ingame.StartCasting();
+		cStage.GetInstance().m_eGameState = eIngameState.eIngameState_Waiting;
+		IngameInvoke castBtn = ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>();
+		castBtn.SendMessage("OnPress", true);
 		Assert.Equal(eIngameState.eIngameState_Casting, cStage.GetInstance().m_eGameState);
 		so.m_CastingPacketDone = false;
 
-		ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>().SendMessage("OnPress", true);
+		castBtn.SendMessage("OnPress", true);
 
 		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
 		cFishInfo bass = XmlDatabase.GetInstance().GetFishInfo(1);
@@ -258,8 +296,18 @@ public class FightTests
 		Assert.Equal(105f * 1.1f, so.m_CurFishMaxTension, 3);
 		Assert.Equal(Convert.ToSingle(bass.m_FishStartTension), ingame.m_UIIngame.m_OutReelUI.GetComponent<cReel2>().GetCurTension(), 3);
 
+		Assert.True(Game.RunUntil(() => so.g_FloatObject != null)); // the float model the cast drops
+		so.FloatSink = false;
+		Assert.True(Game.RunUntil(() => so.FloatSink)); // it swims ("ani03_swim"), then bites
+		FightScene(ingame);
+		ingame.m_UIIngame.m_CatchBtn.GetComponent<IngameInvoke>().SendMessage("OnPress", true);
+
+		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting));
+		Assert.Equal(so.curFishMaxHP * 0.85f, GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fRemainStrength, 3); // a perfect catch takes 15%
+		Assert.NotNull(GameObject.Find("FightingFish").GetComponent<cFightingFish>());
+
 		so.m_FishDone = so.g_LandingPacketDone = false;
-		GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>().SendLanding("Y");
+		ingame.FightingSuccess();
 
 		Assert.True(Game.RunUntil(() => so.m_FishDone));
 		Assert.Equal("15", so.curAddExp);
