@@ -11,41 +11,6 @@ public class FightTests
 	static void Set(object o, string field, object value) { o.GetType().GetField(field, Members).SetValue(o, value); }
 	static T Get<T>(object o, string field) { return (T)o.GetType().GetField(field, Members).GetValue(o); }
 
-	/// <summary>
-	/// Gives each scene reference of c still empty (GameObject fields, also in its struct fields) a new child named
-	/// after it, holding a component of type with if given.
-	/// </summary>
-	public static void Fill(Component c, Type with = null)
-	{
-		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-		{
-			if (f.FieldType == typeof(GameObject) && (GameObject)f.GetValue(c) == null) f.SetValue(c, Child(c, f.Name, with));
-			else if (f.FieldType.IsValueType && f.FieldType.Namespace == null)
-			{
-				object s = f.GetValue(c);
-				foreach (FieldInfo g in f.FieldType.GetFields())
-					if (g.FieldType == typeof(GameObject) && (GameObject)g.GetValue(s) == null) g.SetValue(s, Child(c, g.Name, with));
-					else if (g.FieldType == typeof(GameObject[]) && g.GetValue(s) == null)
-					{
-						GameObject[] all = new GameObject[6];
-						for (int i = 0; i < all.Length; i++) all[i] = Child(c, g.Name + i, with);
-						g.SetValue(s, all);
-					}
-				f.SetValue(c, s);
-			}
-		}
-	}
-
-	static GameObject Child(Component c, string name, Type with)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.parent = c.transform;
-		if (with != null) go.AddComponent(with);
-		return go;
-	}
-
-	static UISlider Slider(string path) { return StageTests.Obj(path).AddComponent<UISlider>(); }
-
 	static stFightingInfo Fish { get { return GameDataObject.GetInstance().m_Fish.m_FightingFishInfo; } }
 
 	/// <summary>
@@ -66,30 +31,30 @@ public class FightTests
 		sm.GetComponent<CharacterInfoEx>().lvl = "1";
 		CCharacterStatusInfo.Total = new SStatusInfo { Atk = "100", Cri_Per = "0", m_TensionResist = "20", m_HighTensionResist = "50", m_HigtTensionAttackInc = "10", m_TensionEnhance = "10", m_ReelSpeed = "0", m_TensionRecovery = "0" };
 
-		Fill(GameObject.Find("LoopSoundManager").GetComponent<SoundScript>(), typeof(AudioSource));
-		GameObject ing = StageTests.Obj("Ingame");
+		Game.Sounds();
+		GameObject ing = Game.Obj("Ingame");
 		Ingame ingame = ing.AddComponent<Ingame>();
-		ing.AddComponent<RageSystem>().m_RageGage = Slider("Ingame/RageGage").gameObject;
+		ing.AddComponent<RageSystem>().m_RageGage = Game.Add<UISlider>("Ingame/RageGage").gameObject;
 		ing.AddComponent<PerpectHoldingSystem>();
-		ingame.m_UIIngame.m_RodGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Progress Bar").gameObject;
-		ingame.m_UIIngame.m_FishHealthGauge = Slider("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_fish_info/Fish_Health").gameObject;
-		GameObject reelObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
+		ingame.m_UIIngame.m_RodGauge = Game.Add<UISlider>("UI Root (2D)/Camera_ui/Anchor/Panel_1/Progress Bar").gameObject;
+		ingame.m_UIIngame.m_FishHealthGauge = Game.Add<UISlider>("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_fish_info/Fish_Health").gameObject;
+		GameObject reelObj = Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
 		cReel2 reel = reelObj.AddComponent<cReel2>();
-		StageTests.Obj("UI Root (2D)/Camera_ui").AddComponent<Camera>();
+		Game.Obj("UI Root (2D)/Camera_ui").AddComponent<Camera>();
 		foreach (string path in new[] { "Panel_1/Panel_fish_info/Sprite (icon_warning)", "PanelEffect/Perfect_Holding_Start_1",
 			"PanelEffect/Perfect_Holding_Sucess", "PanelEffect/Perfect_Holding_Fail", "Panel_1/Progress Bar2", "Panel_1/Panel_PerfectHold",
 			"PanelEffect/Casting_After_Effect" })
-			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
-		StageTests.Obj("Popup_Basic/Camera/Anchor/popup_a-1").AddComponent<PopupAfter>();
-		Fill(StageTests.Obj("SkillObj").AddComponent<SkillObj>());
-		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting5");
-		StageTests.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
+			Game.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
+		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1").AddComponent<PopupAfter>();
+		Game.Fill(Game.Obj("SkillObj").AddComponent<SkillObj>());
+		Game.Obj("Tutorial/Camera/Anchor/guide_casting5");
+		Game.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
 		ingame.m_UIIngame.m_OutReelUI = reelObj;
 		ingame.m_Reel_BG = reelObj;
-		Fill(ingame);
+		Game.Fill(ingame);
 		ingame.m_PerfectHoldingGage.AddComponent<UIPanel>();
 		ingame.m_UIFish.m_FishDistance.AddComponent<UILabel>();
-		StageTests.Obj("Ingame/m_FightingCamera/effect_tentionalert");
+		Game.Obj("Ingame/m_FightingCamera/effect_tentionalert");
 
 		GameDataObject.GetInstance().m_iFightFish = 0;
 		so.curFishID = "0";
@@ -97,14 +62,14 @@ public class FightTests
 		cCharacter me = new cCharacter();
 		GameDataObject.GetInstance().m_MyCharacter = me;
 		me.SetAttack(100f);
-		GameObject body = StageTests.Obj("base_m");
+		GameObject body = Game.Obj("base_m");
 		Animation clips = body.AddComponent<Animation>();
 		for (int i = 0; i < XmlDatabase.GetInstance().GetAnimationInfoCount(); i++) // the model's clips
 			clips.AddClip(new AnimationClip { length = 1f }, XmlDatabase.GetInstance().GetAnimationInfo(i).m_sAnimationName[0]);
 		me.SetCharacterObject(body);
 		GameDataObject.GetInstance().m_Fish = new cFish();
 		GameDataObject.GetInstance().m_Fish.m_FishInfo = so.m_FishInfo; // as its CreateFightingObject takes it
-		cFightingFish fighting = StageTests.Obj("FightingFish").AddComponent<cFightingFish>();
+		cFightingFish fighting = Game.Obj("FightingFish").AddComponent<cFightingFish>();
 		fighting.enabled = false;
 		fighting.fTesion_Regi_Descend = so.m_FishInfo.Tesion_Regi_Descend; // as its Start takes it
 		EngineLoop.RunFrame();
@@ -217,21 +182,21 @@ public class FightTests
 			"PanelEffect/Casting_After_Effect/1_Casting/NiceCasting", "PanelEffect/Casting_After_Effect/2_Gbait/Gbait",
 			"PanelEffect/Casting_After_Effect/3_Bait/Conform_Stage", "PanelEffect/Casting_After_Effect/3_Bait/Noconform_Stage",
 			"PanelEffect/PanelCastign/Sprite (txt_normalcasting)", "PanelEffect/PanelCastign/Sprite (txt_nicecasting)" })
-			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
-		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting1");
-		StageTests.Obj("Tutorial/Camera/Anchor/guide_casting2");
-		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn");
-		StageTests.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
-		StageTests.Obj("CatchPoint").AddComponent<CastingPoint>();
-		StageTests.Obj("CatchPoint_Lucky").AddComponent<CastingPoint>();
-		StageTests.Obj("Main Camera").AddComponent<Animation>();
-		Fill(StageTests.Obj("Effect").AddComponent<Effect>());
+			Game.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
+		Game.Obj("Tutorial/Camera/Anchor/guide_casting1");
+		Game.Obj("Tutorial/Camera/Anchor/guide_casting2");
+		Game.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn");
+		Game.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
+		Game.Obj("CatchPoint").AddComponent<CastingPoint>();
+		Game.Obj("CatchPoint_Lucky").AddComponent<CastingPoint>();
+		Game.Obj("Main Camera").AddComponent<Animation>();
+		Game.Fill(Game.Obj("Effect").AddComponent<Effect>());
 		IngameResult result = ingame.ResultUI.AddComponent<IngameResult>();
 		result.enabled = false;
-		Fill(result, typeof(UILabel));
+		Game.Fill(result, typeof(UILabel));
 		result.m_ResultExpProgress.AddComponent<UISlider>();
 		Game.Child(result.m_ResultExpProgress, "Label_exp").AddComponent<UILabel>();
-		StageTests.Obj("Ingame/ResultUI/m_FishReleaseBtn/label_release").AddComponent<UILabel>();
+		Game.Obj("Ingame/ResultUI/m_FishReleaseBtn/label_release").AddComponent<UILabel>();
 		ingame.m_UIIngame.m_CatchBtn.AddComponent<IngameInvoke>().trigger = IngameInvoke.Trigger.OnClickedCatchBtn;
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance(); // as cStage.Initialize sets it
 		GameDataObject.GetInstance().m_iMapID = 1;
@@ -243,26 +208,26 @@ public class FightTests
 	}
 
 	/// <summary>What the catch, the fight's start and the landing look up in the Ingame scene.</summary>
-	static void FightScene(Ingame ingame)
+	public static void FightScene(Ingame ingame)
 	{
 		foreach (string path in new[] { "perfectcatch", "health15", "greatcatch", "health10", "nicecatch", "health5", "normalcatch", "Fish_Warning_Panel" })
-			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCatch/" + path);
+			Game.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/PanelCatch/" + path);
 		foreach (string path in new[] { "Panel_Skill_btn/Skill_charge", "Panel_skill/skill_1", "Panel_skill/skill_2", "Panel_skill/skill_3" })
-			StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<UILabel>();
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/Icon_grade").AddComponent<UISprite>();
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Panel_Fish_Type_Text");
+			Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
+		Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<UILabel>();
+		Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/Icon_grade").AddComponent<UISprite>();
+		Game.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Panel_Fish_Type_Text");
 		ingame.m_FightingCamera.AddComponent<Camera>();
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Sprite (blank)");
+		Game.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Sprite (blank)");
 		foreach (string path in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
 			Game.Child(ingame.SkillTouchUI, path);
-		ingame.m_TimeLimitObj = StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit");
-		StageTests.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<AnimatedColor>();
+		ingame.m_TimeLimitObj = Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit");
+		Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<AnimatedColor>();
 		ingame.m_LandingCamera.AddComponent<Animation>();
-		StageTests.Obj("AutoChecker").AddComponent<AutoChecker>();
-		StageTests.Obj("UserData").AddComponent<UserData>();
+		Game.Obj("AutoChecker").AddComponent<AutoChecker>();
+		Game.Obj("UserData").AddComponent<UserData>();
 		foreach (string path in new[] { "Button_off", "Button_on", "Panel_TopText", "Button_off_Success", "Button_on_Success", "Button_off_Release", "Button_on_Release" })
-			StageTests.Obj("Panel_Autofishing_Ingame/" + path);
+			Game.Obj("Panel_Autofishing_Ingame/" + path);
 	}
 
 	// Job 10: cast, hook, fight and land. The casting button puts up the casting bar, then sends "casting"; casting_ok
@@ -348,11 +313,11 @@ public class FightTests
 	{
 		Ingame ingame = Casting();
 		SharedObject2 so = SharedObject2.GetInstance();
-		StageTests.Obj("Ingame").AddComponent<AutoBaitTable>();
-		StageTests.Obj("AutoChecker").AddComponent<AutoChecker>();
-		StageTests.Obj("Panel_Autofishing_Ingame/Button_off");
-		StageTests.Obj("Panel_Autofishing_Ingame/Panel_TopText/QTY").AddComponent<UILabel>();
-		GameObject on = StageTests.Obj("Panel_Autofishing_Ingame/Button_on");
+		Game.Obj("Ingame").AddComponent<AutoBaitTable>();
+		Game.Obj("AutoChecker").AddComponent<AutoChecker>();
+		Game.Obj("Panel_Autofishing_Ingame/Button_off");
+		Game.Obj("Panel_Autofishing_Ingame/Panel_TopText/QTY").AddComponent<UILabel>();
+		GameObject on = Game.Obj("Panel_Autofishing_Ingame/Button_on");
 		EngineLoop.RunFrame();
 		so.SavedBaitID = "101";
 		so.SavedBaitQty = "5";

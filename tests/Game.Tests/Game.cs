@@ -158,7 +158,10 @@ public static class Game
 		fake.RandomCount = 2;
 	}
 
-	/// <summary>Gives every empty GameObject field of c (also in its struct fields) its child named after the field, made if missing (holding a part, if given).</summary>
+	/// <summary>
+	/// Gives every empty GameObject field of c (also in its struct fields) its child named after the field, made if missing
+	/// (holding a part, if given); an empty GameObject[] gets six, the field's name and 0..5.
+	/// </summary>
 	public static T Fill<T>(T c, Type part = null) where T : Component
 	{
 		Fill(c, c.transform, part);
@@ -169,15 +172,24 @@ public static class Game
 	{
 		foreach (FieldInfo f in o.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			if (f.FieldType == typeof(GameObject) && f.GetValue(o) as GameObject == null)
+				f.SetValue(o, Part(parent, f.Name, part));
+			else if (f.FieldType == typeof(GameObject[]) && f.GetValue(o) == null)
 			{
-				Transform t = parent.Find(f.Name);
-				GameObject go = t != null ? t.gameObject : Child(parent.gameObject, f.Name);
-				if (part != null) go.AddComponent(part);
-				f.SetValue(o, go);
+				GameObject[] all = new GameObject[6];
+				for (int i = 0; i < all.Length; i++) all[i] = Part(parent, f.Name + i, part);
+				f.SetValue(o, all);
 			}
 			else if (f.FieldType.IsValueType && f.FieldType.Namespace == null && !f.FieldType.IsPrimitive && !f.FieldType.IsEnum)
 				f.SetValue(o, Fill(f.GetValue(o), parent, part));
 		return o;
+	}
+
+	static GameObject Part(Transform parent, string name, Type part)
+	{
+		Transform t = parent.Find(name);
+		GameObject go = t != null ? t.gameObject : Child(parent.gameObject, name);
+		if (part != null) go.AddComponent(part);
+		return go;
 	}
 
 	/// <summary>The sound manager's sources (the sounds are art that is not here).</summary>

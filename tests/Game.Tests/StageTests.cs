@@ -3,35 +3,11 @@ using Xunit;
 
 public class StageTests
 {
-	/// <summary>Creates the object at path (made of new objects where missing) and returns it.</summary>
-	public static GameObject Obj(string path)
-	{
-		GameObject go = null;
-		foreach (string name in path.Split('/'))
-		{
-			Transform t = go == null ? null : go.transform.Find(name);
-			GameObject next = t != null ? t.gameObject : (go == null ? GameObject.Find(name) : null);
-			if (next == null)
-			{
-				next = new GameObject(name);
-				if (go != null) next.transform.parent = go.transform;
-			}
-			go = next;
-		}
-		return go;
-	}
-
-	/// <summary>Game.Scene() and what a scene holds for a scene change: "Touch_Block", "WaitLoading"; char_id 1.</summary>
+	/// <summary>Game.Scene() with the scene change's objects; char_id 1.</summary>
 	public static GameObject Scene()
 	{
 		GameObject sm = Game.Scene();
-		Obj("Touch_Block/Camera");
-		Obj("Touch_Block").AddComponent<Touch_Block_Check>();
-		FakeLoading fake = Obj("WaitLoading").AddComponent<FakeLoading>();
-		Obj("WaitLoading/Camera");
-		fake.Tips = Obj("WaitLoading/Tips");
-		Obj("WaitLoading/Tips/Loading_Tip_1");
-		fake.RandomCount = 2;
+		Game.SceneChange();
 		GameDataObject.GetInstance().m_sLastPlayID = "1";
 		EngineLoop.RunFrame();
 		return sm;
@@ -55,41 +31,41 @@ public class StageTests
 		GameObject sm = Scene();
 		sm.GetComponent<CharacterInfoEx>().lvl = "1";
 		Bundle(eABRES.Fish);
-		Obj("MonsterFishCheck").AddComponent<MonsterFishCheck>();
-		Obj("Stage").AddComponent<Stage>().enabled = false; // its Start asks for the top bar's main info
-		Obj("PopupObj").AddComponent<PopupObj>().popup1 = Obj("PopupObj/popup1");
-		Obj("PopupObj/popup1").SetActive(false);
+		Game.Obj("MonsterFishCheck").AddComponent<MonsterFishCheck>();
+		Game.Obj("Stage").AddComponent<Stage>().enabled = false; // its Start asks for the top bar's main info
+		Game.Obj("PopupObj").AddComponent<PopupObj>().popup1 = Game.Obj("PopupObj/popup1");
+		Game.Obj("PopupObj/popup1").SetActive(false);
 		string grid = "UI Root (2DStageSelect)/Camera/Anchor - Center/Window Root1/Panel/UIPanel (Clipped View)1/UIGrid/Stage_Item";
 		for (int i = 1; i <= 4; i++)
 		{
 			foreach (string label in new[] { "Label_fishname", "LabelNowlv", "col_00" + i + "/Label_IndexMax", "col_00" + i + "/Label_IndexNow" })
-				Obj(grid + i + "/" + label).AddComponent<UILabel>();
+				Game.Obj(grid + i + "/" + label).AddComponent<UILabel>();
 			foreach (string part in new[] { "Panel_bg", "Panel_bg_raid", "Raid_Item", "dont_enter_1_" + i, "stage_" + i, "Fish_Dummy1", "Fish_Dummy2" })
-				Obj(grid + i + "/" + part);
-			Obj(grid + i + "/LabelNowlv").GetComponent<UILabel>().text = (5 * i - 4).ToString();
+				Game.Obj(grid + i + "/" + part);
+			Game.Obj(grid + i + "/LabelNowlv").GetComponent<UILabel>().text = (5 * i - 4).ToString();
 		}
 		GameDataObject.GetInstance().m_iMapID = 0;
 		EngineLoop.RunFrame();
 
-		Obj("UI Root (2DStageSelect)/Camera/stage1").AddComponent<SelectMap>().SendMessage("OnClick");
+		Game.Obj("UI Root (2DStageSelect)/Camera/stage1").AddComponent<SelectMap>().SendMessage("OnClick");
 
-		Stage stages = Obj("Stage").GetComponent<Stage>();
+		Stage stages = Game.Obj("Stage").GetComponent<Stage>();
 		Assert.True(Game.RunUntil(() => stages.m_RegionInfoList.Count == 4));
 		Assert.Equal(1, GameDataObject.GetInstance().m_iMapID);
 		Assert.Equal(new[] { "3", "3", "3", "3" }, stages.m_RegionInfoList.ConvertAll(r => r.m_RaidFish));
-		Assert.True(Obj("PopupObj/popup1").activeSelf);
-		Assert.Equal("King Pike", Obj(grid + "1/Label_fishname").GetComponent<UILabel>().text);
-		Assert.Equal("2", Obj(grid + "1/col_001/Label_IndexNow").GetComponent<UILabel>().text);
-		Assert.NotNull(Obj(grid + "1/Fish_Dummy2").transform.Find("f208_08_24"));
-		Assert.True(Obj(grid + "1/stage_1").activeSelf);
-		Assert.False(Obj(grid + "2/stage_2").activeSelf);
+		Assert.True(Game.Obj("PopupObj/popup1").activeSelf);
+		Assert.Equal("King Pike", Game.Obj(grid + "1/Label_fishname").GetComponent<UILabel>().text);
+		Assert.Equal("2", Game.Obj(grid + "1/col_001/Label_IndexNow").GetComponent<UILabel>().text);
+		Assert.NotNull(Game.Obj(grid + "1/Fish_Dummy2").transform.Find("f208_08_24"));
+		Assert.True(Game.Obj(grid + "1/stage_1").activeSelf);
+		Assert.False(Game.Obj(grid + "2/stage_2").activeSelf);
 
-		Quest quest = Obj("PanelQuest").AddComponent<Quest>();
+		Quest quest = Game.Obj("PanelQuest").AddComponent<Quest>();
 		quest.enabled = false; // its Update builds the list rows from a prefab (art)
-		FightTests.Fill(quest);
+		Game.Fill(quest);
 		foreach (string label in new[] { "Label_StageName", "Label_Now", "Label_Max" })
-			Obj("PanelQuest/StageQuestName/" + label).AddComponent<UILabel>();
-		QuestComp stage = Obj("PanelQuest/Stage1").AddComponent<QuestComp>();
+			Game.Obj("PanelQuest/StageQuestName/" + label).AddComponent<UILabel>();
+		QuestComp stage = Game.Obj("PanelQuest/Stage1").AddComponent<QuestComp>();
 		stage.WorldIdx = stage.StageIdx = 1;
 		stage.stagenm = "Stage1";
 		QuestInfos quests = sm.GetComponent<QuestInfos>();
@@ -99,13 +75,13 @@ public class StageTests
 		stage.gameObject.AddComponent<MoveToStageSelect>().SendMessage("OnClick");
 
 		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().bStageQuestRecv));
-		Assert.Equal("Stage1", Obj("PanelQuest/StageQuestName/Label_StageName").GetComponent<UILabel>().text);
+		Assert.Equal("Stage1", Game.Obj("PanelQuest/StageQuestName/Label_StageName").GetComponent<UILabel>().text);
 		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "1").clear);
 		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "2").enable);
 
 		SharedObject2.GetInstance().m_SendPacketList.Clear();
 
-		Obj(grid + "1/stage_1").AddComponent<SelectStageBtn>().SendMessage("OnClick");
+		Game.Obj(grid + "1/stage_1").AddComponent<SelectStageBtn>().SendMessage("OnClick");
 
 		Assert.Equal(new[] { "skill_info", "enter_stage" }, SharedObject2.GetInstance().m_SendPacketList.ConvertAll(p => p.m_ReqID));
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android")));
