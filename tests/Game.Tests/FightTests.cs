@@ -45,8 +45,8 @@ public class FightTests
 			"PanelEffect/Perfect_Holding_Sucess", "PanelEffect/Perfect_Holding_Fail", "Panel_1/Progress Bar2", "Panel_1/Panel_PerfectHold",
 			"PanelEffect/Casting_After_Effect" })
 			Game.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
-		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1").AddComponent<PopupAfter>();
-		Game.Fill(Game.Obj("SkillObj").AddComponent<SkillObj>());
+		Game.Add<PopupAfter>("Popup_Basic/Camera/Anchor/popup_a-1");
+		Game.Fill(Game.Add<SkillObj>("SkillObj"));
 		Game.Obj("Tutorial/Camera/Anchor/guide_casting5");
 		Game.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
 		ingame.m_UIIngame.m_OutReelUI = reelObj;
@@ -69,7 +69,7 @@ public class FightTests
 		me.SetCharacterObject(body);
 		GameDataObject.GetInstance().m_Fish = new cFish();
 		GameDataObject.GetInstance().m_Fish.m_FishInfo = so.m_FishInfo; // as its CreateFightingObject takes it
-		cFightingFish fighting = Game.Obj("FightingFish").AddComponent<cFightingFish>();
+		cFightingFish fighting = Game.Add<cFightingFish>("FightingFish");
 		fighting.enabled = false;
 		fighting.fTesion_Regi_Descend = so.m_FishInfo.Tesion_Regi_Descend; // as its Start takes it
 		EngineLoop.RunFrame();
@@ -187,16 +187,16 @@ public class FightTests
 		Game.Obj("Tutorial/Camera/Anchor/guide_casting2");
 		Game.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn");
 		Game.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
-		Game.Obj("CatchPoint").AddComponent<CastingPoint>();
-		Game.Obj("CatchPoint_Lucky").AddComponent<CastingPoint>();
-		Game.Obj("Main Camera").AddComponent<Animation>();
-		Game.Fill(Game.Obj("Effect").AddComponent<Effect>());
+		Game.Add<CastingPoint>("CatchPoint");
+		Game.Add<CastingPoint>("CatchPoint_Lucky");
+		Game.Add<Animation>("Main Camera");
+		Game.Fill(Game.Add<Effect>("Effect"));
 		IngameResult result = ingame.ResultUI.AddComponent<IngameResult>();
 		result.enabled = false;
 		Game.Fill(result, typeof(UILabel));
 		result.m_ResultExpProgress.AddComponent<UISlider>();
 		Game.Child(result.m_ResultExpProgress, "Label_exp").AddComponent<UILabel>();
-		Game.Obj("Ingame/ResultUI/m_FishReleaseBtn/label_release").AddComponent<UILabel>();
+		Game.Label("Ingame/ResultUI/m_FishReleaseBtn/label_release");
 		ingame.m_UIIngame.m_CatchBtn.AddComponent<IngameInvoke>().trigger = IngameInvoke.Trigger.OnClickedCatchBtn;
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance(); // as cStage.Initialize sets it
 		GameDataObject.GetInstance().m_iMapID = 1;
@@ -224,8 +224,8 @@ public class FightTests
 		ingame.m_TimeLimitObj = Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit");
 		Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<AnimatedColor>();
 		ingame.m_LandingCamera.AddComponent<Animation>();
-		Game.Obj("AutoChecker").AddComponent<AutoChecker>();
-		Game.Obj("UserData").AddComponent<UserData>();
+		Game.Add<AutoChecker>("AutoChecker");
+		Game.Add<UserData>("UserData");
 		foreach (string path in new[] { "Button_off", "Button_on", "Panel_TopText", "Button_off_Success", "Button_on_Success", "Button_off_Release", "Button_on_Release" })
 			Game.Obj("Panel_Autofishing_Ingame/" + path);
 	}
@@ -313,10 +313,10 @@ public class FightTests
 	{
 		Ingame ingame = Casting();
 		SharedObject2 so = SharedObject2.GetInstance();
-		Game.Obj("Ingame").AddComponent<AutoBaitTable>();
-		Game.Obj("AutoChecker").AddComponent<AutoChecker>();
+		Game.Add<AutoBaitTable>("Ingame");
+		Game.Add<AutoChecker>("AutoChecker");
 		Game.Obj("Panel_Autofishing_Ingame/Button_off");
-		Game.Obj("Panel_Autofishing_Ingame/Panel_TopText/QTY").AddComponent<UILabel>();
+		Game.Label("Panel_Autofishing_Ingame/Panel_TopText/QTY");
 		GameObject on = Game.Obj("Panel_Autofishing_Ingame/Button_on");
 		EngineLoop.RunFrame();
 		so.SavedBaitID = "101";

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -81,48 +80,12 @@ public class RaidTests
 		Landed();
 	}
 
-	/// <summary>
-	/// The game scene at the end of a fight, as far as the landing (Ingame.FightingSuccess) looks: "Ingame" with its
-	/// references, the skill, auto and tutorial objects, the reel, the character and the fish.
-	/// </summary>
+	/// <summary>The game scene at the end of a fight, as far as the landing (Ingame.FightingSuccess) looks: FightTests' fight scene.</summary>
 	static Ingame Landing()
 	{
-		CatchScene.Scene();
-		SharedObject2 so = SharedObject2.GetInstance();
-		so.m_IsTutorial = false;
-		so.m_EffectSoundMute = true;
-		so.CharacterGender = "M";
-		GameObject ing = Game.Obj("Ingame");
-		Ingame ingame = ing.AddComponent<Ingame>();
-		ingame.enabled = false;
-		ing.AddComponent<RageSystem>().m_RageGage = Game.Obj("Ingame/RageGage");
-		ing.GetComponent<RageSystem>().m_RageGage.AddComponent<UISlider>();
-		ing.AddComponent<PerpectHoldingSystem>();
-		GameObject reel = Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Reel_BG");
-		cReel2 reel2 = reel.AddComponent<cReel2>();
-		reel2.enabled = false; // its Start loads an effect prefab (art that is not here); the effect object it keeps:
-		typeof(cReel2).GetField("m_PerfectHoldingOverEffect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(reel2, Game.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Perfect_Holding_Fail"));
-		ingame.m_UIIngame.m_OutReelUI = reel;
-		Game.Fill(ingame);
-		ingame.m_FightingCamera.AddComponent<Camera>();
-		ingame.m_LandingCamera.AddComponent<Animation>();
-		foreach (string arrow in new[] { "ArrowUp", "ArrowDown", "ArrowLeft", "ArrowRight", "Label" })
-			Game.Obj("Ingame/SkillTouchUI/" + arrow);
-		Game.Obj("Ingame/m_TimeLimitObj/Fish_TimeLimit").AddComponent<AnimatedColor>();
-		foreach (string path in new[] { "ResultPanel/Sprite (blank)", "Panel_1/Panel_Skill_btn/Skill_charge", "Panel_1/Panel_skill/skill_1",
-			"Panel_1/Panel_skill/skill_2", "Panel_1/Panel_skill/skill_3", "PanelEffect/Panel_Fish_Type_Text" })
-			Game.Obj("UI Root (2D)/Camera_ui/Anchor/" + path);
-		Game.Obj("Tutorial/Camera/Anchor/guide_casting5");
-		Game.Obj("Tutorial/Camera/Anchor/guide_holding/Panel_hold5");
-		Game.Fill(Game.Obj("SkillObj").AddComponent<SkillObj>());
-		Game.Obj("AutoChecker").AddComponent<AutoChecker>().enabled = false;
-		cCharacter me = new cCharacter();
-		GameDataObject.GetInstance().m_MyCharacter = me;
-		Animation clips = Game.Obj("MyCharacter").AddComponent<Animation>();
-		for (int i = 0; i < XmlDatabase.GetInstance().GetAnimationInfoCount(); i++) // the model's clips (art that is not here)
-			clips.AddClip(new AnimationClip { length = 1f }, XmlDatabase.GetInstance().GetAnimationInfo(i).m_sAnimationName[0]);
-		me.SetCharacterObject(Game.Obj("MyCharacter"));
-		GameDataObject.GetInstance().m_Fish = new cFish();
+		FightTests.Reel();
+		Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
+		FightTests.FightScene(ingame);
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance();
 		return ingame;
 	}

@@ -31,18 +31,18 @@ public class StageTests
 		GameObject sm = Scene();
 		sm.GetComponent<CharacterInfoEx>().lvl = "1";
 		Bundle(eABRES.Fish);
-		Game.Obj("MonsterFishCheck").AddComponent<MonsterFishCheck>();
-		Game.Obj("Stage").AddComponent<Stage>().enabled = false; // its Start asks for the top bar's main info
-		Game.Obj("PopupObj").AddComponent<PopupObj>().popup1 = Game.Obj("PopupObj/popup1");
+		Game.Add<MonsterFishCheck>("MonsterFishCheck");
+		Game.Add<Stage>("Stage").enabled = false; // its Start asks for the top bar's main info
+		Game.Add<PopupObj>("PopupObj").popup1 = Game.Obj("PopupObj/popup1");
 		Game.Obj("PopupObj/popup1").SetActive(false);
 		string grid = "UI Root (2DStageSelect)/Camera/Anchor - Center/Window Root1/Panel/UIPanel (Clipped View)1/UIGrid/Stage_Item";
 		for (int i = 1; i <= 4; i++)
 		{
 			foreach (string label in new[] { "Label_fishname", "LabelNowlv", "col_00" + i + "/Label_IndexMax", "col_00" + i + "/Label_IndexNow" })
-				Game.Obj(grid + i + "/" + label).AddComponent<UILabel>();
+				Game.Label(grid + i + "/" + label);
 			foreach (string part in new[] { "Panel_bg", "Panel_bg_raid", "Raid_Item", "dont_enter_1_" + i, "stage_" + i, "Fish_Dummy1", "Fish_Dummy2" })
 				Game.Obj(grid + i + "/" + part);
-			Game.Obj(grid + i + "/LabelNowlv").GetComponent<UILabel>().text = (5 * i - 4).ToString();
+			Game.Label(grid + i + "/LabelNowlv").text = (5 * i - 4).ToString();
 		}
 		GameDataObject.GetInstance().m_iMapID = 0;
 		EngineLoop.RunFrame();
@@ -54,18 +54,18 @@ public class StageTests
 		Assert.Equal(1, GameDataObject.GetInstance().m_iMapID);
 		Assert.Equal(new[] { "3", "3", "3", "3" }, stages.m_RegionInfoList.ConvertAll(r => r.m_RaidFish));
 		Assert.True(Game.Obj("PopupObj/popup1").activeSelf);
-		Assert.Equal("King Pike", Game.Obj(grid + "1/Label_fishname").GetComponent<UILabel>().text);
-		Assert.Equal("2", Game.Obj(grid + "1/col_001/Label_IndexNow").GetComponent<UILabel>().text);
+		Assert.Equal("King Pike", Game.Label(grid + "1/Label_fishname").text);
+		Assert.Equal("2", Game.Label(grid + "1/col_001/Label_IndexNow").text);
 		Assert.NotNull(Game.Obj(grid + "1/Fish_Dummy2").transform.Find("f208_08_24"));
 		Assert.True(Game.Obj(grid + "1/stage_1").activeSelf);
 		Assert.False(Game.Obj(grid + "2/stage_2").activeSelf);
 
-		Quest quest = Game.Obj("PanelQuest").AddComponent<Quest>();
+		Quest quest = Game.Add<Quest>("PanelQuest");
 		quest.enabled = false; // its Update builds the list rows from a prefab (art)
 		Game.Fill(quest);
 		foreach (string label in new[] { "Label_StageName", "Label_Now", "Label_Max" })
-			Game.Obj("PanelQuest/StageQuestName/" + label).AddComponent<UILabel>();
-		QuestComp stage = Game.Obj("PanelQuest/Stage1").AddComponent<QuestComp>();
+			Game.Label("PanelQuest/StageQuestName/" + label);
+		QuestComp stage = Game.Add<QuestComp>("PanelQuest/Stage1");
 		stage.WorldIdx = stage.StageIdx = 1;
 		stage.stagenm = "Stage1";
 		QuestInfos quests = sm.GetComponent<QuestInfos>();
@@ -75,13 +75,13 @@ public class StageTests
 		stage.gameObject.AddComponent<MoveToStageSelect>().SendMessage("OnClick");
 
 		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().bStageQuestRecv));
-		Assert.Equal("Stage1", Game.Obj("PanelQuest/StageQuestName/Label_StageName").GetComponent<UILabel>().text);
+		Assert.Equal("Stage1", Game.Label("PanelQuest/StageQuestName/Label_StageName").text);
 		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "1").clear);
 		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "2").enable);
 
 		SharedObject2.GetInstance().m_SendPacketList.Clear();
 
-		Game.Obj(grid + "1/stage_1").AddComponent<SelectStageBtn>().SendMessage("OnClick");
+		Game.Add<SelectStageBtn>(grid + "1/stage_1").SendMessage("OnClick");
 
 		Assert.Equal(new[] { "skill_info", "enter_stage" }, SharedObject2.GetInstance().m_SendPacketList.ConvertAll(p => p.m_ReqID));
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android")));
