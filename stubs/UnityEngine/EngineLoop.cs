@@ -19,17 +19,6 @@ namespace UnityEngine
 
 		public static void RunFrames(int n) { for (int i = 0; i < n; i++) RunFrame(); }
 
-		/// <summary>Runs frames until done() holds (checked before each frame); false if maxFrames ran out.</summary>
-		public static bool RunUntil(Func<bool> done, int maxFrames)
-		{
-			for (int i = 0; i < maxFrames; i++)
-			{
-				if (done()) return true;
-				RunFrame();
-			}
-			return done();
-		}
-
 		/// <summary>Start for new scripts, FixedUpdate, Update, coroutines, LateUpdate, pending destroys, then a pending level load.</summary>
 		public static void RunFrame()
 		{
