@@ -51,7 +51,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material mat;
-		public bool enabled = true;
 		public Material[] materials = new Material[0];
 		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
 	}
@@ -70,7 +69,6 @@ namespace UnityEngine
 	public class AudioClip : Object { }
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public bool mute, loop;
 		public void Play() { }
 		public void Stop() { }

@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text, GUIStyle style) { return false; }
 		public static bool RepeatButton(Rect position, string text) { return false; }
 		public static void Label(Rect position, string text) { }
-		public static string TextField(Rect position, string text) { return text; }
 		public static string TextField(Rect position, string text, GUIStyle style) { return text; }
 	}
 
