@@ -12,9 +12,7 @@ public class AquariumBuyBtn : MonoBehaviour
 	void OnClick()
 	{
 		m_BuyPopUp.SetActive(true);
-		Transform panel = m_BuyPopUp.transform.FindChild("Panel_BuyAqua");
-		if (panel != null)
-			panel.gameObject.SetActive(true);
+		m_BuyPopUp.transform.FindChild("Panel_BuyAqua").gameObject.SetActive(true);
 		foreach (ClickAquaBuyBtn btn in m_BuyPopUp.GetComponentsInChildren<ClickAquaBuyBtn>())
 			btn.m_AquaSeqNum = m_AquariumID;
 	}

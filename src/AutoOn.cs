@@ -21,17 +21,12 @@ public class AutoOn : MonoBehaviour
 		SharedObject2.GetInstance().AutoCatchWaitTime = Time.time;
 
 		// Button_on -> Button_off, Button_on_Release -> Button_off_Release ...
-		Transform off = transform.parent.Find(name.Replace("_on", "_off"));
-		if (off != null)
-			off.gameObject.SetActive(true);
+		transform.parent.Find(name.Replace("_on", "_off")).gameObject.SetActive(true);
 		gameObject.SetActive(false);
 
 		Transform topText = transform.parent.Find("Panel_TopText");
-		if (topText != null)
-		{
-			topText.Find("QTY").GetComponent<UILabel>().text = SharedObject2.GetInstance().SavedBaitQty;
-			topText.gameObject.SetActive(true);
-		}
+		topText.Find("QTY").GetComponent<UILabel>().text = SharedObject2.GetInstance().SavedBaitQty;
+		topText.gameObject.SetActive(true);
 
 		// 대기 상태면 바로 캐스팅 시작
 		if (cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Ready)

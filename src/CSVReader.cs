@@ -16,8 +16,7 @@ public class CSVReader
 	private List<string[]> m_RowList = new List<string[]>();
 
 	/// <summary>
-	/// bUnicode false: the asset's text (UTF-8), as every caller passes; true: UTF-16 bytes.
-	/// A null asset leaves an empty table.
+	/// The asset's text (UTF-8); every caller passes bUnicode false. A null asset leaves an empty table.
 	/// </summary>
 	public void parse(TextAsset asset, bool bUnicode)
 	{
@@ -28,7 +27,7 @@ public class CSVReader
 		if (null == asset)
 			return;
 
-		string text = (bUnicode ? Encoding.Unicode.GetString(asset.bytes) : asset.text).TrimStart('\uFEFF');
+		string text = asset.text.TrimStart('\uFEFF');
 		List<string> cells = new List<string>();
 		StringBuilder cell = new StringBuilder();
 		bool quoted = false;

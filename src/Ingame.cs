@@ -471,9 +471,6 @@ public partial class Ingame : MonoBehaviour
 	public void ResetAutoFishingUI()
 	{
 		GameObject goAutoBtn = GameObject.Find("Panel_Autofishing_Ingame");
-		if(goAutoBtn == null)
-			return;
-
 		goAutoBtn.transform.Find("Button_off").gameObject.SetActive(true);
 		goAutoBtn.transform.Find("Button_on").gameObject.SetActive(false);
 		goAutoBtn.transform.Find("Panel_TopText").gameObject.SetActive(true);

@@ -55,8 +55,28 @@ public class PerpectHoldingSystem : MonoBehaviour
 		m_CoolTimeEnd = Time.time + System.Convert.ToSingle(value.m_HoldingCoolTime);
 		counter_perfect_holding++;
 		// 두번째 성공부터 콤보 X2 ~ X20 표시
-		if (counter_perfect_holding >= 2)
-			typeof(SharedObject2).GetField("comboDamage_X" + System.Math.Min(counter_perfect_holding, 20)).SetValue(SharedObject2.GetInstance(), true);
+		switch (System.Math.Min(counter_perfect_holding, 20))
+		{
+			case 2: SharedObject2.GetInstance().comboDamage_X2 = true; break;
+			case 3: SharedObject2.GetInstance().comboDamage_X3 = true; break;
+			case 4: SharedObject2.GetInstance().comboDamage_X4 = true; break;
+			case 5: SharedObject2.GetInstance().comboDamage_X5 = true; break;
+			case 6: SharedObject2.GetInstance().comboDamage_X6 = true; break;
+			case 7: SharedObject2.GetInstance().comboDamage_X7 = true; break;
+			case 8: SharedObject2.GetInstance().comboDamage_X8 = true; break;
+			case 9: SharedObject2.GetInstance().comboDamage_X9 = true; break;
+			case 10: SharedObject2.GetInstance().comboDamage_X10 = true; break;
+			case 11: SharedObject2.GetInstance().comboDamage_X11 = true; break;
+			case 12: SharedObject2.GetInstance().comboDamage_X12 = true; break;
+			case 13: SharedObject2.GetInstance().comboDamage_X13 = true; break;
+			case 14: SharedObject2.GetInstance().comboDamage_X14 = true; break;
+			case 15: SharedObject2.GetInstance().comboDamage_X15 = true; break;
+			case 16: SharedObject2.GetInstance().comboDamage_X16 = true; break;
+			case 17: SharedObject2.GetInstance().comboDamage_X17 = true; break;
+			case 18: SharedObject2.GetInstance().comboDamage_X18 = true; break;
+			case 19: SharedObject2.GetInstance().comboDamage_X19 = true; break;
+			case 20: SharedObject2.GetInstance().comboDamage_X20 = true; break;
+		}
 
 		cReel2 reel = GetReel();
 		reel.SetTensionDown(System.Convert.ToSingle(value.m_DownValue));
@@ -91,12 +111,8 @@ public class PerpectHoldingSystem : MonoBehaviour
 	// 게이지는 테이블 최대값 대비 비율
 	void SetProgressBar()
 	{
-		GameObject gage = GetComponent<Ingame>().m_PerfectHoldingGage;
-		if (gage == null)
-			return;
-		UISlider[] bar = gage.GetComponentsInChildren<UISlider>();
+		UISlider[] bar = GetComponent<Ingame>().m_PerfectHoldingGage.GetComponentsInChildren<UISlider>();
 		float max = MaxHold();
-		if (bar.Length > 0)
-			bar[0].sliderValue = max > 0f ? Mathf.Clamp01(m_HoldValue / max) : 0f;
+		bar[0].sliderValue = max > 0f ? Mathf.Clamp01(m_HoldValue / max) : 0f;
 	}
 }

@@ -15,8 +15,6 @@ public class RetryObj : MonoBehaviour
 		bRetryWait = false;
 
 		GameObject ingame = GameObject.Find("Ingame");
-		if (ingame == null)
-			return;
 		Transform landingX = ingame.transform.FindChild("LandingX");
 		landingX.FindChild("UI").FindChild("effect_white").gameObject.SetActive(false);
 		landingX.gameObject.SetActive(false);

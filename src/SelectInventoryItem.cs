@@ -83,8 +83,6 @@ public class SelectInventoryItem : MonoBehaviour
 
 	void ClearList()
 	{
-		if (m_Grid == null)
-			return;
 		for (int i = 0; i < m_Grid.transform.childCount; i++)
 			Destroy(m_Grid.transform.GetChild(i).gameObject);
 	}

@@ -53,6 +53,7 @@ public class FightTests
 		ingame.m_Reel_BG = reelObj;
 		Game.Fill(ingame);
 		ingame.m_PerfectHoldingGage.AddComponent<UIPanel>();
+		ingame.m_PerfectHoldingGage.AddComponent<UISlider>();
 		ingame.m_UIFish.m_FishDistance.AddComponent<UILabel>();
 		Game.Obj("Ingame/m_FightingCamera/effect_tentionalert");
 

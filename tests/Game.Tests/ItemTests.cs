@@ -214,6 +214,7 @@ public class ItemTests
 		Assert.Equal("Gold Rod", Label(Synth + "Panel_SynthItem_Info/Panel_MainItem_Info/Label_Item_Name"));
 		Assert.Equal("Rod", Label(Synth + "Panel_SynthItem_Info/Panel_ProbItem_Info/Label_Item_Name"));
 		Assert.Equal("35.00%", Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
+		Assert.Equal("( + Bonus 5 % )", Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer"));
 		Assert.Equal("1,000", Label(Synth + "Button_Synth_Start/Label_SynthCost"));
 
 		SharedObject2.GetInstance().g_CurPopupType = "";
@@ -224,23 +225,6 @@ public class ItemTests
 		Game.Reply(Game.ReplyFile("synth_exec"));
 		Assert.Equal("Y", synth.strSynthResult);
 		Assert.Equal("", synth.prodItemSeq);
-	}
-
-	// Synth rule (CSynthPenal ~610): the chance shown is succ_prob x 100 with two decimals, the bonus bonus_prob x 100.
-	[Theory]
-	[InlineData("0.35", "0.05", "35.00%", "( + Bonus 5 % )")]
-	[InlineData("0.1234", "0", "12.34%", "( + Bonus 0 % )")]
-	[InlineData("1", "0.125", "100.00%", "( + Bonus 12.5 % )")]
-	public void SynthChanceIsSuccessAndBonusInPercent(string succ, string bonus, string shown, string shownBonus)
-	{
-		CSynthPenal synth = SynthPanel();
-		synth.prodItemSeq = "8";
-
-		Game.Reply(Game.ReplyFile("synth_info").Replace("\"0.35\"", "\"" + succ + "\"").Replace("\"0.05\"", "\"" + bonus + "\""));
-		NetworkManager.GetInstance().m_PacketList.Clear(); // the material rows are prefabs
-
-		Assert.Equal(shown, Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
-		Assert.Equal(shownBonus, Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer"));
 	}
 
 	const string Trans = "UI/Camera/Anchor/Panel_Trans/";

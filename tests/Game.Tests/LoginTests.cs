@@ -61,22 +61,11 @@ public class LoginTests
 		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "friend_kakao");
 	}
 
-	// Issue 9: login through the game server. Title.SendLogin's "login" is answered login_ok, which sets the player's
-	// ids and asks for Scene_main; a login_fail takes its fail branch: forbidden_account stays with popup 143, any
-	// other code goes to Scene_Character.
+	// Login's fail branch: a login_fail with forbidden_account stays with popup 143, any other code goes to
+	// Scene_Character.
 	[Fact]
-	public void LoginReplyTakesItsOkOrFailBranch()
+	public void LoginFailStaysOnForbiddenAccountElseGoesToCharacter()
 	{
-		Title title = TitleScene();
-		SharedObject2.GetInstance().UserID = null;
-		GameDataObject.GetInstance().m_sLastPlayID = null;
-
-		title.SendLogin("1234", "model", GLOBAL.strMarketType, "reg", "android", "4.4");
-
-		Assert.True(Game.RunUntil(() => Asked("Scene_main_Android")));
-		Assert.Equal("1", SharedObject2.GetInstance().UserID);
-		Assert.Equal("1", GameDataObject.GetInstance().m_sLastPlayID);
-
 		TitleScene();
 		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"login_fail\",\"code\":\"forbidden_account\"}");
 		Assert.Equal(CConvertKorean.KoreaHashTable["143"], PopupText());

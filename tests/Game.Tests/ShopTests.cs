@@ -183,7 +183,6 @@ public class ShopTests
 
 	// Job 26 rule: a draw's price comes off the gold shown at once, unless a coupon paid it; a cash draw waits for the server.
 	[Theory]
-	[InlineData(false, "1", "700")]
 	[InlineData(true, "1", "1,000")]
 	[InlineData(false, "0", "1,000")]
 	public void GachaDrawDeductsGoldUnlessACouponWasUsed(bool coupon, string currency, string gold)

@@ -72,6 +72,6 @@ public class SceneManagerTests
 		Assert.Equal(new[] { "Scene_Logo_Android", "Scene_Title_Android" }, Game.BootLevels);
 		Assert.Equal("N", SharedObject2.GetInstance().g_AppleReqYN);
 		Assert.Equal("f033_05_08", XmlDatabase.GetInstance().GetFishInfo(0).m_sFileName);
-		Assert.NotNull(XmlDatabase.GetInstance().GetXmlFishPattern(0)); // "balance", read through AssetBundleLoad
+		Assert.Equal(70f, XmlDatabase.GetInstance().GetXmlFishPattern(0).m_fNormalPercent); // "balance", read through AssetBundleLoad
 	}
 }
