@@ -50,22 +50,66 @@ namespace UnityEngine
 		}
 	}
 
-	// Art is not here: a ".prefab" file is a blank model or effect, a GameObject asset named after it and not in the
-	// scene (Instantiate clones it in). Its one line may name the engine components it holds, an Animation last, then
-	// the Animation's blank clips; the Animation's own clip is a blank one named after the asset.
+	// Art is not here: a ".prefab" file is a prefab in its plainest working form, a GameObject asset named after it and
+	// not in the scene (Instantiate clones it in). One line an object: its path under the root ("." for the root), a
+	// colon, then the components it holds (engine, NGUI or the game's own classes, by name) and "field=path" tokens that
+	// bind a field of those components, set in the editor, to one of the prefab's objects; an Animation comes last,
+	// followed by its blank clips. A root Animation's own clip is a blank one named after the asset.
 	static class Art
 	{
 		internal static Object Load(string file, string name, byte[] data, Type type)
 		{
 			if (!file.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase)) return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset(name, data) : null;
 			if (!type.IsAssignableFrom(typeof(GameObject))) return null;
-			GameObject go = new GameObject(name);
-			EngineLoop.objects.Remove(go);
-			foreach (string w in WWW.Decode(data).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
-				if (go.animation != null) go.animation.AddClip(new AnimationClip { name = w }, w);
-				else go.AddComponent(Type.GetType("UnityEngine." + w, true));
-			if (go.animation != null) go.animation.clip = new AnimationClip { name = name };
-			return go;
+			GameObject root = new GameObject(name);
+			List<KeyValuePair<GameObject, string>> binds = new List<KeyValuePair<GameObject, string>>();
+			foreach (string line in WWW.Decode(data).Split('\n'))
+			{
+				int colon = line.IndexOf(':');
+				string path = (colon < 0 ? line : line.Substring(0, colon)).Trim();
+				if (path.Length == 0) continue;
+				GameObject go = Child(root, path);
+				if (colon < 0) continue;
+				foreach (string w in line.Substring(colon + 1).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
+					if (go.animation != null) go.animation.AddClip(new AnimationClip { name = w }, w);
+					else if (w.Contains("=")) binds.Add(new KeyValuePair<GameObject, string>(go, w));
+					else
+					{
+						Type t = EngineLoop.FindType(w);
+						if (t == null) throw new ArgumentException(file + ": no component named " + w);
+						Component c = (Component)Activator.CreateInstance(t, true);
+						c.go = go;
+						go.components.Add(c);
+					}
+			}
+			foreach (KeyValuePair<GameObject, string> b in binds)
+			{
+				string[] kv = b.Value.Split('=');
+				GameObject target = Child(root, kv[1]);
+				foreach (Component c in b.Key.components)
+				{
+					System.Reflection.FieldInfo f = c.GetType().GetField(kv[0]);
+					if (f == null) continue;
+					f.SetValue(c, f.FieldType == typeof(GameObject) ? target : f.FieldType == typeof(Transform) ? (object)target.transform : target.GetComponent(f.FieldType));
+				}
+			}
+			if (root.animation != null) root.animation.clip = new AnimationClip { name = name };
+			EngineLoop.objects.RemoveAll(g => g.transform.root == root.transform);
+			return root;
+		}
+
+		// The object at path under root, made with its parents where it is not there yet.
+		static GameObject Child(GameObject root, string path)
+		{
+			Transform t = root.transform;
+			if (path != ".")
+				foreach (string part in path.Split('/'))
+				{
+					Transform c = t.children.Find(x => x.name == part);
+					if (c == null) { c = new GameObject(part).transform; c.SetParentRaw(t); }
+					t = c;
+				}
+			return t.gameObject;
 		}
 	}
 

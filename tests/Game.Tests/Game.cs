@@ -59,14 +59,29 @@ public static class Game
 		return selector;
 	}
 
-	/// <summary>The scenes asked for while the program started: the first scene, then SceneManager_Android.</summary>
+	/// <summary>What Scene_Logo_Android holds: "UnityCom", the Wi-Fi popup with its camera, the Launcher with its progress and tip.</summary>
+	public static Launcher Logo()
+	{
+		new GameObject("UnityCom").AddComponent<AndroidComBase>();
+		Child(new GameObject("Popup_WiFi_Confirm"), "Camera").SetActive(false);
+		Launcher launcher = new GameObject("Launcher").AddComponent<Launcher>();
+		launcher.ProgressBar = new GameObject("ProgressBar").AddComponent<UISlider>();
+		launcher.UpdateNumber = new GameObject("UpdateNumber");
+		launcher.UpdateNumber.AddComponent<UILabel>();
+		LuncherTip tip = new GameObject("Tip").AddComponent<LuncherTip>();
+		tip._tip = Label("Tip/tip"); tip._fileInfo = Label("Tip/fileInfo"); tip._name = Label("Tip/name"); tip._desc = Label("Tip/desc");
+		launcher._luncherTip = tip;
+		return launcher;
+	}
+
+	/// <summary>The scenes asked for while the program started: the first scene, the logo scene's SceneManager_Android, then the title.</summary>
 	public static readonly List<string> BootLevels = new List<string>();
 
 	/// <summary>
-	/// A new scene after the program's start has run once (the first scene, then SceneManager_Android: the Doc
-	/// bundle, the game server's address and the XML tables are there), with what every later scene finds:
-	/// the persistent "SceneManager" with SceneManager, User, its table components, the packet analyzer and
-	/// the children "PacketSender", "UnityCom", "LoopSoundManager", "ComeBackObj" and "LoadingCircle".
+	/// A new scene after the program's start has run once (the first scene; the logo scene, whose Wi-Fi OK downloads
+	/// every bundle; then SceneManager_Android: the game server's address and the tables are there), with what every
+	/// later scene finds: the persistent "SceneManager" with SceneManager, User, its table components, the packet
+	/// analyzer and the children "PacketSender", "UnityCom", "LoopSoundManager", "ComeBackObj" and "LoadingCircle".
 	/// </summary>
 	public static GameObject Scene()
 	{
@@ -75,6 +90,10 @@ public static class Game
 			Reset();
 			Selector();
 			if (!RunUntil(() => EngineLoop.LoadedLevels.Count > 0)) throw new Exception("the start did not finish");
+			Launcher launcher = Logo();
+			EngineLoop.RunFrame();
+			launcher.SendMessage("OnWifiClick", GameObject.Find("Popup_WiFi_Confirm/Camera"));
+			if (!RunUntil(() => EngineLoop.LoadedLevels.Count > 1)) throw new Exception("the logo scene did not finish");
 			BootLevels.AddRange(EngineLoop.LoadedLevels);
 			Reset();
 			// SceneManager_Android: SceneManager.Awake loads the XML tables, User asks for the server's properties.
@@ -106,7 +125,7 @@ public static class Game
 			typeof(FishMoveMentTable), typeof(FishAddStrengthTable), typeof(FishAddLifeTable), typeof(TutorialTextInfo),
 			typeof(TensionDownValue), typeof(ReelSpoolSoundTable), typeof(PerfectHold), typeof(LuckyCasting), typeof(LuckyCasting2),
 			typeof(LocalCashPrice), typeof(LoadingTipTable), typeof(LoadBaitBuffScript), typeof(FishMovePatten), typeof(ExpTable),
-			typeof(BackBtnPress), typeof(CConvertKorean), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(PacketAnalyzer_fishing) })
+			typeof(BackBtnPress), typeof(CConvertKorean), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(CUseLoad), typeof(PacketAnalyzer_fishing) })
 			sm.AddComponent(t);
 		Child(sm, "PacketSender").AddComponent<PacketSender>();
 		Child(sm, "UnityCom").AddComponent<AndroidComBase>();

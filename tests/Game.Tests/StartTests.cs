@@ -24,8 +24,6 @@ public class StartTests
 
 public class LauncherTests
 {
-	static UILabel Label(string name) { return new GameObject(name).AddComponent<UILabel>(); }
-
 	// Job 1, the logo scene: a new phone gets the Wi-Fi popup; its OK downloads every bundle, writes fh_version
 	// and asks for SceneManager_Android.
 	[Fact]
@@ -35,28 +33,18 @@ public class LauncherTests
 		Game.Selector();
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Count > 0));
 
-		// What Scene_Logo_Android holds.
-		new GameObject("UnityCom").AddComponent<AndroidComBase>();
-		GameObject popup = new GameObject("Popup_WiFi_Confirm");
-		GameObject camera = new GameObject("Camera");
-		camera.transform.parent = popup.transform;
-		camera.SetActive(false);
-		Launcher launcher = new GameObject("Launcher").AddComponent<Launcher>();
-		launcher.ProgressBar = new GameObject("ProgressBar").AddComponent<UISlider>();
-		UILabel number = Label("UpdateNumber");
-		launcher.UpdateNumber = number.gameObject;
-		LuncherTip tip = new GameObject("Tip").AddComponent<LuncherTip>();
-		tip._tip = Label("tip"); tip._fileInfo = Label("fileInfo"); tip._name = Label("name"); tip._desc = Label("desc");
-		launcher._luncherTip = tip;
+		Launcher launcher = Game.Logo();
 		EngineLoop.RunFrame();
+		GameObject camera = GameObject.Find("Popup_WiFi_Confirm/Camera");
 		Assert.True(camera.activeSelf);
+		UILabel number = launcher.UpdateNumber.GetComponent<UILabel>(), name = launcher._luncherTip._name;
 
 		launcher.SendMessage("OnWifiClick", camera);
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Count > 1));
 
 		Assert.Equal("SceneManager_Android", EngineLoop.LoadedLevels[1]);
 		Assert.Equal("6 / 6", number.text);
-		Assert.NotEqual("", tip._name.text); // a fish name from Language_Launcher
+		Assert.NotEqual("", name.text); // a fish name from Language_Launcher
 		Assert.Contains("\"name\":\"Doc\"", File.ReadAllText(GLOBAL.GetPathForDocumentsFile("fh_version")));
 	}
 }
@@ -69,7 +57,7 @@ public class SceneManagerTests
 	public void SceneManagerAsksForTheServerPropertiesAndTheTitle()
 	{
 		Game.Scene();
-		Assert.Equal(new[] { "Scene_Logo_Android", "Scene_Title_Android" }, Game.BootLevels);
+		Assert.Equal(new[] { "Scene_Logo_Android", "SceneManager_Android", "Scene_Title_Android" }, Game.BootLevels);
 		Assert.Equal("N", SharedObject2.GetInstance().g_AppleReqYN);
 		Assert.Equal("f033_05_08", XmlDatabase.GetInstance().GetFishInfo(0).m_sFileName);
 		Assert.Equal(70f, XmlDatabase.GetInstance().GetXmlFishPattern(0).m_fNormalPercent); // "balance", read through AssetBundleLoad
