@@ -243,7 +243,7 @@ public class FightTests
 		SharedObject2 so = SharedObject2.GetInstance();
 		StageTests.Bundle(eABRES.Float);
 		StageTests.Bundle(eABRES.Fish);
-		equipSelectInfo.mFloatName = "2"; // equip_info's bob_id
+		equipSelectInfo.mFloatName = "A0003_0_float_1"; // equip_info's bob_id
 		UnityEngine.Random.seed = 10;
 		cStage.GetInstance().m_eGameState = eIngameState.eIngameState_Waiting;
 		IngameInvoke castBtn = ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>();

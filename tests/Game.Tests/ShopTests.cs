@@ -123,7 +123,7 @@ public class ShopTests
 
 		Assert.Equal("2001", info.m_PackageItemList[0].m_ProdID);
 		Assert.Equal("20", info.m_PackageItemList[0].m_SalePrice);
-		Assert.Equal(new[] { "1", "101" }, info.m_PackageItemDetailList.ConvertAll(d => d.m_ItemID));
+		Assert.Equal(new[] { "A0001_0_rod_1", "101" }, info.m_PackageItemDetailList.ConvertAll(d => d.m_ItemID));
 		Assert.Equal("10", info.m_PackageItemDetailList[1].m_Qty);
 	}
 
