@@ -10,6 +10,14 @@ public class CMyItemPanelSelect : MonoBehaviour
 		// 종류가 없으면 시리얼이 있는 것을 장비로 본다
 		bool equip = info.m_ItemType == 1 || (info.m_ItemType == 0 && !string.IsNullOrEmpty(info.mSeq));
 
+		// 인벤토리 칸은 장착하지 않은 아이템: 장착/판매를 보이고, 상세 정보는 칸의 종류로 연다 (CItemSlot1-5 와 같이)
+		cMyRoomPanel MyInfo = GameObject.Find("MyInfoManager").GetComponent<cMyRoomPanel>();
+		MyInfo.bEquipNoEquip = true;
+		MyInfo.mSelectedCategory = info.mCategory;
+		SharedObject2.GetInstance().SelectMyItemCtg = info.mCategory;
+		SharedObject2.GetInstance().SelectMyItemSeq = info.mSeq;
+		SharedObject2.GetInstance().SelectMyItemEnchantLv = info.EnchantLv;
+
 		SharedObject2.GetInstance().m_SelectMyITemID = info.mID;
 		if (equip)
 		{

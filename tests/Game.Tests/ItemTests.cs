@@ -3,13 +3,15 @@ using Xunit;
 
 public class ItemTests
 {
-	/// <summary>The my-info scene's "MyInfoManager" (its Start is the scene's, not the job's) with the stat panel and the popups.</summary>
+	/// <summary>The my-info scene's "MyInfoManager" (its Start is the scene's, not the job's) with the item grid, the stat panel, the tabs and the equipment tables.</summary>
 	static cMyRoomPanel MyRoom()
 	{
 		ShopScene.Scene();
 		cMyRoomPanel room = Game.Add<cMyRoomPanel>("MyInfoManager");
 		room.enabled = false;
-		room.m_ItemPenalParent = Game.Obj("UI/ItemList");
+		room.m_ItemPenalParent = Game.Add<UIGrid>("UI/ItemList").gameObject;
+		Game.Add<CFishingLoad>("ItemTables");
+		GameObject.Find("SceneManager").GetComponent<NewItemPenalData>().m_NewItemNamePenal = Game.Label("NewItemName").gameObject;
 		ShopScene.StatPanel();
 		foreach (string tab in new[] { "Equip", "Costume", "Skill", "UseItem", "Coupon" })
 		{
@@ -24,33 +26,61 @@ public class ItemTests
 		return room;
 	}
 
-	// Job 20: my info / inventory - the equipment tab lists my items, then selling one refreshes the lists.
+	const string Eq = "UI/Camera/PanelpopupEq/";
+
+	/// <summary>The item detail popup "UI/Camera/PanelpopupEq" (the room's oPanelPopup1) and "MyInfoDetail", which fills it.</summary>
+	static void DetailPopup(cMyRoomPanel room)
+	{
+		room.oPanelPopup1 = Game.Obj("UI/Camera/PanelpopupEq");
+		Game.Add<CEquipDetailInfo>("MyInfoDetail");
+		foreach (string sprite in new[] { "SpriteAcc", "SpriteBait", "SpriteEtc", "SpriteFishinggut", "SpriteFloat", "SpriteGbait", "SpriteHair", "SpritePants",
+			"SpriteRod", "SpriteUpper", "SlicedSprite (bg_itemspace)", "SpriteGrade", "Icon_repair", "Sprite (txt_mine)", "Sprite (Icon_Synth_Star)" })
+			Game.Add<UISprite>(Eq + "Myinfo_itemblock_equip/" + sprite);
+		foreach (string label in new[] { "Myinfo_itemblock_equip/LabelLV", "Myinfo_itemblock_equip/Enchant", "Myinfo_itemblock_equip/LabelDesc", "Button_wear/Label",
+			"ButtonRepair/Label_gold", "Panelrare/Label_rare", "Sell_value/Label", "Button_upcloth/Label_num", "Button_up/Label_gold", "Button_up/Label_coupon",
+			"PanelDur/NowDur", "PanelDur/MaxDur", "PanelDur/durname", "PanelDur/DurSlash" })
+			Game.Label(Eq + label);
+		Game.Obj(Eq + "Button_sell");
+		Game.Add<UISprite>(Eq + "ButtonSynth/Background");
+		ShopScene.DetailGrid(Eq + "Window Root1/UIPanel (Clipped View)/UIGrid");
+	}
+
+	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+
+	// Job 20: my info / inventory - the equipment tab lists my unequipped items as tiles; a tile opens the detail of its
+	// kind with Sell offered; selling refreshes the lists.
 	[Fact]
 	public void MyInfoListsMyItemsAndSellsOne()
 	{
 		cMyRoomPanel room = MyRoom();
-		room.mSelectedCategory = "0";
+		DetailPopup(room);
 		room.m_IconGrade1 = Game.Add<UISprite>("UI/IconGrade1").gameObject;
 		GameObject sold = Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell2");
 		Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1");
 		sold.SetActive(false);
-		MyItemdataSetting items = GameObject.Find("SceneManager").GetComponent<MyItemdataSetting>();
-		items.InitMyItemList();
+		SharedObject2 so = SharedObject2.GetInstance();
 
 		GameObject.Find("Panel_tap/EquipNoSelect").AddComponent<cMenuSelect>().SendMessage("OnClick");
-		Assert.True(ShopScene.Until(() => items.m_MyItemList.Count > 0));
-		Assert.Equal(new[] { "7", "1" }, items.m_MyItemList.ConvertAll(i => i.m_IssueSeq)); // the higher level first
-		Assert.Equal(0, SharedObject2.GetInstance().m_MyRoomClickMenuIndex);
+		Assert.True(ShopScene.Answered());
+		Assert.Equal(0, so.m_MyRoomClickMenuIndex);
+		Transform tile = room.m_ItemPenalParent.transform.FindChild("100_A0002_0_rod_2"); // the equipped rod (seq 1) is in its slot
+		Assert.Equal("Gold Rod", tile.FindChild("LabelDesc").GetComponent<UILabel>().text);
+		Assert.Equal("icon_rod_2", tile.FindChild("ItemRod").GetComponent<UISprite>().spriteName);
+		Assert.Equal(1 + 18 + 1, room.m_ItemPenalParent.transform.childCount); // the tile, the empty slots of 20, the expansion
 
-		SharedObject2.GetInstance().m_SelectMyItemType = (int)eItemType.eIT_Equip;
-		SharedObject2.GetInstance().SelectItemSeq = "7";
+		tile.SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		Assert.Equal("7", so.SelectItemSeq);
+		Assert.True(GameObject.Find(Eq + "Myinfo_itemblock_equip/SpriteRod").activeSelf);
+		Assert.True(GameObject.Find(Eq + "Button_sell").activeSelf);
+		Assert.Equal("300", Label(Eq + "Sell_value/Label"));
+
 		Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1/Button_sell").AddComponent<CMyInfoSellItem>().SendMessage("OnClick");
-		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "myitem_sell" && p.m_PackData.Contains("\"7\""));
-		Assert.True(ShopScene.Until(() => sold.activeSelf));
-
-		Assert.Equal("-1", SharedObject2.GetInstance().SelectItemSeq);
+		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "myitem_sell" && p.m_PackData.Contains("\"7\""));
+		Assert.True(ShopScene.Until(() => sold.activeSelf)); // equip_info's reply fills the equipped slots, not built here
+		Assert.Equal("-1", so.SelectItemSeq);
 		Assert.Equal("itembox_normal", room.m_IconGrade1.GetComponent<UISprite>().spriteName);
-		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "myitem_list");
+		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "myitem_list");
 	}
 
 	const string Popup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";
@@ -96,7 +126,7 @@ public class ItemTests
 		room.EquipPanel = Game.Add<UIGrid>("UI/EquipPanel/UIGrid").transform.parent.gameObject;
 		EnchantInfo info = EnchantPopups();
 		Game.Obj("Tutorial/Camera/Anchor/Item_Enchant/Enchant6");
-		Game.Add<UISprite>("UI/Item7/Myinfo_itemblock_equip/SlicedSprite (bg_itemspace)").spriteName = "itembox_rare";
+		Game.Add<UISprite>(Eq + "Myinfo_itemblock_equip/SlicedSprite (bg_itemspace)").spriteName = "itembox_rare"; // the detail's item
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.SelectItemSeq = "7";
 		so.m_SelectMyItemName = "Gold Rod";
@@ -104,7 +134,7 @@ public class ItemTests
 		so.m_EnchantStart = false;
 		so.g_MyRoomEnchantYN = false;
 
-		Game.Obj("UI/Item7/Button_enchant").AddComponent<EnchantPopup>().SendMessage("OnClick");
+		Game.Obj(Eq + "Button_up").AddComponent<EnchantPopup>().SendMessage("OnClick");
 		Assert.True(ShopScene.Answered());
 
 		Assert.Equal("3", so.g_CurMyEnchantCuponCnt);
@@ -135,6 +165,7 @@ public class ItemTests
 			Game.Obj("UI/Skill/" + label);
 		foreach (string part in new[] { "Button_ench", "Panel_EnchPrice", "Label_LEVEL_MAX", "Panel_substance/Jerk/UIPanel (Clipped View)/UIGrid/Grid/AfterSkill" })
 			Game.Obj("UI/Camera/PanelpopupSkill/SkillPopup/" + part);
+		Game.Add<UIGrid>("UI/Camera/PanelpopupSkill/SkillPopup/Panel_substance/Jerk/UIPanel (Clipped View)/UIGrid");
 		EnchantInfo skillPopup = Game.Add<EnchantInfo>(Popup + "popup_Enchant");
 		skillPopup.AfterLv = Game.Label(Popup + "popup_Enchant/AfterLv").gameObject;
 		foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemHair", "ItemUpper", "ItemPants", "ItemAccesory", "ItemSkill" })
@@ -172,109 +203,74 @@ public class ItemTests
 	}
 
 	const string Synth = "UI/Camera/Anchor/Panel_Synth/";
+	const string Trans = "UI/Camera/Anchor/Panel_Trans/";
 
-	/// <summary>What the Panel_Synth prefab holds, as ClickGoToSynthBtn puts it under "UI/Camera/Anchor" (prefabs are not here).</summary>
-	static CSynthPenal SynthPanel()
+	/// <summary>
+	/// Clicks the item detail's synth button, whose sprite (the item's next_synth) picks the panel, for item 7 shown in
+	/// the detail; with "UI/Camera/Anchor", where the panel goes, and the gold label.
+	/// </summary>
+	static void OpenSynth(string sprite)
 	{
 		MyRoom();
-		foreach (string item in new[] { "Panel_MainItem_Info/", "Panel_ProbItem_Info/" })
-		{
-			foreach (string sprite in new[] { "Sprite (itembox_normal)", "Item_Icon_rod", "Item_Icon_float", "Sprite (Icon_Synth_Star)" })
-				Game.Add<UISprite>(Synth + "Panel_SynthItem_Info/" + item + sprite);
-			Game.Label(Synth + "Panel_SynthItem_Info/" + item + "Label_Item_Name");
-			Game.Label(Synth + "Panel_SynthItem_Info/" + item + "Enchant");
-		}
-		Game.Add<UISprite>(Synth + "Panel_Synth_Info/Sprite (Icon_Synth_Star1)");
-		Game.Add<UIGrid>(Synth + "Panel_Synth_Info/Panel_Synth_Stat/UIGrid_SynthStat");
-		Game.Label(Synth + "Panel_Synth_Info/Label_Suscess_Per");
-		Game.Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer");
-		Game.Label(Synth + "Button_Synth_Start/Label_SynthCost");
-		Game.Add<UIGrid>(Synth + "Panel_Synth_ProbList/UIGrid_Synth");
-		SharedObject2.GetInstance().synthState = 0;
-		CSynthPenal synth = Game.Add<CSynthPenal>("UI/Camera/Anchor/Panel_Synth");
-		synth.mainItemSeq = "7";
-		return synth;
+		Game.Label("UI/Camera/Anchor/Panel_userdata/Label_gold");
+		Game.Add<UISprite>("UI/Camera/PanelpopupEq/ButtonSynth/Background").spriteName = sprite;
+		SharedObject2.GetInstance().SelectItemSeq = CMyItemDetailInfo.mSeq = "7";
+		Game.Obj("UI/Camera/PanelpopupEq/ButtonSynth").AddComponent<ClickGoToSynthBtn>().SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
 	}
 
-	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
+	/// <summary>Clicks the select button of the material list's row i (Synth_Itemblock / Trans_Itemblock).</summary>
+	static void SelectMaterial(string panel, string list, int i)
+	{
+		Transform rows = GameObject.Find(panel + list).transform;
+		Assert.Equal(new[] { "0_Synth_itemBlock_8", "1_Synth_itemBlock_10" }, new[] { rows.GetChild(0).name, rows.GetChild(1).name }); // one level and grade: the rod first
+		rows.GetChild(i).FindChild("Button_ProbItemSelect").SendMessage("OnClick");
+	}
 
-	// Job 23: synthesize items - the synth panel shows the item, the chosen material's chance and the cost; short of
-	// gold it offers the exchange; the result comes back.
+	// Job 23: synthesize items - the synth panel lists the materials; the chosen one shows its chance, the cost is paid
+	// and synth_exec sent; after the progress the result popup shows the item.
 	[Fact]
 	public void SynthShowsTheChanceAndCostAndTakesTheResult()
 	{
-		CSynthPenal synth = SynthPanel();
-		synth.prodItemSeq = "8";
-		Game.Label("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
-		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "900";
-
-		synth.ReqestAllData();
-		Assert.True(ShopScene.Until(() => Label(Synth + "Button_Synth_Start/Label_SynthCost") != ""));
-
+		OpenSynth("Btn_Synth_Active");
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "1,500";
 		Assert.Equal("Gold Rod", Label(Synth + "Panel_SynthItem_Info/Panel_MainItem_Info/Label_Item_Name"));
-		Assert.Equal("Rod", Label(Synth + "Panel_SynthItem_Info/Panel_ProbItem_Info/Label_Item_Name"));
-		Assert.Equal("35.00%", Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
-		Assert.Equal("( + Bonus 5 % )", Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer"));
 		Assert.Equal("1,000", Label(Synth + "Button_Synth_Start/Label_SynthCost"));
 
-		SharedObject2.GetInstance().g_CurPopupType = "";
-		synth.ClickSynthBtn();
-		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
-		Assert.Equal(0, SharedObject2.GetInstance().synthState);
+		SelectMaterial(Synth, "Panel_Synth_ProbList/UIGrid_Synth", 0);
+		Assert.Equal("Rod", Label(Synth + "Panel_SynthItem_Info/Panel_ProbItem_Info/Label_Item_Name"));
+		Assert.True(GameObject.Find(Synth + "Panel_SynthItem_Info/Panel_ProbItem_Info/Item_Icon_rod").activeSelf);
+		Assert.Equal("35.00%", Label(Synth + "Panel_Synth_Info/Label_Suscess_Per"));
+		Assert.Equal("( + Bonus 5 % )", Label(Synth + "Panel_Synth_Info/Label_Suscess_BonusPer"));
 
-		Game.Reply(Game.ReplyFile("synth_exec"));
-		Assert.Equal("Y", synth.strSynthResult);
-		Assert.Equal("", synth.prodItemSeq);
+		GameObject.Find(Synth + "Button_Synth_Start").SendMessage("OnClick");
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "synth_exec" && p.m_PackData.Contains("\"8\""));
+		Assert.Equal("500", Label("UI/Camera/Anchor/Panel_userdata/Label_gold"));
+		Assert.True(Game.RunUntil(() => GameObject.Find(Synth + "Popup_Synth_Success(Clone)") != null));
+		Assert.Equal("Gold Rod", Label(Synth + "Popup_Synth_Success(Clone)/Label_Item_Name"));
+		Assert.Null(GameObject.Find(Synth + "popup_Synth_Progress(Clone)"));
 	}
 
-	const string Trans = "UI/Camera/Anchor/Panel_Trans/";
-
-	/// <summary>What the Panel_Trans prefab holds, as ClickGoToSynthBtn puts it under "UI/Camera/Anchor".</summary>
-	static CTransPenal TransPanel()
-	{
-		MyRoom();
-		foreach (string item in new[] { "Panel_MainItem_Info/", "Panel_ProbItem_Info/" })
-		{
-			foreach (string sprite in new[] { "Sprite (itembox_normal)", "Item_Icon_rod", "Item_Icon_float", "Sprite (Icon_Synth_Star)" })
-				Game.Add<UISprite>(Trans + "Panel_TransItem_Info/" + item + sprite);
-			Game.Label(Trans + "Panel_TransItem_Info/" + item + "Label_Item_Name");
-			Game.Label(Trans + "Panel_TransItem_Info/" + item + "Enchant");
-		}
-		foreach (string label in new[] { "Panel_Trans_Bg/Label_Rarity_1", "Panel_Trans_Bg/Label_Rarity_2", "Panel_Trans_Value/Label_Rarity_1_Value",
-			"Panel_Trans_Value/Label_Rarity_2_Value", "Panel_Trans_Value/Label_trans_Success_Per", "Panel_Trans_Value/Label_trans_Bonus_Per", "Button_Trans_Start/Label_TransCost" })
-			Game.Label(Trans + label);
-		Game.Add<UIGrid>(Trans + "Panel_Trans_ProbList/UIGrid_Trans");
-		SharedObject2.GetInstance().synthState = SYNTH_STATE.TRANS_STATE;
-		CTransPenal trans = Game.Add<CTransPenal>("UI/Camera/Anchor/Panel_Trans");
-		trans.mainItemSeq = "7";
-		trans.prodItemSeq = "8";
-		return trans;
-	}
-
-	// Job 24: transcend items - the panel shows the item, the material's success chances and the cost; short of gold
-	// it offers the exchange; the result comes back.
+	// Job 24: transcend items - the panel lists the materials; the chosen one shows the success chance, the cost is paid
+	// and trans_exec sent; after the progress the success popup shows the transcended item.
 	[Fact]
 	public void TranscendShowsChancesAndCostAndTakesTheResult()
 	{
-		CTransPenal trans = TransPanel();
-		Game.Label("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
-		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "1,500";
-
-		trans.ReqestAllData();
-		Assert.True(ShopScene.Until(() => Label(Trans + "Button_Trans_Start/Label_TransCost") != ""));
-
+		OpenSynth("Btn_Trans_Active");
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold = "2,500";
 		Assert.Equal("Gold Rod", Label(Trans + "Panel_TransItem_Info/Panel_MainItem_Info/Label_Item_Name"));
 		Assert.Equal("Icon_GlobalSynth5", GameObject.Find(Trans + "Panel_TransItem_Info/Panel_MainItem_Info/Sprite (Icon_Synth_Star)").GetComponent<UISprite>().spriteName);
-		Assert.Equal("30.00%", Label(Trans + "Panel_Trans_Value/Label_trans_Success_Per"));
 		Assert.Equal("2,000", Label(Trans + "Button_Trans_Start/Label_TransCost"));
 
-		SharedObject2.GetInstance().g_CurPopupType = "";
-		trans.ClickTransBtn();
-		Assert.Equal("Gold", SharedObject2.GetInstance().g_CurPopupType);
+		SelectMaterial(Trans, "Panel_Trans_ProbList/UIGrid_Trans", 0);
+		Assert.Equal("30.00%", Label(Trans + "Panel_Trans_Value/Label_trans_Success_Per"));
 
-		Game.Reply(Game.ReplyFile("trans_exec"));
-		Assert.Equal("S", trans.strTransResult);
-		Assert.Equal(-1, trans.prodItemIdx);
+		GameObject.Find(Trans + "Button_Trans_Start").SendMessage("OnClick");
+		Assert.Contains(SharedObject2.GetInstance().m_SendPacketList, p => p.m_ReqID == "trans_exec" && p.m_PackData.Contains("\"8\""));
+		Assert.Equal("500", Label("UI/Camera/Anchor/Panel_userdata/Label_gold"));
+		Assert.True(Game.RunUntil(() => GameObject.Find(Trans + "Popup_Trans_Success(Clone)") != null));
+		Assert.Equal("Gold Rod", Label(Trans + "Popup_Trans_Success(Clone)/Label_Item_Name"));
+		Assert.Equal("itembox_unique", GameObject.Find(Trans + "Popup_Trans_Success(Clone)/Panel_Item/Sprite (itembox_normal)").GetComponent<UISprite>().spriteName);
 	}
 
 	// Transcend rule (CTransPenal ~427-455): a normal or rare item shows the success and big-success chances, a unique one
@@ -286,10 +282,10 @@ public class ItemTests
 	[InlineData("1", null, null, "", "")]
 	public void TranscendChancesFollowTheItemGrade(string grade, string rarity1, string rarity2, string succ, string bigSucc)
 	{
-		TransPanel();
+		OpenSynth("Btn_Trans_Active");
+		SelectMaterial(Trans, "Panel_Trans_ProbList/UIGrid_Trans", 0);
 
 		Game.Reply(Game.ReplyFile("trans_info").Replace("\"item_grade\":\"2\"", "\"item_grade\":\"" + grade + "\""));
-		NetworkManager.GetInstance().m_PacketList.Clear(); // the material rows are prefabs
 
 		Assert.Equal(rarity1 == null ? "" : CConvertKorean.KoreaHashTable[rarity1], Label(Trans + "Panel_Trans_Bg/Label_Rarity_1"));
 		Assert.Equal(rarity2 == null ? "" : CConvertKorean.KoreaHashTable[rarity2], Label(Trans + "Panel_Trans_Bg/Label_Rarity_2"));
