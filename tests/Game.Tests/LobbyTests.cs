@@ -59,14 +59,12 @@ public class LobbyTests
 	}
 
 	// Job 6: daily attendance. At the lobby (level 13, no tutorial) a main_scene_info_ok with daily_attend Y asks for
-	// "curr_attend", and its reply is dispatched to RecvAttendanceInfoOK; the package offer stays off on a day the
-	// player chose not to see it. (The attendance board itself is the prefab 2D/Prefebs/Panel_Attendance: engine art,
-	// not here.)
+	// "curr_attend"; its reply (level 1, day 3) opens the attendance board (2D/Prefebs/Panel_Attendance) under the
+	// lobby's anchor and Sets it: level 1's rewards from attend_gift and item_master, the first three days stamped.
 	[Fact]
-	public void DailyAttendRequestsTheAttendanceInfo()
+	public void DailyAttendShowsTheBoardWithTheDaysStamped()
 	{
 		MainScene(13);
-		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown = false;
 		PlayerPrefs.SetInt("dontDisplayDay", System.DateTime.Today.DayOfYear);
 		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0));
 
@@ -75,50 +73,40 @@ public class LobbyTests
 			+ "\"super_raid_yn\":\"N\",\"auto_nibble_on_yn\":\"N\",\"daily_attend\":\"Y\"}");
 
 		Assert.NotNull(Game.Pending("curr_attend"));
-		Assert.True(Game.RunUntil(() => Game.Pending("curr_attend") == null));
-		Assert.False(GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown);
+		Assert.True(Game.RunUntil(() => GameObject.Find("UI/Camera/Anchor/Panel_Attendance(Clone)") != null));
+		Transform board = GameObject.Find("UI/Camera/Anchor/Panel_Attendance(Clone)").transform;
+		Assert.Equal("Worm", board.FindChild("Panel_Item_2/Item_Box/Label_Name").GetComponent<UILabel>().text);
+		Assert.Equal("5", board.FindChild("Panel_Item_2/Item_Box/Label_QTY").GetComponent<UILabel>().text);
+		Assert.Equal("Img_Attendance_item_stamp", board.FindChild("Panel_Item_3/Sprite (Img_Attendance_item)").GetComponent<UISprite>().spriteName);
+		Assert.Equal("Img_Attendance_item", board.FindChild("Panel_Item_4/Sprite (Img_Attendance_item)").GetComponent<UISprite>().spriteName);
+		Assert.Equal("(距離下個等級還差 7 次)", board.FindChild("Panel_Attendance_Element/Label_Next_Level_Noti").GetComponent<UILabel>().text);
 	}
 
-	/// <summary>What the package popup prefab holds for csPanel_DirectBuy.Set: both packages, exit, checkbox, money.</summary>
-	static csPanel_DirectBuy DirectBuyPopup()
-	{
-		foreach (string side in new[] { "Left", "Right" })
-		{
-			Game.Obj("Panel_Store_Prod_Package/Package_" + side + "/Store_Prod_SoldOut");
-			Game.Obj("Panel_Store_Prod_Package/Package_" + side + "/Button_Store_Buy").AddComponent<UIButton>();
-			Game.Obj("Panel_Store_Prod_Package/Package_" + side + "/Button_Store_Buy/Background").AddComponent<UISprite>();
-		}
-		Game.Obj("Panel_Store_Prod_Package/Button_Exit");
-		Game.Obj("Panel_Store_Prod_Package/Panel_Element/Checkbox_ViewYN").AddComponent<UICheckbox>();
-		Game.Label("Panel_Store_Prod_Package/Panel_Gold_Cash/Label_gold");
-		Game.Label("Panel_Store_Prod_Package/Panel_Gold_Cash/Label_cash");
-		return Game.Obj("Panel_Store_Prod_Package").AddComponent<csPanel_DirectBuy>();
-	}
-
-	// Job 7: the direct-buy package popup. At the lobby (level 13) the offer is asked for ("iap_pkg_list") and shown; a
-	// package bought through the SDK (paid only by this test's own call) is marked sold out and the money is asked
-	// for again. The popup prefab is engine art, so the test holds it and Sets it with the reply's packages.
+	// Job 7: the direct-buy package popup. At the lobby (level 13) the offer is asked for ("iap_pkg_list") and its
+	// reply opens the popup (2D/prefebs/Panel_Store_Prod_Package) with both packages on sale; a package bought through
+	// the SDK (paid only by this test's own call) is marked sold out and the money is asked for again.
 	[Fact]
 	public void PaidPackageIsMarkedSoldOut()
 	{
 		MainScene(13);
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown = false;
+		Assert.True(Game.RunUntil(() => GameObject.Find("UI/Camera/Anchor/Panel_Store_Prod_Package(Clone)") != null));
+		Transform popup = GameObject.Find("UI/Camera/Anchor/Panel_Store_Prod_Package(Clone)").transform;
+		Assert.Equal("g.fh_monster", popup.GetComponent<csPanel_DirectBuy>().iapId_Left);
+		Assert.False(popup.FindChild("Package_Left/Store_Prod_SoldOut").gameObject.activeSelf);
 
-		Assert.True(Game.RunUntil(() => GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown));
-
-		csPanel_DirectBuy popup = DirectBuyPopup();
-		popup.Set("g.fh_monster", "Y", "g.fh_power", "Y");
 		LeGameSDKHelper.TestOnlySetChargePaid(true);
 		try
 		{
-			Game.Obj("Panel_Store_Prod_Package/Package_Left/Button_Store_Buy").GetComponent<csClickDierecBuyBtn>().SendMessage("OnClick");
+			popup.FindChild("Package_Left/Button_Store_Buy").SendMessage("OnClick");
 			Assert.True(Game.RunUntil(() => Game.Pending("basic_info") != null));
 		}
 		finally { LeGameSDKHelper.TestOnlySetChargePaid(false); }
 		EngineLoop.RunFrame();
 
-		Assert.True(GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().leftSoldOut);
-		Assert.False(GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().rightSoldOut);
-		Assert.Equal("N", popup.enableIap_Left);
+		Assert.True(popup.FindChild("Package_Left/Store_Prod_SoldOut").gameObject.activeSelf);
+		Assert.False(popup.FindChild("Package_Right/Store_Prod_SoldOut").gameObject.activeSelf);
+		Assert.Equal("N", popup.GetComponent<csPanel_DirectBuy>().enableIap_Left);
 		Assert.Equal(CConvertKorean.KoreaHashTable["130"], LoginTests.PopupText());
 	}
 
