@@ -125,8 +125,9 @@ public static class Game
 			typeof(FishMoveMentTable), typeof(FishAddStrengthTable), typeof(FishAddLifeTable), typeof(TutorialTextInfo),
 			typeof(TensionDownValue), typeof(ReelSpoolSoundTable), typeof(PerfectHold), typeof(LuckyCasting), typeof(LuckyCasting2),
 			typeof(LocalCashPrice), typeof(LoadingTipTable), typeof(LoadBaitBuffScript), typeof(FishMovePatten), typeof(ExpTable),
-			typeof(BackBtnPress), typeof(CConvertKorean), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(CUseLoad), typeof(PacketAnalyzer_fishing) })
+			typeof(BackBtnPress), typeof(CConvertKorean), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(CUseLoad), typeof(CFishingLoad), typeof(CCostumeLoad), typeof(PacketAnalyzer_fishing) })
 			sm.AddComponent(t);
+		Fill(sm.GetComponent<NewItemPenalData>(), typeof(UILabel));
 		Child(sm, "PacketSender").AddComponent<PacketSender>();
 		Child(sm, "UnityCom").AddComponent<AndroidComBase>();
 		Child(sm, "LoopSoundManager").AddComponent<SoundScript>();

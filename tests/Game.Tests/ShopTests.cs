@@ -39,11 +39,18 @@ public static class ShopScene
 		return Game.Obj(path);
 	}
 
-	/// <summary>The luck scene: LuckData (its lists, the user and coupon panels), the ball machine and the draw button's grey cover.</summary>
+	/// <summary>
+	/// The luck scene: LuckData (its prize list's grid and scroll panel, the user and coupon panels), the top-right
+	/// button, the prize popup, the ball machine and the draw button's grey cover.
+	/// </summary>
 	public static LuckItemInfoData LuckScene()
 	{
 		LuckDataSetting setting = Game.Add<LuckDataSetting>("LuckData");
-		setting.enabled = false; // its Start sets up the tab art
+		Game.Add<UISlicedSprite>("UI Root (2D)/Camera/Anchor/Anchor/Panel_topright_btn/btn3/Background");
+		Game.Obj("Popup_NewItem/Camera/Anchor/popup_Enchant_success");
+		Game.Add<UIPanel>("LuckList");
+		Game.Add<UIDraggablePanel>("LuckList");
+		setting.m_LuckListParent = Game.Add<UIGrid>("LuckList/Grid").gameObject;
 		setting.m_UserPanel = Game.Obj("Panel_userdata");
 		foreach (string label in new[] { "Label_level", "Label_id", "Label_gold", "Label_exp", "Label_cash" })
 			Game.Label("Panel_userdata/" + label);
@@ -78,27 +85,57 @@ public static class ShopScene
 
 public class ShopTests
 {
-	// Job 17: shop browse and buy - the supplies tab lists the products, buying one shows the bought popup.
+	/// <summary>
+	/// What Scene_shop_RE holds for "MyShopManager" (CMyShopManager, its fields' objects, the list's grid and scroll panel,
+	/// the equipped-item slots that its Start's replies fill), the models, the top-right button and the stat panel.
+	/// </summary>
+	static CMyShopManager ShopManager()
+	{
+		ShopScene.Scene();
+		ShopScene.StatPanel();
+		Game.Add<UISlicedSprite>("UI/Camera/Anchor/Panel_topright_btn/btn3/Background");
+		Game.Obj("Male");
+		Game.Obj("Female");
+		CMyShopManager shop = Game.Fill(Game.Add<CMyShopManager>("MyShopManager"));
+		Game.Add<UIGrid>("MyShopManager/m_ItemListPenal");
+		Game.Add<UIPanel>("MyShopManager/mPanel");
+		Game.Add<UIDraggablePanel>("MyShopManager/mPanel");
+		string[] slots = "Rod Rod Float Float Hair Hair Upper Upper Pants Pants Acc Accessory Line Fishinggut Bait Bait Gbait Gbait".Split(' ');
+		for (int i = 0; i < slots.Length; i += 2)
+		{
+			string slot = "MyShopManager/m_ItemSlot" + slots[i] + "/";
+			foreach (string label in new[] { "PanelDur/NowDur", "PanelDur/MaxDur", "PanelDur/DurSlash", "Enchant", "Panel_upgrade/Label_num" })
+				Game.Label(slot + label);
+			foreach (string sprite in new[] { "Icon_grade", "Item/Item" + slots[i + 1], "Sprite (Icon_Synth_Star)" })
+				Game.Add<UISprite>(slot + sprite);
+			Game.Obj(slot + "Icon_repair");
+			Game.Obj(slot + "Sprite (icon_max)");
+		}
+		return shop;
+	}
+
+	// Job 17: shop browse and buy - the scene's start, then the supplies tab lists the products in rows from the
+	// prefab 2D/Prefebs/Shop_Packageblock; buying one shows the bought popup.
 	[Fact]
 	public void ShopTabListsProductsAndBuysOne()
 	{
-		ShopScene.Scene();
-		CMyShopManager shop = Game.Add<CMyShopManager>("MyShopManager");
-		shop.enabled = false; // the tab's own path, not the scene's Start
-		shop.m_ItemListPenal = Game.Obj("UI/ItemList");
-		shop.BuyPopupOk = Game.Obj("UI/BuyPopupOk");
+		CMyShopManager shop = ShopManager();
 		shop.BuyPopupOk.SetActive(false);
-		ShopScene.StatPanel();
+		EngineLoop.RunFrame(); // its Start: basic, supply, stat, equip info and the equipment tab's list
+		Assert.True(ShopScene.Answered());
 		GameObject tab = Game.Obj("Panel_tap/UseItemNoSelect");
 		tab.AddComponent<CMyShopMenuClick>();
 
 		tab.SendMessage("OnClick");
 		Assert.True(ShopScene.Answered());
+		Assert.True(Game.RunUntil(() => shop.m_ItemListPenal.activeSelf));
 
 		Assert.Equal(CMyShopManager.MyRoomPanel.FishingUseItem, shop.eNowSelectPanel);
 		Assert.Equal("1", SharedObject2.GetInstance().GlobalShopCtg);
 		Assert.Equal(new[] { "1101", "1102" }, shop.LShopInfo.ConvertAll(p => p.ProdId));
-		Assert.Equal("1", shop.mHtProdID["1102"]);
+		Transform row = shop.m_ItemListPenal.transform.FindChild("1102");
+		Assert.Equal("Shrimp", row.FindChild("LabelItemName").GetComponent<UILabel>().text);
+		Assert.Equal("20", row.FindChild("Label").GetComponent<UILabel>().text);
 
 		Game.Sender.SendShopBuyItem("1101", false);
 		Assert.True(ShopScene.Answered());
@@ -106,56 +143,67 @@ public class ShopTests
 		Assert.Equal("101", SharedObject2.GetInstance().JustEquipQue.Peek().itemID);
 	}
 
-	// Job 18: package shop - the package list, then the first package's items, ready to buy.
+	// Job 18: package shop - the package button lists the packages in rows from 2D/Prefebs/Shop_Packageblock_Real and
+	// the first package's items in rows from Shop_Package_itemblock, ready to buy; choosing a package lists its items.
 	[Fact]
 	public void PackageShopListsPackagesAndTheFirstPackagesItems()
 	{
 		ShopScene.Scene();
 		PackageShopInfo info = Game.Add<PackageShopInfo>("UI Root (Package)");
-		info.enabled = false;
-		info.m_PackageItemListParent = Game.Obj("UI Root (Package)/List");
-		info.m_PackageItemDetailListParent = Game.Obj("UI Root (Package)/Detail");
+		Game.Label("UI Root (Package)/Camera/Anchor/Panel_Package/Window Root_PackItem_List/Panel_PackItem_Bg/Label_PackItem_Name");
+		info.m_PackageItemListParent = Game.Add<UIGrid>("UI Root (Package)/List").gameObject;
+		info.m_PackageItemDetailListParent = Game.Add<UIGrid>("UI Root (Package)/Detail").gameObject;
+		info.m_ButtonPackageBuy = Game.Add<UISprite>("UI Root (Package)/Button_PackBuy/Sprite (icon_gold)").transform.parent.gameObject;
+		UILabel money = Game.Label("UI Root (Package)/Button_PackBuy/Label_PackBuy_Money");
 		SharedObject2.GetInstance().g_PackageItemBuy = false;
 		SharedObject2.GetInstance().g_ClickPackageItemList = false;
+		EngineLoop.RunFrame(); // PackageShopInfo.Start
 
 		Game.Obj("Button_package").AddComponent<ClickPackageShopBtn>().SendMessage("OnClick");
-		Assert.True(ShopScene.Until(() => SharedObject2.GetInstance().g_PackageItemBuy));
+		Assert.True(ShopScene.Answered());
 
-		Assert.Equal("2001", info.m_PackageItemList[0].m_ProdID);
-		Assert.Equal("20", info.m_PackageItemList[0].m_SalePrice);
-		Assert.Equal(new[] { "1", "101" }, info.m_PackageItemDetailList.ConvertAll(d => d.m_ItemID));
-		Assert.Equal("10", info.m_PackageItemDetailList[1].m_Qty);
+		Assert.True(SharedObject2.GetInstance().g_PackageItemBuy);
+		Transform package = info.m_PackageItemListParent.transform.FindChild("PackageItetm_0");
+		Assert.Equal("Starter pack", package.FindChild("LabelItemName").GetComponent<UILabel>().text);
+		Assert.Equal("30%", package.FindChild("Sale_Per").GetComponent<UILabel>().text);
+		Assert.Equal("20", money.text);
+		Assert.Equal("Worm x 10", info.m_PackageItemDetailListParent.transform.GetChild(1).FindChild("LabelItemName").GetComponent<UILabel>().text);
+
+		package.SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		EngineLoop.RunFrame();
+		Assert.False(SharedObject2.GetInstance().g_ClickPackageItemList);
+		Assert.Equal(2, info.m_PackageItemDetailListParent.transform.childCount);
 	}
 
-	// Job 19: level-up shop - the level shop list, then a product's items and the first item's stats.
+	// Job 19: level-up shop - the level shop list in rows from 2D/Prefebs/Shop_itemblock; a row's click shows the
+	// product's items (rows from the same prefab) and the first item's stats.
 	[Fact]
 	public void LevelUpShopListsProductsAndShowsTheChosenProductsItems()
 	{
 		ShopScene.Scene();
 		GameObject grid = ShopScene.DetailGrid("Item_LevelUp_Shop/PanelItemList/Panel_Package_popup2/Window Root1/UIPanel (Clipped View)/UIGrid");
-		Game.Add<UIGrid>("Item_LevelUp_Shop/PanelItemList/UIGrid");
+		grid.AddComponent<UIGrid>();
+		Transform list = Game.Add<UIGrid>("Item_LevelUp_Shop/PanelItemList/UIGrid").transform;
 		LevUpShopDataInfo.LevUpShopItemList.Clear();
 		LevUpShopDataInfo.LevUpShopItemDetailList.Clear();
 		CCharacterStatusInfo.Operand.Atk = "0";
 
 		Game.Sender.SendLevShop();
-		Assert.True(ShopScene.Until(() => LevUpShopDataInfo.LevUpShopItemList.Count > 0));
-		Assert.Equal(new[] { "1101", "1102" }, LevUpShopDataInfo.LevUpShopItemList.ConvertAll(d => d.m_ProdID));
+		Assert.True(ShopScene.Answered());
+		Assert.Equal("Shrimp", list.FindChild("1102/LabelItemName").GetComponent<UILabel>().text);
 
-		ClickLeveShopPenal click = Game.Obj("Item_LevelUp_Shop/1102").AddComponent<ClickLeveShopPenal>();
-		click.m_ProdID = "1102";
-		click.m_AfterPrice = "15";
-		click.SendMessage("OnClick");
-		Assert.True(ShopScene.Until(() => LevUpShopDataInfo.LevUpShopItemDetailList.Count > 0));
+		list.FindChild("1102").SendMessage("OnClick");
 		Assert.True(ShopScene.Answered());
 
-		Assert.Equal("15", SharedObject2.GetInstance().g_CurrItemPrice);
-		Assert.Equal("101", LevUpShopDataInfo.LevUpShopItemDetailList[0].m_ItemID);
+		Assert.Equal("20", SharedObject2.GetInstance().g_CurrItemPrice);
+		Assert.Equal("Worm", grid.transform.FindChild("101/LabelItemName").GetComponent<UILabel>().text);
 		Assert.Equal("5", CCharacterStatusInfo.Operand.Atk);
 		Assert.Equal("5", grid.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
 	}
 
-	// Job 26: luck machine - the scene's start, a tab's prize list, then a gold draw: prizes taken, gold paid.
+	// Job 26: luck machine - the scene's start, a tab's prize list in rows from 2D/Prefebs/Luck_ItemBlock, then a gold
+	// draw: prizes taken, gold paid.
 	[Fact]
 	public void LuckMachineListsPrizesAndAGoldDrawTakesThePrizeAndPaysGold()
 	{
@@ -168,8 +216,9 @@ public class ShopTests
 		Assert.Equal("0", SharedObject2.GetInstance().n_coupon_qty);
 
 		Game.Obj("Tab_wear").AddComponent<ClickLuckNormalWearTap>().SendMessage("OnClick");
-		Assert.True(ShopScene.Until(() => luck.m_LuckItemList.Count > 0));
+		Assert.True(ShopScene.Answered());
 		Assert.Equal("301", luck.m_LuckItemList[0].m_ItemID);
+		Assert.Equal("Costume", Game.Obj("LuckList/Grid").transform.GetChild(0).FindChild("LabelDesc").GetComponent<UILabel>().text);
 		Assert.Equal("300", SharedObject2.GetInstance().g_GachaPrice);
 
 		Game.Obj("Once_Gold").AddComponent<ClickLuckGold>().SendMessage("OnClick");
