@@ -3,15 +3,13 @@ using Xunit;
 
 public class ItemTests
 {
-	/// <summary>The my-info scene's "MyInfoManager" (its Start is the scene's, not the job's) with the item grid, the stat panel, the tabs and the equipment tables.</summary>
+	/// <summary>The my-info scene's "MyInfoManager" (its Start is the scene's, not the job's) with the item grid, the stat panel and the tabs.</summary>
 	static cMyRoomPanel MyRoom()
 	{
 		ShopScene.Scene();
 		cMyRoomPanel room = Game.Add<cMyRoomPanel>("MyInfoManager");
 		room.enabled = false;
 		room.m_ItemPenalParent = Game.Add<UIGrid>("UI/ItemList").gameObject;
-		Game.Add<CFishingLoad>("ItemTables");
-		GameObject.Find("SceneManager").GetComponent<NewItemPenalData>().m_NewItemNamePenal = Game.Label("NewItemName").gameObject;
 		ShopScene.StatPanel();
 		foreach (string tab in new[] { "Equip", "Costume", "Skill", "UseItem", "Coupon" })
 		{
