@@ -81,7 +81,8 @@ public static class Game
 	/// A new scene after the program's start has run once (the first scene; the logo scene, whose Wi-Fi OK downloads
 	/// every bundle; then SceneManager_Android: the game server's address and the tables are there), with what every
 	/// later scene finds: the persistent "SceneManager" with SceneManager, User, its table components, the packet
-	/// analyzer and the children "PacketSender", "UnityCom", "LoopSoundManager", "ComeBackObj" and "LoadingCircle".
+	/// analyzer and the children "PacketSender", "UnityCom", "LoopSoundManager", "ComeBackObj", "LoadingCircle" and
+	/// "NewItemName" (NewItemPenalData's item name label).
 	/// </summary>
 	public static GameObject Scene()
 	{
@@ -132,6 +133,7 @@ public static class Game
 		Child(sm, "LoopSoundManager").AddComponent<SoundScript>();
 		Child(sm, "ComeBackObj").AddComponent<ComeBack>();
 		Child(Child(sm, "LoadingCircle"), "Camera").SetActive(false);
+		sm.GetComponent<NewItemPenalData>().m_NewItemNamePenal = Child(sm, "NewItemName").AddComponent<UILabel>().gameObject;
 		return sm;
 	}
 

@@ -3,85 +3,142 @@ using Xunit;
 
 public class QuestTests
 {
-	// Job 35: quests, main/stage and daily. A catch counts toward the open main quest (GlobalFunc.QuestExec):
-	// quest_exec queues the completed quest, then quest_in_progress and quest_stage rebuild the lists.
+	// Job 35: quests, main/stage and daily. A catch counts toward the open main quest (GlobalFunc.QuestExec): quest_exec's
+	// completed quest shows its completion popup (SceneManager) with its bait reward, quest_in_progress and quest_stage
+	// rebuild the lists; the quest window lists the stages (Quest_M1) and a chosen stage's quests (quest_list,
+	// Quest_MainList).
 	[Fact]
-	public void QuestExecQueuesTheCompletedQuestAndRebuildsTheQuestLists()
+	public void QuestExecShowsTheCompletedQuestAndRebuildsTheQuestLists()
 	{
 		SceneParts.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.compQuestQue.Clear();
-		so.QuestCompPopup = true; // a completion popup is up: SceneManager leaves the queue as it is
+		so.m_FishDone = so.bStageQuestRecv = false;
 		GameDataObject.GetInstance().m_iMapID = 1;
 		GameDataObject.GetInstance().m_iSelectedStage = 1;
 		QuestInfos.WorldComplist.Clear();
 		QuestInfos.EnableQuestlist.Clear();
 		QuestInfos.EnableQuestlist.Add(new EnableQuestInfo { quest_id = "1", region_id = "1", stage_id = "1", quest_num = "1", comp_type = "8", success = "N" });
-		Quest window = new GameObject("PanelQuest").AddComponent<Quest>();
-		window.DailyQuest = Game.Obj("PanelQuest/Panel_daily");
-		foreach (string label in new string[] { "Label_quest", "Label_desc", "Label_CountNow", "Label_CountMax" })
-			Game.Label("PanelQuest/Panel_daily/Button_DailyQuest1/" + label);
+		// The completion popup, as the scene holds it.
+		GlobalQuestPopup popup = Game.Fill(Game.Add<GlobalQuestPopup>("Popup_Quest"), typeof(UILabel));
+		popup.Icon.AddComponent<UISprite>();
+		popup.GradeBack.AddComponent<UISprite>();
+		Game.Obj("Popup_Quest/Panel_money/Sprite (icon_cash)");
+		Game.Obj("Popup_Quest/Panel_money/Sprite (icon_gold)");
+		foreach (string npc in new string[] { "", "2", "3", "4", "5", "6" })
+			Game.Add<UISprite>("Popup_Quest/Npc/Sprite (npc)" + npc);
+		foreach (string npc in "alice captain carrol clala elin jeff laban lorina luis".Split(' '))
+			Game.Obj("Popup_Quest/Npc/npc_" + npc);
+		foreach (string slot in "Rod Float Fishinggut Gbait Bait Hair Upper Pants Accessory".Split(' '))
+			Game.Add<UISprite>("Popup_Quest/Item/Item" + slot);
+		UILabel reward = Game.Label("Popup_Quest/Camera/Anchor/popup_mainbasic/Panel_background/Label_Reward");
+		Game.Label("Popup_Quest/Camera/Anchor/popup_mainbasic/Panel_reward/Panel_item/Label_ItemCnt");
+		Game.Obj("Popup_Quest/Camera").SetActive(false);
+		// The quest window: stage list, a stage's quests, the daily quests.
+		string q = "GlobalQuest/Camera/Anchor/PanelQuest";
+		Quest window = Game.Fill(Game.Add<UIPanel>(q).gameObject.AddComponent<Quest>());
+		window.gameObject.AddComponent<UIDraggablePanel>();
+		Game.Add<UIGrid>(q + "/WorldQuestGrid").gameObject.AddComponent<ChildOptimize>().Parent = window.gameObject;
+		Game.Add<UIGrid>(q + "/StageQuestGrid");
+		foreach (string label in new string[] { "StageName", "Now", "Max" })
+			Game.Label(q + "/StageQuestName/Label_" + label);
+		foreach (string label in new string[] { "quest", "desc", "CountNow", "CountMax" })
+			Game.Label(q + "/DailyQuest/Button_DailyQuest1/Label_" + label);
 		foreach (string icon in new string[] { "clear", "now", "reward" })
-			Game.Obj("PanelQuest/Panel_daily/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
+			Game.Obj(q + "/DailyQuest/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
 
 		GlobalFunc.QuestExec("8", false, "");
 
 		Assert.Contains("\"region_stage\":\"1_1\"", so.m_SendPacketList[0].m_PackData.Replace(" ", ""));
-		Assert.True(Game.RunUntil(() => QuestInfos.WorldComplist.Count == 2 && so.m_SendPacketList.Count == 0));
-		Assert.Equal("1", so.compQuestQue[0].quest_id);
-		Assert.Equal(1, so.compQuestQue[0].stageidx);
+		Assert.True(Game.RunUntil(() => QuestInfos.WorldComplist.Count == 4 && so.m_SendPacketList.Count == 0));
+		Assert.True(popup.transform.Find("Camera").gameObject.activeSelf);
+		Assert.Empty(so.compQuestQue);
+		Assert.Equal("Quest 1", popup.Title.GetComponent<UILabel>().text); // from the quest table
+		Assert.Equal("100", popup.Gold.GetComponent<UILabel>().text); // the reply's reward
+		Assert.Equal("Worm", reward.text); // the bait reward
+		Assert.Equal("icon_bait_101", popup.Item.transform.Find("ItemBait").GetComponent<UISprite>().spriteName);
 		Assert.Equal("Y", so.m_MainQuest);
 		Assert.Equal(1, so.iQuestMain);
-		Assert.Equal("Y", QuestInfos.EnableQuestlist[0].m_RegionReward);
-		Assert.Equal("101", QuestInfos.EnableSubQuestlist[0].quest_id); // the daily quest
-		Assert.Equal("NULL", QuestInfos.EnableSubQuestlist[0].comp_cond);
 		Transform daily = window.DailyQuest.transform.Find("Button_DailyQuest1");
 		Assert.Equal("Catch fish", daily.Find("Label_quest").GetComponent<UILabel>().text); // from the dailyquest table
 		Assert.Equal("1", daily.Find("Label_CountNow").GetComponent<UILabel>().text);
-		Assert.Equal("3", daily.Find("Label_CountMax").GetComponent<UILabel>().text);
 		Assert.True(daily.Find("Sprite (q_icon_now)").gameObject.activeSelf);
-		Assert.Equal("1", QuestInfos.WorldComplist[0].stage); // sorted by stage
-		Assert.Equal("Y", QuestInfos.WorldComplist[0].comp_YN);
-		so.compQuestQue.Clear();
+
+		// The window's main tab lists the stages (quest_stage, sorted by stage); a stage's row lists its quests.
+		window.SendMessage("SetWorldQuestList");
+		Assert.Equal(4, window.WorldQuestGrid.transform.childCount);
+		Transform stage1 = window.WorldQuestGrid.transform.GetChild(0), stage2 = window.WorldQuestGrid.transform.GetChild(1);
+		Assert.Equal("Stage1", stage1.Find("Label_quest").GetComponent<UILabel>().text);
+		Assert.True(stage1.Find("Sprite (q_icon_clear)").gameObject.activeSelf);
+		Assert.Equal("Stage2", stage2.Find("Label_quest").GetComponent<UILabel>().text);
+		Assert.Equal("0", stage2.Find("Label_Now").GetComponent<UILabel>().text);
+		stage1.SendMessage("OnClick");
+		Assert.Equal("Stage1", Game.Label(q + "/StageQuestName/Label_StageName").text);
+		Assert.True(Game.RunUntil(() => window.StageQuestGrid.transform.childCount == 2));
+		Transform quest1 = window.StageQuestGrid.transform.GetChild(0), quest2 = window.StageQuestGrid.transform.GetChild(1);
+		Assert.Equal("Quest 1", quest1.Find("Label_quest").GetComponent<UILabel>().text);
+		Assert.True(quest1.Find("Sprite (q_icon_clear)").gameObject.activeSelf); // comp_yn Y
+		Assert.Equal("Quest 2", quest2.Find("Label_quest").GetComponent<UILabel>().text);
 		so.QuestCompPopup = false;
+		so.m_PopupList.Clear();
 	}
 
-	// Job 36: collection / index book. SendIndexBookFishs.OnClick on a chosen collection -> collection_status,
-	// whose reply fills the book's fish list popup and counts.
+	// Job 36: collection / index book. The book's start (indexbook.Start) lists the collections (collection_list,
+	// indexbook_index); choosing one (SelectIndex) shows its reward, and its fish button (SendIndexBookFishs) asks for
+	// collection_status, whose fish load from their bundle into the fish list (ScrollFishList), two a row.
 	[Fact]
-	public void IndexBookFishButtonShowsTheCollectionsFish()
+	public void IndexBookListsTheCollectionsAndTheChosenCollectionsFish()
 	{
 		SceneParts.Scene();
-		new GameObject("IndexBookSetFish").AddComponent<IndexBookSetFish>();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_BeforScene = "Scene_main";
+		string a = "BackGround/Camera/IndexAnchor/";
+		Game.Add<UISlicedSprite>(a + "Panel_back/Panel_topright_btn/btn3/Background");
+		IndexBookBaseInfo user = Game.Add<IndexBookBaseInfo>("BackGround");
+		user.m_IndexUserDataPenal = Game.Obj("BackGround/UserData");
+		foreach (string label in new string[] { "level", "id", "gold", "exp", "cash" })
+			Game.Label("BackGround/UserData/Label_" + label);
+		SelectIndexInfo info = Game.Fill(Game.Add<SelectIndexInfo>(a + "main_list"), typeof(UILabel));
+		Game.Add<UISprite>(a + "main_list/icon/SlicedSprite (bg_itemspace)");
+		foreach (string slot in "Rod Float Fishinggut Gbait Bait Hair Upper Pants Accessory".Split(' '))
+			Game.Add<UISprite>(a + "main_list/icon/Item" + slot);
+		Game.Label(a + "main_list/PanelInfo/PanelBot/Label_ItemCnt");
+		foreach (string button in new string[] { "Button_Reward/Background", "Button_RewardComp", "Button_RewardDefault" })
+			Game.Obj(a + "main_list/PanelInfo/PanelNext/" + button);
+		GameObject list = Game.Add<UIGrid>(a + "main_list/UIGrid").gameObject;
+		Game.Label(a + "PopupFishlist/PanelPopupName/LabelName");
+		Game.Add<UIPanel>(a + "PopupFishlist/Window Root/UIPanel (Clipped View)").gameObject.AddComponent<UIDraggablePanel>();
+		GameObject grid = Game.Add<UIGrid>(a + "PopupFishlist/Window Root/UIPanel (Clipped View)/UIGrid").gameObject;
+		GameObject fake = Game.Obj(a + "PopupFishlist/Window Root/UIPanel (Window)/Front_Fake_Fish");
+		UILabel max = Game.Label(a + "PopupFishlist/PanelFishValue/LabelMaxfish");
+		UILabel now = Game.Label(a + "PopupFishlist/PanelFishValue/LabelNowFish");
+		Game.Obj(a + "PopupFishlist").SetActive(false);
+		Game.Obj(a + "PopupFishInfo").SetActive(false);
 		Game.Obj("WaitLoading/Camera");
-		Game.Obj("BackGround/Camera/IndexAnchor/main_list");
-		Game.Obj("BackGround/Camera/IndexAnchor/Panel_back/Panel_topright_btn/btn3");
-		Game.Label("BackGround/Camera/IndexAnchor/PopupFishlist/PanelPopupName/LabelName");
-		Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)").AddComponent<UIPanel>().gameObject.AddComponent<UIDraggablePanel>();
-		Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Window)/Front_Fake_Fish").SetActive(false);
-		GameObject grid = Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/Window Root/UIPanel (Clipped View)/UIGrid");
-		grid.AddComponent<UIGrid>();
-		GameObject max = Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelMaxfish");
-		max.AddComponent<UILabel>();
-		GameObject now = Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist/PanelFishValue/LabelNowFish");
-		now.AddComponent<UILabel>();
-		Game.Obj("BackGround/Camera/IndexAnchor/PopupFishlist").SetActive(false);
-		EngineLoop.RunFrame();
-		SharedObject2.GetInstance().IndexBookSelectObj = "1";
-		SharedObject2.GetInstance().m_IndexBookName = "Region 1";
-		SharedObject2.GetInstance().m_CollectionFishCnt = 0;
+		Game.Add<IndexBookSetFish>("IndexBookSetFish");
+		Game.Add<indexbook>("BackGround");
+
+		Assert.True(Game.RunUntil(() => list.transform.childCount == 1));
+		Transform collection = list.transform.GetChild(0);
+		Assert.Equal("Region 1", collection.Find("LabelName").GetComponent<UILabel>().text);
+		Assert.Equal("2", collection.Find("LabelMaxfish").GetComponent<UILabel>().text);
+		collection.SendMessage("OnClick");
+		Assert.Equal("Fish of region 1", info.Desc.GetComponent<UILabel>().text);
+		Assert.Equal("Worm", info.item.GetComponent<UILabel>().text); // the bait reward
+		Assert.Equal("icon_bait_101", info.icon.transform.Find("ItemBait").GetComponent<UISprite>().spriteName);
 
 		new GameObject("btn").AddComponent<SendIndexBookFishs>().SendMessage("OnClick");
 
-		Assert.Equal("1", SharedObject2.GetInstance().g_CollectionID);
-		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_CollectionFishCnt > 0));
-		Assert.Equal(4, SharedObject2.GetInstance().m_CollectionFishCnt);
-		Assert.Same(grid, SharedObject2.GetInstance().g_CollectionFishGrid);
-		Assert.Equal("4", max.GetComponent<UILabel>().text);
-		Assert.Equal("2", now.GetComponent<UILabel>().text); // the collected ones
-		Assert.True(GameObject.Find("Front_Fake_Fish").activeSelf); // the fish load from their bundles
-		Assert.True(GameObject.Find("PopupFishlist").activeSelf);
-		Assert.Equal("Region 1", GameObject.Find("LabelName").GetComponent<UILabel>().text);
+		Assert.Equal("1", so.g_CollectionID);
+		Assert.True(Game.RunUntil(() => grid.transform.childCount == 1 && so.m_CollectionFishCnt == 0));
+		Transform row = grid.transform.GetChild(0);
+		Assert.Equal("Bass", row.Find("Button1/LabelName1").GetComponent<UILabel>().text);
+		Assert.Equal("King Pike", row.Find("Button2/LabelName2").GetComponent<UILabel>().text);
+		Assert.Equal(Color.black, row.Find("Button2/Cube2/f208_08_24/f208_08_24").gameObject.renderer.material.color); // uncollected
+		Assert.Equal("2", max.text);
+		Assert.Equal("1", now.text); // the collected ones
+		Assert.False(fake.activeSelf); // the fish have loaded
+		Assert.Equal("Region 1", Game.Label(a + "PopupFishlist/PanelPopupName/LabelName").text);
 	}
 
 	// Job 37: tutorial. The tutorial's exit button (ClickTutorialRe "Btn_exit") reports the skip with
@@ -96,6 +153,7 @@ public class QuestTests
 		Game.Obj("Tutorial/Camera/Anchor/popup_complete/Panel/Sprite (icon_gold)").AddComponent<UISprite>();
 		Game.Label("Tutorial/Camera/Anchor/popup_complete/Panel/Label");
 		popup.SetActive(false);
+		Game.Add<UserData>("UserData");
 		so.g_CompQuestRegionID = so.g_CompQuestStageID = so.g_CompQuestNum = string.Empty;
 		so.g_CurTutorialIndex = "2";
 		so.g_TutorialNum = "2";
@@ -105,7 +163,7 @@ public class QuestTests
 
 		Assert.Contains("\"tutorial_id\":\"2\"", so.m_SendPacketList[0].m_PackData.Replace(" ", ""));
 		Assert.Equal("skip", so.g_TutorialType);
-		Assert.True(Game.RunUntil(() => popup.activeSelf));
+		Assert.True(Game.RunUntil(() => popup.activeSelf && so.m_SendPacketList.Count == 0)); // then basic_info
 		Assert.Equal("3", so.g_TutorialNum);
 		Assert.True(so.m_IsTutorial);
 		Assert.Equal("icon_cash", popup.transform.Find("Panel/Sprite (icon_gold)").GetComponent<UISprite>().spriteName);
