@@ -7,6 +7,7 @@ public class ClickUnregist : MonoBehaviour {
 
     void OnClick()
     {
+        SharedObject2.GetInstance().g_KakaoLogOut = false;   // 확인은 로그아웃이 아닌 탈퇴 (SecedeGame)
         if (SharedObject2.GetInstance().g_GuestLogin)
         {
             GameObject popup = GameObject.Find("Popup_Secede_guest").transform.FindChild("Camera").gameObject;

@@ -2,14 +2,14 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Handles the withdraw button and platform callbacks for invites and logout.
+/// Handles the logout and withdraw confirm buttons and platform callbacks for invites and logout.
 /// </summary>
 public class SecedeGame : MonoBehaviour
 {
     void OnClick()
 	{
-		// Acts only when g_ChangeGuestKakao is set; the stored agreement is cleared so it is asked
-		// again.
+		// With g_ChangeGuestKakao set it goes back to the title; the stored agreement is cleared so
+		// it is asked again.
 		if( true == SharedObject2.GetInstance( ).g_ChangeGuestKakao )
 		{
 			SharedObject2.GetInstance( ).NextScene = "Scene_Title";
@@ -18,6 +18,17 @@ public class SecedeGame : MonoBehaviour
 			
 			PlayerPrefs.SetString( "fenvirio_agree", string.Empty );
 			PlayerPrefs.Save();
+		}
+		// 로그아웃 팝업(LogOutBtn)의 확인: 플랫폼에서 로그아웃 후 타이틀로
+		else if( true == SharedObject2.GetInstance( ).g_KakaoLogOut )
+		{
+			User.m_Instance.Logout( );
+			LogOutComplete( );
+		}
+		// 탈퇴 팝업의 확인: "secede" 의 응답은 RecvSecedeOK 가 받는다
+		else
+		{
+			GameObject.Find( "SceneManager" ).transform.Find( "PacketSender" ).GetComponent<PacketSender>( ).SendSecedeGame( );
 		}
 	}
 

@@ -4,10 +4,10 @@ using Xunit;
 
 public class OptionTests
 {
-	// Job 38: options, push settings and logout. The server's push settings (push_config_info) show on the options
-	// panel (ClickSettingBtn); turning push and vibration off saves them (push_config_save, Setting.txt).
+	// Job 38: options, push settings, logout and withdraw. The server's push settings (push_config_info) show on the
+	// options panel (ClickSettingBtn); turning push and vibration off saves them (push_config_save, Setting.txt).
 	[Fact]
-	public void OptionsShowTheServersPushSettingsAndSaveTheChanges()
+	public void OptionsSaveThePushSettingsAndLogoutAndWithdrawGoBackToTheTitle()
 	{
 		SceneParts.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
@@ -47,22 +47,47 @@ public class OptionTests
 		Assert.Equal(new string[] { "False", "True", "False" }, File.ReadAllLines(GLOBAL.GetPathForDocumentsFile("Setting.txt")));
 		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
 
-		// Logout: the platform's callback (SecedeGame.LogOutComplete) goes back to the title.
+		// Logout (LogOutBtn) asks first; its confirm (SecedeGame) signs out of the SDK and goes back to the title.
+		GameObject ask = Game.Obj("Popup_Basic_2/Camera");
+		UILabel askText = Game.Label("Popup_Basic_2/Camera/Anchor/popup_a-2/text");
+		ask.SetActive(false);
 		Game.SceneChange();
 		EngineLoop.RunFrame();
 		so.g_LogOut = false;
-		new GameObject("Btn_logout_ok").AddComponent<SecedeGame>().SendMessage("LogOutComplete");
+		LeGameSDKHelper.Instance.User.UserID = LeGameSDKHelper.TestAccountID;
+		panel.transform.Find("Panel_btn/Btn_logout").gameObject.AddComponent<LogOutBtn>().SendMessage("OnClick");
+		Assert.True(ask.activeSelf);
+		Assert.Equal(CConvertKorean.KoreaHashTable["95"], askText.text);
+		Game.Add<SecedeGame>("Popup_Basic_2/Camera/Anchor/popup_a-2/bt1").SendMessage("OnClick");
+		Assert.Null(LeGameSDKHelper.Instance.User.UserID);
 		Assert.True(so.g_LogOut);
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Title_Android")));
+
+		// Withdraw (ClickUnregist) asks first; its confirm sends "secede", whose reply goes back to the title.
+		SceneParts.Scene();
+		Game.SceneChange();
+		EngineLoop.RunFrame();
+		so.g_LogOut = false;
+		GameObject secede = Game.Obj("Popup_Secede/Camera");
+		UILabel secedeText = Game.Label("Popup_Secede/Camera/Anchor/popup_Secede/text");
+		secede.SetActive(false);
+		new GameObject("Btn_secede").AddComponent<ClickUnregist>().SendMessage("OnClick");
+		Assert.True(secede.activeSelf);
+		Assert.Equal(CConvertKorean.KoreaHashTable["103"], secedeText.text);
+		Game.Add<SecedeGame>("Popup_Secede/Camera/Anchor/popup_Secede/bt1").SendMessage("OnClick");
+		Assert.Contains("\"char_id\":\"1\"", Game.Pending("secede").Replace(" ", ""));
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Title_Android")));
+		Assert.True(so.g_LogOut);
 		so.g_LogOut = false;
 		so.m_VibFlage = true;
 		so.m_BgmSoundMute = false;
 	}
 
 	// Job 39: customer Q&A. CustomerQnA asks for the customer scene, whose UXQnAManager (on "UI Root (2D)") loads the
-	// question types (getType) and sends a question (addComplaint) to the customer-service pages; MovePlayStore opens the store.
+	// question types (getType), sends a question (addComplaint) and lists the questions sent with their answers (getlist,
+	// getMessage) from the customer-service pages; MovePlayStore opens the store.
 	[Fact]
-	public void CustomerSceneLoadsTheQuestionTypesAndSendsAQuestion()
+	public void CustomerSceneSendsAQuestionAndListsTheAnswers()
 	{
 		SceneParts.Scene();
 		new GameObject("Btn_QnA").AddComponent<CustomerQnA>().OnSceneClick(null);
@@ -76,6 +101,7 @@ public class OptionTests
 		GameObject answer = Game.Obj("UI Root (2D)/Answer");
 		answer.SetActive(false);
 		mgr._uxAnswer = answer.AddComponent<UXQnAAnswer>();
+		mgr._uxAnswer._gridList = Game.Add<UIGrid>("UI Root (2D)/Answer/Grid");
 		mgr._tabQuestion = Game.Obj("UI Root (2D)/TabQ").AddComponent<UIImageButton>();
 		mgr._tabQuestion.target = mgr._tabQuestion.gameObject.AddComponent<UISprite>();
 		mgr._tabAnswer = Game.Obj("UI Root (2D)/TabA").AddComponent<UIImageButton>();
@@ -101,6 +127,14 @@ public class OptionTests
 		Assert.True(Game.RunUntil(() => mgr._msgBox.gameObject.activeSelf));
 		Assert.Equal("發送成功", mgr._msgBox._txtDesc.text);
 		Assert.Equal("", q._txtQuestion.text);
+
+		// The answer tab lists the questions sent (getlist) and each one's answer (getMessage).
+		mgr.OnTabAnswerClick(null);
+		Assert.True(Game.RunUntil(() => mgr._uxAnswer._gridList.gameObject.activeSelf));
+		UXCustomerItem item = mgr._uxAnswer._gridList.transform.GetChild(0).GetComponent<UXCustomerItem>();
+		Assert.Equal("Test question", item._lbQDesc.text);
+		Assert.True(Game.RunUntil(() => !string.IsNullOrEmpty(item._lbAdesc.text)));
+		Assert.Equal("Test answer\n2026-01-01 11:00:00\n", item._lbAdesc.text);
 
 		new GameObject("Btn_store").AddComponent<MovePlayStore>().SendMessage("OnClick");
 		Assert.StartsWith("https://play.google.com/store/apps/", Application.OpenedUrls[0]);
