@@ -85,6 +85,8 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				p_CompInfo.quest_id = "-1";
 				p_CompInfo.quest_seq = p_QuestSeq;
 				p_CompInfo.squest_id = p_SubQuestID;
+				
+				SharedObject2.GetInstance().compQuestQue.Add(p_CompInfo);
 			}
 		}
 							

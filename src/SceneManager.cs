@@ -332,11 +332,14 @@ public class SceneManager : MonoBehaviour
 		{
 			CompQuestInfo compQuest = SharedObject2.GetInstance( ).compQuestQue[0];
 
-			MainQ( compQuest );
+			if( compQuest.main_yn == "Y" )
+				MainQ( compQuest );
+			else
+				SubQ( compQuest );
 			SharedObject2.GetInstance( ).QuestCompPopup = true;
 			
-			// Removed after MainQ, so an exception there leaves the quest queued and it is retried
-			// next frame.
+			// Removed after MainQ/SubQ, so an exception there leaves the quest queued and it is
+			// retried next frame.
 			SharedObject2.GetInstance( ).compQuestQue.Remove( compQuest );		
 
             // Completion shows the reward button, never the skip button.

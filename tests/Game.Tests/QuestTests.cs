@@ -4,9 +4,9 @@ using Xunit;
 public class QuestTests
 {
 	// Job 35: quests, main/stage and daily. A catch counts toward the open main quest (GlobalFunc.QuestExec): quest_exec's
-	// completed quest shows its completion popup (SceneManager) with its bait reward, quest_in_progress and quest_stage
-	// rebuild the lists; the quest window lists the stages (Quest_M1) and a chosen stage's quests (quest_list,
-	// Quest_MainList).
+	// completed quest shows its completion popup (SceneManager.MainQ, a daily one SubQ) with its bait reward,
+	// quest_in_progress and quest_stage rebuild the lists; the quest window lists the stages (Quest_M1) and a chosen
+	// stage's quests (quest_list, Quest_MainList).
 	[Fact]
 	public void QuestExecShowsTheCompletedQuestAndRebuildsTheQuestLists()
 	{
@@ -63,6 +63,18 @@ public class QuestTests
 		Assert.Equal("Catch fish", daily.Find("Label_quest").GetComponent<UILabel>().text); // from the dailyquest table
 		Assert.Equal("1", daily.Find("Label_CountNow").GetComponent<UILabel>().text);
 		Assert.True(daily.Find("Sprite (q_icon_now)").gameObject.activeSelf);
+
+		// A completed daily quest (a quest_exec reply with main_yn N, as the stand-in answers quest_exec for a main quest)
+		// shows the daily popup once the main one is closed.
+		GlobalQuestPopup dailyPopup = Game.Fill(Game.Add<GlobalQuestPopup>("Popup_SubQuest"), typeof(UILabel));
+		dailyPopup.Icon.AddComponent<UISprite>();
+		Game.Obj("Popup_SubQuest/Camera").SetActive(false);
+		so.QuestCompPopup = false;
+		Game.Reply("{\"res_id\":\"quest_exec_ok\",\"main_yn\":\"N\",\"quest_status\":{\"quest_seq\":\"5\",\"squest_id\":\"101\",\"success_yn\":\"Y\","
+			+ "\"comp_type\":\"8\",\"curr_num\":\"3\",\"comp_num\":\"3\",\"immediate_cash\":\"1\",\"reward_exp\":\"10\",\"reward_gold\":\"100\",\"reward_cash\":\"0\"}}");
+		Assert.True(Game.RunUntil(() => dailyPopup.transform.Find("Camera").gameObject.activeSelf && so.m_SendPacketList.Count == 0));
+		Assert.Equal("Catch fish", dailyPopup.Title.GetComponent<UILabel>().text);
+		Assert.Equal("5", so.SelectedQuestSeq);
 
 		// The window's main tab lists the stages (quest_stage, sorted by stage); a stage's row lists its quests.
 		window.SendMessage("SetWorldQuestList");
