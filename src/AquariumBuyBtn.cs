@@ -13,6 +13,7 @@ public class AquariumBuyBtn : MonoBehaviour
 	{
 		m_BuyPopUp.SetActive(true);
 		m_BuyPopUp.transform.FindChild("Panel_BuyAqua").gameObject.SetActive(true);
+		m_BuyPopUp.transform.FindChild("Panel_BuyAqua").FindChild("aqua_buy_cost").FindChild("Labelprice").gameObject.GetComponent<UILabel>().text = m_Price;
 		foreach (ClickAquaBuyBtn btn in m_BuyPopUp.GetComponentsInChildren<ClickAquaBuyBtn>())
 			btn.m_AquaSeqNum = m_AquariumID;
 	}

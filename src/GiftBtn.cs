@@ -12,7 +12,7 @@ public class GiftBtn : MonoBehaviour
 
 	void OnClick()
 	{
-		// 카카오 메시지 결과(SendGiftImageMessageComplete/Error)가 이 버튼을 바꾼다
+		// PacketAnalyzer 의 SendGiftImageMessageComplete/Error 가 이 버튼을 바꾸지만 부르는 곳이 없다 (카카오 친구의 버튼은 그대로)
 		SharedObject2.GetInstance().g_GiftOn = m_GiftOn;
 		SharedObject2.GetInstance().g_GiftOff = m_GiftOff;
 

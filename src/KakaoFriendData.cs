@@ -19,7 +19,7 @@ public class KakaoFriendData : MonoBehaviour
 		packetSender.SendInviteKakaoBeforeSend();
 	}
 
-	// 초대 가능: 초대를 보낸다 (결과는 SecedeGame.SendInviteImageMessageComplete/Error)
+	// 초대 가능: 초대를 보낸다 (SDK 결과는 ComeBack -> User.callback_SendFBInvite -> SecedeGame.SendInviteImageMessageComplete/Error)
 	public void CheckInvaitCount()
 	{
 		LeGameSDKHelper.Instance.Invite();

@@ -33,7 +33,7 @@ public class SecedeGame : MonoBehaviour
 	}
 
 	//카카오 초대 후
-    void SendInviteImageMessageComplete()
+    public void SendInviteImageMessageComplete()
 	{
 		Debug.Log("SendInviteImageMessageComplete");
 		
@@ -64,7 +64,7 @@ public class SecedeGame : MonoBehaviour
         }
 	}
 
-    void SendInviteImageMessageError(string status, string message)
+    public void SendInviteImageMessageError(string status, string message)
 	{
 		Debug.Log( "status = " + status );
 		Debug.Log( "message = " + message );

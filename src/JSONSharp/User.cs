@@ -240,8 +240,15 @@ public class User : MonoBehaviour {
 		LeGameSDKHelper.Instance.Invite();
 	}
 	
+	// msg : {"status":"1" 보냄 | 그 외 실패, "message":..} -> SecedeGame 이 초대를 기록하고 센다
 	public void callback_SendFBInvite( string msg)
 	{
+		JsonData result = JsonMapper.ToObject( msg );
+		SecedeGame secede = (SecedeGame)FindObjectOfType( typeof( SecedeGame ) );
+		if( result["status"].ToString() == "1" )
+			secede.SendInviteImageMessageComplete();
+		else
+			secede.SendInviteImageMessageError( result["status"].ToString(), result["message"].ToString() );
 	}
 	
 	// 친구 초대 보상 받음

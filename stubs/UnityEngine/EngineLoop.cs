@@ -79,14 +79,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Destroys every object (but keep and its children, if given) and forgets coroutines, PlayerPrefs in memory,
-		/// the levels loaded, Time.
+		/// Destroys every object (but keep and its children, if given) with its coroutines, and forgets PlayerPrefs in
+		/// memory, the levels loaded, Time.
 		/// </summary>
 		public static void Reset(GameObject keep = null)
 		{
 			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null && go != keep) go.OnDestroyed();
 			objects.RemoveAll(go => keep == null || go.transform.root.gameObject != keep);
-			coroutines.Clear();
+			coroutines.RemoveAll(c => c.done);
 			destroyQueue.Clear();
 			pendingLevel = null;
 			pendingLoad = null;

@@ -15,6 +15,20 @@ static class ScreenObjects
 		return sm;
 	}
 
+	/// <summary>A scrolled list: the draggable panel at path and its grid "Grid".</summary>
+	public static GameObject ScrolledGrid(string path)
+	{
+		Game.Add<UIPanel>(path);
+		Game.Add<UIDraggablePanel>(path);
+		return Game.Add<UIGrid>(path + "/Grid").gameObject;
+	}
+
+	/// <summary>Runs frames until the tank's fish models are in and the screen has taken down its loading ring.</summary>
+	public static void FishLoaded()
+	{
+		Assert.True(Game.RunUntil(() => !SharedObject2.GetInstance().g_IsAquarium && !SharedObject2.GetInstance().AquaFishTotalLoading, 2));
+	}
+
 	static readonly List<string> held = new List<string>();
 
 	/// <summary>
@@ -60,45 +74,55 @@ public class AquariumTests
 		return Game.Fill(am);
 	}
 
-	// Job 27: own aquarium - the screen asks for the tank list; a tank chosen from the list popup shows its fish,
-	// and the harvest button gathers that tank's gold.
+	// Job 27: own aquarium - the screen lists the tanks (rows from the prefab, the base tank selected and its fish
+	// asked for); choosing another tank shows its fish, the harvest button gathers that tank's gold, and the shop's
+	// buy button shows the tank's price.
 	[Fact]
-	public void HarvestGathersTheSelectedTanksGold()
+	public void HarvestGathersTheSelectedTanksGoldAndTheShopShowsThePrice()
 	{
-		AquaScene();
+		AquariumManager am = AquaScene();
+		am.AquariumGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaList");
+		am.AquaShopGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaShopPopup/AquaShop");
+		Game.Add<UIGrid>("AquaManager/FishGrid");
+		Game.Add<AquaBackTable>("AquaTables");
+		Game.Add<AquariumObj>("AquariumObj").Obj1 = Game.Obj("havest");
+		foreach (string label in new[] { "Label_Currgold", "Label_Maxgold", "Label_hourgoldnum" }) Game.Label("havest/" + label);
+		foreach (string part in new[] { "Touch_Gold_Take", "Panel_havest_ener" }) Game.Obj("havest/" + part);
+		Game.Label("UI Root (2D)/Camera/Fish_Supply_Value/Label_hourgoldnum");
+		foreach (string label in new[] { "Label_Now_Fish", "Label_Max_Fish", "Label_Aqua_Title", "Label_rep_Aqua" }) Game.Label("AquaManager/normalAquaFishTop/" + label);
+		foreach (string back in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" }) Game.Obj("AquaManager/AquaUICamera/" + back);
+		Game.Obj("fish_list/Camera/Anchor - Center/Aqua2");
+		Game.Obj("FishCrowd");
+		Game.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root");
+		for (int i = 1; i <= 3; i++) { Game.Add<iTweenPath>("PathCamera/path" + i).nodes.Add(Vector3.zero); Game.Obj("PathCamera/Start_" + i); } // the fish's swim paths
 		SharedObject2.GetInstance().IsMissionAqua = false;
 		EngineLoop.RunFrame();
-		Assert.NotNull(Game.Pending("aquarium_list"));
 		Assert.Equal(AquaKind.NormalAqua, SharedObject2.GetInstance().currAquaKind);
 
-		// The tank list popup, then a tank of it (a row the list holds)
-		Game.Add<AquaFishAdd>("AquaManager");
-		Game.Add<AquaBaseUIInfo>("AquaManager");
-		Game.Add<ClickAquaListBtn>("AquaListBtn").SendMessage("OnClick");
-		Game.Add<UISlider>("AquariumList/Grid/11/Progress Bar_Gold");
-		Game.Label("AquariumList/Grid/11/Gold_Slash");
-		Game.Label("AquariumList/Grid/11/Gold_max");
-		ClickAquaList row = Game.Add<ClickAquaList>("AquariumList/Grid/11/Button");
-		row.m_ClickAquaSeq = "11";
-		row.m_CurGold = "90";
-		row.m_MaxGold = "100";
-		row.m_GoldPerSec = "5";
-		row.SendMessage("OnClick");
-		Assert.Equal("11", SharedObject2.GetInstance().m_CurAquaSeq);
-		Assert.NotNull(Game.Pending("aquarium_fish_list"));
+		ScreenObjects.Reply("aquarium_list");
+		Assert.Equal("40", am.AquariumGrid.transform.Find("12/Gold_Now").GetComponent<UILabel>().text);
+		Assert.Contains("\"aquarium_seq\":\"11\"", Game.Pending("aquarium_fish_list").Replace(" ", "")); // the base tank's fish
+
+		am.AquariumGrid.transform.Find("12/Button").SendMessage("OnClick");
+		Assert.Equal("12", SharedObject2.GetInstance().selectAquaSeq);
+		ScreenObjects.Reply("aquarium_fish_list");
+		Assert.Equal("35", am.FishGrid.transform.Find("Bass/Label_cmnum").GetComponent<UILabel>().text);
 
 		Game.Add<ControlAquaGoldEffect>("Gold_effect_Aqua");
 		Game.Obj("Gold_effect_Aqua/Camera").SetActive(false);
 		SharedObject2.GetInstance().g_AquaHavist = false;
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
-		Game.Add<Clickhavest>("havest/Button").SendMessage("OnClick");
-		Assert.Contains("\"aquarium_seq\":\"11\"", Game.Pending("aquarium_gather_gold").Replace(" ", ""));
-
+		Game.Add<ClickNoFullHavest>("havest/Button").SendMessage("OnClick");
+		Assert.Contains("\"aquarium_seq\":\"12\"", Game.Pending("aquarium_gather_gold").Replace(" ", ""));
 		ScreenObjects.Reply("aquarium_gather_gold");
-
 		Assert.True(SharedObject2.GetInstance().g_AquaHavist);
 		Assert.True(Game.Obj("Gold_effect_Aqua/Camera").activeSelf);
-		Assert.NotNull(Game.Pending("aquarium_list")); // the gathered tank is listed again
+
+		UILabel price = Game.Label("AquaManager/AquaBuyPopup/Panel_BuyAqua/aqua_buy_cost/Labelprice");
+		Game.Add<ClickAquariumShop>("ShopButton").SendMessage("OnClick");
+		ScreenObjects.Reply("aquarium_store_list");
+		am.AquaShopGrid.transform.GetChild(0).Find("Button").SendMessage("OnClick");
+		Assert.Equal("5000", price.text);
+		ScreenObjects.FishLoaded();
 	}
 
 	// Aquarium gold accrual (AquariumManager.Update): curr_gold += goldpersec once a second, until max_gold.
@@ -126,14 +150,19 @@ public class AquariumTests
 		Assert.Equal("100", tank.curr_gold);
 	}
 
-	// Job 28: event (mission) aquarium - the event tab asks for the event tank, then its fish; an empty tank
-	// closes the loading screen.
+	// Job 28: event (mission) aquarium - the event tab asks for the event tank, then its fish, listed from the
+	// prefab with their points.
 	[Fact]
 	public void EventTabLoadsTheEventTanksFish()
 	{
-		AquaScene();
+		AquariumManager am = AquaScene();
 		foreach (string tank in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
+		{
 			Game.Obj("AquaManager/AquaUICamera/" + tank);
+			Game.Obj("fish_list/Camera/Anchor - Center/" + tank); // the loading ring's backs
+		}
+		Game.Add<UIGrid>("AquaManager/FishGrid");
+		foreach (string label in new[] { "Label_Now_Fish", "Label_Max_Fish" }) Game.Label("AquaManager/normalAquaFishTop/" + label);
 		Game.Obj("FishCrowd");
 		Game.Fill(Game.Add<NormalAquaUI>("NormalAquaUI"));
 		Game.Fill(Game.Add<EventAquaUI>("EventAquaUI"));
@@ -147,9 +176,12 @@ public class AquariumTests
 		ScreenObjects.Reply("event_aqua_info");
 		ScreenObjects.Reply("event_aqua_fish_list");
 
+		Assert.Equal("120", am.FishGrid.transform.Find("Bass/Label_pointnum").GetComponent<UILabel>().text);
+		Assert.Equal("1", am.normalAquaFishTop.transform.Find("Label_Now_Fish").GetComponent<UILabel>().text);
 		Assert.False(SharedObject2.GetInstance().showwaitloadingback);
 		Assert.False(Game.Obj("WaitLoading/Camera").activeSelf);
 		Assert.True(Game.Obj("AquaManager/AquaUICamera/AquaEvent").activeSelf);
 		Assert.False(Game.Obj("AquaManager/AquaUICamera/Aqua1").activeSelf);
+		ScreenObjects.FishLoaded();
 	}
 }

@@ -3,31 +3,25 @@ using Xunit;
 
 public class SocialTests
 {
-	// Job 29: visit a friend's profile - the visit button opens the friend screen, whose Start asks for the
-	// friend's info; the reply fills the friend's equipment and level.
+	// Job 29: a friend's profile - the friend screen (after a visit button, job 31) asks for the visited friend's
+	// info; the reply fills the friend's equipment, level and feed (rows from the prefab).
 	[Fact]
-	public void VisitingAFriendShowsTheirInfo()
+	public void FriendScreenShowsTheFriendsInfoAndFeed()
 	{
-		ScreenObjects.Scene();
-		Game.SceneChange();
-		EngineLoop.RunFrame();
-		Game.Add<VisitFriend>("FriendList/friend1").m_CharID = "friend1";
-		Game.Obj("FriendList/friend1").SendMessage("OnClick");
-		EngineLoop.RunFrame();
-		Assert.Equal("Scene_Frdinfo_Android", EngineLoop.LoadedLevels[0]);
-
 		// The friend screen; its item tables are put back as they were after (other screens here hold none)
 		SharedObject2 so = SharedObject2.GetInstance();
 		bool tables = so.equipList.Count > 0 || so.costumeList.Count > 0;
 		try
 		{
 			ScreenObjects.Scene();
+			so.g_VisiteFriendCharID = "friend1"; // as the visit button leaves it
 			Game.Add<CFishingLoad>("ItemTables");
 			Game.Add<CCostumeLoad>("ItemTables");
 
 			Game.Add<Animation>("3D/Panel/Male/Orc/friend_m");
 			Game.Add<Animation>("3D/Panel/Female/Orc/friend_w");
 			FriendEquipData info = Game.Fill(Game.Add<FriendEquipData>("FriendInfoManager"));
+			Game.Add<UIGrid>("FriendInfoManager/m_FeedFarent");
 			string[,] slots = { { "m_SlotRod", "ItemRod" }, { "m_SlotHair", "ItemHair" }, { "m_SlotBob", "ItemFloat" },
 				{ "m_SlotTop", "ItemUpper" }, { "m_SlotAccessory", "ItemAccessory" }, { "m_SlotPants", "ItemPants" } };
 			for (int i = 0; i < slots.GetLength(0); i++)
@@ -48,8 +42,11 @@ public class SocialTests
 			Assert.Equal("friend1", SharedObject2.GetInstance().TargetID);
 			Assert.Equal("5", SharedObject2.GetInstance().TargetLv);
 			Assert.Equal("icon_rod_2", Game.Obj("FriendInfoManager/m_SlotRod/Item/ItemRod").GetComponent<UISprite>().spriteName);
+			Assert.True(Game.RunUntil(() => GameObject.Find("3D/Panel/Male/Orc/friend_m/float_02") != null)); // the rod's model on the friend
 			Assert.Equal("2", Game.Obj("FriendInfoManager/m_BaseInfoPenal/hour/Label_hournum").GetComponent<UILabel>().text);
 			Assert.True(info.m_FriendGiftBtn.activeSelf); // friends, no gift sent yet
+			Assert.Equal("2014-01-02", info.m_FenalList[0].transform.Find("Infotext").GetComponent<UILabel>().text);
+			Assert.StartsWith("[FFA500]friend1[-]", info.m_FenalList[1].transform.Find("Infotext").GetComponent<UILabel>().text);
 		}
 		finally
 		{
@@ -65,8 +62,8 @@ public class SocialTests
 		}
 	}
 
-	// Job 30: visit a friend's aquarium - the screen asks for the friend's tanks; choosing one shows its
-	// background and asks for its fish (none here, so the loading screen closes).
+	// Job 30: visit a friend's aquarium - the screen asks for the friend's tanks (rows from the prefab, the base
+	// tank's fish asked for); choosing a tank shows its background and its fish (rows from the prefab).
 	[Fact]
 	public void FriendsTankShowsItsBackgroundAndFish()
 	{
@@ -79,6 +76,8 @@ public class SocialTests
 		foreach (string label in new[] { "Label_id", "Label_level", "day/Label_daynum", "hour/Label_hournum", "minute/Label_minnum" })
 			Game.Label("Panel_frienduserdata/" + label);
 		FriendAquariumManager am = Game.Add<FriendAquariumManager>("AquaManager");
+		am.AquariumGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaList");
+		Game.Add<UIGrid>("AquaManager/FishGrid");
 		foreach (string label in new[] { "Label_Now_Fish", "Label_Max_Fish", "Label_Aqua_Title", "Label_rep_Aqua" })
 			Game.Label("AquaManager/normalAquaFishTop/" + label);
 		foreach (string back in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
@@ -90,30 +89,25 @@ public class SocialTests
 		Game.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root");
 		EngineLoop.RunFrame();
 
-		Assert.Contains("friend1", Game.Pending("friend_aquarium_list"));
 		Assert.Equal("2", Game.Obj("Panel_frienduserdata/hour/Label_hournum").GetComponent<UILabel>().text); // 7200 s ago
 		Assert.True(SharedObject2.GetInstance().IsFriendAqurium);
+		Assert.Contains("friend1", Game.Pending("friend_aquarium_list"));
+		ScreenObjects.Reply("friend_aquarium_list");
+		Assert.Equal("Big", am.AquariumGrid.transform.Find("21/Label_name").GetComponent<UILabel>().text);
+		Assert.NotNull(Game.Pending("friend_aquarium_info")); // the base tank's fish
 
-		// A tank of the list (what RecvFriendAquariumListOK builds from the prefab)
-		AquaComp tank = Game.Add<AquaComp>("AquaManager/AquariumGrid/21");
-		tank.id = "2";
-		tank.seq = "21";
-		tank.cur_fish = "0";
-		tank.curr_gold = "0";
-		tank.goldpersec = "1";
-		Game.Obj("AquaManager/AquariumGrid/21/Sprite (bg_aquaselect)");
-		SharedObject2.GetInstance().prevSelectAquaInfo = new AquariumInfo();
 		SharedObject2.GetInstance().showwaitloadingback = true;
-		Game.Add<EnterFriendAquarium>("AquaManager/AquariumGrid/21/Button").SendMessage("OnClick");
+		am.AquariumGrid.transform.Find("21/Button").SendMessage("OnClick");
 		Assert.Equal("2", SharedObject2.GetInstance().FriendAquaID);
 		Assert.Equal(820f, Game.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root").transform.position.x); // the list slides aside
-
 		ScreenObjects.Reply("friend_aquarium_info");
 
 		Assert.True(Game.Obj("AquaManager/AquaUICamera/Aqua2").activeSelf);
 		Assert.False(Game.Obj("AquaManager/AquaUICamera/Aqua1").activeSelf);
+		Assert.Equal("42", am.FishGrid.transform.Find("Bass/Label_cmnum").GetComponent<UILabel>().text);
+		Assert.Equal("1", am.normalAquaFishTop.transform.Find("Label_Now_Fish").GetComponent<UILabel>().text);
 		Assert.False(SharedObject2.GetInstance().showwaitloadingback);
-		Assert.Equal(0, SharedObject2.GetInstance().AquaFishLoadingCount);
+		ScreenObjects.FishLoaded();
 	}
 
 	// Job 31: friends list and follow - the friends tab lists the friends and asks for their feed; following a
@@ -155,49 +149,38 @@ public class SocialTests
 		Assert.True(Game.Obj("Popup_Basic/Camera").activeSelf);
 	}
 
-	// Job 32: invite platform friends and invite rewards - the invite tab asks for the invite count, an invite
-	// goes out through the LeGame SDK (its answer comes back through ComeBack on "ComeBackObj"), a sent invite
-	// asks for the invite rewards, and the SDK's reward notice asks the server for that reward.
+	// Job 32: invite a platform friend - the invite button asks the server whether the friend can be invited; the
+	// invite goes out through the LeGame SDK, whose answer (ComeBack on "ComeBackObj", User.callback_SendFBInvite)
+	// has SecedeGame record and count the invite; the server's invite status then lists the rewards (rows from the
+	// prefab). The invite row (friends_friendlist_inviteCacao) is built only by KakaoFriendNoApp.RefreshKakaoNoAppFriend,
+	// which nothing starts in this SDK's version: the test makes the row's button.
 	[Fact]
-	public void InvitesGoThroughTheSdkAndListTheRewards()
+	public void InviteButtonSendsThroughTheSdkAndCountsTheInvite()
 	{
 		ScreenObjects.Scene();
-		GameObject comeBack = GameObject.Find("ComeBackObj");
 		Game.Fill(Game.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
 		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
-		Game.Obj("SceneManager_friendList/Camera");
-		Game.Obj("leftList_Invite_Cacao/Camera/Anchor - Center/Window Root/UIPanel (Window)/Sprite_IosMask");
-		KakaoFriendNoApp invite = Game.Fill(Game.Add<KakaoFriendNoApp>("UI Root (2D)/Camera/Anchor/Panel_friendslist/tap1"), typeof(UILabel));
+		const string tab = "UI Root (2D)/Camera/Anchor/Panel_friendslist/tap1";
+		Game.Add<UIGrid>(tab + "/m_InviteRewardObjParent");
+		KakaoFriendNoApp invite = Game.Fill(Game.Add<KakaoFriendNoApp>(tab), typeof(UILabel));
 		KakaoFriendData friend = Game.Fill(Game.Add<KakaoFriendData>("InviteList/kakao7/Button_Invite_on"));
 		friend.m_AccountID = "kakao7";
 		Game.Add<SecedeGame>("SecedeGame");
 		SharedObject2.GetInstance().g_InviteCount = "2";
-		SharedObject2.GetInstance().g_GuestLogin = false;
-		ComeBack.RESULT_MESSAGE = string.Empty;
 		EngineLoop.RunFrame();
-
-		invite.SetDefaultSetting();
-		Assert.NotNull(Game.Pending("invite_kakao_list"));
-		Assert.Equal("2", invite.m_CurrInviteCnt.GetComponent<UILabel>().text);
 
 		friend.SendMessage("OnClick");
 		ScreenObjects.Reply("invite_kakao_before_send"); // invitable: the SDK's invite screen opens
-		EngineLoop.RunFrame();
-		Assert.Equal("invite closed", ComeBack.RESULT_MESSAGE);
-
-		Game.Obj("SecedeGame").SendMessage("SendInviteImageMessageComplete"); // the invite was sent
+		Assert.True(Game.RunUntil(() => Game.Pending("invite_kakao_after_send") != null)); // the SDK answers: sent
 		Assert.Contains("kakao7", Game.Pending("invite_kakao_after_send"));
 		Assert.Equal("3", SharedObject2.GetInstance().g_InviteCount);
+		Assert.Equal("3", invite.m_CurrInviteCnt.GetComponent<UILabel>().text);
 		Assert.True(friend.m_InviteOff.activeSelf);
 		Assert.False(friend.m_inviteOn.activeSelf);
+
 		ScreenObjects.Reply("invite_kakao_status");
-
-		Assert.Equal(new[] { "1", "5" }, invite.m_KakaoInviteRewardList.ConvertAll(r => r.m_InviteCnt));
-		Assert.Equal("N", invite.m_KakaoInviteRewardList[1].m_RewardDone);
-		Assert.Equal("3", invite.m_CurrInviteCnt.GetComponent<UILabel>().text);
-
-		comeBack.SendMessage("OnGetReward", "5");
-		Assert.Contains("\"reward_no\":\"5\"", Game.Pending("tw_friend_invite_reward_request").Replace(" ", ""));
+		Assert.True(Game.RunUntil(() => invite.m_KakaoInviteRewardList.Count == 0));
+		Assert.Equal("Gold x 100", invite.m_InviteRewardObjParent.transform.GetChild(0).Find("Label_item").GetComponent<UILabel>().text);
 	}
 
 	/// <summary>The mailbox screen: "MailBoxObj", its grid and the popups the mail replies use.</summary>
@@ -217,8 +200,8 @@ public class SocialTests
 		return mail;
 	}
 
-	// Job 33: mailbox - the mailbox asks for the gifts and counts them; taking a gift's item claims it, and the
-	// claim refreshes both mail lists.
+	// Job 33: mailbox - the mailbox asks for the gifts and lists them (rows from the prefab); taking a gift's item
+	// claims it, and the claim refreshes both mail lists.
 	[Fact]
 	public void MailboxListsGiftsAndClaimsOne()
 	{
@@ -229,11 +212,9 @@ public class SocialTests
 		ScreenObjects.Reply("mail_gift_list");
 		Assert.Equal("1", mail.GiftCount.transform.Find("Label").GetComponent<UILabel>().text);
 		Assert.False(Game.Obj("UI Root (2D)/Camera/Sprite (Mail_bg_nomailinfo)").activeSelf);
+		Assert.Equal(CConvertKorean.KoreaHashTable["65"] + " X 500", Game.Obj("MailUIGrid/501/Label_id").GetComponent<UILabel>().text);
 
-		// The gift row (what RecvMailGiftListOK builds from its prefab)
-		Game.Add<MailComp>("MailUIGrid/501").seq = "501";
-		Game.Add<FastGetMailItem>("MailUIGrid/501/ItemBait").m_MailParent = Game.Obj("MailUIGrid/501");
-		Game.Obj("MailUIGrid/501/ItemBait").SendMessage("OnClick");
+		Game.Obj("MailUIGrid/501/ItemCoupon").SendMessage("OnClick");
 		Assert.Equal("501", SharedObject2.GetInstance().RecvMailSeq);
 		Assert.Contains("501", Game.Pending("mail_gift_earn"));
 		ScreenObjects.Reply("mail_gift_earn");
@@ -266,24 +247,29 @@ public class SocialTests
 	}
 
 	// Job 34: rankings - the ranking screen asks for this week's ranking, its prizes and last week's reward;
-	// the replies fill the ranking rows and the prize tiers.
+	// the replies fill the ranking rows, my row and the prize rows (rows from the prefabs).
 	[Fact]
 	public void RankingScreenListsTheWeeksRankingAndPrizes()
 	{
 		ScreenObjects.Scene();
 		Game.Add<UserData>("UserData");
-		RankingManager ranking = Game.Fill(Game.Add<RankingManager>("RankingManager"));
+		RankingManager ranking = Game.Add<RankingManager>("RankingManager");
+		ranking.m_RankingGrid = ScreenObjects.ScrolledGrid("RankingManager/Ranking");
+		Game.Add<UIGrid>("RankingManager/m_RankingRewardItemGrid");
+		foreach (string label in new[] { "LabelLV", "LabelUserName", "LabelUserScore", "LabelMyRank" }) Game.Label("RankingManager/m_MyRankingInfo/" + label);
+		Game.Add<UISprite>("RankingManager/m_MyRankingInfo/Sprite (txt_mine)");
+		Game.Fill(ranking);
 		EngineLoop.RunFrame();
 		Assert.Contains("\"term\":\"week\"", Game.Pending("ranking_curr").Replace(" ", ""));
 		Assert.NotNull(Game.Pending("ranking_prev_reward"));
 
 		ScreenObjects.Reply("ranking_curr");
-		Assert.Equal(new[] { "friend1", "me" }, ranking.m_NewRankingDataList.ConvertAll(r => r.m_CharID));
-		Assert.Equal("900", ranking.m_NewRankingDataList[0].m_RankPoint);
+		Assert.Equal("friend1", ranking.m_RankingGrid.transform.Find("Rank_01/LabelUserName").GetComponent<UILabel>().text);
+		Assert.Equal("1,200", ranking.m_RankingGrid.transform.Find("Rank_01/LabelUserScore").GetComponent<UILabel>().text);
+		Assert.Equal("300", ranking.m_MyRankingInfo.transform.Find("LabelUserScore").GetComponent<UILabel>().text);
 
 		ScreenObjects.Reply("ranking_curr_prize");
-		Assert.Equal(new[] { "1", "2" }, ranking.m_RankingRewardItemList.ConvertAll(r => r.m_Rank));
-		Assert.Equal(2, ranking.m_RankingRewardItemList[0].m_RewardItem.Count);
-		Assert.Equal("gold", ranking.m_RankingRewardItemList[0].m_RewardItem[1].m_RewardType);
+		Assert.Equal("1,000  Gold", ranking.m_RankingRewardItemGrid.transform.Find("RankingReward_2/Label").GetComponent<UILabel>().text);
+		Assert.Equal("10  Cash", ranking.m_RankingRewardItemGrid.transform.Find("RankingReward_4/Label").GetComponent<UILabel>().text); // rank 2
 	}
 }

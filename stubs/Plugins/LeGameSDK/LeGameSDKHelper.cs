@@ -57,9 +57,10 @@ public class LeGameSDKHelper
 		Send("OnGetRegistrationId", TestRegistrationID);
 	}
 
+	// The invite screen answers that the invite was sent.
 	public void Invite()
 	{
-		Send("OnSendFBInvite", "invite closed");
+		Send("OnSendFBInvite", "{\"status\":\"1\",\"message\":\"invite sent\"}");
 	}
 
 	// Unpaid unless a test has called TestOnlySetChargePaid(true).
