@@ -121,8 +121,7 @@ public class FightTests
 	static float Hit(cReel2 reel)
 	{
 		float before = Fish.m_fRemainStrength;
-		try { Call(reel, "CalculationDamage", false); }
-		catch (TargetInvocationException e) when (e.InnerException is ArgumentException) { } // the damage label is a prefab (art) that is not here
+		Call(reel, "CalculationDamage", false);
 		return before - Fish.m_fRemainStrength;
 	}
 
@@ -205,10 +204,13 @@ public class FightTests
 		SharedObject2.GetInstance().g_DoubleCasting = true;
 		SharedObject2.GetInstance().g_RaidAlarmFlage = false;
 		SharedObject2.GetInstance().g_IsNibbleFising = false;
+		ingame.m_UIIngame.m_OutReelUI.SetActive(false);
+		ingame.ResultUI.SetActive(false); // as FishingReady leaves it
+		equipSelectInfo.mFloatName = "2"; // equip_info's bob_id
 		return ingame;
 	}
 
-	/// <summary>What the catch, the fight's start and the landing look up in the Ingame scene.</summary>
+	/// <summary>What the catch, the fight's start, the landing and its result screen look up in the Ingame scene.</summary>
 	public static void FightScene(Ingame ingame)
 	{
 		foreach (string path in new[] { "perfectcatch", "health15", "greatcatch", "health10", "nicecatch", "health5", "normalcatch", "Fish_Warning_Panel" })
@@ -216,7 +218,10 @@ public class FightTests
 		foreach (string path in new[] { "Panel_Skill_btn/Skill_charge", "Panel_skill/skill_1", "Panel_skill/skill_2", "Panel_skill/skill_3" })
 			Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/" + path);
 		Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Fish_TimeLimit").AddComponent<UILabel>();
+		Game.Add<UISlider>("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/Progress Bar");
 		Game.Obj("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/Icon_grade").AddComponent<UISprite>();
+		foreach (string slot in new[] { "ItemRod", "ItemFloat", "ItemFishinggut", "ItemGbait", "ItemBait", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory" })
+			Game.Add<UISprite>("UI Root (2D)/Camera_ui/Anchor/Panel_1/Panel_TimeLimit/PanelGut/" + slot);
 		Game.Obj("UI Root (2D)/Camera_ui/Anchor/PanelEffect/Panel_Fish_Type_Text");
 		ingame.m_FightingCamera.AddComponent<Camera>();
 		Game.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Sprite (blank)");
@@ -227,23 +232,25 @@ public class FightTests
 		ingame.m_LandingCamera.AddComponent<Animation>();
 		Game.Add<AutoChecker>("AutoChecker");
 		Game.Add<UserData>("UserData");
-		foreach (string path in new[] { "Button_off", "Button_on", "Panel_TopText", "Button_off_Success", "Button_on_Success", "Button_off_Release", "Button_on_Release" })
+		foreach (string path in new[] { "Button_off", "Button_on", "Button_off_Success", "Button_on_Success", "Button_off_Release", "Button_on_Release" })
 			Game.Obj("Panel_Autofishing_Ingame/" + path);
+		Game.Label("Panel_Autofishing_Ingame/Panel_TopText/QTY");
+		foreach (string path in new[] { "Button_Aqua", "Button_Item Take", "Button_OK", "Button_sell", "Button_release" })
+			Game.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Result_btn/" + path);
+		Game.Add<UISprite>("Ingame/ResultUI/Sprite (grade_s)");
+		Game.Fill(Game.Add<FriendAquaObj>("FriendAquaObj"));
 	}
 
 	// Job 10: cast, hook, fight and land. The casting button puts up the casting bar, then sends "casting"; casting_ok
 	// gives the fish (its table life and strength raised by the factor's bonus, max tension from the level's table and
 	// TensionEnhance, the reel's start tension) and drops the float model. When it bites, the catch button hooks the
-	// fish (a perfect catch takes 15% of its life) and the fight starts; FightingSuccess sends "fishing_done" and
-	// fishing_done_ok gives the rewards.
+	// fish (a perfect catch takes 15% of its life, DamageCatchPanel shows it) and the fight starts; FightingSuccess sends
+	// "fishing_done", fishing_done_ok gives the rewards and the result screen names the fish.
 	[Fact]
 	public void CastingButtonHooksAFishAndTheLandingBringsTheRewards()
 	{
 		Ingame ingame = Casting();
 		SharedObject2 so = SharedObject2.GetInstance();
-		StageTests.Bundle(eABRES.Float);
-		StageTests.Bundle(eABRES.Fish);
-		equipSelectInfo.mFloatName = "2"; // equip_info's bob_id
 		UnityEngine.Random.seed = 10;
 		cStage.GetInstance().m_eGameState = eIngameState.eIngameState_Waiting;
 		IngameInvoke castBtn = ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>();
@@ -270,6 +277,8 @@ public class FightTests
 
 		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting));
 		Assert.Equal(so.curFishMaxHP * 0.85f, GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fRemainStrength, 3); // a perfect catch takes 15%
+		Assert.Equal("-" + Convert.ToInt32(so.curFishMaxHP * 0.15f), ingame.m_DamageEffectParent.transform.Find("DamageCatchPanel(Clone)/Label_critical").GetComponent<UILabel>().text);
+		Assert.True(ingame.m_FightingCamera.activeSelf && so.bFight); // the fight's start ran to its end
 		Assert.NotNull(GameObject.Find("FightingFish").GetComponent<cFightingFish>());
 
 		so.m_FishDone = so.g_LandingPacketDone = false;
@@ -282,6 +291,8 @@ public class FightTests
 		Assert.True(so.bNewRecord);
 		Assert.True(Game.RunUntil(() => so.g_LandingPacketDone));
 		Assert.Equal("20", ingame.ResultUI.GetComponent<IngameResult>().m_FishReleaseBtn.transform.Find("label_release").GetComponent<UILabel>().text);
+		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf));
+		Assert.Equal("[f6f6f6]Bass[-]", ingame.ResultUI.GetComponent<IngameResult>().fishname.GetComponent<UILabel>().text);
 	}
 
 	// Ingame.StartCasting: the cast is lucky when Lucky_Casting[bait] + Lucky_Casting2[chum] reaches the roll (0..99).
@@ -307,17 +318,15 @@ public class FightTests
 	}
 
 	// Job 12: auto fishing. With an auto bait (Bait_AutoList) saved, the auto button turns auto on; AutoChecker then
-	// sends the cast by itself ("casting", auto, always a good cast: casting_type 2, or 1 on a lucky cast) and casting_ok
-	// hooks the fish as in job 10.
+	// sends the cast by itself ("casting", auto, always a good cast: casting_type 2, or 1 on a lucky cast), casting_ok
+	// gives the fish, AutoChecker hooks it when it bites, the reel fights it by itself and lands it ("fishing_done").
 	[Fact]
-	public void AutoButtonCastsByItselfAndHooksAFish()
+	public void AutoButtonCastsHooksAndLandsAFishByItself()
 	{
 		Ingame ingame = Casting();
+		FightScene(ingame);
 		SharedObject2 so = SharedObject2.GetInstance();
 		Game.Add<AutoBaitTable>("Ingame");
-		Game.Add<AutoChecker>("AutoChecker");
-		Game.Obj("Panel_Autofishing_Ingame/Button_off");
-		Game.Label("Panel_Autofishing_Ingame/Panel_TopText/QTY");
 		GameObject on = Game.Obj("Panel_Autofishing_Ingame/Button_on");
 		EngineLoop.RunFrame();
 		so.SavedBaitID = "101";
@@ -335,6 +344,9 @@ public class FightTests
 		Assert.True(Game.RunUntil(() => so.m_CastingPacketDone));
 		Assert.Equal("77", so.curFishSeq);
 		Assert.Equal(1, GameDataObject.GetInstance().m_iFightFish);
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Exists(p => p.m_ReqID == "fishing_done")));
+		Assert.Contains("\"fishing_seq\":\"77\"", Game.Pending("fishing_done"));
+		Assert.Contains("\"success_yn\":\"Y\"", Game.Pending("fishing_done"));
 	}
 
 	// PacketAnalyzer_fishing.RecvEnterCastingOK with remain_hp other than "-1" (a raid fish fought before): the full
