@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -13,15 +14,9 @@ public class StageTests
 		return sm;
 	}
 
-	/// <summary>The art bundle id as the logo scene's update downloads it (AssetBundleManager keeps it for the run).</summary>
-	public static void Bundle(eABRES id)
-	{
-		GameObject.Find("SceneManager").GetComponent<SceneManager>().StartCoroutine(AssetBundleManager.downloadAssetBundle(GLOBAL.Get_ABUrl(id), GLOBAL.Get_ABVer(id), null));
-		Assert.True(Game.RunUntil(() => AssetBundleManager.getAssetBundle(GLOBAL.Get_ABUrl(id), GLOBAL.Get_ABVer(id)) != null));
-	}
-
 	// Job 9: choose the map and stage and enter. The map "stage1" asks for its stages ("region_info"; region_info_ok
-	// fills Stage.m_RegionInfoList and the map's popup with the four stages and their raid fish models); a stage of
+	// fills Stage.m_RegionInfoList and the map's popup with the four stages and their raid fish models, a raid fish
+	// not beaten yet in black); the stage's collection button lists its fish book ("collection_status"); a stage of
 	// the quest panel asks for its quests ("quest_list"; quest_list_ok fills the stage's main quests); the stage button
 	// "stage_1" asks for the skills and enters the stage; enter_stage_ok keeps the weather, then the loading goes to
 	// Scene_Ingame.
@@ -30,7 +25,6 @@ public class StageTests
 	{
 		GameObject sm = Scene();
 		sm.GetComponent<CharacterInfoEx>().lvl = "1";
-		Bundle(eABRES.Fish);
 		Game.Add<MonsterFishCheck>("MonsterFishCheck");
 		Game.Add<Stage>("Stage").enabled = false; // its Start asks for the top bar's main info
 		Game.Add<PopupObj>("PopupObj").popup1 = Game.Obj("PopupObj/popup1");
@@ -52,16 +46,35 @@ public class StageTests
 		Stage stages = Game.Obj("Stage").GetComponent<Stage>();
 		Assert.True(Game.RunUntil(() => stages.m_RegionInfoList.Count == 4));
 		Assert.Equal(1, GameDataObject.GetInstance().m_iMapID);
-		Assert.Equal(new[] { "3", "3", "3", "3" }, stages.m_RegionInfoList.ConvertAll(r => r.m_RaidFish));
+		Assert.Equal(new[] { "3", "1", "3", "3" }, stages.m_RegionInfoList.ConvertAll(r => r.m_RaidFish));
 		Assert.True(Game.Obj("PopupObj/popup1").activeSelf);
 		Assert.Equal("King Pike", Game.Label(grid + "1/Label_fishname").text);
 		Assert.Equal("2", Game.Label(grid + "1/col_001/Label_IndexNow").text);
 		Assert.NotNull(Game.Obj(grid + "1/Fish_Dummy2").transform.Find("f208_08_24"));
+		Assert.Equal("Bass", Game.Label(grid + "2/Label_fishname").text);
+		Assert.Equal(Color.black, Game.Obj(grid + "2/Fish_Dummy2").transform.Find("f188_08_19/f188_08_19").GetComponent<Renderer>().material.color);
 		Assert.True(Game.Obj(grid + "1/stage_1").activeSelf);
 		Assert.False(Game.Obj(grid + "2/stage_2").activeSelf);
 
+		// The fish book: a ScrollStageFishList row for each two fish.
+		const string book = "UI Root (CaptureIndex)/Camera/Anchor/Panel/PopupFishlist/";
+		Game.Add<UIPanel>(book + "Window Root/UIPanel (Clipped View)").gameObject.AddComponent<UIDraggablePanel>();
+		Transform rows = Game.Add<UIGrid>(book + "Window Root/UIPanel (Clipped View)/UIGrid").transform;
+		foreach (string label in new[] { "PanelFishValue/LabelNowFish", "PanelFishValue/LabelMaxfish", "PanelPopupName/LabelName" })
+			Game.Label(book + label);
+		Game.Obj(book + "Window Root/UIPanel (Window)/Front_Fake_Fish");
+		Game.Obj("UI Root (CaptureIndex)/Camera").SetActive(false);
+
+		Game.Obj("UI Root (2DStageSelect)/Camera/1").AddComponent<ClickStageIndexBook>().SendMessage("OnClick");
+
+		Assert.True(Game.RunUntil(() => rows.Find("_3/Button2/Cube2/f208_08_24") != null));
+		Assert.Equal("Region 1", Game.Label(book + "PanelPopupName/LabelName").text);
+		Assert.Equal(new[] { "Carp", "Bass", "Trout", "King Pike" }, new[] { "_1/Button1/LabelName1", "_1/Button2/LabelName2", "_3/Button1/LabelName1", "_3/Button2/LabelName2" }
+			.Select(l => rows.Find(l).GetComponent<UILabel>().text));
+
 		Quest quest = Game.Add<Quest>("PanelQuest");
-		quest.enabled = false; // its Update builds the list rows from a prefab (art)
+		Game.Add<UIPanel>("PanelQuest/StageQuestList/Panel").gameObject.AddComponent<UIDraggablePanel>();
+		Transform questRows = (quest.StageQuestGrid = Game.Add<UIGrid>("PanelQuest/StageQuestList/Panel/Grid").gameObject).transform;
 		Game.Fill(quest);
 		foreach (string label in new[] { "Label_StageName", "Label_Now", "Label_Max" })
 			Game.Label("PanelQuest/StageQuestName/" + label);
@@ -74,10 +87,13 @@ public class StageTests
 
 		stage.gameObject.AddComponent<MoveToStageSelect>().SendMessage("OnClick");
 
-		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().bStageQuestRecv));
+		Assert.True(Game.RunUntil(() => questRows.childCount == 2)); // a Quest_MainList row each
 		Assert.Equal("Stage1", Game.Label("PanelQuest/StageQuestName/Label_StageName").text);
 		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "1").clear);
 		Assert.Equal("Y", quests.GetMainQuestInfo("1", "1", "2").enable);
+		Assert.Equal("Quest 1", questRows.GetChild(0).Find("Label_quest").GetComponent<UILabel>().text);
+		Assert.True(questRows.GetChild(0).Find("Sprite (q_icon_clear)").gameObject.activeSelf);
+		Assert.True(questRows.GetChild(1).Find("Sprite (q_icon_now)").gameObject.activeSelf);
 
 		SharedObject2.GetInstance().m_SendPacketList.Clear();
 
