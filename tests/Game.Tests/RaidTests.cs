@@ -4,45 +4,31 @@ using Xunit;
 
 public class RaidTests
 {
-	/// <summary>A row of the super raid list as ClickRaidFishListBtn builds it from a super_raid_list entry.</summary>
-	static ClickGoRaid RaidRow()
-	{
-		const string row = "UI/Camera/Anchor/Window Root_Fish/Grid/SuperRaid_FishList/";
-		RaidData data = Game.Obj(row + "Button_Record").AddComponent<RaidData>();
-		data.m_SuperRaidSeq = "7001";
-		data.m_FishID = "3";
-		data.m_FishMaxHp = "1000";
-		data.m_FishRemainHP = "400";
-		data.m_FishHeight = "100";
-		data.m_FishWeight = "20";
-		data.m_FishGrade = "4";
-		data.m_FishRarity = "5";
-		data.m_FishFactor = "1";
-		data.m_RemainSec = "600";
-		data.m_TimeLimit = "120";
-		data.m_TimeObj = Game.Label(row + "Label_Time").gameObject;
-		data.m_BtnJoin = Game.Obj(row + "Button_Join");
-		data.m_Btnend = Game.Obj(row + "Button_end");
-		data.m_BtnClose = Game.Obj(row + "Button_Closing");
-		ClickGoRaid join = data.m_BtnJoin.AddComponent<ClickGoRaid>();
-		join.m_DataObj = data.gameObject;
-		join.m_RegionID = "1";
-		join.m_StageID = "3";
-		EngineLoop.RunFrame();
-		return join;
-	}
-
-	// Job 15: super raid. Joining a friend's raid fish from the raid list takes on its remaining HP and enters its
-	// stage with the raid fish set up for the fight.
+	// Job 15: super raid. The super raid button lists the raids going on ("super_raid_list", a SuperRaid_FishList row
+	// each); joining a raid fish from its row takes on its remaining HP and enters its stage with the raid fish set up
+	// for the fight.
 	[Fact]
 	public void JoiningARaidEntersItsStageWithTheRaidFish()
 	{
 		CatchScene.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.g_FishClass = string.Empty;
-		ClickGoRaid join = RaidRow();
+		Transform rows = Game.Add<UIGrid>("UI/Camera/Anchor/Window Root_Fish/Grid").transform;
+		ClickRaidFishListBtn list = Game.Add<ClickRaidFishListBtn>("UI/Camera/Anchor/Panel_mainbutton/ButtonSuperRaid");
+		list.m_RaidInfoParentObj = rows.gameObject;
+		list.m_RaidListFake = Game.Obj("UI/Camera/Anchor/Window Root_Request/UIPanel (Window)/Front_Fake_List");
+		EngineLoop.RunFrame();
 
-		join.SendMessage("OnClick");
+		list.SendMessage("OnClick");
+
+		Assert.True(Game.RunUntil(() => rows.childCount == 1 && !list.m_RaidListFake.activeSelf));
+		Transform row = rows.GetChild(0);
+		Assert.Equal("King Pike", row.Find("Label_FishName").GetComponent<UILabel>().text);
+		Assert.Equal("friend1", row.Find("Label_FindName").GetComponent<UILabel>().text);
+		Assert.Equal(0.4f, row.Find("Fish_hp").GetComponent<UISlider>().sliderValue, 3);
+		Assert.True(row.Find("Button_Join").gameObject.activeSelf);
+
+		row.Find("Button_Join").SendMessage("OnClick");
 
 		Assert.Contains("\"super_raid_seq\":\"7001\"", Game.Pending("super_raid_join"));
 		Assert.True(Game.RunUntil(() => so.g_FishClass == "4"));
@@ -57,11 +43,26 @@ public class RaidTests
 		so.g_RaidGoBtn = so.g_IsSuperRaid = so.g_RaidBtnSetFlage = false; // no raid for the tests after
 	}
 
-	// Job 16: stage raid (boss) fish. Landing a raid fish reports the boss through fishing_done with its remaining
-	// life, not a plain landing, and deals no super raid damage. (The raid branch of casting_ok is FightTests'.)
+	// Job 16: stage raid (boss) fish. The stage's raid item lists what its raid fish gives ("raid_reward_list", a
+	// Raid_Item row each, the best first); landing a raid fish reports the boss through fishing_done with its
+	// remaining life, not a plain landing, and deals no super raid damage. (The raid branch of casting_ok is FightTests'.)
 	[Fact]
 	public void LandingARaidFishReportsTheBoss()
 	{
+		StageTests.Scene();
+		Transform rewards = Game.Add<UIGrid>("UI Root (2DStageSelect)/Camera/Anchor_Raid/Raid_Item_List/UIPanel (Clipped View)/UIGrid").transform;
+		GameObject item = Game.Obj("UI Root (2DStageSelect)/Camera/Anchor - Center/Window Root1/Panel/UIPanel (Clipped View)1/UIGrid/Stage_Item1/Raid_Item");
+		item.AddComponent<MapStageInfo>().RaidID = "3"; // as region_info_ok leaves it
+		item.AddComponent<StageGetableItem>().ListGrid = Game.Obj("UI Root (2DStageSelect)/Camera/Anchor_Raid/Raid_Item_List");
+
+		item.SendMessage("OnClick");
+
+		Assert.Contains("\"fish_id\":\"3\"", Game.Pending("raid_reward_list"));
+		Assert.True(Game.RunUntil(() => rewards.childCount == 2));
+		Assert.Equal("itemicon_gold", rewards.Find("0/ItemCoupon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("3", rewards.Find("0/LabelNowLv").GetComponent<UILabel>().text);
+		Assert.Equal("itemicon_cash", rewards.Find("1/ItemCoupon").GetComponent<UISprite>().spriteName);
+
 		Ingame ingame = Landing();
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.curFishType = "raid"; // as casting_ok leaves it for a raid fish
