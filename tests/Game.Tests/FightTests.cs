@@ -347,6 +347,7 @@ public class FightTests
 		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Exists(p => p.m_ReqID == "fishing_done")));
 		Assert.Contains("\"fishing_seq\":\"77\"", Game.Pending("fishing_done"));
 		Assert.Contains("\"success_yn\":\"Y\"", Game.Pending("fishing_done"));
+		so.currentAuto = so.IsAutoCasting = false; // no auto fishing for the tests after
 	}
 
 	// PacketAnalyzer_fishing.RecvEnterCastingOK with remain_hp other than "-1" (a raid fish fought before): the full
