@@ -133,7 +133,7 @@ public class QuestTests
 		Assert.True(Game.RunUntil(() => list.transform.childCount == 1));
 		Transform collection = list.transform.GetChild(0);
 		Assert.Equal("Region 1", collection.Find("LabelName").GetComponent<UILabel>().text);
-		Assert.Equal("2", collection.Find("LabelMaxfish").GetComponent<UILabel>().text);
+		Assert.Equal("4", collection.Find("LabelMaxfish").GetComponent<UILabel>().text);
 		collection.SendMessage("OnClick");
 		Assert.Equal("Fish of region 1", info.Desc.GetComponent<UILabel>().text);
 		Assert.Equal("Worm", info.item.GetComponent<UILabel>().text); // the bait reward
@@ -142,13 +142,13 @@ public class QuestTests
 		new GameObject("btn").AddComponent<SendIndexBookFishs>().SendMessage("OnClick");
 
 		Assert.Equal("1", so.g_CollectionID);
-		Assert.True(Game.RunUntil(() => grid.transform.childCount == 1 && so.m_CollectionFishCnt == 0));
-		Transform row = grid.transform.GetChild(0);
-		Assert.Equal("Bass", row.Find("Button1/LabelName1").GetComponent<UILabel>().text);
+		Assert.True(Game.RunUntil(() => grid.transform.childCount == 2 && so.m_CollectionFishCnt == 0));
+		Transform row = grid.transform.GetChild(1);
+		Assert.Equal("Trout", row.Find("Button1/LabelName1").GetComponent<UILabel>().text);
 		Assert.Equal("King Pike", row.Find("Button2/LabelName2").GetComponent<UILabel>().text);
 		Assert.Equal(Color.black, row.Find("Button2/Cube2/f208_08_24/f208_08_24").gameObject.renderer.material.color); // uncollected
-		Assert.Equal("2", max.text);
-		Assert.Equal("1", now.text); // the collected ones
+		Assert.Equal("4", max.text);
+		Assert.Equal("2", now.text); // the collected ones
 		Assert.False(fake.activeSelf); // the fish have loaded
 		Assert.Equal("Region 1", Game.Label(a + "PopupFishlist/PanelPopupName/LabelName").text);
 	}
