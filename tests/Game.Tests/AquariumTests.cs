@@ -23,6 +23,12 @@ static class ScreenObjects
 		return Game.Add<UIGrid>(path + "/Grid").gameObject;
 	}
 
+	/// <summary>The fish's swim paths "PathCamera/path1-3" and their starts.</summary>
+	public static void SwimPaths()
+	{
+		for (int i = 1; i <= 3; i++) { Game.Add<iTweenPath>("PathCamera/path" + i).nodes.Add(Vector3.zero); Game.Obj("PathCamera/Start_" + i); }
+	}
+
 	/// <summary>Runs frames until the tank's fish models are in and the screen has taken down its loading ring.</summary>
 	public static void FishLoaded()
 	{
@@ -69,6 +75,7 @@ public class AquariumTests
 		Game.Label("AquaManager/fishlistupperbtn/Label_rep_Aqua");
 		Game.Obj("UI Root (2D)/Camera");
 		Game.Obj("UI Root (Event)/Camera");
+		ScreenObjects.SwimPaths();
 		AquariumManager am = Game.Obj("AquaManager").AddComponent<AquariumManager>();
 		am.fishlistupperbtn = Game.Obj("AquaManager/fishlistupperbtn");
 		return Game.Fill(am);
@@ -94,7 +101,6 @@ public class AquariumTests
 		Game.Obj("fish_list/Camera/Anchor - Center/Aqua2");
 		Game.Obj("FishCrowd");
 		Game.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root");
-		for (int i = 1; i <= 3; i++) { Game.Add<iTweenPath>("PathCamera/path" + i).nodes.Add(Vector3.zero); Game.Obj("PathCamera/Start_" + i); } // the fish's swim paths
 		SharedObject2.GetInstance().IsMissionAqua = false;
 		EngineLoop.RunFrame();
 		Assert.Equal(AquaKind.NormalAqua, SharedObject2.GetInstance().currAquaKind);

@@ -33,10 +33,16 @@ public static class Game
 		return s;
 	}
 
-	/// <summary>A clean engine (but the persistent "SceneManager", once started) with the phone's settings and a fresh documents folder.</summary>
+	/// <summary>
+	/// A clean engine (but the persistent "SceneManager", once started) with the phone's settings and a fresh documents
+	/// folder, and no request or reply left from another test.
+	/// </summary>
 	public static void Reset()
 	{
 		EngineLoop.Reset(persistent);
+		SharedObject2.GetInstance().m_SendPacketList.Clear();
+		NetworkManager.GetInstance().m_SocketList.Clear();
+		NetworkManager.GetInstance().m_PacketList.Clear();
 		Application.platform = RuntimePlatform.Android;
 		// As on the phone, ".../<app>/files": fh_version goes into the app's folder.
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "fishing-tests-" + Guid.NewGuid().ToString("N"), "files");
@@ -107,10 +113,6 @@ public static class Game
 			persistent = boot;
 		}
 		Reset();
-		// No request or reply left from another test.
-		SharedObject2.GetInstance().m_SendPacketList.Clear();
-		NetworkManager.GetInstance().m_SocketList.Clear();
-		NetworkManager.GetInstance().m_PacketList.Clear();
 		EngineLoop.RunFrame();
 		return persistent;
 	}

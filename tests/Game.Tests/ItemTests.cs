@@ -7,6 +7,8 @@ public class ItemTests
 	static cMyRoomPanel MyRoom()
 	{
 		ShopScene.Scene();
+		Game.Add<Animation>("Male/base_m");
+		Game.Add<Animation>("Female/base_w");
 		cMyRoomPanel room = Game.Add<cMyRoomPanel>("MyInfoManager");
 		room.enabled = false;
 		room.m_ItemPenalParent = Game.Add<UIGrid>("UI/ItemList").gameObject;

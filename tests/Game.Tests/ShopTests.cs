@@ -94,8 +94,8 @@ public class ShopTests
 		ShopScene.Scene();
 		ShopScene.StatPanel();
 		Game.Add<UISlicedSprite>("UI/Camera/Anchor/Panel_topright_btn/btn3/Background");
-		Game.Obj("Male");
-		Game.Obj("Female");
+		Game.Add<Animation>("Male/base_m");
+		Game.Add<Animation>("Female/base_w");
 		CMyShopManager shop = Game.Fill(Game.Add<CMyShopManager>("MyShopManager"));
 		Game.Add<UIGrid>("MyShopManager/m_ItemListPenal");
 		Game.Add<UIPanel>("MyShopManager/mPanel");

@@ -75,6 +75,7 @@ public class SocialTests
 		SharedObject2.GetInstance().TargetTime = "7200";
 		foreach (string label in new[] { "Label_id", "Label_level", "day/Label_daynum", "hour/Label_hournum", "minute/Label_minnum" })
 			Game.Label("Panel_frienduserdata/" + label);
+		ScreenObjects.SwimPaths();
 		FriendAquariumManager am = Game.Add<FriendAquariumManager>("AquaManager");
 		am.AquariumGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaList");
 		Game.Add<UIGrid>("AquaManager/FishGrid");
