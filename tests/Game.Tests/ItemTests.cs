@@ -77,7 +77,7 @@ public class ItemTests
 
 		Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1/Button_sell").AddComponent<CMyInfoSellItem>().SendMessage("OnClick");
 		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "myitem_sell" && p.m_PackData.Contains("\"7\""));
-		Assert.True(ShopScene.Until(() => sold.activeSelf)); // equip_info's reply fills the equipped slots, not built here
+		Assert.True(Game.RunUntil(() => sold.activeSelf));
 		Assert.Equal("-1", so.SelectItemSeq);
 		Assert.Equal("itembox_normal", room.m_IconGrade1.GetComponent<UISprite>().spriteName);
 		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "myitem_list");
@@ -147,7 +147,7 @@ public class ItemTests
 		go.enabled = false; // the result animation is not what is asserted
 		go.SendMessage("OnClick");
 		Assert.True(so.m_ItemEnchanting);
-		Assert.True(ShopScene.Until(() => so.m_EnchantStart));
+		Assert.True(Game.RunUntil(() => so.m_EnchantStart));
 
 		Assert.True(so.m_ItemEnchantSuccess);
 		Assert.Equal("+1", so.m_ItemCurInchantLev);

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -66,17 +65,6 @@ public static class ShopScene
 		Game.Add<InitCreateBall>("CreateLuckBall");
 		for (int i = 1; i <= 8; i++) Game.Obj("CreateLuckBall/ball_00" + i);
 		return Game.Add<LuckItemInfoData>("LuckData");
-	}
-
-	/// <summary>
-	/// Runs frames until done() holds, for a reply whose handler then builds rows from a prefab: prefabs are engine
-	/// data that is not here, so the handler stops there and its reply is dropped rather than dispatched again.
-	/// </summary>
-	public static bool Until(Func<bool> done)
-	{
-		bool ok = Game.RunUntil(done);
-		NetworkManager.GetInstance().m_PacketList.Clear();
-		return ok;
 	}
 
 	/// <summary>Runs frames until no request waits for its reply.</summary>

@@ -8,58 +8,38 @@ public class SocialTests
 	[Fact]
 	public void FriendScreenShowsTheFriendsInfoAndFeed()
 	{
-		// The friend screen; its item tables are put back as they were after (other screens here hold none)
-		SharedObject2 so = SharedObject2.GetInstance();
-		bool tables = so.equipList.Count > 0 || so.costumeList.Count > 0;
-		try
+		ScreenObjects.Scene();
+		SharedObject2.GetInstance().g_VisiteFriendCharID = "friend1"; // as the visit button leaves it
+
+		Game.Add<Animation>("3D/Panel/Male/Orc/friend_m");
+		Game.Add<Animation>("3D/Panel/Female/Orc/friend_w");
+		FriendEquipData info = Game.Fill(Game.Add<FriendEquipData>("FriendInfoManager"));
+		Game.Add<UIGrid>("FriendInfoManager/m_FeedFarent");
+		string[,] slots = { { "m_SlotRod", "ItemRod" }, { "m_SlotHair", "ItemHair" }, { "m_SlotBob", "ItemFloat" },
+			{ "m_SlotTop", "ItemUpper" }, { "m_SlotAccessory", "ItemAccessory" }, { "m_SlotPants", "ItemPants" } };
+		for (int i = 0; i < slots.GetLength(0); i++)
 		{
-			ScreenObjects.Scene();
-			so.g_VisiteFriendCharID = "friend1"; // as the visit button leaves it
-			Game.Add<CFishingLoad>("ItemTables");
-			Game.Add<CCostumeLoad>("ItemTables");
-
-			Game.Add<Animation>("3D/Panel/Male/Orc/friend_m");
-			Game.Add<Animation>("3D/Panel/Female/Orc/friend_w");
-			FriendEquipData info = Game.Fill(Game.Add<FriendEquipData>("FriendInfoManager"));
-			Game.Add<UIGrid>("FriendInfoManager/m_FeedFarent");
-			string[,] slots = { { "m_SlotRod", "ItemRod" }, { "m_SlotHair", "ItemHair" }, { "m_SlotBob", "ItemFloat" },
-				{ "m_SlotTop", "ItemUpper" }, { "m_SlotAccessory", "ItemAccessory" }, { "m_SlotPants", "ItemPants" } };
-			for (int i = 0; i < slots.GetLength(0); i++)
-			{
-				string slot = "FriendInfoManager/" + slots[i, 0] + "/";
-				Game.Add<UISprite>(slot + "Item/" + slots[i, 1]);
-				foreach (string label in new[] { "MaxDur", "NowDur", "DurSlash" }) Game.Label(slot + "PanelDur/" + label);
-				Game.Add<UISprite>(slot + "Icon_grade");
-				Game.Add<UISprite>(slot + "Sprite (Icon_Synth_Star)");
-			}
-			foreach (string label in new[] { "Label_id", "Label_level", "day/Label_daynum", "hour/Label_hournum", "minute/Label_minnum" })
-				Game.Label("FriendInfoManager/m_BaseInfoPenal/" + label);
-			EngineLoop.RunFrame();
-
-			Assert.Contains("friend1", Game.Pending("target_info"));
-			ScreenObjects.Reply("target_info");
-
-			Assert.Equal("friend1", SharedObject2.GetInstance().TargetID);
-			Assert.Equal("5", SharedObject2.GetInstance().TargetLv);
-			Assert.Equal("icon_rod_2", Game.Obj("FriendInfoManager/m_SlotRod/Item/ItemRod").GetComponent<UISprite>().spriteName);
-			Assert.True(Game.RunUntil(() => GameObject.Find("3D/Panel/Male/Orc/friend_m/float_02") != null)); // the rod's model on the friend
-			Assert.Equal("2", Game.Obj("FriendInfoManager/m_BaseInfoPenal/hour/Label_hournum").GetComponent<UILabel>().text);
-			Assert.True(info.m_FriendGiftBtn.activeSelf); // friends, no gift sent yet
-			Assert.Equal("2014-01-02", info.m_FenalList[0].transform.Find("Infotext").GetComponent<UILabel>().text);
-			Assert.StartsWith("[FFA500]friend1[-]", info.m_FenalList[1].transform.Find("Infotext").GetComponent<UILabel>().text);
+			string slot = "FriendInfoManager/" + slots[i, 0] + "/";
+			Game.Add<UISprite>(slot + "Item/" + slots[i, 1]);
+			foreach (string label in new[] { "MaxDur", "NowDur", "DurSlash" }) Game.Label(slot + "PanelDur/" + label);
+			Game.Add<UISprite>(slot + "Icon_grade");
+			Game.Add<UISprite>(slot + "Sprite (Icon_Synth_Star)");
 		}
-		finally
-		{
-			if (!tables)
-			{
-				so.equipList.Clear();
-				so.HashTableEquip.Clear();
-				so.HashEquipShop.Clear();
-				so.costumeList.Clear();
-				so.HashTableCos.Clear();
-				so.HashCosShop.Clear();
-			}
-		}
+		foreach (string label in new[] { "Label_id", "Label_level", "day/Label_daynum", "hour/Label_hournum", "minute/Label_minnum" })
+			Game.Label("FriendInfoManager/m_BaseInfoPenal/" + label);
+		EngineLoop.RunFrame();
+
+		Assert.Contains("friend1", Game.Pending("target_info"));
+		ScreenObjects.Reply("target_info");
+
+		Assert.Equal("friend1", SharedObject2.GetInstance().TargetID);
+		Assert.Equal("5", SharedObject2.GetInstance().TargetLv);
+		Assert.Equal("icon_rod_2", Game.Obj("FriendInfoManager/m_SlotRod/Item/ItemRod").GetComponent<UISprite>().spriteName);
+		Assert.True(Game.RunUntil(() => GameObject.Find("3D/Panel/Male/Orc/friend_m/float_02") != null)); // the rod's model on the friend
+		Assert.Equal("2", Game.Obj("FriendInfoManager/m_BaseInfoPenal/hour/Label_hournum").GetComponent<UILabel>().text);
+		Assert.True(info.m_FriendGiftBtn.activeSelf); // friends, no gift sent yet
+		Assert.Equal("2014-01-02", info.m_FenalList[0].transform.Find("Infotext").GetComponent<UILabel>().text);
+		Assert.StartsWith("[FFA500]friend1[-]", info.m_FenalList[1].transform.Find("Infotext").GetComponent<UILabel>().text);
 	}
 
 	// Job 30: visit a friend's aquarium - the screen asks for the friend's tanks (rows from the prefab, the base
