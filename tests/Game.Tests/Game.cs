@@ -65,7 +65,7 @@ public static class Game
 		return selector;
 	}
 
-	/// <summary>What Scene_Logo_Android holds: "UnityCom", the Wi-Fi popup with its camera, the Launcher with its progress and tip.</summary>
+	/// <summary>What Scene_Logo_Android holds: "UnityCom", the Wi-Fi popup with its camera, the Launcher with its progress and tip (and the tip's fish).</summary>
 	public static Launcher Logo()
 	{
 		new GameObject("UnityCom").AddComponent<AndroidComBase>();
@@ -76,6 +76,7 @@ public static class Game
 		launcher.UpdateNumber.AddComponent<UILabel>();
 		LuncherTip tip = new GameObject("Tip").AddComponent<LuncherTip>();
 		tip._tip = Label("Tip/tip"); tip._fileInfo = Label("Tip/fileInfo"); tip._name = Label("Tip/name"); tip._desc = Label("Tip/desc");
+		tip.drag = Add<DragLuncherFish>("Tip/Fish");
 		launcher._luncherTip = tip;
 		return launcher;
 	}
