@@ -80,6 +80,12 @@ public class LobbyTests
 		Assert.Equal("Img_Attendance_item_stamp", board.FindChild("Panel_Item_3/Sprite (Img_Attendance_item)").GetComponent<UISprite>().spriteName);
 		Assert.Equal("Img_Attendance_item", board.FindChild("Panel_Item_4/Sprite (Img_Attendance_item)").GetComponent<UISprite>().spriteName);
 		Assert.Equal("(距離下個等級還差 7 次)", board.FindChild("Panel_Attendance_Element/Label_Next_Level_Noti").GetComponent<UILabel>().text);
+
+		// Once the player has closed the board's notices, its exit button closes it and asks for the lobby's info again.
+		GameObject exit = board.FindChild("Button_Exit").gameObject, notice = Game.Obj("Popup_Basic/Camera");
+		Assert.True(Game.RunUntil(() => { notice.SetActive(false); exit.SendMessage("OnClick"); return Game.Pending("main_scene_info") != null; }));
+		EngineLoop.RunFrame();
+		Assert.Null(GameObject.Find("UI/Camera/Anchor/Panel_Attendance(Clone)"));
 	}
 
 	// Job 7: the direct-buy package popup. At the lobby (level 13) the offer is asked for ("iap_pkg_list") and its
