@@ -23,10 +23,22 @@ static class ScreenObjects
 		return Game.Add<UIGrid>(path + "/Grid").gameObject;
 	}
 
-	/// <summary>The fish's swim paths "PathCamera/path1-3" and their starts.</summary>
-	public static void SwimPaths()
+	/// <summary>
+	/// What every tank screen holds: the fish's swim paths "PathCamera/path1-3" and their starts, "AquaManager"'s fish
+	/// grid, the tank's top labels and backs, the loading ring's backs in "fish_list", and "FishCrowd".
+	/// </summary>
+	public static void Tanks()
 	{
 		for (int i = 1; i <= 3; i++) { Game.Add<iTweenPath>("PathCamera/path" + i).nodes.Add(Vector3.zero); Game.Obj("PathCamera/Start_" + i); }
+		Game.Add<UIGrid>("AquaManager/FishGrid");
+		foreach (string label in new[] { "Label_Now_Fish", "Label_Max_Fish", "Label_Aqua_Title", "Label_rep_Aqua" })
+			Game.Label("AquaManager/normalAquaFishTop/" + label);
+		foreach (string back in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
+		{
+			Game.Obj("AquaManager/AquaUICamera/" + back);
+			Game.Obj("fish_list/Camera/Anchor - Center/" + back);
+		}
+		Game.Obj("FishCrowd");
 	}
 
 	/// <summary>Runs frames until the tank's fish models are in and the screen has taken down its loading ring.</summary>
@@ -75,7 +87,7 @@ public class AquariumTests
 		Game.Label("AquaManager/fishlistupperbtn/Label_rep_Aqua");
 		Game.Obj("UI Root (2D)/Camera");
 		Game.Obj("UI Root (Event)/Camera");
-		ScreenObjects.SwimPaths();
+		ScreenObjects.Tanks();
 		AquariumManager am = Game.Obj("AquaManager").AddComponent<AquariumManager>();
 		am.fishlistupperbtn = Game.Obj("AquaManager/fishlistupperbtn");
 		return Game.Fill(am);
@@ -90,16 +102,11 @@ public class AquariumTests
 		AquariumManager am = AquaScene();
 		am.AquariumGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaList");
 		am.AquaShopGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaShopPopup/AquaShop");
-		Game.Add<UIGrid>("AquaManager/FishGrid");
 		Game.Add<AquaBackTable>("AquaTables");
 		Game.Add<AquariumObj>("AquariumObj").Obj1 = Game.Obj("havest");
 		foreach (string label in new[] { "Label_Currgold", "Label_Maxgold", "Label_hourgoldnum" }) Game.Label("havest/" + label);
 		foreach (string part in new[] { "Touch_Gold_Take", "Panel_havest_ener" }) Game.Obj("havest/" + part);
 		Game.Label("UI Root (2D)/Camera/Fish_Supply_Value/Label_hourgoldnum");
-		foreach (string label in new[] { "Label_Now_Fish", "Label_Max_Fish", "Label_Aqua_Title", "Label_rep_Aqua" }) Game.Label("AquaManager/normalAquaFishTop/" + label);
-		foreach (string back in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" }) Game.Obj("AquaManager/AquaUICamera/" + back);
-		Game.Obj("fish_list/Camera/Anchor - Center/Aqua2");
-		Game.Obj("FishCrowd");
 		Game.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root");
 		SharedObject2.GetInstance().IsMissionAqua = false;
 		EngineLoop.RunFrame();
@@ -162,14 +169,6 @@ public class AquariumTests
 	public void EventTabLoadsTheEventTanksFish()
 	{
 		AquariumManager am = AquaScene();
-		foreach (string tank in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
-		{
-			Game.Obj("AquaManager/AquaUICamera/" + tank);
-			Game.Obj("fish_list/Camera/Anchor - Center/" + tank); // the loading ring's backs
-		}
-		Game.Add<UIGrid>("AquaManager/FishGrid");
-		foreach (string label in new[] { "Label_Now_Fish", "Label_Max_Fish" }) Game.Label("AquaManager/normalAquaFishTop/" + label);
-		Game.Obj("FishCrowd");
 		Game.Fill(Game.Add<NormalAquaUI>("NormalAquaUI"));
 		Game.Fill(Game.Add<EventAquaUI>("EventAquaUI"));
 		EngineLoop.RunFrame();

@@ -55,17 +55,10 @@ public class SocialTests
 		SharedObject2.GetInstance().TargetTime = "7200";
 		foreach (string label in new[] { "Label_id", "Label_level", "day/Label_daynum", "hour/Label_hournum", "minute/Label_minnum" })
 			Game.Label("Panel_frienduserdata/" + label);
-		ScreenObjects.SwimPaths();
+		ScreenObjects.Tanks();
 		FriendAquariumManager am = Game.Add<FriendAquariumManager>("AquaManager");
 		am.AquariumGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaList");
-		Game.Add<UIGrid>("AquaManager/FishGrid");
-		foreach (string label in new[] { "Label_Now_Fish", "Label_Max_Fish", "Label_Aqua_Title", "Label_rep_Aqua" })
-			Game.Label("AquaManager/normalAquaFishTop/" + label);
-		foreach (string back in new[] { "Aqua1", "Aqua2", "Aqua3", "AquaEvent" })
-			Game.Obj("AquaManager/AquaUICamera/" + back);
 		Game.Fill(am);
-		Game.Obj("FishCrowd");
-		Game.Obj("fish_list/Camera/Anchor - Center/Aqua2");
 		Game.Fill(Game.Add<AquariumObj>("AquariumObj"));
 		Game.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root");
 		EngineLoop.RunFrame();
