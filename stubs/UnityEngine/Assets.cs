@@ -77,9 +77,7 @@ namespace UnityEngine
 					{
 						Type t = EngineLoop.FindType(w);
 						if (t == null) throw new ArgumentException(file + ": no component named " + w);
-						Component c = (Component)Activator.CreateInstance(t, true);
-						c.go = go;
-						go.components.Add(c);
+						go.Attach(t);
 					}
 			}
 			foreach (KeyValuePair<GameObject, string> b in binds)

@@ -157,13 +157,7 @@ namespace UnityEngine
 			g.trans.localPosition = trans.localPosition; g.trans.localRotation = trans.localRotation; g.trans.localScale = trans.localScale;
 			if (parent != null) g.trans.SetParentRaw(parent);
 			foreach (Component c in components)
-			{
-				if (c is Transform) continue;
-				Component nc = (Component)Activator.CreateInstance(c.GetType(), true);
-				nc.go = g;
-				g.components.Add(nc);
-				map[c] = nc;
-			}
+				if (!(c is Transform)) map[c] = g.Attach(c.GetType());
 			foreach (Transform ch in trans.children) ch.gameObject.CloneTree(g.trans, map);
 			return g;
 		}
@@ -179,12 +173,19 @@ namespace UnityEngine
 			destroyed = true;
 		}
 
-		// Awake and OnEnable run at once when the object is active.
-		public Component AddComponent(Type type)
+		// A new component of the type on this object, with no Awake (an asset's or a clone's, woken later).
+		internal Component Attach(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
 			components.Add(c);
+			return c;
+		}
+
+		// Awake and OnEnable run at once when the object is active.
+		public Component AddComponent(Type type)
+		{
+			Component c = Attach(type);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null && activeInHierarchy)
 			{
