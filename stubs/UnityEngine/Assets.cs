@@ -53,8 +53,9 @@ namespace UnityEngine
 	// Art is not here: a ".prefab" file is a prefab in its plainest working form, a GameObject asset named after it and
 	// not in the scene (Instantiate clones it in). One line an object: its path under the root ("." for the root), a
 	// colon, then the components it holds (engine, NGUI or the game's own classes, by name) and "field=path" tokens that
-	// bind a field of those components, set in the editor, to one of the prefab's objects; an Animation comes last,
-	// followed by its blank clips. A root Animation's own clip is a blank one named after the asset.
+	// bind a field of those components, set in the editor, to one of the prefab's objects (a string field takes the
+	// text itself); "inactive" marks an object the editor saved switched off; an Animation comes last, followed by its
+	// blank clips. A root Animation's own clip is a blank one named after the asset.
 	static class Art
 	{
 		internal static Object Load(string file, string name, byte[] data, Type type)
@@ -72,6 +73,7 @@ namespace UnityEngine
 				if (colon < 0) continue;
 				foreach (string w in line.Substring(colon + 1).Split((char[])null, StringSplitOptions.RemoveEmptyEntries))
 					if (go.animation != null) go.animation.AddClip(new AnimationClip { name = w }, w);
+					else if (w == "inactive") go.activeFlag = false;
 					else if (w.Contains("=")) binds.Add(new KeyValuePair<GameObject, string>(go, w));
 					else
 					{
@@ -83,11 +85,12 @@ namespace UnityEngine
 			foreach (KeyValuePair<GameObject, string> b in binds)
 			{
 				string[] kv = b.Value.Split('=');
-				GameObject target = Child(root, kv[1]);
 				foreach (Component c in b.Key.components)
 				{
 					System.Reflection.FieldInfo f = c.GetType().GetField(kv[0]);
 					if (f == null) continue;
+					if (f.FieldType == typeof(string)) { f.SetValue(c, kv[1]); continue; }
+					GameObject target = Child(root, kv[1]);
 					f.SetValue(c, f.FieldType == typeof(GameObject) ? target : f.FieldType == typeof(Transform) ? (object)target.transform : target.GetComponent(f.FieldType));
 				}
 			}
