@@ -66,6 +66,7 @@ public class ItemTests
 		Transform tile = room.m_ItemPenalParent.transform.FindChild("100_A0002_0_rod_2"); // the equipped rod (seq 1) is in its slot
 		Assert.Equal("Gold Rod", tile.FindChild("LabelDesc").GetComponent<UILabel>().text);
 		Assert.Equal("icon_rod_2", tile.FindChild("ItemRod").GetComponent<UISprite>().spriteName);
+		Assert.False(tile.FindChild("Sprite (icon_max)").gameObject.activeSelf); // an enchanted item, not a fully grown one
 		Assert.Equal(1 + 18 + 1, room.m_ItemPenalParent.transform.childCount); // the tile, the empty slots of 20, the expansion
 
 		tile.SendMessage("OnClick");
@@ -211,7 +212,7 @@ public class ItemTests
 	/// </summary>
 	static void OpenSynth(string sprite)
 	{
-		MyRoom();
+		MyRoom().EquipPanel = Game.Add<UIGrid>("UI/EquipPanel/UIGrid").transform.parent.gameObject;
 		Game.Label("UI/Camera/Anchor/Panel_userdata/Label_gold");
 		Game.Add<UISprite>("UI/Camera/PanelpopupEq/ButtonSynth/Background").spriteName = sprite;
 		SharedObject2.GetInstance().SelectItemSeq = CMyItemDetailInfo.mSeq = "7";
@@ -227,8 +228,25 @@ public class ItemTests
 		rows.GetChild(i).FindChild("Button_ProbItemSelect").SendMessage("OnClick");
 	}
 
-	// Job 23: synthesize items - the synth panel lists the materials; the chosen one shows its chance, the cost is paid
-	// and synth_exec sent; after the progress the result popup shows the item.
+	/// <summary>
+	/// Clicks the detail button of the material list's row 1 (the float, seq 10): the panel's item detail shows the
+	/// myitem_info reply (the stand-in's is the Gold Rod); its exit closes it.
+	/// </summary>
+	static void MaterialDetail(string panel, string list, string detailName)
+	{
+		GameObject.Find(panel + list).transform.GetChild(1).FindChild("Button_ProbItemDetail").SendMessage("OnClick");
+		Assert.Contains("\"10\"", Game.Pending("myitem_info"));
+		Transform detail = GameObject.Find(panel.TrimEnd('/')).transform.FindChild(detailName);
+		Assert.True(Game.RunUntil(() => detail.gameObject.activeSelf));
+		Assert.Equal("Gold Rod", detail.FindChild("Myinfo_itemblock_supply/LabelItemName").GetComponent<UILabel>().text);
+		Assert.Equal("20", detail.FindChild("Window Root1/UIPanel (Clipped View)/UIGrid/STAT/LabelStatValue0").GetComponent<UILabel>().text);
+		detail.FindChild("Button_Exit").SendMessage("OnClick");
+		Assert.False(detail.gameObject.activeSelf);
+	}
+
+	// Job 23: synthesize items - the synth panel lists the materials, a material's detail opens and closes; the chosen one
+	// shows its chance, the cost is paid and synth_exec sent; after the progress the result popup shows the item; the
+	// panel's exit goes back to my info.
 	[Fact]
 	public void SynthShowsTheChanceAndCostAndTakesTheResult()
 	{
@@ -237,6 +255,7 @@ public class ItemTests
 		Assert.Equal("Gold Rod", Label(Synth + "Panel_SynthItem_Info/Panel_MainItem_Info/Label_Item_Name"));
 		Assert.Equal("1,000", Label(Synth + "Button_Synth_Start/Label_SynthCost"));
 
+		MaterialDetail(Synth, "Panel_Synth_ProbList/UIGrid_Synth", "Panel_Synth_ItemDetail");
 		SelectMaterial(Synth, "Panel_Synth_ProbList/UIGrid_Synth", 0);
 		Assert.Equal("Rod", Label(Synth + "Panel_SynthItem_Info/Panel_ProbItem_Info/Label_Item_Name"));
 		Assert.True(GameObject.Find(Synth + "Panel_SynthItem_Info/Panel_ProbItem_Info/Item_Icon_rod").activeSelf);
@@ -249,10 +268,18 @@ public class ItemTests
 		Assert.True(Game.RunUntil(() => GameObject.Find(Synth + "Popup_Synth_Success(Clone)") != null));
 		Assert.Equal("Gold Rod", Label(Synth + "Popup_Synth_Success(Clone)/Label_Item_Name"));
 		Assert.Null(GameObject.Find(Synth + "popup_Synth_Progress(Clone)"));
+
+		// Below the top synth level the popup's OK leaves the panel open; its exit goes back to my info's lists.
+		GameObject.Find(Synth + "Popup_Synth_Success(Clone)/Button_OK").SendMessage("OnClick");
+		GameObject.Find(Synth + "Button_Exit").SendMessage("OnClick");
+		Assert.NotNull(Game.Pending("myitem_list"));
+		EngineLoop.RunFrame();
+		Assert.Null(GameObject.Find("UI/Camera/Anchor/Panel_Synth"));
 	}
 
-	// Job 24: transcend items - the panel lists the materials; the chosen one shows the success chance, the cost is paid
-	// and trans_exec sent; after the progress the success popup shows the transcended item.
+	// Job 24: transcend items - the panel lists the materials, a material's detail opens and closes; the chosen one shows
+	// the success chance, the cost is paid and trans_exec sent; after the progress the success popup shows the
+	// transcended item.
 	[Fact]
 	public void TranscendShowsChancesAndCostAndTakesTheResult()
 	{
@@ -262,6 +289,7 @@ public class ItemTests
 		Assert.Equal("Icon_GlobalSynth5", GameObject.Find(Trans + "Panel_TransItem_Info/Panel_MainItem_Info/Sprite (Icon_Synth_Star)").GetComponent<UISprite>().spriteName);
 		Assert.Equal("2,000", Label(Trans + "Button_Trans_Start/Label_TransCost"));
 
+		MaterialDetail(Trans, "Panel_Trans_ProbList/UIGrid_Trans", "Panel_Trans_ItemDetail");
 		SelectMaterial(Trans, "Panel_Trans_ProbList/UIGrid_Trans", 0);
 		Assert.Equal("30.00%", Label(Trans + "Panel_Trans_Value/Label_trans_Success_Per"));
 

@@ -79,6 +79,8 @@ public class LobbyTests
 		Assert.Equal("5", board.FindChild("Panel_Item_2/Item_Box/Label_QTY").GetComponent<UILabel>().text);
 		Assert.Equal("Img_Attendance_item_stamp", board.FindChild("Panel_Item_3/Sprite (Img_Attendance_item)").GetComponent<UISprite>().spriteName);
 		Assert.Equal("Img_Attendance_item", board.FindChild("Panel_Item_4/Sprite (Img_Attendance_item)").GetComponent<UISprite>().spriteName);
+		Assert.True(board.FindChild("Panel_Item_3/Panel_Attendance_Stamp").gameObject.activeSelf);
+		Assert.False(board.FindChild("Panel_Item_4/Panel_Attendance_Stamp").gameObject.activeSelf); // a day not yet attended has no stamp
 		Assert.Equal("(距離下個等級還差 7 次)", board.FindChild("Panel_Attendance_Element/Label_Next_Level_Noti").GetComponent<UILabel>().text);
 
 		// Once the player has closed the board's notices, its exit button closes it and asks for the lobby's info again.
@@ -89,8 +91,9 @@ public class LobbyTests
 	}
 
 	// Job 7: the direct-buy package popup. At the lobby (level 13) the offer is asked for ("iap_pkg_list") and its
-	// reply opens the popup (2D/prefebs/Panel_Store_Prod_Package) with both packages on sale; a package bought through
-	// the SDK (paid only by this test's own call) is marked sold out and the money is asked for again.
+	// reply opens the popup (2D/prefebs/Panel_Store_Prod_Package) with both packages on sale; "don't show today" is saved
+	// on exit; a package bought through the SDK (paid only by this test's own call) is marked sold out and the money is
+	// asked for again.
 	[Fact]
 	public void PaidPackageIsMarkedSoldOut()
 	{
@@ -101,6 +104,17 @@ public class LobbyTests
 		Assert.Equal("g.fh_monster", popup.GetComponent<csPanel_DirectBuy>().iapId_Left);
 		Assert.False(popup.FindChild("Package_Left/Store_Prod_SoldOut").gameObject.activeSelf);
 
+		// "Don't show today" ticked, the exit closes the popup and saves today's date (the lobby asks for no offer that day).
+		popup.FindChild("Panel_Element/Checkbox_ViewYN").SendMessage("OnClick");
+		popup.FindChild("Button_Exit").SendMessage("OnClick");
+		EngineLoop.RunFrame();
+		Assert.Null(GameObject.Find("UI/Camera/Anchor/Panel_Store_Prod_Package(Clone)"));
+		Assert.Equal(System.DateTime.Today.DayOfYear, PlayerPrefs.GetInt("dontDisplayDay"));
+
+		// The offer in a later session.
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown = false;
+		Game.Reply(Game.ReplyFile("iap_pkg_list"));
+		popup = GameObject.Find("UI/Camera/Anchor/Panel_Store_Prod_Package(Clone)").transform;
 		LeGameSDKHelper.TestOnlySetChargePaid(true);
 		try
 		{

@@ -85,7 +85,7 @@ public class OptionTests
 
 	// Job 39: customer Q&A. CustomerQnA asks for the customer scene, whose UXQnAManager (on "UI Root (2D)") loads the
 	// question types (getType), sends a question (addComplaint) and lists the questions sent with their answers (getlist,
-	// getMessage) from the customer-service pages; MovePlayStore opens the store.
+	// getMessage) from the customer-service pages, a listed question's click opens its answer; MovePlayStore opens the store.
 	[Fact]
 	public void CustomerSceneSendsAQuestionAndListsTheAnswers()
 	{
@@ -102,6 +102,10 @@ public class OptionTests
 		answer.SetActive(false);
 		mgr._uxAnswer = answer.AddComponent<UXQnAAnswer>();
 		mgr._uxAnswer._gridList = Game.Add<UIGrid>("UI Root (2D)/Answer/Grid");
+		UXQnAAnswerPopup popup = mgr._uxAnswer._uxAnswerPopup = Game.Add<UXQnAAnswerPopup>("UI Root (2D)/AnswerPopup");
+		popup._lbQDesc = Game.Label("UI Root (2D)/AnswerPopup/Q");
+		popup._lbADesc = Game.Label("UI Root (2D)/AnswerPopup/A");
+		popup.gameObject.SetActive(false);
 		mgr._tabQuestion = Game.Obj("UI Root (2D)/TabQ").AddComponent<UIImageButton>();
 		mgr._tabQuestion.target = mgr._tabQuestion.gameObject.AddComponent<UISprite>();
 		mgr._tabAnswer = Game.Obj("UI Root (2D)/TabA").AddComponent<UIImageButton>();
@@ -135,6 +139,12 @@ public class OptionTests
 		Assert.Equal("Test question", item._lbQDesc.text);
 		Assert.True(Game.RunUntil(() => !string.IsNullOrEmpty(item._lbAdesc.text)));
 		Assert.Equal("Test answer\n2026-01-01 11:00:00\n", item._lbAdesc.text);
+
+		// Clicking the answered question opens the answer popup with its question and answer.
+		item.SendMessage("OnClick");
+		Assert.True(popup.gameObject.activeSelf);
+		Assert.Equal("Test question", popup._lbQDesc.text);
+		Assert.Equal(item._lbAdesc.text, popup._lbADesc.text);
 
 		new GameObject("Btn_store").AddComponent<MovePlayStore>().SendMessage("OnClick");
 		Assert.StartsWith("https://play.google.com/store/apps/", Application.OpenedUrls[0]);

@@ -124,6 +124,7 @@ public class ShopTests
 		Transform row = shop.m_ItemListPenal.transform.FindChild("1102");
 		Assert.Equal("Shrimp", row.FindChild("LabelItemName").GetComponent<UILabel>().text);
 		Assert.Equal("20", row.FindChild("Label").GetComponent<UILabel>().text);
+		Assert.False(row.FindChild("ItemPackage").gameObject.activeSelf); // a bait row shows no package icon
 
 		Game.Sender.SendShopBuyItem("1101", false);
 		Assert.True(ShopScene.Answered());
@@ -157,8 +158,10 @@ public class ShopTests
 		Assert.Equal("20", money.text);
 		Assert.Equal("Worm x 10", info.m_PackageItemDetailListParent.transform.GetChild(1).FindChild("LabelItemName").GetComponent<UILabel>().text);
 
+		Assert.False(package.FindChild("Package_List_Back_Active").gameObject.activeSelf);
 		package.SendMessage("OnClick");
 		Assert.True(ShopScene.Answered());
+		Assert.True(package.FindChild("Package_List_Back_Active").gameObject.activeSelf);
 		EngineLoop.RunFrame();
 		Assert.False(SharedObject2.GetInstance().g_ClickPackageItemList);
 		Assert.Equal(2, info.m_PackageItemDetailListParent.transform.childCount);
