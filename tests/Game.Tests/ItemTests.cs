@@ -84,6 +84,46 @@ public class ItemTests
 		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "myitem_list");
 	}
 
+	// Job 13: the in-game inventory - a part's slot (SelectInventoryItem, its row prefab bound from Resources as the scene
+	// binds it) lists my items of that part in rows; a row's click shows its item in the inventory's popup and asks for
+	// the item's detail.
+	[Fact]
+	public void IngameInventoryListsMyRodsAndARowShowsItsItem()
+	{
+		ShopScene.Scene();
+		Game.Obj("Ingame");
+		const string eq = "UI Root (2D)/Camera_ui/Anchor/PanelpopupEq/";
+		Game.Obj(eq + "Button_wear");
+		Game.Obj(eq + "ButtonRepair");
+		InvenList inven = Game.Add<InvenList>("InvenList");
+		inven.Popup = Game.Obj(eq + "Myinfo_itemblock_equip");
+		foreach (string part in new[] { "ItemRod", "ItemFloat", "ItemBait", "ItemGbait", "ItemFishinggut", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory", "ItemSkill", "SpriteGrade", "Sprite (txt_mine)" })
+			Game.Add<UISprite>(eq + "Myinfo_itemblock_equip/" + part);
+		Game.Label(eq + "Myinfo_itemblock_equip/LabelDesc");
+		Game.Label(eq + "Myinfo_itemblock_equip/LabelLV");
+		inven.now = Game.Label(eq + "PanelDur/NowDur").gameObject;
+		inven.slash = Game.Label(eq + "PanelDur/DurSlash").gameObject;
+		inven.max = Game.Label(eq + "PanelDur/MaxDur").gameObject;
+		inven.Text = Game.Label(eq + "Label_desc").gameObject;
+		SelectInventoryItem slot = Game.Add<SelectInventoryItem>("Ingame_UI/PanelItem/Rod");
+		slot.m_Ctg = "0";
+		slot.m_Grid = Game.Add<UIGrid>("Ingame_UI/PanelItem/List").gameObject;
+		slot.m_ItemPrefab = (GameObject)Resources.Load("2D/Prefebs/Ingame_itemblock");
+
+		slot.SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		EngineLoop.RunFrame(); // the rows' Start
+		Transform rows = slot.m_Grid.transform;
+		Assert.Equal(new[] { "A0002_0_rod_2", "A0001_0_rod_1" }, new[] { rows.GetChild(0).name, rows.GetChild(1).name }); // MyItemdataSetting's order
+
+		rows.FindChild("A0002_0_rod_2").SendMessage("OnClick");
+		Assert.Equal("Gold Rod", Label(eq + "Myinfo_itemblock_equip/LabelDesc"));
+		Assert.True(GameObject.Find(eq + "Myinfo_itemblock_equip/ItemRod").activeSelf);
+		Assert.Equal("icon_rod_2", GameObject.Find(eq + "Myinfo_itemblock_equip/ItemRod").GetComponent<UISprite>().spriteName);
+		Assert.Equal("100", Label(eq + "PanelDur/MaxDur"));
+		Assert.Contains("\"7\"", Game.Pending("myitem_info"));
+	}
+
 	const string Popup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";
 
 	/// <summary>The enchant popups: "popup_Enchant_Item" (EnchantInfo, the stat rows, the icons) and "popup_Enchant_Progress".</summary>
