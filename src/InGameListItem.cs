@@ -42,6 +42,7 @@ public class InGameListItem : MonoBehaviour
 
     void ShowDetailInfo(GameObject statusObj)
     {
+        SharedObject2.GetInstance().m_StatePenal = statusObj;     // the detail reply's stat rows (GlobalFunc.ShowIngameSupplyDetailInfo)
     }
 
     /// <summary>
@@ -612,8 +613,6 @@ public class InGameListItem : MonoBehaviour
             ps.SendMyItemDetailInfo(GetComponent<InvenItemComp>().Seq,eScene.SCENE_INGAME_REPAIR,string.Empty);      // 내 아이템 상세 정보
         }
         
-        // ShowDetailInfo has an empty body, so this call currently does nothing with the detail
-        // panel.
         ShowDetailInfo(State);
     }
 

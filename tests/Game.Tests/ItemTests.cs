@@ -94,10 +94,10 @@ public class ItemTests
 		Game.Obj("Ingame");
 		const string eq = "UI Root (2D)/Camera_ui/Anchor/PanelpopupEq/";
 		Game.Obj(eq + "Button_wear");
-		Game.Obj(eq + "ButtonRepair");
+		Game.Label(eq + "ButtonRepair/Label_gold");
 		InvenList inven = Game.Add<InvenList>("InvenList");
 		inven.Popup = Game.Obj(eq + "Myinfo_itemblock_equip");
-		foreach (string part in new[] { "ItemRod", "ItemFloat", "ItemBait", "ItemGbait", "ItemFishinggut", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory", "ItemSkill", "SpriteGrade", "Sprite (txt_mine)" })
+		foreach (string part in new[] { "ItemRod", "ItemFloat", "ItemBait", "ItemGbait", "ItemFishinggut", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory", "ItemSkill", "SpriteGrade", "Sprite (txt_mine)", "SlicedSprite (bg_itemspace)", "Sprite (Icon_Synth_Star)" })
 			Game.Add<UISprite>(eq + "Myinfo_itemblock_equip/" + part);
 		Game.Label(eq + "Myinfo_itemblock_equip/LabelDesc");
 		Game.Label(eq + "Myinfo_itemblock_equip/LabelLV");
@@ -105,6 +105,9 @@ public class ItemTests
 		inven.slash = Game.Label(eq + "PanelDur/DurSlash").gameObject;
 		inven.max = Game.Label(eq + "PanelDur/MaxDur").gameObject;
 		inven.Text = Game.Label(eq + "Label_desc").gameObject;
+		inven.State = Game.Obj(eq + "PanelStat");
+		for (int i = 0; i < 10; i++) { Game.Label(eq + "PanelStat/LabelStat" + i); Game.Label(eq + "PanelStat/LabelStatValue" + i); }
+		foreach (string part in new[] { "Panelrare/Label_rare", "Myinfo_itemblock_equip/LabelLVFix", "Myinfo_itemblock_equip/Enchant", "Button_upcloth" }) Game.Label(eq + part);
 		SelectInventoryItem slot = Game.Add<SelectInventoryItem>("Ingame_UI/PanelItem/Rod");
 		slot.m_Ctg = "0";
 		slot.m_Grid = Game.Add<UIGrid>("Ingame_UI/PanelItem/List").gameObject;
@@ -122,6 +125,9 @@ public class ItemTests
 		Assert.Equal("icon_rod_2", GameObject.Find(eq + "Myinfo_itemblock_equip/ItemRod").GetComponent<UISprite>().spriteName);
 		Assert.Equal("100", Label(eq + "PanelDur/MaxDur"));
 		Assert.Contains("\"7\"", Game.Pending("myitem_info"));
+		Assert.True(ShopScene.Answered()); // the detail reply fills the popup's stat rows
+		Assert.Equal("20", Label(eq + "PanelStat/LabelStatValue0"));
+		Assert.False(inven.State.transform.FindChild("LabelStat1").gameObject.activeSelf);
 	}
 
 	const string Popup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";
