@@ -84,6 +84,8 @@ public class QuestTests
 		Assert.True(stage1.Find("Sprite (q_icon_clear)").gameObject.activeSelf);
 		Assert.Equal("Stage2", stage2.Find("Label_quest").GetComponent<UILabel>().text);
 		Assert.Equal("0", stage2.Find("Label_Now").GetComponent<UILabel>().text);
+		Assert.False(stage2.Find("Sprite (q_icon_clear)").gameObject.activeSelf); // not cleared
+		Assert.False(window.WorldQuestGrid.transform.GetChild(3).Find("Label_Now").gameObject.activeSelf); // Stage4 has no quests
 		stage1.SendMessage("OnClick");
 		Assert.Equal("Stage1", Game.Label(q + "/StageQuestName/Label_StageName").text);
 		Assert.True(Game.RunUntil(() => window.StageQuestGrid.transform.childCount == 2));
@@ -91,13 +93,15 @@ public class QuestTests
 		Assert.Equal("Quest 1", quest1.Find("Label_quest").GetComponent<UILabel>().text);
 		Assert.True(quest1.Find("Sprite (q_icon_clear)").gameObject.activeSelf); // comp_yn Y
 		Assert.Equal("Quest 2", quest2.Find("Label_quest").GetComponent<UILabel>().text);
+		Assert.False(quest2.Find("Sprite (q_icon_clear)").gameObject.activeSelf); // comp_yn N
 		so.QuestCompPopup = false;
 		so.m_PopupList.Clear();
 	}
 
 	// Job 36: collection / index book. The book's start (indexbook.Start) lists the collections (collection_list,
-	// indexbook_index); choosing one (SelectIndex) shows its reward, and its fish button (SendIndexBookFishs) asks for
-	// collection_status, whose fish load from their bundle into the fish list (ScrollFishList), two a row.
+	// indexbook_index), the first chosen with its detail; choosing one (SelectIndex) shows its reward, and its fish button
+	// (SendIndexBookFishs) asks for collection_status, whose fish load from their bundle into the fish list
+	// (ScrollFishList), two a row; a fish's button shows its detail (indexFishDetail, collection_top_record).
 	[Fact]
 	public void IndexBookListsTheCollectionsAndTheChosenCollectionsFish()
 	{
@@ -125,6 +129,15 @@ public class QuestTests
 		UILabel max = Game.Label(a + "PopupFishlist/PanelFishValue/LabelMaxfish");
 		UILabel now = Game.Label(a + "PopupFishlist/PanelFishValue/LabelNowFish");
 		Game.Obj(a + "PopupFishlist").SetActive(false);
+		SelectFishInfo fishInfo = Game.Fill(Game.Add<SelectFishInfo>(a + "PopupFishInfo"), typeof(UILabel));
+		fishInfo.rarity.AddComponent<UISprite>();
+		Game.Label(a + "PopupFishInfo/PanelFishImage/Label");
+		Transform cube = Game.Obj(a + "PopupFishInfo/PanelFishImage/Cube").transform;
+		Game.Obj(a + "PopupFishInfo/PanelFishImage/Sprite (icon_rarity)");
+		foreach (string rank in new string[] { "PanelMyRanking", "PanelNumberOne" })
+			Game.Add<UISprite>(a + "PopupFishInfo/" + rank + "/PanelRankImage/Sprite (grade_s)");
+		foreach (string label in new string[] { "PanelMyRanking/LabelLength", "PanelNumberOne/LabelUserName", "PanelNumberOne/LabelFishlength" })
+			Game.Label(a + "PopupFishInfo/" + label);
 		Game.Obj(a + "PopupFishInfo").SetActive(false);
 		Game.Obj("WaitLoading/Camera");
 		Game.Add<IndexBookSetFish>("IndexBookSetFish");
@@ -134,14 +147,16 @@ public class QuestTests
 		Transform collection = list.transform.GetChild(0);
 		Assert.Equal("Region 1", collection.Find("LabelName").GetComponent<UILabel>().text);
 		Assert.Equal("4", collection.Find("LabelMaxfish").GetComponent<UILabel>().text);
+		Assert.False(collection.Find("Sprite (icon_reward)").gameObject.activeSelf); // 2 of 4: no reward yet
+		Assert.True(collection.Find("UISlicedSpriteAct").gameObject.activeSelf); // the first is chosen on entry
+		Assert.Equal("Fish of region 1", info.Desc.GetComponent<UILabel>().text); // and its detail shows
 		collection.SendMessage("OnClick");
-		Assert.Equal("Fish of region 1", info.Desc.GetComponent<UILabel>().text);
 		Assert.Equal("Worm", info.item.GetComponent<UILabel>().text); // the bait reward
 		Assert.Equal("icon_bait_101", info.icon.transform.Find("ItemBait").GetComponent<UISprite>().spriteName);
 
 		new GameObject("btn").AddComponent<SendIndexBookFishs>().SendMessage("OnClick");
 
-		Assert.Equal("1", so.g_CollectionID);
+		Assert.Equal("col_000", so.g_CollectionID);
 		Assert.True(Game.RunUntil(() => grid.transform.childCount == 2 && so.m_CollectionFishCnt == 0));
 		Transform row = grid.transform.GetChild(1);
 		Assert.Equal("Trout", row.Find("Button1/LabelName1").GetComponent<UILabel>().text);
@@ -151,6 +166,18 @@ public class QuestTests
 		Assert.Equal("2", now.text); // the collected ones
 		Assert.False(fake.activeSelf); // the fish have loaded
 		Assert.Equal("Region 1", Game.Label(a + "PopupFishlist/PanelPopupName/LabelName").text);
+
+		// A fish's button (indexFishDetail) opens its info, asks for its top record and loads its model.
+		row.Find("Button1").SendMessage("OnClick");
+
+		Assert.True(Game.Obj(a + "PopupFishInfo").activeSelf);
+		Assert.False(Game.Obj(a + "PopupFishlist").activeSelf);
+		Assert.Equal("Trout", Game.Label(a + "PopupFishInfo/PanelFishImage/Label").text);
+		Assert.Equal("Shrimp", fishInfo.bait.GetComponent<UILabel>().text);
+		Assert.Contains("\"fish_id\":\"2\"", Game.Pending("collection_top_record").Replace(" ", ""));
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0 && cube.Find("f190_08_21") != null && cube.Find("f190_08_21").gameObject.activeSelf));
+		Assert.Equal("Angler", Game.Label(a + "PopupFishInfo/PanelNumberOne/LabelUserName").text);
+		Assert.Equal(Color.black, cube.Find("f190_08_21/f190_08_21").gameObject.renderer.material.color); // uncollected
 	}
 
 	// Job 37: tutorial. The tutorial's exit button (ClickTutorialRe "Btn_exit") reports the skip with

@@ -27,6 +27,7 @@ public class RaidTests
 		Assert.Equal("friend1", row.Find("Label_FindName").GetComponent<UILabel>().text);
 		Assert.Equal(0.4f, row.Find("Fish_hp").GetComponent<UISlider>().sliderValue, 3);
 		Assert.True(row.Find("Button_Join").gameObject.activeSelf);
+		Assert.False(row.Find("Button_Closing").gameObject.activeSelf); // still open
 
 		row.Find("Button_Join").SendMessage("OnClick");
 

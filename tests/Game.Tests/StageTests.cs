@@ -65,8 +65,9 @@ public class StageTests
 		Game.Obj(book + "Window Root/UIPanel (Window)/Front_Fake_Fish");
 		Game.Obj("UI Root (CaptureIndex)/Camera").SetActive(false);
 
-		Game.Obj("UI Root (2DStageSelect)/Camera/1").AddComponent<ClickStageIndexBook>().SendMessage("OnClick");
+		Game.Obj(grid + "1/col_001").AddComponent<ClickStageIndexBook>().SendMessage("OnClick");
 
+		Assert.Contains("\"collection_id\":\"col_001\"", Game.Pending("collection_status").Replace(" ", ""));
 		Assert.True(Game.RunUntil(() => rows.Find("_3/Button2/Cube2/f208_08_24") != null));
 		Assert.Equal("Region 1", Game.Label(book + "PanelPopupName/LabelName").text);
 		Assert.Equal(new[] { "Carp", "Bass", "Trout", "King Pike" }, new[] { "_1/Button1/LabelName1", "_1/Button2/LabelName2", "_3/Button1/LabelName1", "_3/Button2/LabelName2" }
