@@ -144,7 +144,7 @@ public class IngameInvoke : MonoBehaviour
 				gameObject3.SetActive(true);
 				SharedObject2.GetInstance().g_BasicBaitPopUp = false;
 			}
-			else if (cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Waiting)
+			else if (cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Ready)
 			{
 				this.CheckFishingState();
 			}

@@ -105,11 +105,11 @@ public class FightTests
 		Assert.Equal(1.5f, (float)Call(reel, "CalculationTension", true, 0f, 0f), 4);
 		Assert.Equal(10f + perDegree * 40f, reel.GetCurTension(), 4);
 
-		reel.SetStartTension(10f);
+		reel.SetStartTension(95f);
+		Call(reel, "CalculationTension", false, 0f, 0f); // the gauge shows 95 of 100: the high-tension zone (High_Tension a)
 		Set(reel, "m_TensionDegree", 40f);
-		Hooked(GameDataObject.GetInstance().m_HighTensionValue);
 		Call(reel, "CalculationTension", true, 0f, 0f);
-		Assert.Equal(10f + perDegree * 0.5f * 40f, reel.GetCurTension(), 4);
+		Assert.Equal(95f + perDegree * 0.5f * 40f, reel.GetCurTension(), 4);
 
 		SharedObject2.GetInstance().g_GBaitGuideStart = true;
 		reel.SetStartTension(100f * Get<float>(reel, "m_TensionMaxPer"));
@@ -252,7 +252,7 @@ public class FightTests
 		Ingame ingame = Casting();
 		SharedObject2 so = SharedObject2.GetInstance();
 		UnityEngine.Random.seed = 10;
-		cStage.GetInstance().m_eGameState = eIngameState.eIngameState_Waiting;
+		cStage.GetInstance().ResetState(); // as the stage's start (cStage.Initialize) leaves it: Ready, the casting button shown
 		IngameInvoke castBtn = ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>();
 		castBtn.SendMessage("OnPress", true);
 		Assert.Equal(eIngameState.eIngameState_Casting, cStage.GetInstance().m_eGameState);
@@ -333,7 +333,8 @@ public class FightTests
 		so.SavedBaitQty = "5";
 		so.curFishSeq = string.Empty;
 		UnityEngine.Random.seed = 10;
-		ingame.StartCasting();
+		ingame.m_UIIngame.m_CastingBtn.AddComponent<IngameInvoke>();
+		cStage.GetInstance().ResetState(); // as the stage's start (cStage.Initialize) leaves it
 
 		on.AddComponent<AutoOn>().SendMessage("OnClick");
 
