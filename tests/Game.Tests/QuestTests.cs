@@ -5,8 +5,10 @@ public class QuestTests
 {
 	// Job 35: quests, main/stage and daily. A catch counts toward the open main quest (GlobalFunc.QuestExec): quest_exec's
 	// completed quest shows its completion popup (SceneManager.MainQ, a daily one SubQ) with its bait reward,
-	// quest_in_progress and quest_stage rebuild the lists; the quest window lists the stages (Quest_M1) and a chosen
-	// stage's quests (quest_list, Quest_MainList).
+	// quest_in_progress and quest_stage rebuild the lists; the popup's reward button (ClickQuestReward) claims it
+	// (quest_complete), the reward popup shows and the next queued quest's popup follows, and the immediate-commit
+	// confirm completes a quest at once; the quest window lists the stages (Quest_M1) and a chosen stage's quests
+	// (quest_list, Quest_MainList).
 	[Fact]
 	public void QuestExecShowsTheCompletedQuestAndRebuildsTheQuestLists()
 	{
@@ -65,16 +67,44 @@ public class QuestTests
 		Assert.True(daily.Find("Sprite (q_icon_now)").gameObject.activeSelf);
 
 		// A completed daily quest (a quest_exec reply with main_yn N, as the stand-in answers quest_exec for a main quest)
-		// shows the daily popup once the main one is closed.
+		// waits behind the main one.
 		GlobalQuestPopup dailyPopup = Game.Fill(Game.Add<GlobalQuestPopup>("Popup_SubQuest"), typeof(UILabel));
 		dailyPopup.Icon.AddComponent<UISprite>();
 		Game.Obj("Popup_SubQuest/Camera").SetActive(false);
-		so.QuestCompPopup = false;
 		Game.Reply("{\"res_id\":\"quest_exec_ok\",\"main_yn\":\"N\",\"quest_status\":{\"quest_seq\":\"5\",\"squest_id\":\"101\",\"success_yn\":\"Y\","
 			+ "\"comp_type\":\"8\",\"curr_num\":\"3\",\"comp_num\":\"3\",\"immediate_cash\":\"1\",\"reward_exp\":\"10\",\"reward_gold\":\"100\",\"reward_cash\":\"0\"}}");
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
+		Assert.False(dailyPopup.transform.Find("Camera").gameObject.activeSelf);
+
+		// The popup's reward button claims the main quest (quest_complete); quest_complete_ok shows the reward popup, the
+		// next queued quest's popup follows.
+		foreach (string panel in new string[] { "PanelSideBlack", "Panel_daily", "Panel_Main1", "Panel_Main2", "Panel_background", "popup_mainbasic" })
+			Game.Obj(q + "/" + panel);
+		Game.Obj("Popup_Reword/Camera/Anchor/Panel_itemget");
+		Game.Obj("Popup_Reword/Camera").SetActive(false);
+		Game.Add<UserData>("UserData");
+
+		popup.Btn_reward.AddComponent<ClickQuestReward>().SendMessage("OnClick");
+
+		string complete = Game.Pending("quest_complete").Replace(" ", "");
+		Assert.Contains("\"main_yn\":\"Y\"", complete);
+		Assert.Contains("\"immediate_yn\":\"N\"", complete);
+		Assert.Contains("\"quest_id\":\"1\"", complete);
 		Assert.True(Game.RunUntil(() => dailyPopup.transform.Find("Camera").gameObject.activeSelf && so.m_SendPacketList.Count == 0));
+		Assert.True(Game.Obj("Popup_Reword/Camera").activeSelf);
+		Assert.False(popup.transform.Find("Camera").gameObject.activeSelf);
 		Assert.Equal("Catch fish", dailyPopup.Title.GetComponent<UILabel>().text);
 		Assert.Equal("5", so.SelectedQuestSeq);
+
+		// The immediate-commit confirm (PopupQuestSkip's "Panel_immediate commit") completes the daily quest at once.
+		GameObject confirm = Game.Obj(q + "/Popup/Panel_immediate commit/Button_OK");
+		confirm.AddComponent<ClickQuestReward>().m_Immediate = "Y";
+		confirm.SendMessage("OnClick");
+		string immediate = Game.Pending("quest_complete").Replace(" ", "");
+		Assert.Contains("\"main_yn\":\"N\"", immediate);
+		Assert.Contains("\"immediate_yn\":\"Y\"", immediate);
+		Assert.Contains("\"quest_seq\":\"5\"", immediate);
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
 
 		// The window's main tab lists the stages (quest_stage, sorted by stage); a stage's row lists its quests.
 		window.SendMessage("SetWorldQuestList");
