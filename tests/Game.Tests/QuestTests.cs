@@ -5,8 +5,10 @@ public class QuestTests
 {
 	// Job 35: quests, main/stage and daily. A catch counts toward the open main quest (GlobalFunc.QuestExec): quest_exec's
 	// completed quest shows its completion popup (SceneManager.MainQ, a daily one SubQ) with its bait reward,
-	// quest_in_progress and quest_stage rebuild the lists; the quest window lists the stages (Quest_M1) and a chosen
-	// stage's quests (quest_list, Quest_MainList).
+	// quest_in_progress and quest_stage rebuild the lists; the popup's reward button (ClickQuestReward) claims it
+	// (quest_complete), the reward popup shows and the next queued quest's popup follows, and the immediate-commit
+	// confirm completes a quest at once; the quest window lists the stages (Quest_M1) and a chosen stage's quests
+	// (quest_list, Quest_MainList).
 	[Fact]
 	public void QuestExecShowsTheCompletedQuestAndRebuildsTheQuestLists()
 	{
@@ -65,16 +67,44 @@ public class QuestTests
 		Assert.True(daily.Find("Sprite (q_icon_now)").gameObject.activeSelf);
 
 		// A completed daily quest (a quest_exec reply with main_yn N, as the stand-in answers quest_exec for a main quest)
-		// shows the daily popup once the main one is closed.
+		// waits behind the main one.
 		GlobalQuestPopup dailyPopup = Game.Fill(Game.Add<GlobalQuestPopup>("Popup_SubQuest"), typeof(UILabel));
 		dailyPopup.Icon.AddComponent<UISprite>();
 		Game.Obj("Popup_SubQuest/Camera").SetActive(false);
-		so.QuestCompPopup = false;
 		Game.Reply("{\"res_id\":\"quest_exec_ok\",\"main_yn\":\"N\",\"quest_status\":{\"quest_seq\":\"5\",\"squest_id\":\"101\",\"success_yn\":\"Y\","
 			+ "\"comp_type\":\"8\",\"curr_num\":\"3\",\"comp_num\":\"3\",\"immediate_cash\":\"1\",\"reward_exp\":\"10\",\"reward_gold\":\"100\",\"reward_cash\":\"0\"}}");
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
+		Assert.False(dailyPopup.transform.Find("Camera").gameObject.activeSelf);
+
+		// The popup's reward button claims the main quest (quest_complete); quest_complete_ok shows the reward popup, the
+		// next queued quest's popup follows.
+		foreach (string panel in new string[] { "PanelSideBlack", "Panel_daily", "Panel_Main1", "Panel_Main2", "Panel_background", "popup_mainbasic" })
+			Game.Obj(q + "/" + panel);
+		Game.Obj("Popup_Reword/Camera/Anchor/Panel_itemget");
+		Game.Obj("Popup_Reword/Camera").SetActive(false);
+		Game.Add<UserData>("UserData");
+
+		popup.Btn_reward.AddComponent<ClickQuestReward>().SendMessage("OnClick");
+
+		string complete = Game.Pending("quest_complete").Replace(" ", "");
+		Assert.Contains("\"main_yn\":\"Y\"", complete);
+		Assert.Contains("\"immediate_yn\":\"N\"", complete);
+		Assert.Contains("\"quest_id\":\"1\"", complete);
 		Assert.True(Game.RunUntil(() => dailyPopup.transform.Find("Camera").gameObject.activeSelf && so.m_SendPacketList.Count == 0));
+		Assert.True(Game.Obj("Popup_Reword/Camera").activeSelf);
+		Assert.False(popup.transform.Find("Camera").gameObject.activeSelf);
 		Assert.Equal("Catch fish", dailyPopup.Title.GetComponent<UILabel>().text);
 		Assert.Equal("5", so.SelectedQuestSeq);
+
+		// The immediate-commit confirm (PopupQuestSkip's "Panel_immediate commit") completes the daily quest at once.
+		GameObject confirm = Game.Obj(q + "/Popup/Panel_immediate commit/Button_OK");
+		confirm.AddComponent<ClickQuestReward>().m_Immediate = "Y";
+		confirm.SendMessage("OnClick");
+		string immediate = Game.Pending("quest_complete").Replace(" ", "");
+		Assert.Contains("\"main_yn\":\"N\"", immediate);
+		Assert.Contains("\"immediate_yn\":\"Y\"", immediate);
+		Assert.Contains("\"quest_seq\":\"5\"", immediate);
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
 
 		// The window's main tab lists the stages (quest_stage, sorted by stage); a stage's row lists its quests.
 		window.SendMessage("SetWorldQuestList");
@@ -84,6 +114,8 @@ public class QuestTests
 		Assert.True(stage1.Find("Sprite (q_icon_clear)").gameObject.activeSelf);
 		Assert.Equal("Stage2", stage2.Find("Label_quest").GetComponent<UILabel>().text);
 		Assert.Equal("0", stage2.Find("Label_Now").GetComponent<UILabel>().text);
+		Assert.False(stage2.Find("Sprite (q_icon_clear)").gameObject.activeSelf); // not cleared
+		Assert.False(window.WorldQuestGrid.transform.GetChild(3).Find("Label_Now").gameObject.activeSelf); // Stage4 has no quests
 		stage1.SendMessage("OnClick");
 		Assert.Equal("Stage1", Game.Label(q + "/StageQuestName/Label_StageName").text);
 		Assert.True(Game.RunUntil(() => window.StageQuestGrid.transform.childCount == 2));
@@ -91,13 +123,15 @@ public class QuestTests
 		Assert.Equal("Quest 1", quest1.Find("Label_quest").GetComponent<UILabel>().text);
 		Assert.True(quest1.Find("Sprite (q_icon_clear)").gameObject.activeSelf); // comp_yn Y
 		Assert.Equal("Quest 2", quest2.Find("Label_quest").GetComponent<UILabel>().text);
+		Assert.False(quest2.Find("Sprite (q_icon_clear)").gameObject.activeSelf); // comp_yn N
 		so.QuestCompPopup = false;
 		so.m_PopupList.Clear();
 	}
 
 	// Job 36: collection / index book. The book's start (indexbook.Start) lists the collections (collection_list,
-	// indexbook_index); choosing one (SelectIndex) shows its reward, and its fish button (SendIndexBookFishs) asks for
-	// collection_status, whose fish load from their bundle into the fish list (ScrollFishList), two a row.
+	// indexbook_index), the first chosen with its detail; choosing one (SelectIndex) shows its reward, and its fish button
+	// (SendIndexBookFishs) asks for collection_status, whose fish load from their bundle into the fish list
+	// (ScrollFishList), two a row; a fish's button shows its detail (indexFishDetail, collection_top_record).
 	[Fact]
 	public void IndexBookListsTheCollectionsAndTheChosenCollectionsFish()
 	{
@@ -125,6 +159,15 @@ public class QuestTests
 		UILabel max = Game.Label(a + "PopupFishlist/PanelFishValue/LabelMaxfish");
 		UILabel now = Game.Label(a + "PopupFishlist/PanelFishValue/LabelNowFish");
 		Game.Obj(a + "PopupFishlist").SetActive(false);
+		SelectFishInfo fishInfo = Game.Fill(Game.Add<SelectFishInfo>(a + "PopupFishInfo"), typeof(UILabel));
+		fishInfo.rarity.AddComponent<UISprite>();
+		Game.Label(a + "PopupFishInfo/PanelFishImage/Label");
+		Transform cube = Game.Obj(a + "PopupFishInfo/PanelFishImage/Cube").transform;
+		Game.Obj(a + "PopupFishInfo/PanelFishImage/Sprite (icon_rarity)");
+		foreach (string rank in new string[] { "PanelMyRanking", "PanelNumberOne" })
+			Game.Add<UISprite>(a + "PopupFishInfo/" + rank + "/PanelRankImage/Sprite (grade_s)");
+		foreach (string label in new string[] { "PanelMyRanking/LabelLength", "PanelNumberOne/LabelUserName", "PanelNumberOne/LabelFishlength" })
+			Game.Label(a + "PopupFishInfo/" + label);
 		Game.Obj(a + "PopupFishInfo").SetActive(false);
 		Game.Obj("WaitLoading/Camera");
 		Game.Add<IndexBookSetFish>("IndexBookSetFish");
@@ -134,14 +177,16 @@ public class QuestTests
 		Transform collection = list.transform.GetChild(0);
 		Assert.Equal("Region 1", collection.Find("LabelName").GetComponent<UILabel>().text);
 		Assert.Equal("4", collection.Find("LabelMaxfish").GetComponent<UILabel>().text);
+		Assert.False(collection.Find("Sprite (icon_reward)").gameObject.activeSelf); // 2 of 4: no reward yet
+		Assert.True(collection.Find("UISlicedSpriteAct").gameObject.activeSelf); // the first is chosen on entry
+		Assert.Equal("Fish of region 1", info.Desc.GetComponent<UILabel>().text); // and its detail shows
 		collection.SendMessage("OnClick");
-		Assert.Equal("Fish of region 1", info.Desc.GetComponent<UILabel>().text);
 		Assert.Equal("Worm", info.item.GetComponent<UILabel>().text); // the bait reward
 		Assert.Equal("icon_bait_101", info.icon.transform.Find("ItemBait").GetComponent<UISprite>().spriteName);
 
 		new GameObject("btn").AddComponent<SendIndexBookFishs>().SendMessage("OnClick");
 
-		Assert.Equal("1", so.g_CollectionID);
+		Assert.Equal("col_000", so.g_CollectionID);
 		Assert.True(Game.RunUntil(() => grid.transform.childCount == 2 && so.m_CollectionFishCnt == 0));
 		Transform row = grid.transform.GetChild(1);
 		Assert.Equal("Trout", row.Find("Button1/LabelName1").GetComponent<UILabel>().text);
@@ -151,6 +196,18 @@ public class QuestTests
 		Assert.Equal("2", now.text); // the collected ones
 		Assert.False(fake.activeSelf); // the fish have loaded
 		Assert.Equal("Region 1", Game.Label(a + "PopupFishlist/PanelPopupName/LabelName").text);
+
+		// A fish's button (indexFishDetail) opens its info, asks for its top record and loads its model.
+		row.Find("Button1").SendMessage("OnClick");
+
+		Assert.True(Game.Obj(a + "PopupFishInfo").activeSelf);
+		Assert.False(Game.Obj(a + "PopupFishlist").activeSelf);
+		Assert.Equal("Trout", Game.Label(a + "PopupFishInfo/PanelFishImage/Label").text);
+		Assert.Equal("Shrimp", fishInfo.bait.GetComponent<UILabel>().text);
+		Assert.Contains("\"fish_id\":\"2\"", Game.Pending("collection_top_record").Replace(" ", ""));
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0 && cube.Find("f190_08_21") != null && cube.Find("f190_08_21").gameObject.activeSelf));
+		Assert.Equal("Angler", Game.Label(a + "PopupFishInfo/PanelNumberOne/LabelUserName").text);
+		Assert.Equal(Color.black, cube.Find("f190_08_21/f190_08_21").gameObject.renderer.material.color); // uncollected
 	}
 
 	// Job 37: tutorial. The tutorial's exit button (ClickTutorialRe "Btn_exit") reports the skip with
