@@ -95,9 +95,10 @@ public class AquariumTests
 
 	// Job 27: own aquarium - the screen lists the tanks (rows from the prefab, the base tank selected and its fish
 	// asked for); choosing another tank shows its fish, the harvest button gathers that tank's gold, and the shop's
-	// buy button shows the tank's price.
+	// buy button shows the tank's price. A fish row opens the fish's info; the fish moves to another tank or is
+	// sold, and leaves the list. A tank row is selected, made the base tank and sold.
 	[Fact]
-	public void HarvestGathersTheSelectedTanksGoldAndTheShopShowsThePrice()
+	public void HarvestGathersTheSelectedTanksGoldMovesAndSellsAFishAndSellsATank()
 	{
 		AquariumManager am = AquaScene();
 		am.AquariumGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaList");
@@ -114,6 +115,7 @@ public class AquariumTests
 
 		ScreenObjects.Reply("aquarium_list");
 		Assert.Equal("40", am.AquariumGrid.transform.Find("12/Gold_Now").GetComponent<UILabel>().text);
+		Assert.False(am.AquariumGrid.transform.Find("12/Sprite (icon_goldmax)").gameObject.activeSelf); // 40 of 200
 		Assert.Contains("\"aquarium_seq\":\"11\"", Game.Pending("aquarium_fish_list").Replace(" ", "")); // the base tank's fish
 
 		am.AquariumGrid.transform.Find("12/Button").SendMessage("OnClick");
@@ -136,6 +138,59 @@ public class AquariumTests
 		am.AquaShopGrid.transform.GetChild(0).Find("Button").SendMessage("OnClick");
 		Assert.Equal("5000", price.text);
 		ScreenObjects.FishLoaded();
+
+		// A fish row (AquaFishInfo): the fish's info and model; the move popup's tank takes it.
+		Game.Fill(Game.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
+		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
+		Fish_info info = Game.Add<Fish_info>("Fish_info");
+		am.FishInfo = info.fishinfo = Game.Obj("UI Root (2D)/Camera/fish_info");
+		info.FishPanel = Game.Obj("Fish_info/FishPanel");
+		info.fishinfo.SetActive(false);
+		am.FishGrid.transform.Find("Bass").SendMessage("OnClick");
+		Assert.True(info.fishinfo.activeSelf);
+		Assert.True(Game.RunUntil(() => !SharedObject2.GetInstance().AquaFishSelect));
+		Assert.Equal(1, info.FishPanel.transform.childCount); // the fish's model
+		Game.Add<UIGrid>("AquaManager/MoveAquaGrid");
+		Game.Obj("UI Root (2D)/Camera/fish_info/Button_move").AddComponent<ClickMoveAquarium>().SendMessage("OnClick");
+		Assert.Equal("Small", am.MoveAquaGrid.transform.Find("13/Label_name").GetComponent<UILabel>().text);
+		am.MoveAquaGrid.transform.Find("11/Button").SendMessage("OnClick");
+		Assert.Contains("\"fishing_seq\":\"701\"", Game.Pending("aquarium_move_fish").Replace(" ", ""));
+		Assert.Contains("\"target_aquarium_seq\":\"11\"", Game.Pending("aquarium_move_fish").Replace(" ", ""));
+		ScreenObjects.Reply("aquarium_move_fish");
+		Assert.False(info.fishinfo.activeSelf);
+		ScreenObjects.Reply("aquarium_list");
+		Assert.Null(am.FishGrid.transform.Find("Bass"));
+
+		// Another fish is sold from its info: the sale lists the tanks again, without that fish.
+		foreach (string digit in new[] { "1", "10", "100", "1000", "10000" })
+			Game.Add<UISprite>("Gold_effect/Camera/Anchor/Gold_effect/Gold_Value/Gold_" + digit);
+		am.FishGrid.transform.Find("Carp").SendMessage("OnClick");
+		Assert.True(Game.RunUntil(() => !SharedObject2.GetInstance().AquaFishSelect));
+		Game.Obj("UI Root (2D)/Camera/fish_info/Button_sell").AddComponent<ClickFishAquaSell>().SendMessage("OnClick");
+		Assert.Contains("\"fishing_seq\":\"702\"", Game.Pending("sell_fish").Replace(" ", ""));
+		ScreenObjects.Reply("sell_fish");
+		Assert.False(info.fishinfo.activeSelf);
+		ScreenObjects.Reply("aquarium_list");
+		Assert.Null(am.FishGrid.transform.Find("Carp"));
+
+		// A tank row (SelectAquarium) is selected, made the base tank (SetBaseAqua) and sold (SellAquarium).
+		GameObject small = am.AquariumGrid.transform.Find("13").gameObject;
+		small.SendMessage("OnClick");
+		Assert.True(small.transform.Find("Sprite (bg_aquaselect)").gameObject.activeSelf);
+		Assert.False(am.AquariumGrid.transform.Find("12/Sprite (bg_aquaselect)").gameObject.activeSelf);
+		small.transform.Find("Button_reresent").SendMessage("OnClick");
+		Assert.Contains("\"aquarium_seq\":\"13\"", Game.Pending("aquarium_set_base").Replace(" ", ""));
+		ScreenObjects.Reply("aquarium_set_base");
+		Assert.Equal(CConvertKorean.KoreaHashTable["109"], GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().txt.GetComponent<UILabel>().text);
+		ScreenObjects.Reply("aquarium_list");
+		UILabel sellPrice = Game.Label("AquaManager/AquaSellPopup/Panel_BuyAqua/aqua_buy_cost/Labelprice");
+		am.AquariumGrid.transform.Find("13/Button_sell").SendMessage("OnClick");
+		Assert.True(am.AquaSellPopup.activeSelf);
+		Assert.Equal("30", sellPrice.text);
+		Game.Obj("AquaManager/AquaSellPopup/Button_ok").AddComponent<ReallySellAquarium>().SendMessage("OnClick");
+		Assert.Contains("\"aquarium_seq\":\"13\"", Game.Pending("aquarium_sell").Replace(" ", ""));
+		ScreenObjects.Reply("aquarium_sell");
+		Assert.NotNull(Game.Pending("aquarium_list"));
 	}
 
 	// Aquarium gold accrual (AquariumManager.Update): curr_gold += goldpersec once a second, until max_gold.
@@ -164,7 +219,7 @@ public class AquariumTests
 	}
 
 	// Job 28: event (mission) aquarium - the event tab asks for the event tank, then its fish, listed from the
-	// prefab with their points.
+	// prefab with their points; a fish row (MissionAquaFishInfo) opens the mission fish's info with its model.
 	[Fact]
 	public void EventTabLoadsTheEventTanksFish()
 	{
@@ -188,5 +243,13 @@ public class AquariumTests
 		Assert.True(Game.Obj("AquaManager/AquaUICamera/AquaEvent").activeSelf);
 		Assert.False(Game.Obj("AquaManager/AquaUICamera/Aqua1").activeSelf);
 		ScreenObjects.FishLoaded();
+
+		Fish_info info = Game.Fill(Game.Add<Fish_info>("Fish_info"));
+		info.Missionfishinfo.SetActive(false);
+		am.FishGrid.transform.Find("Bass").SendMessage("OnClick");
+		Assert.True(info.Missionfishinfo.activeSelf);
+		Assert.Equal("801", SharedObject2.GetInstance().m_CurClickFishID);
+		Assert.True(Game.RunUntil(() => !SharedObject2.GetInstance().MissionAquaFishSelect));
+		Assert.Equal(1, info.MissionFishPanel.transform.childCount); // the fish's model
 	}
 }
