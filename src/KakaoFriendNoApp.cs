@@ -58,6 +58,12 @@ public class KakaoFriendNoApp : MonoBehaviour {
 			StartCoroutine(CreateKakaoInviteRewardItem());
 			m_RewardItemFlage = false;
 		}
+
+		if( m_RefreshKakaoFriendList )
+		{
+			StartCoroutine(RefreshKakaoNoAppFriend());
+			m_RefreshKakaoFriendList = false;
+		}
 	}
 	
 	public string m_CurrentInviteCnt = string.Empty;
@@ -128,8 +134,7 @@ public class KakaoFriendNoApp : MonoBehaviour {
 						m_CreateKakaoFriendBaseCnt = iCnt + m_CreateKakaoFriendBaseCnt;
 				}
 				
-				// Nothing in this class reads this flag, so setting it does not start
-				// RefreshKakaoNoAppFriend.
+				// Update starts RefreshKakaoNoAppFriend, which builds the rows up to the new end.
 				m_RefreshKakaoFriendList = true;
 			}
 
@@ -151,9 +156,11 @@ public class KakaoFriendNoApp : MonoBehaviour {
 
 		m_FriendLoadingObj.SetActive(true);
 		m_FriendLoadingLeftObj.SetActive(true);
-		// Resets the paging window to the first 25 friends.
+		// Resets the paging window to the first 25 friends (fewer if there are fewer) and has
+		// Update build that first page.
 		m_CreatIndex = 0;
-		m_CreateKakaoFriendBaseCnt = 25;
+		m_CreateKakaoFriendBaseCnt = Math.Min( 25, m_KakaoNoAppFriendCnt );
+		m_RefreshKakaoFriendList = true;
 
 		
 		//	초대 리스트 뿌려주는 패킷

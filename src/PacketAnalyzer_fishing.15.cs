@@ -328,12 +328,17 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		Debug.Log ("DEV *** RecvEnterCastingOK()");
 		CastingOK my = null;
 		RaidCastingOK superraid = null;
+		Fish_Info friendfish = null;
 		
-		// Any result other than "casting_ok" is read as a super raid reply, so only these two
-		// reply shapes are expected here.
+		// Besides "casting_ok" and the cast at a friend's aquarium fish, any result is read as a
+		// super raid reply, so only these three reply shapes are expected here.
 		if(resID == "casting_ok")
 		{
 			my = JsonMapper.ToObject<CastingOK>(newpacket);
+		}
+		else if(resID == "friend_aquarium_casting_ok")
+		{
+			friendfish = JsonMapper.ToObject<FriendAquariumCastingOK>(newpacket).fish_info;
 		}
 		else
 		{
@@ -377,6 +382,22 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				SharedObject2.GetInstance().g_RaidBtnSetFlage = false;
 				SharedObject2.GetInstance().g_FishClass = my.fish_info.fish_class.ToString();
 			}
+		}
+		else if(friendfish != null)
+		{
+			// The friend's fish comes without a factor or remaining life: a fresh fish of the
+			// "fish" type, with no potential bonus.
+			fishId = friendfish.fish_id;
+			fishSeq = friendfish.fishing_seq;
+			height = friendfish.height;
+			weight = friendfish.weight;
+			factor = "0";
+			rarity = friendfish.rarity;
+			grade = friendfish.grade;
+			sell_cost = friendfish.sell_cost;
+			retry_cost = friendfish.retry_cost;
+			SharedObject2.GetInstance().m_RaidLife = "-1";
+			SharedObject2.GetInstance().curFishType = "fish";
 		}
 		else
 		{
@@ -483,7 +504,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 
 		SharedObject2.GetInstance().g_CurFishName = ccfish.m_sKName;
 		SharedObject2.GetInstance().g_CurFishGrade = SharedObject2.GetInstance().curFishGrade.ToString();
-		SharedObject2.GetInstance().bFriendAqua = false;
+		SharedObject2.GetInstance().bFriendAqua = friendfish != null;
 		
 		PacketSender ps = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 		
@@ -499,8 +520,9 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		}
 
 		// Outside nibble fishing the reel is already on screen and only needs its start tension.
-		// In nibble fishing the previous scene is cleared and the in-game scene is loaded instead.
-		if (!SharedObject2.GetInstance().g_IsNibbleFising)
+		// In nibble fishing, and at a friend's aquarium fish, the previous scene is cleared and the
+		// in-game scene is loaded instead.
+		if (!SharedObject2.GetInstance().g_IsNibbleFising && !SharedObject2.GetInstance().bFriendAqua)
 		{
 			cReel2 cReel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_1").FindChild("Reel_BG").gameObject.GetComponent<cReel2>();
 				

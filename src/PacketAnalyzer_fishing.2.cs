@@ -344,7 +344,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
                 RecvFriendAquariumFishListOK(NetworkManager.GetInstance().m_PacketList[i]);
             }
             else if (typeString.CompareTo("friend_aquarium_casting_ok") == 0) {
-
+                RecvEnterCastingOK(NetworkManager.GetInstance().m_PacketList[i], typeString);
             }
             else if (typeString.CompareTo("quest_in_progress_ok") == 0) {
                 RecvQuestProgressOK(NetworkManager.GetInstance().m_PacketList[i]);

@@ -237,12 +237,16 @@ public class User : MonoBehaviour {
 	//InviteFriends 유니티 호출함수
 	public void call_FBInviteFriends( )
 	{
+		// Not a friend's invite (KakaoFriendData): its answer is left unhandled.
+		SharedObject2.GetInstance().g_KakaoFriendData = null;
 		LeGameSDKHelper.Instance.Invite();
 	}
 	
-	// msg : {"status":"1" 보냄 | 그 외 실패, "message":..} -> SecedeGame 이 초대를 기록하고 센다
+	// msg : {"status":"1" 보냄 | 그 외 실패, "message":..} -> SecedeGame 이 친구 한 명의 초대를 기록하고 센다
 	public void callback_SendFBInvite( string msg)
 	{
+		if( SharedObject2.GetInstance().g_KakaoFriendData == null )
+			return;
 		JsonData result = JsonMapper.ToObject( msg );
 		SecedeGame secede = (SecedeGame)FindObjectOfType( typeof( SecedeGame ) );
 		if( result["status"].ToString() == "1" )

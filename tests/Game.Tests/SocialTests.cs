@@ -43,9 +43,11 @@ public class SocialTests
 	}
 
 	// Job 30: visit a friend's aquarium - the screen asks for the friend's tanks (rows from the prefab, the base
-	// tank's fish asked for); choosing a tank shows its background and its fish (rows from the prefab).
+	// tank's fish asked for); choosing a tank shows its background and its fish (rows from the prefab). Fishing at a
+	// fish there (FriendFishingPopup on its row) enters the game scene with that fish; after the fight the result's
+	// aquarium button goes back to the friend's tank.
 	[Fact]
-	public void FriendsTankShowsItsBackgroundAndFish()
+	public void FriendsTankShowsItsFishAndFishingAtOneComesBackToTheTank()
 	{
 		ScreenObjects.Scene();
 		Game.Add<AquaBackTable>("AquaTables");
@@ -82,6 +84,33 @@ public class SocialTests
 		Assert.Equal("1", am.normalAquaFishTop.transform.Find("Label_Now_Fish").GetComponent<UILabel>().text);
 		Assert.False(SharedObject2.GetInstance().showwaitloadingback);
 		ScreenObjects.FishLoaded();
+
+		const string question = "AquariumList/Camera/Anchor/popup/InGameQuestion";
+		Game.Add<AquaPopup>("AquariumList/Camera/Anchor/popup").InGameQuestion = Game.Obj(question);
+		UILabel fishName = Game.Label(question + "/LabelFishname");
+		Game.SceneChange();
+		am.FishGrid.transform.Find("Bass").SendMessage("OnClick");
+		Assert.Equal("Bass", fishName.text);
+		Game.Obj(question + "/Button_Yes").AddComponent<MoveToFriendAquaFishing>().SendMessage("OnClick");
+		Assert.Contains("\"base_fishing_seq\":\"901\"", Game.Pending("friend_aquarium_casting").Replace(" ", ""));
+		ScreenObjects.Reply("friend_aquarium_casting");
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android")));
+		SharedObject2 so = SharedObject2.GetInstance();
+		Assert.Equal("1", so.curFishID);
+		Assert.Equal("902", so.curFishSeq);
+		Assert.Equal(42f, so.curFishHeight);
+		Assert.True(so.bFriendAqua);
+
+		// The game scene, after the fight: the result's aquarium button keeps the fish and goes back to the tank.
+		Game.SceneChange();
+		Game.Obj("Ingame");
+		ResultInvoke keep = Game.Obj("Ingame_UI/Result/Button_Aqua").AddComponent<ResultInvoke>();
+		keep.trigger = ResultInvoke.Trigger.OnClickedAquariumBtn;
+		keep.SendMessage("OnClick");
+		Assert.Contains("\"fishing_seq\":\"902\"", Game.Pending("add_to_aquarium").Replace(" ", ""));
+		ScreenObjects.Reply("add_to_aquarium");
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_FriendAquarium_Android")));
+		so.bFriendAqua = so.g_AddAqua = false; // no friend's fish or aquarium badge for the tests after
 	}
 
 	// Job 31: friends list and follow - the friends tab lists the friends and asks for their feed; following a
@@ -123,25 +152,46 @@ public class SocialTests
 		Assert.True(Game.Obj("Popup_Basic/Camera").activeSelf);
 	}
 
-	// Job 32: invite a platform friend - the invite button asks the server whether the friend can be invited; the
+	// Job 32: invite a platform friend - the invite tab lists the SDK's friends (rows from the prefab, built by
+	// KakaoFriendNoApp a page at a time); a row's invite button asks the server whether the friend can be invited; the
 	// invite goes out through the LeGame SDK, whose answer (ComeBack on "ComeBackObj", User.callback_SendFBInvite)
 	// has SecedeGame record and count the invite; the server's invite status then lists the rewards (rows from the
-	// prefab). The invite row (friends_friendlist_inviteCacao) is built only by KakaoFriendNoApp.RefreshKakaoNoAppFriend,
-	// which nothing starts in this SDK's version: the test makes the row's button.
+	// prefab). The invite-all button's answer is not a friend's invite and changes nothing.
 	[Fact]
-	public void InviteButtonSendsThroughTheSdkAndCountsTheInvite()
+	public void InviteRowSendsThroughTheSdkAndCountsTheInvite()
 	{
 		ScreenObjects.Scene();
 		Game.Fill(Game.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
 		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
 		const string tab = "UI Root (2D)/Camera/Anchor/Panel_friendslist/tap1";
 		Game.Add<UIGrid>(tab + "/m_InviteRewardObjParent");
+		Game.Add<UIGrid>(tab + "/m_InviteObjParent");
+		Game.Obj("friendList_cacao_invite/Camera");
 		KakaoFriendNoApp invite = Game.Fill(Game.Add<KakaoFriendNoApp>(tab), typeof(UILabel));
-		KakaoFriendData friend = Game.Fill(Game.Add<KakaoFriendData>("InviteList/kakao7/Button_Invite_on"));
-		friend.m_AccountID = "kakao7";
 		Game.Add<SecedeGame>("SecedeGame");
-		SharedObject2.GetInstance().g_InviteCount = "2";
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.g_InviteCount = "2";
+		string friendString = so.g_KakaoFriendString;
+		GameObject.Find("ComeBackObj").SendMessage("OnGetFriendList", "[{\"id\":\"kakao7\",\"name\":\"Kim\",\"picture\":\"\"}]");
 		EngineLoop.RunFrame();
+
+		// Invite-all: the SDK's answer reaches nothing (no exception, nothing sent).
+		System.IO.TextWriter stderr = System.Console.Error;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetError(log);
+		invite.SendMessage("OnClick");
+		EngineLoop.RunFrames(2);
+		System.Console.SetError(stderr);
+		Assert.DoesNotContain("Exception", log.ToString());
+		Assert.Null(Game.Pending("invite_kakao_after_send"));
+		Assert.Equal("2", so.g_InviteCount);
+
+		invite.SendMessage("SetGameFriend"); // the invite tab's message
+		ScreenObjects.Reply("invite_kakao_list");
+		Assert.True(Game.RunUntil(() => invite.m_InviteObjParent.transform.childCount == 1));
+		Transform row = invite.m_InviteObjParent.transform.GetChild(0);
+		Assert.Equal("Kim", row.Find("Label_id").GetComponent<UILabel>().text);
+		KakaoFriendData friend = row.Find("Button_Invite_on").GetComponent<KakaoFriendData>();
 
 		friend.SendMessage("OnClick");
 		ScreenObjects.Reply("invite_kakao_before_send"); // invitable: the SDK's invite screen opens
@@ -155,6 +205,8 @@ public class SocialTests
 		ScreenObjects.Reply("invite_kakao_status");
 		Assert.True(Game.RunUntil(() => invite.m_KakaoInviteRewardList.Count == 0));
 		Assert.Equal("Gold x 100", invite.m_InviteRewardObjParent.transform.GetChild(0).Find("Label_item").GetComponent<UILabel>().text);
+		User.m_Instance.GetKakaoFriendList().Clear(); // the SDK's friends, as before
+		so.g_KakaoFriendString = friendString;
 	}
 
 	/// <summary>The mailbox screen: "MailBoxObj", its grid and the popups the mail replies use.</summary>
@@ -175,9 +227,10 @@ public class SocialTests
 	}
 
 	// Job 33: mailbox - the mailbox asks for the gifts and lists them (rows from the prefab); taking a gift's item
-	// claims it, and the claim refreshes both mail lists.
+	// claims it, and the claim refreshes both mail lists. A note row (MailDetailInfo) marks the note read and shows
+	// its sender and text; a checked note (its Checkbox) is deleted; a friend row (MailFriendSelect) is the recipient.
 	[Fact]
-	public void MailboxListsGiftsAndClaimsOne()
+	public void MailboxClaimsAGiftReadsAndDeletesANoteAndPicksARecipient()
 	{
 		MailBoxObj mail = MailScene();
 		SharedObject2.GetInstance().g_MailAllGet = false;
@@ -195,8 +248,35 @@ public class SocialTests
 
 		Assert.True(GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().CameraObj.activeSelf);
 		Assert.Equal(CConvertKorean.KoreaHashTable["60"], GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().txt.GetComponent<UILabel>().text);
-		Assert.NotNull(Game.Pending("mail_note_list"));
 		Assert.NotNull(Game.Pending("mail_gift_list"));
+
+		ScreenObjects.Reply("mail_note_list");
+		Assert.Equal("friend1", Game.Obj("MailUIGrid/601/Label_id").GetComponent<UILabel>().text);
+		Assert.False(Game.Obj("MailUIGrid/601/Item_Rod").activeSelf); // a note has no attachment
+		UILabel sender = Game.Label("MailBoxObj/RecvMailInfo/Panel_txttap1/Label_name");
+		Game.Add<MailIn>("MailBoxObj/RecvMailInfo/Panel_txttap2").desc = Game.Label("MailBoxObj/RecvMailInfo/Panel_txttap2/desc").gameObject;
+		mail.RecvMailInfo.SetActive(false);
+		Game.Obj("MailUIGrid/601").SendMessage("OnClick");
+		Assert.Contains("\"note_seq\":\"601\"", Game.Pending("mail_note_read").Replace(" ", ""));
+		Assert.True(mail.RecvMailInfo.activeSelf);
+		Assert.Equal("friend1", sender.text);
+		Assert.Equal("Hello from friend1", mail.RecvMailInfo.transform.Find("Panel_txttap2/desc").GetComponent<UILabel>().text);
+		ScreenObjects.Reply("mail_note_read");
+		ScreenObjects.Reply("mail_note_list"); // listed again
+
+		Game.Obj("MailUIGrid/601/Checkbox").SendMessage("OnClick");
+		Game.Obj("MailButtons/Delete").AddComponent<SelectMailDelete>().SendMessage("OnClick");
+		Assert.Contains("\"note_seq\":\"601\"", Game.Pending("mail_note_delete").Replace(" ", ""));
+		ScreenObjects.Reply("mail_note_delete");
+		Assert.NotNull(Game.Pending("mail_note_list"));
+
+		Game.Add<UIGrid>("MailFriendUIGrid");
+		UILabel nick = Game.Label("MailBoxObj/SendUserNick");
+		Game.Obj("MailButtons/Friends").AddComponent<MailFriendList>().SendMessage("OnClick");
+		ScreenObjects.Reply("friend_list");
+		Game.Obj("MailFriendUIGrid/friend2").SendMessage("OnClick");
+		Assert.Equal("friend2", nick.text);
+		Assert.False(mail.FriendListPopup.activeSelf);
 	}
 
 	// A gift refused for a full inventory (RecvInventoryInfoOK): with room in every category the gift is claimed
