@@ -139,17 +139,29 @@ public class AquariumTests
 		Assert.Equal("5000", price.text);
 		ScreenObjects.FishLoaded();
 
-		// A fish row (AquaFishInfo): the fish's info and model; the move popup's tank takes it.
+		// A fish row (AquaFishInfo): the fish's info and model; the fish sold from its info leaves the list.
 		Game.Fill(Game.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
 		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
 		Fish_info info = Game.Add<Fish_info>("Fish_info");
 		am.FishInfo = info.fishinfo = Game.Obj("UI Root (2D)/Camera/fish_info");
 		info.FishPanel = Game.Obj("Fish_info/FishPanel");
 		info.fishinfo.SetActive(false);
-		am.FishGrid.transform.Find("Bass").SendMessage("OnClick");
+		foreach (string digit in new[] { "1", "10", "100", "1000", "10000" })
+			Game.Add<UISprite>("Gold_effect/Camera/Anchor/Gold_effect/Gold_Value/Gold_" + digit);
+		am.FishGrid.transform.Find("Carp").SendMessage("OnClick");
 		Assert.True(info.fishinfo.activeSelf);
 		Assert.True(Game.RunUntil(() => !SharedObject2.GetInstance().AquaFishSelect));
 		Assert.Equal(1, info.FishPanel.transform.childCount); // the fish's model
+		Game.Obj("UI Root (2D)/Camera/fish_info/Button_sell").AddComponent<ClickFishAquaSell>().SendMessage("OnClick");
+		Assert.Contains("\"fishing_seq\":\"702\"", Game.Pending("sell_fish").Replace(" ", ""));
+		ScreenObjects.Reply("sell_fish");
+		Assert.False(info.fishinfo.activeSelf);
+		ScreenObjects.Reply("aquarium_list");
+		Assert.Null(am.FishGrid.transform.Find("Carp"));
+
+		// Another fish moves: the move popup's tank takes it, and it leaves the list.
+		am.FishGrid.transform.Find("Bass").SendMessage("OnClick");
+		Assert.True(Game.RunUntil(() => !SharedObject2.GetInstance().AquaFishSelect));
 		Game.Add<UIGrid>("AquaManager/MoveAquaGrid");
 		Game.Obj("UI Root (2D)/Camera/fish_info/Button_move").AddComponent<ClickMoveAquarium>().SendMessage("OnClick");
 		Assert.Equal("Small", am.MoveAquaGrid.transform.Find("13/Label_name").GetComponent<UILabel>().text);
@@ -161,20 +173,9 @@ public class AquariumTests
 		ScreenObjects.Reply("aquarium_list");
 		Assert.Null(am.FishGrid.transform.Find("Bass"));
 
-		// Another fish is sold from its info: the sale lists the tanks again, without that fish.
-		foreach (string digit in new[] { "1", "10", "100", "1000", "10000" })
-			Game.Add<UISprite>("Gold_effect/Camera/Anchor/Gold_effect/Gold_Value/Gold_" + digit);
-		am.FishGrid.transform.Find("Carp").SendMessage("OnClick");
-		Assert.True(Game.RunUntil(() => !SharedObject2.GetInstance().AquaFishSelect));
-		Game.Obj("UI Root (2D)/Camera/fish_info/Button_sell").AddComponent<ClickFishAquaSell>().SendMessage("OnClick");
-		Assert.Contains("\"fishing_seq\":\"702\"", Game.Pending("sell_fish").Replace(" ", ""));
-		ScreenObjects.Reply("sell_fish");
-		Assert.False(info.fishinfo.activeSelf);
-		ScreenObjects.Reply("aquarium_list");
-		Assert.Null(am.FishGrid.transform.Find("Carp"));
-
 		// A tank row (SelectAquarium) is selected, made the base tank (SetBaseAqua) and sold (SellAquarium).
 		GameObject small = am.AquariumGrid.transform.Find("13").gameObject;
+		Assert.False(small.transform.Find("Sprite (bg_aquaselect)").gameObject.activeSelf); // not the selected tank
 		small.SendMessage("OnClick");
 		Assert.True(small.transform.Find("Sprite (bg_aquaselect)").gameObject.activeSelf);
 		Assert.False(am.AquariumGrid.transform.Find("12/Sprite (bg_aquaselect)").gameObject.activeSelf);
