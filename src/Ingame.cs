@@ -122,6 +122,17 @@ public partial class Ingame : MonoBehaviour
 	float m_MaxLimitTime;
 
 	/// <summary>
+	/// The game scene's start: the stage is set up (cStage.Initialize), and Update waits out the
+	/// loading screen, as the other scenes do, before a raid or nibble fish resumes.
+	/// </summary>
+	void OnLevelWasLoaded(int level)
+	{
+		cStage.GetInstance().Initialize();
+		m_SceneLoadDone = true;
+		m_LoadingStaticTime = GameObject.Find("SceneManager").GetComponent<SettingTable>().GetCameraSpeed("Loading_Time");
+	}
+
+	/// <summary>
 	/// startFlage chooses whether the opening camera animation plays; every other reset step runs
 	/// either way.
 	/// </summary>

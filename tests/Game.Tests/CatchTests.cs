@@ -18,7 +18,7 @@ static class CatchScene
 public class CatchTests
 {
 	// Job 14: bite alert ("nibble") fishing. The Bite button casts at the stage the alert names; the fish it hooks
-	// is taken on in the game scene.
+	// is taken on in the game scene, whose start sets the stage up and, after the loading screen, starts the fight.
 	[Fact]
 	public void BiteButtonCastsAtTheAlertStageAndEntersTheGameScene()
 	{
@@ -35,7 +35,32 @@ public class CatchTests
 		Assert.Equal("1", so.curFishID);
 		Assert.True(so.g_IsNibbleFising);
 		Assert.Empty(NetworkManager.GetInstance().m_PacketList); // the reply was handled to its end
-		so.g_IsNibbleFising = so.AutoNeedle = so.AutoNeedleFighting = false; // no bite alert for the tests after
+
+		// The game scene (Ingame.OnLevelWasLoaded sets the stage up): once the loading screen is over the bite's fish is
+		// resumed, 3-2-1, then the fight.
+		Ingame ingame = FightTests.Casting();
+		FightTests.FightScene(ingame);
+		so.g_IsNibbleFising = true; // which the fight scene's helper clears for the other tests
+		so.g_CheckFishingState = GameObject.Find("SceneManager").GetComponent<CheckFishingState>(); // as an earlier stage entry left it
+		Game.Obj("top_UI Root (2D)/Camera/Anchor/Panel_Questbtn");
+		GameObject.Find("Effect").GetComponent<Effect>().breaker.AddComponent<Animation>();
+		Game.Add<Light>("Point light");
+		foreach (string camera in new[] { "FightingCamera", "Camera_move", "Castingpoint/CastingCamera" }) Game.Add<Camera>(camera);
+		foreach (string popup in new[] { "Panel_popup_GBshop", "Panel_popup_Bshop" }) Game.Child(ingame.m_IngamePopup, popup);
+		foreach (string count in new[] { "_3", "_2", "_1" }) Game.Child(ingame._321, count);
+		ingame.fishtabbox.AddComponent<LandingFishRotate>();
+		ingame.m_Catch_Bar.SetActive(false);
+		ingame.m_MainCamera = GameObject.Find("Main Camera");
+		ingame.m_MainCamera.AddComponent<Camera>();
+		ingame.m_MainCamera.AddComponent<CameraRotate>();
+		ingame.m_MainCamera.animation.AddClip(new AnimationClip(), "camera_opening");
+		ingame.SendMessage("OnLevelWasLoaded", 0);
+
+		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting));
+		Assert.True(ingame.m_FightingCamera.activeSelf && so.bFight); // the fight's start ran to its end
+		Assert.Equal(GameDataObject.GetInstance().m_MyStage, cStage.GetInstance());
+		Assert.False(so.g_IsNibbleFising);
+		so.AutoNeedle = so.AutoNeedleFighting = false; // no bite alert for the tests after
 	}
 
 	// Job 11: resolve the catch, keeping the fish. The result screen's aquarium button sends the landed fish to the

@@ -173,7 +173,7 @@ public class FightTests
 	/// aquarium buttons, "CatchPoint" and "CatchPoint_Lucky", "Main Camera", "Effect", the result panel; the stage is
 	/// ready for a cast (as ResetIngameUI leaves it).
 	/// </summary>
-	static Ingame Casting()
+	public static Ingame Casting()
 	{
 		Reel();
 		Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
