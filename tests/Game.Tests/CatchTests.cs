@@ -60,7 +60,8 @@ public class CatchTests
 		Assert.True(ingame.m_FightingCamera.activeSelf && so.bFight); // the fight's start ran to its end
 		Assert.Equal(GameDataObject.GetInstance().m_MyStage, cStage.GetInstance());
 		Assert.False(so.g_IsNibbleFising);
-		so.AutoNeedle = so.AutoNeedleFighting = false; // no bite alert for the tests after
+		so.AutoNeedle = so.AutoNeedleFighting = so.bFight = false; // no bite alert or fight for the tests after
+		cStage.GetInstance().ResetState();
 	}
 
 	// Job 11: resolve the catch, keeping the fish. The result screen's aquarium button sends the landed fish to the
