@@ -572,7 +572,10 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				newRankingManagerScript.m_RankingList.Add(tempRankingList );
 			}
 		
-			string myRank = j.my_rank.ToString();
+			newRankingManagerScript.m_MyRank = j.my_rank.rank;
+			newRankingManagerScript.m_MyWeight = j.my_rank.weight;
+			newRankingManagerScript.m_MyCnt = j.my_rank.cnt;
+			newRankingManagerScript.m_MyRarity = j.my_rank.rarity;
 			
 			newRankingManagerScript.ShowUserRankList(SharedObject2.GetInstance().SendRankType);	// All user ranking infomation
 			newRankingManagerScript.ShowMyRank(SharedObject2.GetInstance().SendRankType);

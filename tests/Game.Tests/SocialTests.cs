@@ -114,7 +114,8 @@ public class SocialTests
 	}
 
 	// Job 31: friends list and follow - the friends tab lists the friends and asks for their feed; following a
-	// recommended player takes them off the recommendations.
+	// recommended player takes them off the recommendations. A friend's row (from the prefab) sends a gift (GiftBtn)
+	// and unfollows (FriendDelete on its Button_Delete), which lists the friends again.
 	[Fact]
 	public void FriendsTabListsFriendsAndFollowRemovesARecommendation()
 	{
@@ -126,8 +127,10 @@ public class SocialTests
 		Game.Obj("friendList_cacao_invite/Camera");
 		UILabel count = Game.Label("leftList_Friend/Camera/Anchor - Center/Window Root/UIPanel (Window)/Panel_tip/Panel_InviteNum/Label_now");
 		Game.Fill(Game.Add<ReceiveFriendListBtn>("UI Root (2D)/Camera/Anchor/Panel_friendslist/tap3"));
+		Game.Add<UIGrid>("FriendScene/m_FriendFeedInfoGrid");
 		CreateScrool scroll = Game.Fill(Game.Add<CreateScrool>("FriendScene"));
 		Game.Add<UIGrid>("FriendScene/m_GameInviteNoKakao");
+		Game.Obj("leftList_Friend/Camera/Anchor - Center/Window Root/UIPanel (Window)/Label_noissue");
 		Game.Label("Popup_Basic/Camera/Anchor/popup_a-1/text");
 		EngineLoop.RunFrame();
 
@@ -150,13 +153,31 @@ public class SocialTests
 		Assert.False(SharedObject2.GetInstance().g_FollowFrinedFlage);
 		Assert.True(row == null); // destroyed
 		Assert.True(Game.Obj("Popup_Basic/Camera").activeSelf);
+
+		// The friends' rows, built from the prefab once their feed is in: a friend not gifted today gets a gift, and the
+		// row's delete button unfollows the friend, after which the list is asked for again.
+		ScreenObjects.Reply("feed_list_for_all");
+		Transform grid = Game.Obj("friendList/" + clipped + "FriendUIGrid").transform;
+		Assert.True(Game.RunUntil(() => grid.childCount == 2));
+		Transform friend = grid.GetChild(0);
+		Assert.Equal("friend1", friend.Find("Label_id").GetComponent<UILabel>().text);
+		Assert.False(grid.GetChild(1).Find("Button_GiftOn").gameObject.activeSelf); // friend2 was gifted 100 s ago
+		friend.Find("Button_GiftOn").SendMessage("OnClick");
+		Assert.Contains("\"target_id\":\"friend1\"", Game.Pending("send_gift_to_friend").Replace(" ", ""));
+		Assert.True(friend.Find("Button_GiftOff").gameObject.activeSelf);
+		ScreenObjects.Reply("send_gift_to_friend");
+		friend.Find("Button_Delete").SendMessage("OnClick");
+		Assert.Contains("\"target_id\":\"friend1\"", Game.Pending("unfollow_friend").Replace(" ", ""));
+		ScreenObjects.Reply("unfollow_friend");
+		Assert.Contains("\"flag\":\"F\"", Game.Pending("friend_list").Replace(" ", ""));
 	}
 
 	// Job 32: invite a platform friend - the invite tab lists the SDK's friends (rows from the prefab, built by
 	// KakaoFriendNoApp a page at a time); a row's invite button asks the server whether the friend can be invited; the
 	// invite goes out through the LeGame SDK, whose answer (ComeBack on "ComeBackObj", User.callback_SendFBInvite)
 	// has SecedeGame record and count the invite; the server's invite status then lists the rewards (rows from the
-	// prefab). The invite-all button's answer is not a friend's invite and changes nothing.
+	// prefab). The invite-all button's answer is not a friend's invite and changes nothing. The friend screen's start
+	// (Friends.Start) lists the invite rewards (rows from the prefab), and the SDK's reward answer claims one.
 	[Fact]
 	public void InviteRowSendsThroughTheSdkAndCountsTheInvite()
 	{
@@ -169,11 +190,28 @@ public class SocialTests
 		Game.Obj("friendList_cacao_invite/Camera");
 		KakaoFriendNoApp invite = Game.Fill(Game.Add<KakaoFriendNoApp>(tab), typeof(UILabel));
 		Game.Add<SecedeGame>("SecedeGame");
+		Game.Add<UserData>("UserData");
+		Game.Add<Friends>("FriendScene");
+		const string guide = "UI Root (2D)/Camera/Anchor/Panel_friendslist/tap2";
+		Game.Add<UIGrid>(guide + "/m_InviteRewardObjParent");
+		Transform rewards = Game.Fill(Game.Add<KakaoFriendApp>(guide)).m_InviteRewardObjParent.transform;
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.g_InviteCount = "2";
+		so.g_GuestLogin = false; // signed in through the SDK
 		string friendString = so.g_KakaoFriendString;
 		GameObject.Find("ComeBackObj").SendMessage("OnGetFriendList", "[{\"id\":\"kakao7\",\"name\":\"Kim\",\"picture\":\"\"}]");
 		EngineLoop.RunFrame();
+
+		// The friend screen's start lists the invite rewards (rows from the prefab); the SDK's reward answer claims one.
+		ScreenObjects.Reply("tw_friend_invite_reward_list");
+		Assert.True(Game.RunUntil(() => rewards.childCount == 2));
+		Assert.Equal("Gold x 100", rewards.GetChild(0).Find("Label_item").GetComponent<UILabel>().text);
+		Assert.True(rewards.GetChild(0).Find("Sprite_Comp").gameObject.activeSelf); // claimed
+		Assert.Equal("Gold Rod", rewards.GetChild(1).Find("Label_item").GetComponent<UILabel>().text);
+		Assert.False(rewards.GetChild(1).Find("Sprite_Comp").gameObject.activeSelf);
+		GameObject.Find("ComeBackObj").SendMessage("OnGetReward", "2");
+		Assert.Contains("\"reward_no\":\"2\"", Game.Pending("tw_friend_invite_reward_request").Replace(" ", ""));
+		ScreenObjects.Reply("tw_friend_invite_reward_request");
 
 		// Invite-all: the SDK's answer reaches nothing (no exception, nothing sent).
 		System.IO.TextWriter stderr = System.Console.Error;
@@ -201,6 +239,7 @@ public class SocialTests
 		Assert.Equal("3", invite.m_CurrInviteCnt.GetComponent<UILabel>().text);
 		Assert.True(friend.m_InviteOff.activeSelf);
 		Assert.False(friend.m_inviteOn.activeSelf);
+		ScreenObjects.Reply("invite_kakao_after_send");
 
 		ScreenObjects.Reply("invite_kakao_status");
 		Assert.True(Game.RunUntil(() => invite.m_KakaoInviteRewardList.Count == 0));
@@ -214,7 +253,7 @@ public class SocialTests
 	{
 		ScreenObjects.Scene();
 		Game.Fill(Game.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
-		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
+		Game.Add<PopupAfter>("Popup_Basic/Camera/Anchor/popup_a-1");
 		Game.Add<UIGrid>("MailUIGrid");
 		Game.Obj("UI Root (2D)/Camera/Sprite (Mail_bg_nomailinfo)");
 		Game.Obj("UI Root (2D)/Camera/Panel_Load");
@@ -228,7 +267,8 @@ public class SocialTests
 
 	// Job 33: mailbox - the mailbox asks for the gifts and lists them (rows from the prefab); taking a gift's item
 	// claims it, and the claim refreshes both mail lists. A note row (MailDetailInfo) marks the note read and shows
-	// its sender and text; a checked note (its Checkbox) is deleted; a friend row (MailFriendSelect) is the recipient.
+	// its sender and text; a checked note (its Checkbox) is deleted; a friend row (MailFriendSelect) is the recipient
+	// of a note sent (SendMail). A parcel's return and cancel buttons (MailReturn, MailCancel) name the claimed parcel.
 	[Fact]
 	public void MailboxClaimsAGiftReadsAndDeletesANoteAndPicksARecipient()
 	{
@@ -246,9 +286,19 @@ public class SocialTests
 		Assert.Contains("501", Game.Pending("mail_gift_earn"));
 		ScreenObjects.Reply("mail_gift_earn");
 
-		Assert.True(GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().CameraObj.activeSelf);
-		Assert.Equal(CConvertKorean.KoreaHashTable["60"], GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().txt.GetComponent<UILabel>().text);
+		PopupBasic popup = GameObject.Find("Popup_Basic").GetComponent<PopupBasic>();
+		Assert.True(popup.CameraObj.activeSelf);
+		Assert.Equal(CConvertKorean.KoreaHashTable["60"], popup.txt.GetComponent<UILabel>().text);
 		Assert.NotNull(Game.Pending("mail_gift_list"));
+
+		// The parcel's return and cancel buttons (on the mailbox's parcel panel) name that parcel; neither answer shows a popup.
+		Game.Obj("MailButtons/Return").AddComponent<MailReturn>().SendMessage("OnClick");
+		Assert.Contains("\"mail_seq\":\"501\"", Game.Pending("mail_return").Replace(" ", ""));
+		ScreenObjects.Reply("mail_return");
+		Game.Obj("MailButtons/Cancel").AddComponent<MailCancel>().SendMessage("OnClick");
+		Assert.Contains("\"mail_seq\":\"501\"", Game.Pending("mail_cancel").Replace(" ", ""));
+		ScreenObjects.Reply("mail_cancel");
+		Assert.Equal(CConvertKorean.KoreaHashTable["60"], popup.txt.GetComponent<UILabel>().text);
 
 		ScreenObjects.Reply("mail_note_list");
 		Assert.Equal("friend1", Game.Obj("MailUIGrid/601/Label_id").GetComponent<UILabel>().text);
@@ -277,6 +327,24 @@ public class SocialTests
 		Game.Obj("MailFriendUIGrid/friend2").SendMessage("OnClick");
 		Assert.Equal("friend2", nick.text);
 		Assert.False(mail.FriendListPopup.activeSelf);
+
+		// A note to the recipient (SendMail on the write panel's send button): the input's placeholder is not sent; a
+		// typed note is, and its answer closes the panel with a popup.
+		const string write = "UI Root (2D)/Camera/Anchor/Panel_popup/Panel_write";
+		UILabel input = Game.Label(write + "/Panel_txttap2/Input/Label");
+		mail.MailContents = input.gameObject;
+		Game.Label("MailBoxObj/SelectItemReqGold");
+		SendMail send = Game.Obj(write + "/Button_Send").AddComponent<SendMail>();
+		EngineLoop.RunFrame();
+		send.SendMessage("OnClick");
+		Assert.Equal(CConvertKorean.KoreaHashTable["180"], popup.txt.GetComponent<UILabel>().text);
+		Assert.Null(Game.Pending("mail_note_send"));
+		input.text = "Hi";
+		send.SendMessage("OnClick");
+		Assert.Contains("\"target_id\":\"friend2\"", Game.Pending("mail_note_send").Replace(" ", ""));
+		ScreenObjects.Reply("mail_note_send");
+		Assert.Equal(CConvertKorean.KoreaHashTable["61"], popup.txt.GetComponent<UILabel>().text);
+		Assert.False(Game.Obj(write).activeSelf);
 	}
 
 	// A gift refused for a full inventory (RecvInventoryInfoOK): with room in every category the gift is claimed
@@ -301,7 +369,9 @@ public class SocialTests
 	}
 
 	// Job 34: rankings - the ranking screen asks for this week's ranking, its prizes and last week's reward;
-	// the replies fill the ranking rows, my row and the prize rows (rows from the prefabs).
+	// the replies fill the ranking rows, my row and the prize rows (rows from the prefabs). The boss fish button lists
+	// each stage's boss (rows from the prefab), a fish row and the count, rarity, all and week tabs list the ranking
+	// of that kind with my rank, and last week's button shows last week's ranking.
 	[Fact]
 	public void RankingScreenListsTheWeeksRankingAndPrizes()
 	{
@@ -313,9 +383,30 @@ public class SocialTests
 		foreach (string label in new[] { "LabelLV", "LabelUserName", "LabelUserScore", "LabelMyRank" }) Game.Label("RankingManager/m_MyRankingInfo/" + label);
 		Game.Add<UISprite>("RankingManager/m_MyRankingInfo/Sprite (txt_mine)");
 		Game.Fill(ranking);
+		// The tabs' part: "RankingManager"'s own PacketSender and RankingDataInfo (the boss fish list and the rank list),
+		// the top bar's level sprites and ranking button, my row, and last week's button with its popup.
+		Game.Add<PacketSender>("RankingManager");
+		RankingDataInfo tabs = Game.Add<RankingDataInfo>("RankingManager");
+		const string anchor = "UI Root (2D)/Camera/Anchor";
+		tabs.m_StageParent = Game.Obj(anchor);
+		tabs.m_UIFishParent = Game.Add<UIGrid>(anchor + "/fishList/Grid").gameObject;
+		tabs.m_UIRankParent = ScreenObjects.ScrolledGrid(anchor + "/Rank/Window Root/UIPanel (Clipped View)");
+		foreach (string sprite in new[] { "Lv.1", "Lv.10_1", "Lv.10_2", "main_bg_levelspace" }) Game.Obj("Background_btn/Camera/Panel_userdata/Sprite (" + sprite + ")");
+		Game.Add<UISlicedSprite>("Background_btn/Camera/Panel_topright_btn/btn3/Background");
+		const string window = anchor + "/Rank/Window Root_Reward/UIPanel (Window)";
+		foreach (string row in new[] { window + "/Rank_My/", anchor + "/BeforRank/MyRank/" })
+		{
+			foreach (string label in new[] { "LabelLV", "LabelMyRank", "LabelUserName", "LabelUserScore", "LabelUserScore2" }) Game.Label(row + label);
+			Game.Add<UISprite>(row + "Sprite (txt_mine)");
+		}
+		ClickBeforRanking before = Game.Add<ClickBeforRanking>(window + "/Panel_btn/Panel_btnbeforrank");
+		before.m_PenalParent = Game.Add<UIGrid>(anchor + "/BeforRank/Grid").gameObject;
+		before.m_MyRankObj = Game.Obj(anchor + "/BeforRank/MyRank");
+		before.m_BeforRankPopup = Game.Obj(anchor + "/BeforRank");
+		before.m_BeforRankPopup.SetActive(false);
 		EngineLoop.RunFrame();
 		Assert.Contains("\"term\":\"week\"", Game.Pending("ranking_curr").Replace(" ", ""));
-		Assert.NotNull(Game.Pending("ranking_prev_reward"));
+		ScreenObjects.Reply("ranking_prev_reward");
 
 		ScreenObjects.Reply("ranking_curr");
 		Assert.Equal("friend1", ranking.m_RankingGrid.transform.Find("Rank_01/LabelUserName").GetComponent<UILabel>().text);
@@ -325,5 +416,45 @@ public class SocialTests
 		ScreenObjects.Reply("ranking_curr_prize");
 		Assert.Equal("1,000  Gold", ranking.m_RankingRewardItemGrid.transform.Find("RankingReward_2/Label").GetComponent<UILabel>().text);
 		Assert.Equal("10  Cash", ranking.m_RankingRewardItemGrid.transform.Find("RankingReward_4/Label").GetComponent<UILabel>().text); // rank 2
+
+		// The stage boss fish: a row a stage (from the prefab, with its fish); a fish row asks for that fish's length
+		// ranking, whose rows (from the prefab) and my row replace the fish list.
+		Game.Obj(anchor + "/Button_BossFish").AddComponent<RankingHightFish>().SendMessage("OnClick");
+		ScreenObjects.Reply("stage_boss_fish");
+		Transform fish = tabs.m_UIFishParent.transform.GetChild(0);
+		Assert.Equal("Stage3", fish.Find("LabelUserName").GetComponent<UILabel>().text);
+		Assert.Equal("King Pike", fish.Find("LabelUserScore").GetComponent<UILabel>().text);
+		Assert.NotNull(fish.Find("FishPosition/f208_08_24"));
+		Transform my = Game.Obj(window + "/Rank_My").transform;
+		void Tab(GameObject button, string sent, string score, string myScore)
+		{
+			button.SendMessage("OnClick");
+			Assert.Contains(sent, Game.Pending("ranking").Replace(" ", ""));
+			ScreenObjects.Reply("ranking");
+			Assert.Equal(3, tabs.m_UIRankParent.transform.childCount); // two and a blank row
+			Transform first = tabs.m_UIRankParent.transform.GetChild(0);
+			Assert.Equal("friend1", first.Find("LabelUserName").GetComponent<UILabel>().text);
+			Assert.Equal(score, first.Find("LabelUserScore").GetComponent<UILabel>().text);
+			Assert.Equal(myScore, my.Find("LabelUserScore").GetComponent<UILabel>().text);
+		}
+		Tab(fish.gameObject, "\"type\":\"height\",\"fish_id\":\"3\",\"dur\":\"week\"", "12", "5");
+		Assert.False(Game.Obj(anchor + "/fishList").activeSelf);
+		Assert.Equal("Rank_medal_2", my.Find("Sprite (txt_mine)").GetComponent<UISprite>().spriteName);
+
+		// The count and rarity tabs; the all and week tabs keep the type last chosen.
+		Tab(Game.Obj(anchor + "/Tabs/Cnt").AddComponent<RankingCnt>().gameObject, "\"type\":\"cnt\"", "40", "12");
+		Game.Obj(anchor + "/Tabs/All").AddComponent<ClickRankAll>().m_UIGrid = tabs.m_UIRankParent;
+		Game.Obj(anchor + "/Tabs/Week").AddComponent<ClickRankWeek>().m_UIGrid = tabs.m_UIRankParent;
+		Tab(Game.Obj(anchor + "/Tabs/All"), "\"type\":\"cnt\",\"fish_id\":\"\",\"dur\":\"all\"", "40", "12");
+		Tab(Game.Obj(anchor + "/Tabs/Week"), "\"type\":\"cnt\",\"fish_id\":\"\",\"dur\":\"week\"", "40", "12");
+		Tab(Game.Obj(anchor + "/Tabs/Rarity").AddComponent<RankingRarity>().gameObject, "\"type\":\"rarity\"", "30", "8");
+
+		// Last week: the popup lists last week's rows (from the prefab) and my rank then.
+		before.SendMessage("OnClick");
+		ScreenObjects.Reply("ranking_prev");
+		Assert.True(before.m_BeforRankPopup.activeSelf);
+		Assert.Equal("friend1", before.m_PenalParent.transform.GetChild(0).Find("LabelUserName").GetComponent<UILabel>().text);
+		Assert.Equal("4", before.m_MyRankObj.transform.Find("LabelMyRank").GetComponent<UILabel>().text);
+		Assert.Equal("200", before.m_MyRankObj.transform.Find("LabelUserScore").GetComponent<UILabel>().text);
 	}
 }
