@@ -4,32 +4,76 @@ using Xunit;
 
 public class RaidTests
 {
-	// Job 15: super raid. The super raid button lists the raids going on ("super_raid_list", a SuperRaid_FishList row
-	// each); joining a raid fish from its row takes on its remaining HP and enters its stage with the raid fish set up
+	// Job 15: super raid. In the lobby the super raid button lists the raids going on ("super_raid_list", a
+	// SuperRaid_FishList row each). A finished raid's row opens its record ("super_raid_info": the damage ranking, the
+	// rewards, the best first, and the fish), whose bait button lists the bait for the fish ("super_raid_bait_list") and
+	// whose reward button takes the reward ("super_raid_reward"), after which the list and the lobby are asked for
+	// again. Joining an open raid from its row takes on its remaining HP and enters its stage with the raid fish set up
 	// for the fight.
 	[Fact]
 	public void JoiningARaidEntersItsStageWithTheRaidFish()
 	{
-		CatchScene.Scene();
+		LobbyTests.MainScene(0);
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.g_FishClass = string.Empty;
-		Transform rows = Game.Add<UIGrid>("UI/Camera/Anchor/Window Root_Fish/Grid").transform;
+		EngineLoop.RunFrame(); // the lobby's start
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
+		Transform rows = Game.Add<UIGrid>("UI/Camera/Anchor/Window Root_Request/UIPanel (Window)/Grid").transform;
 		ClickRaidFishListBtn list = Game.Add<ClickRaidFishListBtn>("UI/Camera/Anchor/Panel_mainbutton/ButtonSuperRaid");
 		list.m_RaidInfoParentObj = rows.gameObject;
 		list.m_RaidListFake = Game.Obj("UI/Camera/Anchor/Window Root_Request/UIPanel (Window)/Front_Fake_List");
+		GameObject rewarded = Game.Obj("UI/Camera/Anchor/Window Root_Request/UIPanel (Window)/popup_RewardComp");
+		rewarded.SetActive(false);
+		SuperRaidRecordList record = RecordWindow();
 		EngineLoop.RunFrame();
 
 		list.SendMessage("OnClick");
 
-		Assert.True(Game.RunUntil(() => rows.childCount == 1 && !list.m_RaidListFake.activeSelf));
+		Assert.True(Game.RunUntil(() => rows.childCount == 2 && !list.m_RaidListFake.activeSelf));
+		EngineLoop.RunFrame(); // the last row's start
 		Transform row = rows.GetChild(0);
 		Assert.Equal("King Pike", row.Find("Label_FishName").GetComponent<UILabel>().text);
 		Assert.Equal("friend1", row.Find("Label_FindName").GetComponent<UILabel>().text);
 		Assert.Equal(0.4f, row.Find("Fish_hp").GetComponent<UISlider>().sliderValue, 3);
 		Assert.True(row.Find("Button_Join").gameObject.activeSelf);
 		Assert.False(row.Find("Button_Closing").gameObject.activeSelf); // still open
+		Transform finished = rows.GetChild(1);
+		Assert.True(finished.Find("Button_end").gameObject.activeSelf);
+		Assert.False(finished.Find("Button_Join").gameObject.activeSelf);
 
-		row.Find("Button_Join").SendMessage("OnClick");
+		finished.Find("Button_Record").SendMessage("OnClick");
+
+		Assert.Contains("\"super_raid_seq\":\"7002\"", Game.Pending("super_raid_info"));
+		Transform ranks = record.m_RankObjParent.transform, rewards = record.m_RewardObjParent.transform;
+		Assert.True(Game.RunUntil(() => ranks.childCount == 2 && rewards.childCount == 2 && !record.transform.Find("Window Root_Rank/UIPanel (Window)/Left_Fake_List").gameObject.activeSelf));
+		Assert.Equal("friend2", ranks.GetChild(0).Find("Label_Name").GetComponent<UILabel>().text);
+		Assert.Equal("700", ranks.GetChild(0).Find("Label_DamageNum").GetComponent<UILabel>().text);
+		Assert.Equal("Gold Rod", rewards.GetChild(0).Find("LabelItemName").GetComponent<UILabel>().text); // the rod before the gold
+		Assert.Equal("itemicon_gold", rewards.GetChild(1).Find("ItemCoupon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("King Pike", record.transform.Find("Background/Label_FishName").GetComponent<UILabel>().text);
+		Assert.Equal("0 : 00", record.transform.Find("Background/Progress Bar_Time/Label_TimeNum").GetComponent<UILabel>().text);
+		Assert.True(record.transform.Find("Panel_Raid_Info/Sprite (superraid_icon_finish_s)").gameObject.activeSelf);
+		GameObject reward = record.transform.Find("Background/Button_Reward").gameObject;
+		Assert.True(reward.activeSelf);
+
+		record.transform.Find("Panel_Raid_Info/Button_BiteView").SendMessage("OnClick");
+
+		Assert.True(record.transform.Find("Window Root_Bite").gameObject.activeSelf);
+		Assert.Contains("\"fish_id\":\"3\"", Game.Pending("super_raid_bait_list"));
+		Transform baits = record.transform.Find("Window Root_Bite/Grid");
+		Assert.True(Game.RunUntil(() => baits.childCount == 1));
+		Assert.Equal("Shrimp", baits.GetChild(0).Find("LabelItemName").GetComponent<UILabel>().text);
+		Assert.Equal("icon_bait_102", baits.GetChild(0).Find("ItemBait").GetComponent<UISprite>().spriteName);
+
+		reward.SendMessage("OnClick");
+
+		Assert.Contains("\"super_raid_seq\":\"7002\"", Game.Pending("super_raid_reward"));
+		Assert.True(Game.RunUntil(() => rewarded.activeSelf));
+		Assert.NotNull(Game.Pending("main_scene_info"));
+		Assert.True(list.m_RaidListFake.activeSelf);
+		Assert.True(Game.RunUntil(() => rows.childCount == 2 && !list.m_RaidListFake.activeSelf));
+
+		rows.GetChild(0).Find("Button_Join").SendMessage("OnClick");
 
 		Assert.Contains("\"super_raid_seq\":\"7001\"", Game.Pending("super_raid_join"));
 		Assert.True(Game.RunUntil(() => so.g_FishClass == "4"));
@@ -42,6 +86,34 @@ public class RaidTests
 		Assert.Contains("\"stage_id\":\"3\"", Game.Pending("enter_stage"));
 		Assert.NotNull(Game.Pending("skill_info"));
 		so.g_RaidGoBtn = so.g_IsSuperRaid = so.g_RaidBtnSetFlage = false; // no raid for the tests after
+	}
+
+	/// <summary>
+	/// What the lobby holds for a raid's record, closed: "Window Root_Fish" (SuperRaidRecordList) with its bars, labels
+	/// and reward button, the rank and reward grids, the fish's panel with its bait button (ClickRaidBait) and the bait window.
+	/// </summary>
+	static SuperRaidRecordList RecordWindow()
+	{
+		const string w = "UI/Camera/Anchor/Window Root_Fish/";
+		SuperRaidRecordList record = Game.Add<SuperRaidRecordList>(w.TrimEnd('/'));
+		record.m_RankObjParent = Game.Add<UIGrid>(w + "Window Root_Rank/UIPanel (Window)/Grid_Rank").gameObject;
+		record.m_RewardObjParent = Game.Add<UIGrid>(w + "Window Root_Rank/UIPanel (Window)/Grid_Reward").gameObject;
+		foreach (string fake in new[] { "Left_Fake_List", "Right_Fake_List" })
+			Game.Obj(w + "Window Root_Rank/UIPanel (Window)/" + fake);
+		foreach (string bar in new[] { "Progress Bar_Fish", "Progress Bar_Time" })
+			Game.Add<UISlider>(w + "Background/" + bar);
+		foreach (string label in new[] { "Background/Progress Bar_Fish/Label_Max", "Background/Progress Bar_Fish/Label_Now",
+			"Background/Progress Bar_Time/Label_TimeNum", "Background/Label_FishName", "Panel_Raid_Info/Panel_First_person/Label_First_person",
+			"Panel_Raid_Info/Panel_Use_Gbait/Label_Use_Gbait", "Panel_Raid_Info/Label_FishHeight" })
+			Game.Label(w + label);
+		Game.Add<UISprite>(w + "Panel_Raid_Info/Sprite (grade_s)");
+		Game.Obj(w + "Panel_Raid_Info/Sprite (superraid_icon_finish_s)");
+		Game.Obj(w + "Panel_Raid_Info/SuperRaid_Dummy");
+		Game.Add<ClickReward>(w + "Background/Button_Reward");
+		Game.Add<ClickRaidBait>(w + "Panel_Raid_Info/Button_BiteView").m_BaitListParent = Game.Add<UIGrid>(w + "Window Root_Bite/Grid").gameObject;
+		Game.Obj(w + "Window Root_Bite").SetActive(false);
+		record.gameObject.SetActive(false);
+		return record;
 	}
 
 	// Job 16: stage raid (boss) fish. The stage's raid item lists what its raid fish gives ("raid_reward_list", a
