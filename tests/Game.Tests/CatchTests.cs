@@ -182,4 +182,26 @@ public class CatchTests
 		Assert.NotNull(Game.Pending("stat_info"));
 		Assert.NotNull(Game.Pending("equip_info"));
 	}
+
+	// Job 14: giving up the bite alert. The lobby shows the Bite button when main_scene_info names the alert's stage;
+	// giving it up tells the server, and its reply hides the Bite button and shows the auto-bite switch off.
+	[Fact]
+	public void BiteAlertGiveUpClearsTheAlert()
+	{
+		LobbyTests.MainScene(0);
+		EngineLoop.RunFrame(); // the lobby's start
+		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0));
+		GameObject bite = Game.Obj("UI/Camera/Anchor/Panel_AutoBite/Button_Bite"), off = Game.Obj("UI/Camera/Anchor/Panel_AutoBite/Button_OFF");
+		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"main_scene_info_ok\",\"unread_mail\":\"0\",\"res_friend\":\"0\","
+			+ "\"curr_quest\":\"1\",\"wait_collection_reward\":\"0\",\"aquarium_full\":\"N\",\"aquarium_gold_full\":\"N\",\"super_raid_yn\":\"N\","
+			+ "\"auto_nibble_on_yn\":\"Y\",\"auto_nibble_info\":{\"region_id\":\"1\",\"stage_id\":\"2\"},\"daily_attend\":\"N\"}");
+		Assert.True(bite.activeSelf);
+		Assert.False(off.activeSelf);
+
+		Game.Obj("UI/Camera/Anchor/Panel_AutoBite/popup_YN/Button_No").AddComponent<ClickNibbleGiveUp>().SendMessage("OnClick");
+
+		Assert.NotNull(Game.Pending("giveup_nibble"));
+		Assert.True(Game.RunUntil(() => off.activeSelf));
+		Assert.False(bite.activeSelf);
+	}
 }
