@@ -66,6 +66,7 @@ public class LobbyTests
 	{
 		MainScene(13);
 		PlayerPrefs.SetInt("dontDisplayDay", System.DateTime.Today.DayOfYear);
+		EngineLoop.RunFrame(); // MainMenu.Start sends the lobby's requests
 		Assert.True(Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0));
 
 		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"main_scene_info_ok\",\"unread_mail\":\"0\",\"res_friend\":\"0\","
