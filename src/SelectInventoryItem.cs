@@ -3,7 +3,7 @@ using UnityEngine;
 // 인게임 인벤토리의 아이템 슬롯. 누르면 같은 부위의 내 아이템 목록을 만든다.
 public class SelectInventoryItem : MonoBehaviour
 {
-	public string m_Ctg;				// 부위 (0 낚시대, 1 찌, 2 미끼, 3 낚시줄, 4 악세서리, 5 헤어 ...)
+	public string m_Ctg;				// 부위 (0 낚시대, 1 낚시줄, 2 미끼, 3 G미끼, 4 찌, 5 헤어, 6 상의, 7 하의, 8 악세서리)
 	public bool m_IsSupply;				// 소모품 목록이면 true
 	public GameObject m_Grid;			// 목록 UIGrid
 	public GameObject m_ItemPrefab;		// InGameListItem, InvenItemComp 를 가진 한 줄
@@ -39,7 +39,7 @@ public class SelectInventoryItem : MonoBehaviour
 		foreach (MyItemSupplyData item in data.m_MyItemSupplyList)
 		{
 			if (item.m_ItemParts == m_Ctg)
-				AddItem(item.m_ItemID, string.Empty, item.m_ItemParts, item.m_ItemQty, item.m_ItemQty, item.m_ItemQty);
+				AddItem(item.m_ItemID, null, item.m_ItemParts, item.m_ItemQty, item.m_ItemQty, item.m_ItemQty);	// 시리얼 없음: InvenItemEquip 은 아이템 ID 로 장착
 		}
 		m_Grid.GetComponent<UIGrid>().repositionNow = true;
 	}

@@ -48,16 +48,33 @@ public class ItemTests
 	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
 	// Job 20: my info / inventory - the equipment tab lists my unequipped items as tiles; a tile opens the detail of its
-	// kind with Sell offered; selling refreshes the lists.
+	// kind with Wear and Sell offered; wearing refreshes the worn slots, selling the lists. The consumables tab lists my
+	// unequipped consumables: a tile's detail, wearing and selling it, and buying slots from the tab's expansion tile;
+	// the coupons tab.
 	[Fact]
 	public void MyInfoListsMyItemsAndSellsOne()
 	{
 		cMyRoomPanel room = MyRoom();
 		DetailPopup(room);
-		room.m_IconGrade1 = Game.Add<UISprite>("UI/IconGrade1").gameObject;
-		GameObject sold = Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell2");
-		Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1");
-		sold.SetActive(false);
+		Game.Add<CUseDetailInfo>("MyInfoDetail");
+		for (int i = 1; i <= 5; i++) typeof(cMyRoomPanel).GetField("m_IconGrade" + i).SetValue(room, Game.Add<UISprite>("UI/IconGrade" + i).gameObject);
+		ShopScene.WornSlots("UI/m_ItemPenal", "Rod Rod Float Float Hair Hair Upper Upper Pants Pants Acc Accessory");
+		foreach (string slot in new[] { "Rod", "Float", "Hair", "Upper", "Pants", "Acc" })
+			typeof(cMyRoomPanel).GetField("m_ItemPenal" + slot).SetValue(room, GameObject.Find("UI/m_ItemPenal" + slot));
+		room.OEquip = GameObject.Find("Panel_tap/EquipSelect");
+		room.OUse = GameObject.Find("Panel_tap/UseItemSelect");
+		room.OCos = GameObject.Find("Panel_tap/CostumeSelect");
+		room.OSkill = GameObject.Find("Panel_tap/SkillSelect");
+		Game.Obj("Tutorial/Camera/Anchor/Item_Enchant/Enchant3");
+		const string MyPopup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";
+		GameObject sold = Game.Obj(MyPopup + "Panel_popupSell2");
+		GameObject sell = Game.Obj(MyPopup + "Panel_popupSell1/Button_sell");
+		sell.AddComponent<CMyInfoSellItem>();
+		Game.Add<CMyInfoPopup>(MyPopup.TrimEnd('/')).BuyMenu = Game.Obj(MyPopup + "Panel_popupBuy1");
+		GameObject buy = Game.Obj(MyPopup + "Panel_popupBuy1/Button_ok");
+		buy.AddComponent<CMyInfoBuyInven>();
+		GameObject bought = Game.Obj("Popup_NoInven/Camera/Anchor/Panel_popup_noinven2");
+		foreach (GameObject popup in new[] { sold, bought, buy.transform.parent.gameObject }) popup.SetActive(false);
 		SharedObject2 so = SharedObject2.GetInstance();
 
 		GameObject.Find("Panel_tap/EquipNoSelect").AddComponent<cMenuSelect>().SendMessage("OnClick");
@@ -76,12 +93,56 @@ public class ItemTests
 		Assert.True(GameObject.Find(Eq + "Button_sell").activeSelf);
 		Assert.Equal("300", Label(Eq + "Sell_value/Label"));
 
-		Game.Obj("MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/Panel_popupSell1/Button_sell").AddComponent<CMyInfoSellItem>().SendMessage("OnClick");
+		GameObject.Find(Eq + "Button_wear").SendMessage("OnClick"); // the WearEquip the detail put there
+		Assert.Contains("\"7\"", Game.Pending("myitem_equip"));
+		Assert.True(ShopScene.Answered()); // then equip_info fills the worn slots
+		Assert.Equal("1", room.m_ItemPenalRod.GetComponent<ClickMyEquipItemDetail>().m_ItemSeqNum);
+		Assert.Equal("icon_rod_1", room.m_ItemPenalRod.transform.FindChild("Item/ItemRod").GetComponent<UISprite>().spriteName);
+
+		sell.SendMessage("OnClick");
 		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "myitem_sell" && p.m_PackData.Contains("\"7\""));
 		Assert.True(Game.RunUntil(() => sold.activeSelf));
 		Assert.Equal("-1", so.SelectItemSeq);
 		Assert.Equal("itembox_normal", room.m_IconGrade1.GetComponent<UISprite>().spriteName);
 		Assert.Contains(so.m_SendPacketList, p => p.m_ReqID == "myitem_list");
+		Assert.True(ShopScene.Answered());
+
+		// The consumables tab: the shrimp, the only consumable not worn, its detail, wearing and selling it.
+		GameObject.Find("Panel_tap/UseItemNoSelect").AddComponent<cMenuSelect>().SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		Assert.Equal(3, so.m_MyRoomClickMenuIndex);
+		Assert.Equal(1 + 17 + 1, room.m_ItemPenalParent.transform.childCount); // the tile, the empty slots of 20, the expansion
+		Transform shrimp = room.m_ItemPenalParent.GetComponentsInChildren<CPrefabInfo>()[0].transform;
+		Assert.Equal("Shrimp", shrimp.FindChild("LabelDesc").GetComponent<UILabel>().text);
+		Assert.Equal("5", shrimp.FindChild("DurSlash").GetComponent<UILabel>().text);
+		shrimp.SendMessage("OnClick");
+		Assert.Contains("\"102\"", Game.Pending("myitem_supply_info"));
+		Assert.True(ShopScene.Answered());
+		Assert.Equal("Shrimp", Label(Eq + "Myinfo_itemblock_equip/LabelDesc"));
+		Assert.Equal("icon_bait_102", GameObject.Find(Eq + "Myinfo_itemblock_equip/SpriteBait").GetComponent<UISprite>().spriteName);
+		Assert.Equal("10", Label(Eq + "Sell_value/Label"));
+		GameObject.Find(Eq + "Button_wear").SendMessage("OnClick");
+		Assert.Contains("\"102\"", Game.Pending("myitem_equip_supply"));
+		Assert.True(ShopScene.Answered());
+		sell.SendMessage("OnClick");
+		Assert.Contains("\"102\"", Game.Pending("myitem_sell_supply"));
+		Assert.True(ShopScene.Answered());
+		Assert.Equal("-1", so.SelectItemSeq);
+
+		// The expansion tile opens the buy popup, whose OK buys slots of the tab shown.
+		room.m_ItemPenalParent.transform.FindChild("zzz9").SendMessage("OnClick");
+		Assert.True(buy.activeInHierarchy);
+		buy.SendMessage("OnClick");
+		Assert.Contains("\"ctg\":\"1\"", Game.Pending("myitem_slot_purchase").Replace(" ", ""));
+		Assert.True(ShopScene.Answered());
+		Assert.True(bought.activeSelf);
+		Assert.False(buy.activeInHierarchy);
+
+		// The coupons tab: no coupons, five empty blocks.
+		GameObject.Find("Panel_tap/CouponNoSelect").AddComponent<cMenuSelect>().SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		Assert.Equal(4, so.m_MyRoomClickMenuIndex);
+		Assert.Equal(5, room.m_ItemPenalParent.transform.childCount);
 	}
 
 	// Job 13: the in-game inventory - a part's slot (SelectInventoryItem, its row prefab bound from Resources as the scene
@@ -128,6 +189,31 @@ public class ItemTests
 		Assert.True(ShopScene.Answered()); // the detail reply fills the popup's stat rows
 		Assert.Equal("20", Label(eq + "PanelStat/LabelStatValue0"));
 		Assert.False(inven.State.transform.FindChild("LabelStat1").gameObject.activeSelf);
+
+		// The bait slot lists my baits; a bait's detail, wearing it (the popup's InvenItemEquip) and taking it off (ClickIngameUnWear).
+		SelectInventoryItem baits = Game.Add<SelectInventoryItem>("Ingame_UI/PanelItem/Bait");
+		baits.m_Ctg = "2";
+		baits.m_IsSupply = true;
+		baits.m_Grid = slot.m_Grid;
+		baits.m_ItemPrefab = slot.m_ItemPrefab;
+		baits.SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		EngineLoop.RunFrame();
+		Assert.Equal(new[] { "101", "102" }, new[] { rows.GetChild(0).name, rows.GetChild(1).name });
+		rows.FindChild("102").SendMessage("OnClick");
+		Assert.Equal("Shrimp", Label(eq + "Myinfo_itemblock_equip/LabelDesc"));
+		Assert.Equal("5", Label(eq + "PanelDur/DurSlash"));
+		Assert.Contains("\"102\"", Game.Pending("myitem_supply_info"));
+		Assert.True(ShopScene.Answered());
+		Assert.Equal(CConvertKorean.KoreaHashTable["102"], Label(eq + "Panelrare/Label_rare"));
+		Assert.False(inven.Popup.transform.FindChild("Enchant").gameObject.activeSelf); // a consumable is not enchanted
+
+		Game.Obj(eq + "Button_wear").AddComponent<InvenItemEquip>().SendMessage("OnClick");
+		Assert.Contains("\"102\"", Game.Pending("myitem_equip_supply"));
+		Assert.True(ShopScene.Answered());
+		Game.Obj(eq + "Button_wearoff").AddComponent<ClickIngameUnWear>().SendMessage("OnClick");
+		Assert.Contains("\"102\"", Game.Pending("myitem_unequip_supply"));
+		Assert.True(ShopScene.Answered());
 	}
 
 	const string Popup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";

@@ -67,6 +67,25 @@ public static class ShopScene
 		return Game.Add<LuckItemInfoData>("LuckData");
 	}
 
+	/// <summary>
+	/// The worn-item slots prefix + name, for each pair "name icon" of slots, with the icon "Item/Item" + icon and their
+	/// durability, enchant, growth, grade, synth and repair parts.
+	/// </summary>
+	public static void WornSlots(string prefix, string slots)
+	{
+		string[] pairs = slots.Split(' ');
+		for (int i = 0; i < pairs.Length; i += 2)
+		{
+			string slot = prefix + pairs[i] + "/";
+			foreach (string label in new[] { "PanelDur/NowDur", "PanelDur/MaxDur", "PanelDur/DurSlash", "Enchant", "Panel_upgrade/Label_num" })
+				Game.Label(slot + label);
+			foreach (string sprite in new[] { "Icon_grade", "Item/Item" + pairs[i + 1], "Sprite (Icon_Synth_Star)" })
+				Game.Add<UISprite>(slot + sprite);
+			Game.Obj(slot + "Icon_repair");
+			Game.Obj(slot + "Sprite (icon_max)");
+		}
+	}
+
 	/// <summary>Runs frames until no request waits for its reply.</summary>
 	public static bool Answered() { return Game.RunUntil(() => SharedObject2.GetInstance().m_SendPacketList.Count == 0 && NetworkManager.GetInstance().m_PacketList.Count == 0); }
 }
@@ -88,27 +107,36 @@ public class ShopTests
 		Game.Add<UIGrid>("MyShopManager/m_ItemListPenal");
 		Game.Add<UIPanel>("MyShopManager/mPanel");
 		Game.Add<UIDraggablePanel>("MyShopManager/mPanel");
-		string[] slots = "Rod Rod Float Float Hair Hair Upper Upper Pants Pants Acc Accessory Line Fishinggut Bait Bait Gbait Gbait".Split(' ');
-		for (int i = 0; i < slots.Length; i += 2)
-		{
-			string slot = "MyShopManager/m_ItemSlot" + slots[i] + "/";
-			foreach (string label in new[] { "PanelDur/NowDur", "PanelDur/MaxDur", "PanelDur/DurSlash", "Enchant", "Panel_upgrade/Label_num" })
-				Game.Label(slot + label);
-			foreach (string sprite in new[] { "Icon_grade", "Item/Item" + slots[i + 1], "Sprite (Icon_Synth_Star)" })
-				Game.Add<UISprite>(slot + sprite);
-			Game.Obj(slot + "Icon_repair");
-			Game.Obj(slot + "Sprite (icon_max)");
-		}
+		ShopScene.WornSlots("MyShopManager/m_ItemSlot", "Rod Rod Float Float Hair Hair Upper Upper Pants Pants Acc Accessory Line Fishinggut Bait Bait Gbait Gbait");
 		return shop;
 	}
 
 	// Job 17: shop browse and buy - the scene's start, then the supplies tab lists the products in rows from the
-	// prefab 2D/Prefebs/Shop_Packageblock; buying one shows the bought popup.
+	// prefab 2D/Prefebs/Shop_Packageblock; a row opens its product's detail, a growable one with its growth at most;
+	// buying one shows the bought popup, whose equip button equips it.
 	[Fact]
 	public void ShopTabListsProductsAndBuysOne()
 	{
 		CMyShopManager shop = ShopManager();
 		shop.BuyPopupOk.SetActive(false);
+		const string Detail = "MyShopManager/PackageDetail/";
+		foreach (string part in new[] { "ItemAccessory", "ItemBait", "ItemFishinggut", "ItemFloat", "ItemGbait", "ItemHair", "ItemPants", "ItemRod", "ItemSkill", "ItemUpper", "Panel/Box", "SpriteGrade" })
+			Game.Add<UISprite>(Detail + "Myinfo_itemblock_supply/" + part);
+		foreach (string label in new[] { "Myinfo_itemblock_supply/LabelItemName", "Myinfo_itemblock_supply/LabelNowLv", "Myinfo_itemblock_supply/LabelLv.", "Panelrare/Label_rare",
+			"PanelDur/durname", "PanelDur/MaxDur", "PanelDur/NowDur", "PanelDur/DurSlash", "Buy_value/Label" })
+			Game.Label(Detail + label);
+		Game.Obj(Detail + "Buy_value/Sprite (icon_cash)");
+		Game.Obj(Detail + "Buy_value/Sprite (icon_gold)");
+		ClickItemGrowInfoBtn grow = Game.Add<ClickItemGrowInfoBtn>(Detail + "Button_maxupgrade");
+		Game.Add<ClickItemGrowInfoBtn>("MyShopManager/m_ItemDetailSingleItem/Button_maxupgrade");
+		ShopScene.DetailGrid("MyShopManager/PackageDetailGrid");
+		const string Max = "MyShopManager/m_ShowUpgradeDetailPopup/";
+		foreach (string sprite in new[] { "Sprite (itembox_rare)", "SpriteGrade", "ItemRod", "ItemFloat", "ItemFishinggut", "ItemGbait", "ItemBait", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory" })
+			Game.Add<UISprite>(Max + sprite);
+		Game.Label(Max + "Label_ItemName");
+		Game.Label(Max + "Label_num");
+		GameObject maxStats = ShopScene.DetailGrid(Max + "Window Root1/UIPanel (Clipped View)/UIGrid");
+		shop.m_ShowUpgradeDetailPopup.SetActive(false);
 		EngineLoop.RunFrame(); // its Start: basic, supply, stat, equip info and the equipment tab's list
 		Assert.True(ShopScene.Answered());
 		GameObject tab = Game.Obj("Panel_tap/UseItemNoSelect");
@@ -126,11 +154,39 @@ public class ShopTests
 		Assert.Equal("20", row.FindChild("Label").GetComponent<UILabel>().text);
 		Assert.False(row.FindChild("ItemPackage").gameObject.activeSelf); // a bait row shows no package icon
 
+		// A growable product (the basic rod, growing to 10): its detail's max-upgrade button shows it grown to the most.
+		row.SendMessage("OnClick");
+		ScreenObjects.Reply("prod_item_info", Game.ReplyFile("prod_item_info").Replace("\"item_id\":\"101\",\"k_name\":\"Worm\"", "\"item_id\":\"A0001_0_rod_1\",\"k_name\":\"Rod\"")
+			.Replace("\"parts\":\"2\"", "\"parts\":\"0\"").Replace("\"grow_or_ench\":\"N\",\"max_growth\":\"0\"", "\"grow_or_ench\":\"G\",\"max_growth\":\"10\""));
+		ScreenObjects.Reply("item_detail_before_issued");
+		Assert.True(shop.PackageDetail.activeSelf);
+		Assert.Equal("Rod", Label(Detail + "Myinfo_itemblock_supply/LabelItemName"));
+		Assert.True(grow.gameObject.activeSelf);
+		grow.SendMessage("OnClick");
+		Assert.Contains("\"A0001_0_rod_1\"", Game.Pending("prod_item_growth_info"));
+		Assert.True(ShopScene.Answered());
+		Assert.True(shop.m_ShowUpgradeDetailPopup.activeSelf);
+		Assert.Equal("Rod", Label(Max + "Label_ItemName"));
+		Assert.Equal("10", Label(Max + "Label_num"));
+		Assert.Equal("icon_rod_1", GameObject.Find(Max + "ItemRod").GetComponent<UISprite>().spriteName);
+		Assert.Equal("30", maxStats.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
+
+		// The worm's row: a product that does not grow offers no growth.
+		shop.m_ItemListPenal.transform.FindChild("1101").SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+		Assert.Equal("Worm", Label(Detail + "Myinfo_itemblock_supply/LabelItemName"));
+		Assert.False(grow.gameObject.activeSelf);
+
 		Game.Sender.SendShopBuyItem("1101", false);
 		Assert.True(ShopScene.Answered());
 		Assert.True(shop.BuyPopupOk.activeSelf);
 		Assert.Equal("101", SharedObject2.GetInstance().JustEquipQue.Peek().itemID);
+		Game.Obj("MyShopManager/BuyPopupOk/Button_equip").AddComponent<BuyItemJustEquip>().SendMessage("OnClick");
+		Assert.Contains("\"101\"", Game.Pending("myitem_equip_supply"));
+		Assert.True(ShopScene.Answered());
 	}
+
+	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
 	// Job 18: package shop - the package button lists the packages in rows from 2D/Prefebs/Shop_Packageblock_Real and
 	// the first package's items in rows from Shop_Package_itemblock, ready to buy; choosing a package lists its items.
