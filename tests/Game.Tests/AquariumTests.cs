@@ -83,6 +83,7 @@ public class AquariumTests
 	static AquariumManager AquaScene()
 	{
 		ScreenObjects.Scene();
+		Game.Add<UserData>("UserData"); // the basic_info replies look it up
 		Game.Label("AquaManager/fishlistupperbtn/Label_Aqua_Title");
 		Game.Label("AquaManager/fishlistupperbtn/Label_rep_Aqua");
 		Game.Obj("UI Root (2D)/Camera");
@@ -90,13 +91,14 @@ public class AquariumTests
 		ScreenObjects.Tanks();
 		AquariumManager am = Game.Obj("AquaManager").AddComponent<AquariumManager>();
 		am.fishlistupperbtn = Game.Obj("AquaManager/fishlistupperbtn");
+		am.AquaBuyPopup = Game.Obj("Aquarium_Popup/Camera/Anchor/Panel/BuyPopup");
 		return Game.Fill(am);
 	}
 
 	// Job 27: own aquarium - the screen lists the tanks (rows from the prefab, the base tank selected and its fish
-	// asked for); choosing another tank shows its fish, the harvest button gathers that tank's gold, and the shop's
-	// buy button shows the tank's price. A fish row opens the fish's info; the fish moves to another tank or is
-	// sold, and leaves the list. A tank row is selected, made the base tank and sold.
+	// asked for); choosing another tank shows its fish and the harvest button gathers that tank's gold. A fish row
+	// opens the fish's info; the fish moves to another tank or is sold, and leaves the list. A tank row is selected,
+	// made the base tank and sold. The shop's buy button shows a tank's price and the popup's confirm buys it.
 	[Fact]
 	public void HarvestGathersTheSelectedTanksGoldMovesAndSellsAFishAndSellsATank()
 	{
@@ -132,11 +134,6 @@ public class AquariumTests
 		Assert.True(SharedObject2.GetInstance().g_AquaHavist);
 		Assert.True(Game.Obj("Gold_effect_Aqua/Camera").activeSelf);
 
-		UILabel price = Game.Label("AquaManager/AquaBuyPopup/Panel_BuyAqua/aqua_buy_cost/Labelprice");
-		Game.Add<ClickAquariumShop>("ShopButton").SendMessage("OnClick");
-		ScreenObjects.Reply("aquarium_store_list");
-		am.AquaShopGrid.transform.GetChild(0).Find("Button").SendMessage("OnClick");
-		Assert.Equal("5000", price.text);
 		ScreenObjects.FishLoaded();
 
 		// A fish row (AquaFishInfo): the fish's info and model; the fish sold from its info leaves the list.
@@ -191,6 +188,23 @@ public class AquariumTests
 		Game.Obj("AquaManager/AquaSellPopup/Button_ok").AddComponent<ReallySellAquarium>().SendMessage("OnClick");
 		Assert.Contains("\"aquarium_seq\":\"13\"", Game.Pending("aquarium_sell").Replace(" ", ""));
 		ScreenObjects.Reply("aquarium_sell");
+		ScreenObjects.Reply("aquarium_list");
+
+		// The shop lists the tanks for sale; a tank's buy button shows its price, the popup's confirm buys it.
+		const string Buy = "Aquarium_Popup/Camera/Anchor/Panel/BuyPopup/Panel_BuyAqua/";
+		UILabel price = Game.Label(Buy + "aqua_buy_cost/Labelprice");
+		GameObject confirm = Game.Obj(Buy + "Button_ok");
+		confirm.AddComponent<ClickAquaBuyBtn>();
+		Game.Obj("Popup_BuyOK/Camera").SetActive(false);
+		Game.Add<ClickAquariumShop>("ShopButton").SendMessage("OnClick");
+		ScreenObjects.Reply("aquarium_store_list");
+		am.AquaShopGrid.transform.GetChild(0).Find("Button").SendMessage("OnClick");
+		Assert.Equal("5000", price.text);
+		confirm.SendMessage("OnClick");
+		Assert.Contains("\"aquarium_id\":\"2\"", Game.Pending("aquarium_purchase").Replace(" ", ""));
+		Assert.False(confirm.activeInHierarchy);
+		ScreenObjects.Reply("aquarium_purchase");
+		Assert.True(Game.Obj("Popup_BuyOK/Camera").activeSelf);
 		Assert.NotNull(Game.Pending("aquarium_list"));
 	}
 
@@ -220,13 +234,15 @@ public class AquariumTests
 	}
 
 	// Job 28: event (mission) aquarium - the event tab asks for the event tank, then its fish, listed from the
-	// prefab with their points; a fish row (MissionAquaFishInfo) opens the mission fish's info with its model.
+	// prefab with their points; a fish row (MissionAquaFishInfo) opens the mission fish's info with its model. The goal
+	// button lists the goal's fish with their models; the reward button; the weekly missions show the milestones
+	// passed, and a passed milestone's reward is taken.
 	[Fact]
 	public void EventTabLoadsTheEventTanksFish()
 	{
 		AquariumManager am = AquaScene();
 		Game.Fill(Game.Add<NormalAquaUI>("NormalAquaUI"));
-		Game.Fill(Game.Add<EventAquaUI>("EventAquaUI"));
+		EventAquaUI ui = Game.Fill(Game.Add<EventAquaUI>("EventAquaUI"));
 		EngineLoop.RunFrame();
 		SharedObject2.GetInstance().showwaitloadingback = true;
 
@@ -252,5 +268,60 @@ public class AquariumTests
 		Assert.Equal("801", SharedObject2.GetInstance().m_CurClickFishID);
 		Assert.True(Game.RunUntil(() => !SharedObject2.GetInstance().MissionAquaFishSelect));
 		Assert.Equal(1, info.MissionFishPanel.transform.childCount); // the fish's model
+
+		// The goal button (CollectGoal): my goal's count and points, and a row for each goal fish, which gets its model.
+		foreach (string label in new[] { "Label_now", "Label_max", "Label_pointnum" }) Game.Label("AquaManager/MyGoalPanelInfo/" + label);
+		GameObject complete = Game.Obj("AquaManager/MyGoalPanelInfo/Sprite (bg_complete_small)");
+		foreach (string label in new[] { "MyCurrAccumPoint", "EventMyRank" }) Game.Label("AquaManager/" + label);
+		Game.Add<UIGrid>("AquaManager/EventMyCollectGoalGrid");
+		ui.btn_target.AddComponent<CollectGoal>().SendMessage("OnClick");
+		ScreenObjects.Reply("event_aqua_collect_goal");
+		Assert.True(ui.myCollectGoalCamera.activeSelf);
+		Assert.Equal("3", am.MyGoalPanelInfo.transform.Find("Label_max").GetComponent<UILabel>().text);
+		Assert.False(complete.activeSelf); // 1 of 3
+		Transform goal = am.EventMyCollectGoalGrid.transform.GetChild(0);
+		Assert.Equal("Bass", goal.Find("Label_FishName").GetComponent<UILabel>().text);
+		Assert.Equal("300", goal.Find("Label_pointnumSS").GetComponent<UILabel>().text);
+		Assert.True(Game.RunUntil(() => goal.Find("Fish_Dummy").childCount == 1, 2)); // the fish's model
+
+		// The reward button (ShowReward) asks for the reward and takes its badge down.
+		GameObject badge = Game.Obj("EventAquaUI/btn_reward/Sprite (bg_newmail)");
+		ui.btn_reward.AddComponent<ShowReward>().SendMessage("OnClick");
+		Assert.False(badge.activeSelf);
+		ScreenObjects.Reply("event_aqua_point_reward");
+
+		// The weekly missions (WeekMission): 120 points pass the first of two milestones, whose reward waits; taking it
+		// (MissionReward) clears the milestone.
+		const string Mission = "Mission_Substance/";
+		for (int i = 1; i <= 6; i++)
+		{
+			Game.Label(Mission + "Mission_" + i + "/Need_Pt_1");
+			Game.Add<UISlider>(Mission + "Slider" + i);
+			Game.Label(Mission + "Slider" + i + "/Thumb/Label_Pt_value").transform.parent.gameObject.SetActive(false);
+			Game.Add<MissionReward>(Mission + "Mission_" + i + "_Reward_Wait").gameObject.SetActive(false);
+			Game.Obj(Mission + "Mission_" + i + "_Cleared").SetActive(false);
+			foreach (string icon in new[] { "ItemRod", "ItemFloat", "ItemFishinggut", "ItemGbait", "ItemBait", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory", "ItemCoupon", "Sprite (Event_bg_Itemspace)" })
+				Game.Add<UISprite>(Mission + "reward_" + i + "/" + icon);
+			Game.Label(Mission + "reward_" + i + "/Label_Qty");
+		}
+		Game.Add<WeekMission>("EventAquaUI/Button_WeekMission").SendMessage("OnClick");
+		ScreenObjects.Reply("event_aqua_point_reward_list");
+		Transform missions = GameObject.Find("Mission_Substance").transform;
+		Assert.Equal("200", missions.Find("Mission_2/Need_Pt_1").GetComponent<UILabel>().text);
+		Assert.Equal(1f, missions.Find("Slider1").GetComponent<UISlider>().sliderValue);
+		Assert.Equal(0.2f, missions.Find("Slider2").GetComponent<UISlider>().sliderValue, 3);
+		Assert.Equal("120", missions.Find("Slider2/Thumb/Label_Pt_value").GetComponent<UILabel>().text);
+		Assert.Equal("itemicon_gold", missions.Find("reward_1/ItemCoupon").GetComponent<UISprite>().spriteName);
+		Assert.Equal("icon_bait_102", missions.Find("reward_2/ItemBait").GetComponent<UISprite>().spriteName);
+		Assert.False(missions.Find("Mission_2_Reward_Wait").gameObject.activeSelf);
+		Game.Fill(Game.Add<PopupBasic>("Popup_Basic"), typeof(UILabel));
+		Game.Obj("Popup_Basic/Camera/Anchor/popup_a-1");
+		missions.Find("Mission_1_Reward_Wait").SendMessage("OnClick");
+		Assert.Contains("\"point_limit\":\"100\"", Game.Pending("event_aqua_point_reward_exec").Replace(" ", ""));
+		ScreenObjects.Reply("event_aqua_point_reward_exec");
+		Assert.False(missions.Find("Mission_1_Reward_Wait").gameObject.activeSelf);
+		Assert.True(missions.Find("Mission_1_Cleared").gameObject.activeSelf);
+		Assert.Equal(CConvertKorean.KoreaHashTable["107"], GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().txt.GetComponent<UILabel>().text);
+		SharedObject2.GetInstance().MissionAquaGoalFish = false; // as leaving the scene clears it (BackBtnPress), for the tests after
 	}
 }
