@@ -147,7 +147,7 @@ public class ItemTests
 
 	// Job 13: the in-game inventory - a part's slot (SelectInventoryItem, its row prefab bound from Resources as the scene
 	// binds it) lists my items of that part in rows; a row's click shows its item in the inventory's popup and asks for
-	// the item's detail.
+	// the item's detail. The bait slot lists my baits: a bait's detail, wearing and taking it off.
 	[Fact]
 	public void IngameInventoryListsMyRodsAndARowShowsItsItem()
 	{
@@ -190,7 +190,7 @@ public class ItemTests
 		Assert.Equal("20", Label(eq + "PanelStat/LabelStatValue0"));
 		Assert.False(inven.State.transform.FindChild("LabelStat1").gameObject.activeSelf);
 
-		// The bait slot lists my baits; a bait's detail, wearing it (the popup's InvenItemEquip) and taking it off (ClickIngameUnWear).
+		// The bait slot's consumables in the same list; the shrimp's detail.
 		SelectInventoryItem baits = Game.Add<SelectInventoryItem>("Ingame_UI/PanelItem/Bait");
 		baits.m_Ctg = "2";
 		baits.m_IsSupply = true;
@@ -208,12 +208,14 @@ public class ItemTests
 		Assert.Equal(CConvertKorean.KoreaHashTable["102"], Label(eq + "Panelrare/Label_rare"));
 		Assert.False(inven.Popup.transform.FindChild("Enchant").gameObject.activeSelf); // a consumable is not enchanted
 
+		// The popup's wear button (InvenItemEquip) and take-off button (ClickIngameUnWear).
 		Game.Obj(eq + "Button_wear").AddComponent<InvenItemEquip>().SendMessage("OnClick");
 		Assert.Contains("\"102\"", Game.Pending("myitem_equip_supply"));
 		Assert.True(ShopScene.Answered());
 		Game.Obj(eq + "Button_wearoff").AddComponent<ClickIngameUnWear>().SendMessage("OnClick");
 		Assert.Contains("\"102\"", Game.Pending("myitem_unequip_supply"));
 		Assert.True(ShopScene.Answered());
+		SharedObject2.GetInstance().m_GBaitUnWear = false; // the reply clears it by the character model, which this scene lacks; not for the tests after
 	}
 
 	const string Popup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";
