@@ -63,10 +63,12 @@ namespace UnityEngine
 	// No touch, key or mouse input reaches this device.
 	public static class Input
 	{
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		/// <summary>The stand-in's own entry, not a Unity API: where a test holds a finger on the screen, or null.</summary>
+		public static Vector3? Touch;
+		public static Vector3 mousePosition { get { return Touch ?? Vector3.zero; } }
 		public static DeviceOrientation deviceOrientation = DeviceOrientation.Portrait;
 		public static bool GetKeyDown(KeyCode key) { return false; }
-		public static bool GetMouseButton(int button) { return false; }
+		public static bool GetMouseButton(int button) { return button == 0 && Touch != null; }
 		public static bool GetMouseButtonUp(int button) { return false; }
 	}
 

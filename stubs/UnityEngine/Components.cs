@@ -122,7 +122,11 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 	}
-	public class BoxCollider : Collider { }
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public Vector3 size = Vector3.one;
+	}
 
 	public class Rigidbody : Component
 	{
@@ -134,10 +138,33 @@ namespace UnityEngine
 		public Transform transform;
 	}
 
-	// No collider has a shape here: a ray hits nothing.
+	// A box collider is its center and size, scaled with its object and not turned: a ray hits the nearest active box
+	// it crosses.
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = new RaycastHit(); return false; }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
+		{
+			hitInfo = new RaycastHit();
+			foreach (GameObject go in EngineLoop.objects)
+			{
+				BoxCollider box = go.GetComponent<BoxCollider>();
+				if (box == null || !box.enabled || !go.activeInHierarchy) continue;
+				Vector3 c = go.transform.TransformPoint(box.center), h = Vector3.Scale(go.transform.lossyScale, box.size) * 0.5f;
+				float[] o = { ray.origin.x - c.x, ray.origin.y - c.y, ray.origin.z - c.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
+				float[] e = { Mathf.Abs(h.x), Mathf.Abs(h.y), Mathf.Abs(h.z) };
+				float near = 0f, far = distance;
+				for (int i = 0; i < 3; i++)
+					if (d[i] == 0f) { if (Mathf.Abs(o[i]) > e[i]) far = -1f; }
+					else
+					{
+						float t1 = (-e[i] - o[i]) / d[i], t2 = (e[i] - o[i]) / d[i];
+						near = Mathf.Max(near, Mathf.Min(t1, t2));
+						far = Mathf.Min(far, Mathf.Max(t1, t2));
+					}
+				if (near <= far) { distance = near; hitInfo.collider = box; }
+			}
+			return hitInfo.collider != null;
+		}
 	}
 }

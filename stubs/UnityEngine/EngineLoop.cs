@@ -80,7 +80,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Destroys every object (but keep and its children, if given) with its coroutines, and forgets PlayerPrefs in
-		/// memory, the levels loaded, Time.
+		/// memory, a touch, the levels loaded, Time.
 		/// </summary>
 		public static void Reset(GameObject keep = null)
 		{
@@ -94,6 +94,7 @@ namespace UnityEngine
 			Application.loadedLevelName = "";
 			Application.Reset();
 			PlayerPrefs.Clear();
+			Input.Touch = null;
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1f;
 		}
 	}
