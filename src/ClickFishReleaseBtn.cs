@@ -110,6 +110,9 @@ public class ClickFishReleaseBtn : MonoBehaviour
                 {
                     // Outside the tutorial, auto-fishing goes straight back to the ready state and
                     // hides the release screen.
+                    // The next cast goes out by itself (Ingame's auto fishing restart).
+                    GameObject.Find("Ingame").GetComponent<Ingame>().AutoFishingRestart = true;
+                    GameObject.Find("Ingame").GetComponent<Ingame>().AutoFishingRestartTime = Time.time;
                     GameObject.Find("Ingame").GetComponent<Ingame>().FishingReady(false);
                     GameObject.Find("Ingame").transform.FindChild("Release").gameObject.SetActive(false);
                 }

@@ -12,6 +12,9 @@ public class GoNibbleFising : MonoBehaviour
         int nStageID = System.Convert.ToInt32(SharedObject2.GetInstance().g_NibbleStageID);
         int nRegionID = System.Convert.ToInt32(SharedObject2.GetInstance().g_NibbleRegionID);
         SharedObject2.GetInstance().g_IsNibbleFising = true;
+        // The game scene opens on the alert's own region and stage.
+        GameDataObject.GetInstance().m_iMapID = nRegionID;
+        GameDataObject.GetInstance().m_iSelectedStage = nStageID;
         SharedObject2.GetInstance().AutoNeedleFighting = true;
 
         PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();

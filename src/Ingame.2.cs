@@ -174,13 +174,17 @@ public partial class Ingame : MonoBehaviour
 					SharedObject2.GetInstance().m_CameraAniScene = string.Empty;
 				}
 				
-				// Nibble Restart
-				if (SharedObject2.GetInstance().g_IsNibbleFising == true) {
+				// Nibble Restart; a friend's fish resumes the same way (friend_aquarium_casting_ok
+				// leaves bRetry set for it), and a plain stage entry readies fishing.
+				if (SharedObject2.GetInstance().g_IsNibbleFising == true || SharedObject2.GetInstance().bRetry) {
 					SharedObject2.GetInstance().bRetry = true;
 					cReel2 zReel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_1").FindChild("Reel_BG").gameObject.GetComponent<cReel2>();
 					zReel.SetStartTension(SharedObject2.GetInstance().m_PlayerCurTension);
 					FishingReady(true);
 					SharedObject2.GetInstance().g_IsNibbleFising = false;
+				}
+				else if (!SharedObject2.GetInstance().g_RaidGoBtn) {
+					FishingReady(true);
 				}
 			}
 		}

@@ -122,12 +122,17 @@ public partial class Ingame : MonoBehaviour
 	float m_MaxLimitTime;
 
 	/// <summary>
-	/// The game scene's start: the stage is set up (cStage.Initialize), and Update waits out the
-	/// loading screen, as the other scenes do, before a raid or nibble fish resumes.
+	/// The game scene's start: the stage and the character are set up (cStage and cCharacter
+	/// Initialize), a sale here goes on with fishing, the first supply reply saves the bait, and
+	/// Update waits out the loading screen, as the other scenes do, before fishing is readied or a
+	/// raid, nibble or friend's fish resumes.
 	/// </summary>
 	void OnLevelWasLoaded(int level)
 	{
 		cStage.GetInstance().Initialize();
+		cCharacter.GetInstance().Initialize();
+		SharedObject2.GetInstance().status_SellFish = eSellFish.Ingame;
+		SharedObject2.GetInstance().FirstEnterIngame = true;
 		m_SceneLoadDone = true;
 		m_LoadingStaticTime = GameObject.Find("SceneManager").GetComponent<SettingTable>().GetCameraSpeed("Loading_Time");
 	}
@@ -283,6 +288,7 @@ public partial class Ingame : MonoBehaviour
 				m_RaidAlarmObj.SetActive(true);
 			}
 			SharedObject2.GetInstance().currentAuto = false;
+			AutoFishingRestart = false;
 			GameObject goAuto = GameObject.Find("Panel_Autofishing_Ingame");
 			if(goAuto != null)
 			{

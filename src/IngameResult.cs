@@ -187,6 +187,10 @@ public class IngameResult : MonoBehaviour {
             if(SharedObject2.GetInstance().AutoResultNumberCountTime + 5 < Time.time)
             {
                 Debug.Log("IngameResult.Update().curFishType:" + SharedObject2.GetInstance().curFishType);
+                // The next cast goes out by itself (Ingame's auto fishing restart) once fishing is
+                // ready again.
+                GameObject.Find("Ingame").GetComponent<Ingame>().AutoFishingRestart = true;
+                GameObject.Find("Ingame").GetComponent<Ingame>().AutoFishingRestartTime = Time.time;
                 
                 switch(SharedObject2.GetInstance().curFishType)
                 {

@@ -74,23 +74,18 @@ public class LandingX : MonoBehaviour
 			if (SharedObject2.GetInstance().AutoResultNumberCountTime + 5f < Time.time)
 			{
 				Debug.Log("SharedObject2.GetInstance().bAutoRetry : " + SharedObject2.GetInstance().bAutoRetry);
-				// Without an auto retry, fishing restarts and this screen closes; with one, only
-				// the countdown is hidden.
-				if (!SharedObject2.GetInstance().bAutoRetry)
-				{
-					Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
-					ingame.FishingReady(false);
-					Ingame ingame2 = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
-					ingame2.HideIngamePopup();
-					GameObject.Find("Ingame").transform.Find("LandingX").gameObject.SetActive(false);
-					autoFishingPanel.transform.Find("Panel_Count").gameObject.SetActive(false);
-					// Cleared so the restart runs only once.
-					SharedObject2.GetInstance().AutoResultNumberCount = false;
-				}
-				else
-				{
-					autoFishingPanel.transform.Find("Panel_Count").gameObject.SetActive(false);
-				}
+				// Fishing restarts and this screen closes; with an auto retry the next cast also
+				// goes out by itself (Ingame's auto fishing restart), as after a result.
+				Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
+				ingame.AutoFishingRestart = SharedObject2.GetInstance().bAutoRetry;
+				ingame.AutoFishingRestartTime = Time.time;
+				ingame.FishingReady(false);
+				Ingame ingame2 = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
+				ingame2.HideIngamePopup();
+				GameObject.Find("Ingame").transform.Find("LandingX").gameObject.SetActive(false);
+				autoFishingPanel.transform.Find("Panel_Count").gameObject.SetActive(false);
+				// Cleared so the restart runs only once.
+				SharedObject2.GetInstance().AutoResultNumberCount = false;
 			}
 			else if (SharedObject2.GetInstance().AutoResultNumberCountTime + 4f < Time.time)
 			{

@@ -398,6 +398,11 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			retry_cost = friendfish.retry_cost;
 			SharedObject2.GetInstance().m_RaidLife = "-1";
 			SharedObject2.GetInstance().curFishType = "fish";
+			// Nor with a time limit: the fight's longest. The game scene resumes the fish as a bite
+			// alert's (bRetry, AutoNeedleFighting).
+			time_limit = GameObject.Find("SceneManager").GetComponent<SettingTable>().GetValueBySettingName("Fishing_max_time").ToString();
+			SharedObject2.GetInstance().bRetry = true;
+			SharedObject2.GetInstance().AutoNeedleFighting = true;
 		}
 		else
 		{

@@ -80,7 +80,7 @@ static class ScreenObjects
 public class AquariumTests
 {
 	/// <summary>The aquarium screen's objects: "AquaManager" and the UI roots its Start switches.</summary>
-	static AquariumManager AquaScene()
+	public static AquariumManager AquaScene()
 	{
 		ScreenObjects.Scene();
 		Game.Label("AquaManager/fishlistupperbtn/Label_Aqua_Title");

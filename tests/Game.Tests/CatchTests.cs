@@ -17,15 +17,22 @@ static class CatchScene
 
 public class CatchTests
 {
-	// Job 14: bite alert ("nibble") fishing. The Bite button casts at the stage the alert names; the fish it hooks
-	// is taken on in the game scene, whose start sets the stage up and, after the loading screen, starts the fight.
+	// Job 14: bite alert ("nibble") fishing, from a fresh lobby (no stage entered yet): main_scene_info_ok names the
+	// alert's region and stage and shows the Bite button; its Yes casts at that stage; the fish it hooks is taken on
+	// in the game scene, which opens on the alert's stage (OnLevelWasLoaded sets it up) and, after the loading
+	// screen, resumes the fish: 3-2-1, then the fight, and the fish is reeled in.
 	[Fact]
-	public void BiteButtonCastsAtTheAlertStageAndEntersTheGameScene()
+	public void BiteButtonCastsAtTheAlertStageAndTheGameSceneFightsItThere()
 	{
-		CatchScene.Scene();
+		LobbyTests.MainScene(13);
+		Game.SceneChange();
+		GameDataObject.GetInstance().m_iMapID = -1; // as the program starts: no stage entered
 		SharedObject2 so = SharedObject2.GetInstance();
-		so.g_NibbleStageID = "2";
-		so.g_NibbleRegionID = "1";
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
+		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"main_scene_info_ok\",\"unread_mail\":\"0\",\"res_friend\":\"0\","
+			+ "\"curr_quest\":\"1\",\"wait_collection_reward\":\"0\",\"aquarium_full\":\"N\",\"aquarium_gold_full\":\"N\","
+			+ "\"super_raid_yn\":\"N\",\"auto_nibble_on_yn\":\"Y\",\"auto_nibble_info\":{\"region_id\":\"1\",\"stage_id\":\"2\"},\"daily_attend\":\"N\"}");
+		Assert.True(Game.Obj("UI/Camera/Anchor/Panel_AutoBite/Button_Bite").activeSelf);
 
 		Game.Obj("UI/Camera/Anchor/Panel_AutoBite/popup_YN/Button_Yes").AddComponent<GoNibbleFising>().SendMessage("OnClick");
 
@@ -34,58 +41,56 @@ public class CatchTests
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android")));
 		Assert.Equal("1", so.curFishID);
 		Assert.True(so.g_IsNibbleFising);
-		Assert.Empty(NetworkManager.GetInstance().m_PacketList); // the reply was handled to its end
 
-		// The game scene (Ingame.OnLevelWasLoaded sets the stage up): once the loading screen is over the bite's fish is
-		// resumed, 3-2-1, then the fight.
-		Ingame ingame = FightTests.Casting();
-		FightTests.FightScene(ingame);
-		so.g_IsNibbleFising = true; // which the fight scene's helper clears for the other tests
-		so.g_CheckFishingState = GameObject.Find("SceneManager").GetComponent<CheckFishingState>(); // as an earlier stage entry left it
-		Game.Obj("top_UI Root (2D)/Camera/Anchor/Panel_Questbtn");
-		GameObject.Find("Effect").GetComponent<Effect>().breaker.AddComponent<Animation>();
-		Game.Add<Light>("Point light");
-		foreach (string camera in new[] { "FightingCamera", "Camera_move", "Castingpoint/CastingCamera" }) Game.Add<Camera>(camera);
-		foreach (string popup in new[] { "Panel_popup_GBshop", "Panel_popup_Bshop" }) Game.Child(ingame.m_IngamePopup, popup);
-		foreach (string count in new[] { "_3", "_2", "_1" }) Game.Child(ingame._321, count);
-		ingame.fishtabbox.AddComponent<LandingFishRotate>();
-		ingame.m_Catch_Bar.SetActive(false);
-		ingame.m_MainCamera = GameObject.Find("Main Camera");
-		ingame.m_MainCamera.AddComponent<Camera>();
-		ingame.m_MainCamera.AddComponent<CameraRotate>();
-		ingame.m_MainCamera.animation.AddClip(new AnimationClip(), "camera_opening");
-		ingame.SendMessage("OnLevelWasLoaded", 0);
+		Ingame ingame = IngameScene.Build();
+		ingame.SendMessage("OnLevelWasLoaded", EngineLoop.LoadedLevels.Count - 1);
 
-		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting));
-		Assert.True(ingame.m_FightingCamera.activeSelf && so.bFight); // the fight's start ran to its end
+		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting && so.bFight));
+		Assert.Equal(1, GameDataObject.GetInstance().m_iMapID);
+		Assert.Equal(2, GameDataObject.GetInstance().m_iSelectedStage);
 		Assert.Equal(GameDataObject.GetInstance().m_MyStage, cStage.GetInstance());
+		Assert.True(ingame.m_FightingCamera.activeSelf);
 		Assert.False(so.g_IsNibbleFising);
-		so.AutoNeedle = so.AutoNeedleFighting = so.bFight = false; // no bite alert or fight for the tests after
-		cStage.GetInstance().ResetState();
+		IngameScene.ReelIn(ingame);
+		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf));
 	}
 
-	// Job 11: resolve the catch, keeping the fish. The result screen's aquarium button sends the landed fish to the
-	// aquarium; the reply marks the aquarium badge, readies fishing again and reports the daily quest it completes.
+	// Job 11: resolve the catch in the game scene (job 9's stage entry, then a fish reeled in, job 10). The result's
+	// release button releases it ("exec_grow_costume"): the reply's costume growth rows fill the release screen (the
+	// sell price as growth points, the cap's, shirt's and pants' rows), whose done button readies fishing again. The
+	// next fish's aquarium button keeps it ("add_to_aquarium"); the reply readies fishing with the aquarium badge on.
 	[Fact]
-	public void AquariumButtonKeepsTheFishAndReportsTheQuest()
+	public void ReleaseButtonGrowsTheCostumesAndAquariumButtonKeepsTheNextFish()
 	{
-		CatchScene.Scene();
+		Ingame ingame = IngameScene.Start();
 		SharedObject2 so = SharedObject2.GetInstance();
-		so.m_IsTutorial = false;
-		so.curFishSeq = "5001";
-		QuestInfos.EnableQuestlist.Clear();
-		QuestInfos.EnableSubQuestlist.Clear();
-		QuestInfos.EnableSubQuestlist.Add(new SubQuestInfo { quest_id = "101", comp_type = "14", comp_cond = "NULL", success = "N", region_stage = "1_1" });
-		ResultInvoke button = Game.Obj("Ingame_UI/Result/Button_Aqua").AddComponent<ResultInvoke>();
-		button.trigger = ResultInvoke.Trigger.OnClickedAquariumBtn;
+		IngameScene.Land(ingame);
+		ClickFishReleaseBtn release = GameObject.Find("Ingame").transform.Find("Release").GetComponent<ClickFishReleaseBtn>();
 
-		button.SendMessage("OnClick");
+		ingame.ResultUI.GetComponent<IngameResult>().m_FishReleaseBtn.SendMessage("OnClick");
 
-		Assert.Contains("\"fishing_seq\":\"5001\"", Game.Pending("add_to_aquarium"));
-		Assert.True(Game.RunUntil(() => so.g_AddAqua));
-		Assert.True(GameObject.Find("SceneManager").GetComponent<CheckFishingState>().CheckFishingStageByStateValue(FishingStateValue.FISHING_READY));
-		Assert.Contains("\"quest_seq\":\"101\"", Game.Pending("quest_exec"));
-		QuestInfos.EnableSubQuestlist.Clear();
+		Assert.Contains("\"fishing_seq\":\"77\"", Game.Pending("exec_grow_costume"));
+		Assert.True(Game.RunUntil(() => release.gameObject.activeSelf && so.m_SendPacketList.Count == 0));
+		Assert.Equal(new[] { "5", "6", "7" }, release.m_GrowCostumeDataList.ConvertAll(g => g.m_Parts));
+		Assert.Equal("20", release.m_GrowPointObj.GetComponent<UILabel>().text);
+		Assert.Equal("icon_cos_301", release.m_GrowHairObj.transform.Find("ItemHair").GetComponent<UISprite>().spriteName);
+		Assert.True(release.m_GrowPantsObj.activeSelf);
+		Assert.False(release.m_GrowAccObj.activeSelf);
+		Assert.Equal(eIngameState.eIngameState_LandingR, cStage.GetInstance().m_eGameState);
+		release.transform.Find("UI Root (2D)/Camera/Anchor/Button_done").SendMessage("OnClick");
+		Assert.False(release.gameObject.activeSelf);
+
+		IngameScene.Land(ingame);
+		ResultInvoke keep = Game.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Result_btn/Button_Aqua").AddComponent<ResultInvoke>();
+		keep.trigger = ResultInvoke.Trigger.OnClickedAquariumBtn;
+
+		keep.SendMessage("OnClick");
+
+		Assert.Contains("\"fishing_seq\":\"77\"", Game.Pending("add_to_aquarium"));
+		IngameScene.Ready(ingame);
+		Assert.False(ingame.ResultUI.activeSelf);
+		Assert.True(Game.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn").activeSelf);
+		Assert.Equal(eIngameState.eIngameState_Ready, cStage.GetInstance().m_eGameState);
 	}
 
 	// The sell reply after a full aquarium: selling a fish in the aquarium makes room, so the fish that did not fit
@@ -150,31 +155,25 @@ public class CatchTests
 		Assert.Contains("\"ctg\":\"1\"", Game.Pending("inventory_info"));
 	}
 
-	// Job 13: in-game repair. The repair-all button asks what repairing the worn equipment costs and shows it in the
+	// Job 13: in-game repair, in the game scene ready for a cast (job 9's stage entry). The repair-all button asks what repairing the worn equipment costs and shows it in the
 	// game's popup; its buy button repairs everything worn, the game says so, closes the equipment panel and asks for
 	// the gold, equipment and stats again.
 	[Fact]
 	public void RepairAllShowsTheCostAndRepairsTheWornEquipment()
 	{
-		CatchScene.Scene();
+		Ingame ingame = IngameScene.Start();
+		IngameScene.Ready(ingame);
 		SharedObject2.GetInstance().g_RepairInGame = false;
-		Ingame ingame = Game.Obj("Ingame").AddComponent<Ingame>();
-		ingame.enabled = false;
-		ingame.RepairPopup = Game.Obj("Ingame/RepairPopup");
-		ingame.RepairPopup.SetActive(false);
-		GameObject equipment = Game.Obj("UI Root (2D)/Camera_ui/Anchor/PanelpopupEq");
-		GameObject repair = Game.Obj("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair");
-		repair.SetActive(false);
-		UILabel question = Game.Label("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair/LabelQuestion");
-		UILabel gold = Game.Label("Ingame_Popup/Camera/Anchor/Panel/Ingame_AllRepair/ButtonBuy/LabelNeedGold");
+		GameObject equipment = GameObject.Find("UI Root (2D)/Camera_ui/Anchor/PanelpopupEq");
+		GameObject repair = GameObject.Find("Ingame_Popup/Camera/Anchor/Panel").transform.Find("Ingame_AllRepair").gameObject;
 
-		Game.Obj("Ingame_UI/Button_Repair").AddComponent<ClickAllRepair>().SendMessage("OnClick");
+		GameObject.Find("UI Root (2D)/Camera_ui/Anchor/PanelItem/Button_allrepair").SendMessage("OnClick");
 
 		Assert.True(Game.RunUntil(() => repair.activeSelf));
-		Assert.Equal("120", gold.text);
-		Assert.Equal(CConvertKorean.KoreaHashTable["106"].ToString(), question.text);
+		Assert.Equal("120", repair.transform.Find("ButtonBuy/LabelNeedGold").GetComponent<UILabel>().text);
+		Assert.Equal(CConvertKorean.KoreaHashTable["106"].ToString(), repair.transform.Find("LabelQuestion").GetComponent<UILabel>().text);
 
-		repair.transform.Find("ButtonBuy").gameObject.AddComponent<ClickAllRepairGo>().SendMessage("OnClick");
+		repair.transform.Find("ButtonBuy").SendMessage("OnClick");
 
 		Assert.Contains("\"issue_seq\":\"equiped\"", Game.Pending("myitem_repair"));
 		Assert.True(Game.RunUntil(() => ingame.RepairPopup.activeSelf));

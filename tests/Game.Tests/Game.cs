@@ -88,8 +88,8 @@ public static class Game
 	/// A new scene after the program's start has run once (the first scene; the logo scene, whose Wi-Fi OK downloads
 	/// every bundle; then SceneManager_Android: the game server's address and the tables are there), with what every
 	/// later scene finds: the persistent "SceneManager" with SceneManager, User, its table components, the packet
-	/// analyzer and the children "PacketSender", "UnityCom", "LoopSoundManager", "ComeBackObj", "LoadingCircle" and
-	/// "NewItemName" (NewItemPenalData's item name label).
+	/// analyzer and the children "PacketSender", "UnityCom", "LoopSoundManager", "EffectSound", "ComeBackObj",
+	/// "LoadingCircle" and "NewItemName" (NewItemPenalData's item name label).
 	/// </summary>
 	public static GameObject Scene()
 	{
@@ -129,12 +129,13 @@ public static class Game
 			typeof(FishMoveMentTable), typeof(FishAddStrengthTable), typeof(FishAddLifeTable), typeof(TutorialTextInfo),
 			typeof(TensionDownValue), typeof(ReelSpoolSoundTable), typeof(PerfectHold), typeof(LuckyCasting), typeof(LuckyCasting2),
 			typeof(LocalCashPrice), typeof(LoadingTipTable), typeof(LoadBaitBuffScript), typeof(FishMovePatten), typeof(ExpTable),
-			typeof(BackBtnPress), typeof(CConvertKorean), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(CUseLoad), typeof(CFishingLoad), typeof(CCostumeLoad), typeof(PacketAnalyzer_fishing) })
+			typeof(BackBtnPress), typeof(CConvertKorean), typeof(ChangeBtnImg), typeof(ShowLevupShop), typeof(ReadPackageItemIcon), typeof(CUseLoad), typeof(CFishingLoad), typeof(CCostumeLoad), typeof(CSkillLoad), typeof(PacketAnalyzer_fishing) })
 			sm.AddComponent(t);
 		Fill(sm.GetComponent<NewItemPenalData>(), typeof(UILabel));
 		Child(sm, "PacketSender").AddComponent<PacketSender>();
 		Child(sm, "UnityCom").AddComponent<AndroidComBase>();
 		Child(sm, "LoopSoundManager").AddComponent<SoundScript>();
+		Child(sm, "EffectSound").AddComponent<AudioSource>();
 		Child(sm, "ComeBackObj").AddComponent<ComeBack>();
 		Child(Child(sm, "LoadingCircle"), "Camera").SetActive(false);
 		sm.GetComponent<NewItemPenalData>().m_NewItemNamePenal = Child(sm, "NewItemName").AddComponent<UILabel>().gameObject;

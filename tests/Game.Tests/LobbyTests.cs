@@ -8,7 +8,7 @@ public class LobbyTests
 	/// badges, "MainScene", "NotiCount", "Tutorial", and the sound manager's sources; the back key's level (13 once
 	/// Scene_main is loaded); a player past the tutorial.
 	/// </summary>
-	static void MainScene(int level)
+	internal static void MainScene(int level)
 	{
 		LoginTests.Scene().GetComponent<BackBtnPress>().curlevel = level;
 		SharedObject2.GetInstance().m_IsTutorial = false;

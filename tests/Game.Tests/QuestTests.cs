@@ -3,6 +3,67 @@ using Xunit;
 
 public class QuestTests
 {
+	/// <summary>
+	/// The quest screens a scene holds: the completion popup "Popup_Quest" (hidden) and the quest window "GlobalQuest"
+	/// (its stage list, a stage's quests, the daily quests, and a quest's popup "popup_mainbasic"). Returns the window.
+	/// </summary>
+	public static Quest Windows()
+	{
+		GlobalQuestPopup popup = Game.Fill(Game.Add<GlobalQuestPopup>("Popup_Quest"), typeof(UILabel));
+		popup.Icon.AddComponent<UISprite>();
+		popup.GradeBack.AddComponent<UISprite>();
+		Game.Obj("Popup_Quest/Panel_money/Sprite (icon_cash)");
+		Game.Obj("Popup_Quest/Panel_money/Sprite (icon_gold)");
+		foreach (string npc in new string[] { "", "2", "3", "4", "5", "6" })
+			Game.Add<UISprite>("Popup_Quest/Npc/Sprite (npc)" + npc);
+		foreach (string npc in "alice captain carrol clala elin jeff laban lorina luis".Split(' '))
+			Game.Obj("Popup_Quest/Npc/npc_" + npc);
+		foreach (string slot in "Rod Float Fishinggut Gbait Bait Hair Upper Pants Accessory".Split(' '))
+			Game.Add<UISprite>("Popup_Quest/Item/Item" + slot);
+		Game.Label("Popup_Quest/Camera/Anchor/popup_mainbasic/Panel_background/Label_Reward");
+		Game.Label("Popup_Quest/Camera/Anchor/popup_mainbasic/Panel_reward/Panel_item/Label_ItemCnt");
+		Game.Add<UIGrid>("Popup_Quest/Camera/Anchor/popup_mainbasic/Window Root/UIPanel (Clipped View)/UIGrid_Quest");
+		Game.Obj("Popup_Quest/Camera").SetActive(false);
+		string q = "GlobalQuest/Camera/Anchor/PanelQuest";
+		Game.Add<GlobalQuest>("GlobalQuest").globalquest = Game.Obj(q);
+		Quest window = Game.Add<UIPanel>(q).gameObject.AddComponent<Quest>();
+		window.questpopup = Game.Obj(q + "/popup_mainbasic");
+		Game.Fill(window);
+		window.gameObject.AddComponent<UIDraggablePanel>();
+		Game.Add<UIGrid>(q + "/WorldQuestGrid").gameObject.AddComponent<ChildOptimize>().Parent = window.gameObject;
+		Game.Add<UIGrid>(q + "/StageQuestGrid");
+		foreach (string label in new string[] { "StageName", "Now", "Max" })
+			Game.Label(q + "/StageQuestName/Label_" + label);
+		foreach (string label in new string[] { "quest", "desc", "CountNow", "CountMax" })
+			Game.Label(q + "/DailyQuest/Button_DailyQuest1/Label_" + label);
+		foreach (string icon in new string[] { "clear", "now", "reward" })
+			Game.Obj(q + "/DailyQuest/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
+		foreach (string part in new string[] { "PanelSideBlack", "Popup", "Panel_background", "Panel_Main1", "Panel_Main2", "Panel_daily" })
+			Game.Obj(q + "/" + part);
+		string p = q + "/popup_mainbasic/";
+		foreach (string label in new string[] { "Label_title", "Label_Reward", "Label_quest/LabelQuest1", "Label_quest/LabelQuest1Now",
+			"Label_quest/LabelQuest1max", "Label_quest/Skip_value/LabelCash" })
+			Game.Label(p + "Panel_background/" + label);
+		Game.Add<UISprite>(p + "Panel_background/Label_quest/SlicedSprite (icon_fishbowl)");
+		foreach (string part in new string[] { "Label_quest/Button_skip", "Label_quest/Button_reward",
+			"Label_quest/Background_clear", "Button_confirm", "Button_close", "Button_reward" })
+			Game.Obj(p + "Panel_background/" + part);
+		foreach (string npc in new string[] { "", "2", "3", "4", "5", "6" })
+			Game.Add<UISprite>(p + "Panel_char/Sprite (npc)" + npc);
+		foreach (string label in new string[] { "Panel_exp/Label_exp", "Panel_money/Label_gold", "Panel_item/Label_ItemNum", "Panel_item/Label_ItemCnt" })
+			Game.Label(p + "Panel_reward/" + label);
+		foreach (string item in "Rod Float Fishinggut Gbait Bait Hair Upper Pants Accessory Etc".Split(' '))
+			Game.Add<UISprite>(p + "Panel_reward/Panel_item/Item" + item);
+		Game.Add<UISprite>(p + "Panel_reward/Panel_item/Sprite (itembox_normal)");
+		Game.Add<UIPanel>(p + "Window Root/UIPanel (Clipped View)").gameObject.AddComponent<UIDraggablePanel>();
+		Game.Label(p + "Window Root/UIPanel (Clipped View)/UIGrid_Quest/indexbook_index/Label");
+		foreach (string icon in new string[] { "gold", "cash" })
+			Game.Obj(q + "/Panel_money/Sprite (icon_" + icon + ")");
+		Game.Add<UISprite>("Popup_Quest/Etc/ItemEtc");
+		Game.Label("Popup_Quest/Etc/Label_ItemNum");
+		return window;
+	}
+
 	// Job 35: quests, main/stage and daily. A catch counts toward the open main quest (GlobalFunc.QuestExec): quest_exec's
 	// completed quest shows its completion popup (SceneManager.MainQ, a daily one SubQ) with its bait reward,
 	// quest_in_progress and quest_stage rebuild the lists; the popup's reward button (ClickQuestReward) claims it
@@ -15,39 +76,17 @@ public class QuestTests
 		SceneParts.Scene();
 		SharedObject2 so = SharedObject2.GetInstance();
 		so.compQuestQue.Clear();
-		so.m_FishDone = so.bStageQuestRecv = false;
+		so.m_FishDone = so.bStageQuestRecv = so.QuestCompPopup = false;
 		GameDataObject.GetInstance().m_iMapID = 1;
 		GameDataObject.GetInstance().m_iSelectedStage = 1;
 		QuestInfos.WorldComplist.Clear();
 		QuestInfos.EnableQuestlist.Clear();
+		QuestInfos.EnableSubQuestlist.Clear();
 		QuestInfos.EnableQuestlist.Add(new EnableQuestInfo { quest_id = "1", region_id = "1", stage_id = "1", quest_num = "1", comp_type = "8", success = "N" });
-		// The completion popup, as the scene holds it.
-		GlobalQuestPopup popup = Game.Fill(Game.Add<GlobalQuestPopup>("Popup_Quest"), typeof(UILabel));
-		popup.Icon.AddComponent<UISprite>();
-		popup.GradeBack.AddComponent<UISprite>();
-		Game.Obj("Popup_Quest/Panel_money/Sprite (icon_cash)");
-		Game.Obj("Popup_Quest/Panel_money/Sprite (icon_gold)");
-		foreach (string npc in new string[] { "", "2", "3", "4", "5", "6" })
-			Game.Add<UISprite>("Popup_Quest/Npc/Sprite (npc)" + npc);
-		foreach (string npc in "alice captain carrol clala elin jeff laban lorina luis".Split(' '))
-			Game.Obj("Popup_Quest/Npc/npc_" + npc);
-		foreach (string slot in "Rod Float Fishinggut Gbait Bait Hair Upper Pants Accessory".Split(' '))
-			Game.Add<UISprite>("Popup_Quest/Item/Item" + slot);
-		UILabel reward = Game.Label("Popup_Quest/Camera/Anchor/popup_mainbasic/Panel_background/Label_Reward");
-		Game.Label("Popup_Quest/Camera/Anchor/popup_mainbasic/Panel_reward/Panel_item/Label_ItemCnt");
-		Game.Obj("Popup_Quest/Camera").SetActive(false);
-		// The quest window: stage list, a stage's quests, the daily quests.
+		Quest window = Windows();
 		string q = "GlobalQuest/Camera/Anchor/PanelQuest";
-		Quest window = Game.Fill(Game.Add<UIPanel>(q).gameObject.AddComponent<Quest>());
-		window.gameObject.AddComponent<UIDraggablePanel>();
-		Game.Add<UIGrid>(q + "/WorldQuestGrid").gameObject.AddComponent<ChildOptimize>().Parent = window.gameObject;
-		Game.Add<UIGrid>(q + "/StageQuestGrid");
-		foreach (string label in new string[] { "StageName", "Now", "Max" })
-			Game.Label(q + "/StageQuestName/Label_" + label);
-		foreach (string label in new string[] { "quest", "desc", "CountNow", "CountMax" })
-			Game.Label(q + "/DailyQuest/Button_DailyQuest1/Label_" + label);
-		foreach (string icon in new string[] { "clear", "now", "reward" })
-			Game.Obj(q + "/DailyQuest/Button_DailyQuest1/Sprite (q_icon_" + icon + ")");
+		GlobalQuestPopup popup = Game.Obj("Popup_Quest").GetComponent<GlobalQuestPopup>();
+		UILabel reward = Game.Label("Popup_Quest/Camera/Anchor/popup_mainbasic/Panel_background/Label_Reward");
 
 		GlobalFunc.QuestExec("8", false, "");
 

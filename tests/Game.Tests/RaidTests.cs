@@ -82,14 +82,12 @@ public class RaidTests
 		Landed();
 	}
 
-	/// <summary>The game scene at the end of a fight, as far as the landing (Ingame.FightingSuccess) looks: FightTests' fight scene.</summary>
+	/// <summary>The game scene at the end of a fight, as far as the landing (Ingame.FightingSuccess) looks: FightTests' fight rules' scene.</summary>
 	static Ingame Landing()
 	{
 		FightTests.Reel();
-		Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
-		FightTests.FightScene(ingame);
 		GameDataObject.GetInstance().m_MyStage = cStage.GetInstance();
-		return ingame;
+		return GameObject.Find("Ingame").GetComponent<Ingame>();
 	}
 
 	/// <summary>Leaves nothing of the landing for the tests after (the result screen's buttons clear it in the game).</summary>

@@ -42,13 +42,15 @@ public class SocialTests
 		Assert.StartsWith("[FFA500]friend1[-]", info.m_FenalList[1].transform.Find("Infotext").GetComponent<UILabel>().text);
 	}
 
-	// Job 30: visit a friend's aquarium - the screen asks for the friend's tanks (rows from the prefab, the base
-	// tank's fish asked for); choosing a tank shows its background and its fish (rows from the prefab). Fishing at a
-	// fish there (FriendFishingPopup on its row) enters the game scene with that fish; after the fight the result's
-	// aquarium button goes back to the friend's tank.
+	// Job 30: visit a friend's aquarium (a player who has entered a stage before, job 9) - the screen asks for the
+	// friend's tanks (rows from the prefab, the base tank's fish asked for); choosing a tank shows its background and
+	// its fish (rows from the prefab). Fishing at a fish there (FriendFishingPopup on its row) enters the game scene,
+	// which resumes that fish as a bite alert's (3-2-1, then the fight); it is reeled in, and the result's aquarium
+	// button keeps it and goes back to the friend's tank.
 	[Fact]
 	public void FriendsTankShowsItsFishAndFishingAtOneComesBackToTheTank()
 	{
+		StageTests.Enter();
 		ScreenObjects.Scene();
 		Game.Add<AquaBackTable>("AquaTables");
 		SharedObject2.GetInstance().g_VisiteFriendCharID = "friend1";
@@ -101,14 +103,20 @@ public class SocialTests
 		Assert.Equal(42f, so.curFishHeight);
 		Assert.True(so.bFriendAqua);
 
-		// The game scene, after the fight: the result's aquarium button keeps the fish and goes back to the tank.
-		Game.SceneChange();
-		Game.Obj("Ingame");
-		ResultInvoke keep = Game.Obj("Ingame_UI/Result/Button_Aqua").AddComponent<ResultInvoke>();
+		// The game scene: after the loading screen the friend's fish is resumed (3-2-1, then the fight) and reeled in;
+		// the result's aquarium button keeps it and goes back to the tank.
+		Ingame ingame = IngameScene.Build();
+		ingame.SendMessage("OnLevelWasLoaded", EngineLoop.LoadedLevels.Count - 1);
+		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting && so.bFight));
+		Assert.Equal("902", so.curFishSeq);
+		IngameScene.ReelIn(ingame);
+		Assert.Contains("\"fishing_seq\":\"902\"", Game.Pending("fishing_done"));
+		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf && so.m_SendPacketList.Count == 0));
+		Assert.True(GameObject.Find("FriendAquaObj").GetComponent<FriendAquaObj>().friend.activeSelf);
+		ResultInvoke keep = Game.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Result_btn/Button_Aqua").AddComponent<ResultInvoke>();
 		keep.trigger = ResultInvoke.Trigger.OnClickedAquariumBtn;
 		keep.SendMessage("OnClick");
 		Assert.Contains("\"fishing_seq\":\"902\"", Game.Pending("add_to_aquarium").Replace(" ", ""));
-		ScreenObjects.Reply("add_to_aquarium");
 		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_FriendAquarium_Android")));
 		so.bFriendAqua = so.g_AddAqua = false; // no friend's fish or aquarium badge for the tests after
 	}

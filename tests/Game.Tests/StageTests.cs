@@ -14,22 +14,23 @@ public class StageTests
 		return sm;
 	}
 
-	// Job 9: choose the map and stage and enter. The map "stage1" asks for its stages ("region_info"; region_info_ok
-	// fills Stage.m_RegionInfoList and the map's popup with the four stages and their raid fish models, a raid fish
-	// not beaten yet in black); the stage's collection button lists its fish book ("collection_status"); a stage of
-	// the quest panel asks for its quests ("quest_list"; quest_list_ok fills the stage's main quests); the stage button
-	// "stage_1" asks for the skills and enters the stage; enter_stage_ok keeps the weather, then the loading goes to
-	// Scene_Ingame.
-	[Fact]
-	public void MapAndStageButtonsEnterTheStageAndLoadTheGameScene()
+	const string grid = "UI Root (2DStageSelect)/Camera/Anchor - Center/Window Root1/Panel/UIPanel (Clipped View)1/UIGrid/Stage_Item";
+
+	/// <summary>
+	/// The map screen of Scene_stage: the stage manager (its Start asks for the player's info, the top bar's), the top
+	/// bar's UserData and back button, the map's popup with its four stage rows, the raid fish check, the loop sounds' sources; a
+	/// level 1 player on no map yet.
+	/// </summary>
+	static void Map()
 	{
-		GameObject sm = Scene();
-		sm.GetComponent<CharacterInfoEx>().lvl = "1";
+		Game.Sounds();
+		Game.Add<UISlicedSprite>("top_UI Root (2D)/Camera/Anchor/Panel_topright_btn/btn3/Background");
+		Game.Add<UserData>("UserData");
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().lvl = "1";
 		Game.Add<MonsterFishCheck>("MonsterFishCheck");
-		Game.Add<Stage>("Stage").enabled = false; // its Start asks for the top bar's main info
+		Game.Add<Stage>("Stage");
 		Game.Add<PopupObj>("PopupObj").popup1 = Game.Obj("PopupObj/popup1");
 		Game.Obj("PopupObj/popup1").SetActive(false);
-		string grid = "UI Root (2DStageSelect)/Camera/Anchor - Center/Window Root1/Panel/UIPanel (Clipped View)1/UIGrid/Stage_Item";
 		for (int i = 1; i <= 4; i++)
 		{
 			foreach (string label in new[] { "Label_fishname", "LabelNowlv", "col_00" + i + "/Label_IndexMax", "col_00" + i + "/Label_IndexNow" })
@@ -40,6 +41,30 @@ public class StageTests
 		}
 		GameDataObject.GetInstance().m_iMapID = 0;
 		EngineLoop.RunFrame();
+	}
+
+	/// <summary>Job 9's entry as a player makes it: Scene(), the map "stage1", its stage "stage_1"; runs until the game scene is asked for.</summary>
+	internal static void Enter()
+	{
+		Scene();
+		Map();
+		Game.Obj("UI Root (2DStageSelect)/Camera/stage1").AddComponent<SelectMap>().SendMessage("OnClick");
+		Assert.True(Game.RunUntil(() => Game.Obj("Stage").GetComponent<Stage>().m_RegionInfoList.Count == 4));
+		Game.Add<SelectStageBtn>(grid + "1/stage_1").SendMessage("OnClick");
+		Assert.True(Game.RunUntil(() => EngineLoop.LoadedLevels.Contains("Scene_Ingame_Android") && SharedObject2.GetInstance().m_SendPacketList.Count == 0));
+	}
+
+	// Job 9: choose the map and stage and enter. The map "stage1" asks for its stages ("region_info"; region_info_ok
+	// fills Stage.m_RegionInfoList and the map's popup with the four stages and their raid fish models, a raid fish
+	// not beaten yet in black); the stage's collection button lists its fish book ("collection_status"); a stage of
+	// the quest panel asks for its quests ("quest_list"; quest_list_ok fills the stage's main quests); the stage button
+	// "stage_1" asks for the skills and enters the stage; enter_stage_ok keeps the weather, then the loading goes to
+	// Scene_Ingame.
+	[Fact]
+	public void MapAndStageButtonsEnterTheStageAndLoadTheGameScene()
+	{
+		GameObject sm = Scene();
+		Map();
 
 		Game.Obj("UI Root (2DStageSelect)/Camera/stage1").AddComponent<SelectMap>().SendMessage("OnClick");
 
