@@ -53,6 +53,7 @@ public class CatchTests
 		Assert.False(so.g_IsNibbleFising);
 		IngameScene.ReelIn(ingame);
 		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf));
+		so.AutoNeedle = false; // no bite alert for the tests after
 	}
 
 	// Job 11: resolve the catch in the game scene (job 9's stage entry, then a fish reeled in, job 10). The result's
