@@ -58,8 +58,8 @@ public class ItemTests
 		DetailPopup(room);
 		Game.Add<CUseDetailInfo>("MyInfoDetail");
 		for (int i = 1; i <= 5; i++) typeof(cMyRoomPanel).GetField("m_IconGrade" + i).SetValue(room, Game.Add<UISprite>("UI/IconGrade" + i).gameObject);
-		ShopScene.WornSlots("UI/m_ItemPenal", "Rod Rod Float Float Hair Hair Upper Upper Pants Pants Acc Accessory");
-		foreach (string slot in new[] { "Rod", "Float", "Hair", "Upper", "Pants", "Acc" })
+		ShopScene.WornSlots("UI/m_ItemPenal", "Rod Rod Float Float Hair Hair Upper Upper Pants Pants Acc Accessory FishingGut Fishinggut Bait Bait Gbait Gbait");
+		foreach (string slot in new[] { "Rod", "Float", "Hair", "Upper", "Pants", "Acc", "FishingGut", "Bait", "Gbait" })
 			typeof(cMyRoomPanel).GetField("m_ItemPenal" + slot).SetValue(room, GameObject.Find("UI/m_ItemPenal" + slot));
 		room.OEquip = GameObject.Find("Panel_tap/EquipSelect");
 		room.OUse = GameObject.Find("Panel_tap/UseItemSelect");
@@ -145,14 +145,13 @@ public class ItemTests
 		Assert.Equal(5, room.m_ItemPenalParent.transform.childCount);
 	}
 
-	// Job 13: the in-game inventory - a part's slot (SelectInventoryItem, its row prefab bound from Resources as the scene
+	// Job 13: the in-game inventory, in the game scene readied after job 9's stage entry - a part's slot (SelectInventoryItem, its row prefab bound from Resources as the scene
 	// binds it) lists my items of that part in rows; a row's click shows its item in the inventory's popup and asks for
 	// the item's detail. The bait slot lists my baits: a bait's detail, wearing and taking it off.
 	[Fact]
 	public void IngameInventoryListsMyRodsAndARowShowsItsItem()
 	{
-		ShopScene.Scene();
-		Game.Obj("Ingame");
+		IngameScene.Ready(IngameScene.Start());
 		const string eq = "UI Root (2D)/Camera_ui/Anchor/PanelpopupEq/";
 		Game.Obj(eq + "Button_wear");
 		Game.Label(eq + "ButtonRepair/Label_gold");
@@ -169,9 +168,9 @@ public class ItemTests
 		inven.State = Game.Obj(eq + "PanelStat");
 		for (int i = 0; i < 10; i++) { Game.Label(eq + "PanelStat/LabelStat" + i); Game.Label(eq + "PanelStat/LabelStatValue" + i); }
 		foreach (string part in new[] { "Panelrare/Label_rare", "Myinfo_itemblock_equip/LabelLVFix", "Myinfo_itemblock_equip/Enchant", "Button_upcloth" }) Game.Label(eq + part);
-		SelectInventoryItem slot = Game.Add<SelectInventoryItem>("Ingame_UI/PanelItem/Rod");
+		SelectInventoryItem slot = Game.Add<SelectInventoryItem>("UI Root (2D)/Camera_ui/Anchor/PanelItem/PanelRod");
 		slot.m_Ctg = "0";
-		slot.m_Grid = Game.Add<UIGrid>("Ingame_UI/PanelItem/List").gameObject;
+		slot.m_Grid = Game.Add<UIGrid>("UI Root (2D)/Camera_ui/Anchor/PanelItem/List").gameObject;
 		slot.m_ItemPrefab = (GameObject)Resources.Load("2D/Prefebs/Ingame_itemblock");
 
 		slot.SendMessage("OnClick");
@@ -191,7 +190,7 @@ public class ItemTests
 		Assert.False(inven.State.transform.FindChild("LabelStat1").gameObject.activeSelf);
 
 		// The bait slot's consumables in the same list; the shrimp's detail.
-		SelectInventoryItem baits = Game.Add<SelectInventoryItem>("Ingame_UI/PanelItem/Bait");
+		SelectInventoryItem baits = Game.Add<SelectInventoryItem>("UI Root (2D)/Camera_ui/Anchor/PanelItem/PanelBait");
 		baits.m_Ctg = "2";
 		baits.m_IsSupply = true;
 		baits.m_Grid = slot.m_Grid;
@@ -215,7 +214,7 @@ public class ItemTests
 		Game.Obj(eq + "Button_wearoff").AddComponent<ClickIngameUnWear>().SendMessage("OnClick");
 		Assert.Contains("\"102\"", Game.Pending("myitem_unequip_supply"));
 		Assert.True(ShopScene.Answered());
-		SharedObject2.GetInstance().m_GBaitUnWear = false; // the reply clears it by the character model, which this scene lacks; not for the tests after
+		Assert.False(SharedObject2.GetInstance().m_GBaitUnWear); // the reply hides the chum slot (PanelGbait)
 	}
 
 	const string Popup = "MyInfoUIPopup/Camera/Anchor/Panel/MyInfoPopup/";
