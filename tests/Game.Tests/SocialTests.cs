@@ -356,7 +356,8 @@ public class SocialTests
 	}
 
 	// A gift refused for a full inventory (RecvInventoryInfoOK): with room in every category the gift is claimed
-	// again; with one category full, the mailbox's no-room popup shows and nothing is claimed.
+	// again; with one category full, the mailbox's no-room popup shows and nothing is claimed, and its buy button
+	// buys slots of that category.
 	[Theory]
 	[InlineData("10", true)]
 	[InlineData("50", false)]
@@ -374,6 +375,15 @@ public class SocialTests
 
 		Assert.Equal(claimed, Game.Pending("mail_gift_earn") != null);
 		Assert.Equal(!claimed, mail.m_MailNoInvenPopup.activeSelf);
+		if (claimed) return;
+
+		// The no-room popup's buy button (ClickExtandInven) buys slots for the full category; the scene's bought popup shows.
+		GameObject bought = Game.Obj("Popup_NoInven/Camera/Anchor/Panel_popup_noinven2");
+		bought.SetActive(false);
+		Game.Add<ClickExtandInven>("MailBoxObj/m_MailNoInvenPopup/Button_buy").SendMessage("OnClick");
+		Assert.Contains("\"ctg\":\"1\"", Game.Pending("myitem_slot_purchase"));
+		ScreenObjects.Reply("myitem_slot_purchase");
+		Assert.True(bought.activeSelf);
 	}
 
 	// Job 34: rankings - the ranking screen asks for this week's ranking, its prizes and last week's reward;
