@@ -162,6 +162,8 @@ public partial class Ingame : MonoBehaviour
 		SharedObject2.GetInstance().InGameScreen = true;	
 		SharedObject2.GetInstance().m_FishgSuccess = false;
 		m_bStartLanding = false;
+		// Nor the super raid deal's landing (its reply sets it after a lost raid fish too, when no landing waits).
+		SharedObject2.GetInstance().g_SuperRaidClickOrCasting = false;
 		SharedObject2.GetInstance().bWaitFightFail = false;
 		
 		// Completed quests queued in an earlier cast are dropped so they are not handled again.

@@ -163,6 +163,11 @@ static class IngameScene
 		Game.Add<UserData>("UserData");
 		Game.Add<RetryObj>("RetryObj");
 		Game.Fill(Game.Add<FriendAquaObj>("FriendAquaObj"));
+		// The super raid alert (hidden), and the lost fight's give-up buttons, which go on fishing.
+		ingame.m_RaidAlarmObj = Game.Obj(Anchor + "Panel_RaidAlarm");
+		ingame.m_RaidAlarmObj.SetActive(false);
+		foreach (string button in new[] { "Button_giveup", "Button_Raidgiveup" })
+			Game.Add<LandingFailMove>(LostPanel + "Panel/Panel_btn/" + button);
 		return ingame;
 	}
 

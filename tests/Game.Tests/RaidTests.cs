@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -86,6 +87,79 @@ public class RaidTests
 		Assert.Contains("\"stage_id\":\"3\"", Game.Pending("enter_stage"));
 		Assert.NotNull(Game.Pending("skill_info"));
 		so.g_RaidGoBtn = so.g_IsSuperRaid = so.g_RaidBtnSetFlage = false; // no raid for the tests after
+	}
+
+	// Job 15 in your own stage, from job 9's stage entry: a landing whose fishing_done reply raises a super raid alert
+	// (super_raid_appear_yn) shows the raid alarm when fishing is readied again, and the next cast is the raid's
+	// ("super_raid_casting" at the stage); its reply gives the raid fish, whose full life goes to the raid
+	// ("super_raid_init"), and the alarm goes. The fish lost (the reel left alone), the life it lost is dealt
+	// ("super_raid_deal", whose reply clears it); the fail screen's raid give-up invites friends to the raid
+	// ("super_raid_invite") and readies fishing, with nothing of the raid left for the next cast, a plain one (the
+	// deal reply's landing flag would show the next catch's result before its fishing_done reply).
+	[Fact]
+	public void RaidAlertInYourStageCastsTheRaidFishAndItsLossInvitesFriends()
+	{
+		Ingame ingame = IngameScene.Start();
+		SharedObject2 so = SharedObject2.GetInstance();
+		UnityEngine.Random.seed = 10;
+		IngameScene.Ready(ingame);
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+		IngameScene.Hook(ingame);
+		IngameScene.ReelIn(ingame);
+		Answer("fishing_done", Game.ReplyFile("fishing_done").Replace("\"super_raid_appear_yn\":\"N\"", "\"super_raid_appear_yn\":\"Y\""));
+		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf && so.m_SendPacketList.Count == 0));
+		ResultInvoke keep = Game.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Result_btn/Button_Aqua").AddComponent<ResultInvoke>();
+		keep.trigger = ResultInvoke.Trigger.OnClickedAquariumBtn;
+		keep.SendMessage("OnClick");
+		IngameScene.Ready(ingame);
+		Assert.True(ingame.m_RaidAlarmObj.activeSelf);
+
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+
+		Assert.Contains("\"stage_id\":\"1\"", Game.Pending("super_raid_casting"));
+		Assert.Null(Game.Pending("casting"));
+		Assert.True(Game.RunUntil(() => Game.Pending("super_raid_init") != null));
+		Assert.Equal("superRaid", so.curFishType);
+		Assert.Equal("3", so.curFishID);
+		float life = Convert.ToSingle(XmlDatabase.GetInstance().GetFishInfo(3).m_FishLife) * 1.1f; // factor 1's bonus
+		Assert.Equal(life, so.curFishMaxHP, 3);
+		Assert.Contains("\"max_hp\":\"" + Convert.ToInt32(life) + "\",\"super_raid_seq\":\"7003\"", Game.Pending("super_raid_init"));
+		Assert.False(ingame.m_RaidAlarmObj.activeSelf);
+		IngameScene.Hook(ingame);
+		Assert.True(Game.RunUntil(() => Game.Pending("super_raid_deal") != null));
+		int dealt = Convert.ToInt32(life - GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fRemainStrength);
+		Assert.Contains("\"deal\":\"" + dealt + "\",\"super_raid_seq\":\"7003\"", Game.Pending("super_raid_deal"));
+		Assert.Null(Game.Pending("fishing_done"));
+		Assert.True(Game.RunUntil(() => GameObject.Find("Ingame/LandingX") != null && so.m_SendPacketList.Count == 0));
+		Assert.Equal(0, so.g_FriendRaidAccumulateDamage);
+		GameObject giveUp = GameObject.Find("Ingame/LandingX/UI Root (2D)/Camera/Anchor/Panel/Panel/Panel_btn/Button_Raidgiveup");
+		Assert.Null(GameObject.Find("Ingame/LandingX/UI Root (2D)/Camera/Anchor/Panel/Panel/Panel_btn/Button_giveup"));
+
+		giveUp.SendMessage("OnClick");
+
+		Assert.Contains("\"super_raid_seq\":\"7003\"", Game.Pending("super_raid_invite"));
+		IngameScene.Ready(ingame);
+		Assert.False(so.g_SuperRaidClickOrCasting);
+		Assert.False(ingame.m_RaidAlarmObj.activeSelf);
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+		Assert.NotNull(Game.Pending("casting"));
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
+		Assert.Equal("fish", so.curFishType);
+	}
+
+	/// <summary>Runs until reqId is answered, the stand-in's reply to it swapped for the given one.</summary>
+	static void Answer(string reqId, string reply)
+	{
+		List<string> packets = NetworkManager.GetInstance().m_PacketList;
+		Assert.True(Game.RunUntil(() =>
+		{
+			int i = packets.FindIndex(p => p.Contains("\"res_id\":\"" + reqId + "_ok\""));
+			if (i >= 0) packets[i] = reply;
+			return Game.Pending(reqId) == null;
+		}));
 	}
 
 	/// <summary>
