@@ -74,18 +74,34 @@ public class LandingX : MonoBehaviour
 			if (SharedObject2.GetInstance().AutoResultNumberCountTime + 5f < Time.time)
 			{
 				Debug.Log("SharedObject2.GetInstance().bAutoRetry : " + SharedObject2.GetInstance().bAutoRetry);
-				// Fishing restarts and this screen closes; with an auto retry the next cast also
-				// goes out by itself (Ingame's auto fishing restart), as after a result.
-				Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
-				ingame.AutoFishingRestart = SharedObject2.GetInstance().bAutoRetry;
-				ingame.AutoFishingRestartTime = Time.time;
-				ingame.FishingReady(false);
-				Ingame ingame2 = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
-				ingame2.HideIngamePopup();
-				GameObject.Find("Ingame").transform.Find("LandingX").gameObject.SetActive(false);
-				autoFishingPanel.transform.Find("Panel_Count").gameObject.SetActive(false);
-				// Cleared so the restart runs only once.
-				SharedObject2.GetInstance().AutoResultNumberCount = false;
+				// Without an auto retry, or with no retry offered, fishing restarts and this screen
+				// closes; with an auto retry the next cast also goes out by itself (Ingame's auto
+				// fishing restart), as after a result.
+				if (!SharedObject2.GetInstance().bAutoRetry || !this.Retry.activeSelf)
+				{
+					Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
+					ingame.AutoFishingRestart = SharedObject2.GetInstance().bAutoRetry;
+					ingame.AutoFishingRestartTime = Time.time;
+					ingame.FishingReady(false);
+					Ingame ingame2 = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
+					ingame2.HideIngamePopup();
+					GameObject.Find("Ingame").transform.Find("LandingX").gameObject.SetActive(false);
+					autoFishingPanel.transform.Find("Panel_Count").gameObject.SetActive(false);
+					// Cleared so the restart runs only once.
+					SharedObject2.GetInstance().AutoResultNumberCount = false;
+				}
+				else
+				{
+					// With an auto retry the lost fish is retried through the retry button, once
+					// (its click sets g_RetryBtnClick), and retry_ok closes this screen. The count
+					// stays armed: a declined cash prompt (AskCashBuyNo) clears bAutoRetry, and
+					// the next frame restarts fishing.
+					autoFishingPanel.transform.Find("Panel_Count").gameObject.SetActive(false);
+					if (!SharedObject2.GetInstance().g_RetryBtnClick)
+					{
+						this.Retry.SendMessage("OnClick");
+					}
+				}
 			}
 			else if (SharedObject2.GetInstance().AutoResultNumberCountTime + 4f < Time.time)
 			{

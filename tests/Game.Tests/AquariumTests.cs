@@ -70,9 +70,10 @@ static class ScreenObjects
 		held.RemoveAll(answer);
 		Assert.True(Game.RunUntil(() =>
 		{
+			if (Game.Pending(reqId) == null) return true; // once answered, the others go on as they come
 			held.AddRange(packets.FindAll(p => !answer(p)));
 			packets.RemoveAll(p => !answer(p));
-			return Game.Pending(reqId) == null;
+			return false;
 		}), reqId + " was not answered");
 	}
 }

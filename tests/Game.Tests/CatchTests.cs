@@ -60,6 +60,10 @@ public class CatchTests
 	// release button releases it ("exec_grow_costume"): the reply's costume growth rows fill the release screen (the
 	// sell price as growth points, the cap's, shirt's and pants' rows), whose done button readies fishing again. The
 	// next fish's aquarium button keeps it ("add_to_aquarium"); the reply readies fishing with the aquarium badge on.
+	// A catch that earns event points shows them on the event tank button, which keeps it in the event tank
+	// ("add_to_event_aqua"); the reply readies fishing with the tank's points and rank on its badge. A treasure (its
+	// casting reply's type) is landed as a fish; its result offers only the take button, which opens it
+	// ("open_treasure"), and the gold it held shows in the gold popup.
 	[Fact]
 	public void ReleaseButtonGrowsTheCostumesAndAquariumButtonKeepsTheNextFish()
 	{
@@ -92,6 +96,32 @@ public class CatchTests
 		Assert.False(ingame.ResultUI.activeSelf);
 		Assert.True(Game.Obj("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Default_Btn").activeSelf);
 		Assert.Equal(eIngameState.eIngameState_Ready, cStage.GetInstance().m_eGameState);
+
+		IngameScene.Land(ingame, fishingDone: Game.ReplyFile("fishing_done").Replace("\"event_aqua_pt\":\"0\"", "\"event_aqua_pt\":\"10\""));
+		Assert.True(ingame.eventBtn.activeSelf);
+		Assert.Equal("10", ingame.eventBtn.transform.Find("Label_num").GetComponent<UILabel>().text);
+
+		ingame.eventBtn.SendMessage("OnClick");
+
+		Assert.Contains("\"fishing_seq\":\"77\"", Game.Pending("add_to_event_aqua"));
+		IngameScene.Ready(ingame);
+		GameObject eventTank = GameObject.Find("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn");
+		Assert.NotNull(eventTank);
+		Assert.Equal("120", eventTank.transform.Find("Label_PointNum").GetComponent<UILabel>().text);
+		Assert.Equal("1", eventTank.transform.Find("Label_RankNum").GetComponent<UILabel>().text);
+
+		IngameScene.Land(ingame, casting: Game.ReplyFile("casting").Replace("\"fish_type\":\"fish\"", "\"fish_type\":\"treasure\""));
+		GameObject take = GameObject.Find("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Result_btn/Button_Item Take");
+		Assert.NotNull(take);
+		Assert.False(Game.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Result_btn/Button_sell").activeSelf);
+
+		take.SendMessage("OnClick");
+
+		Assert.Contains("\"fishing_seq\":\"77\"", Game.Pending("open_treasure"));
+		Assert.True(Game.RunUntil(() => GameObject.Find("Popup_GoldCash/Camera") != null));
+		Assert.Equal("100", GameObject.Find("SceneManager").GetComponent<NewItemPenalData>().m_NewGoldCashNamePenal.GetComponent<UILabel>().text);
+		Assert.Equal("itemicon_gold", GameObject.Find("Popup_GoldCash/Camera/Anchor/popup_Enchant_success/Panel_Item/ItemGoldCash").GetComponent<UISprite>().spriteName);
+		so.g_QuestComPupUp = false; // a result's quest popup holds back the next fish popup, not the tests' after
 	}
 
 	// The sell reply after a full aquarium: selling a fish in the aquarium makes room, so the fish that did not fit

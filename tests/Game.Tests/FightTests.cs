@@ -13,7 +13,9 @@ static class IngameScene
 	/// the auto bait table), "UI Root (2D)" with the reel, gauges, effects, catch, inventory and result panels, the
 	/// cameras ("Main Camera" with CharPos, CastpointDummy and CubeDummy, "FightingCamera", "Camera_move", the casting
 	/// camera, its target "Castingpoint"), the characters "base_m"/"base_w" with their clips, "Point light", "Effect", the top bar, popups,
-	/// tutorial guides, "AutoChecker", "UserData", "SkillObj", "RetryObj" and "FriendAquaObj".
+	/// tutorial guides, "AutoChecker", "UserData", "SkillObj", "RetryObj" and "FriendAquaObj"; the fail screen's retry and
+	/// give-up buttons, the cash prompt, the empty-bait popup, the result's event tank and treasure buttons and the
+	/// treasure's popups.
 	/// </summary>
 	public static Ingame Build()
 	{
@@ -163,6 +165,31 @@ static class IngameScene
 		Game.Add<UserData>("UserData");
 		Game.Add<RetryObj>("RetryObj");
 		Game.Fill(Game.Add<FriendAquaObj>("FriendAquaObj"));
+		// The fail screen's retry button; the cash prompt a retry without cash opens, with its No.
+		Game.Add<ClickRetryBtn>(LostPanel + "Panel/Panel_btn/Button_retry");
+		Game.Label("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/LabelQuestion");
+		Game.Add<AskCashBuyNo>("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/Button_No");
+		Game.Obj("Popup_Ask_Exchange/Camera").SetActive(false);
+		Game.Add<LandingFailMove>(LostPanel + "Panel/Panel_btn/Button_giveup");
+		// The empty bait or line popup: its texts, the product's name and price, the currency's icon.
+		GameObject noBait = ingame.m_IngamePopup.transform.Find("Panel_popup_nobait").gameObject;
+		foreach (string label in new[] { "LabelText1", "LabelText2", "LabelItemname", "LabelMoney" })
+			Game.Child(noBait, label).AddComponent<UILabel>();
+		Game.Child(noBait, "Sprite (icon_gold)").AddComponent<UISprite>();
+		noBait.SetActive(false);
+		// The result's event tank button (its points) and the event tank's badge; the treasure's take button and the
+		// popups its opening shows.
+		ingame.eventBtn.AddComponent<EventAquaAddFish>();
+		Game.Child(ingame.eventBtn, "Label_num").AddComponent<UILabel>();
+		foreach (string label in new[] { "Label_PointNum", "Label_RankNum" })
+			Game.Label("top_UI Root (2D)/Camera/Anchor/Panel_userdata/Aqua_Event_Btn/" + label);
+		Game.Add<TreasureOK>(Anchor + "ResultPanel/Result_btn/Button_Item Take");
+		foreach (string effect in new[] { "Panel_Effect", "Panel_Effect_legend", "Panel_Effect_unique" })
+			Game.Obj("Popup_NewItem/Camera/Anchor/popup_Enchant_success/" + effect);
+		foreach (string sprite in new[] { "ItemGoldCash", "Sprite (Event_bg_Itemspace)" })
+			Game.Add<UISprite>("Popup_GoldCash/Camera/Anchor/popup_Enchant_success/Panel_Item/" + sprite);
+		Game.Obj("Popup_NewItem/Camera").SetActive(false);
+		Game.Obj("Popup_GoldCash/Camera").SetActive(false);
 		return ingame;
 	}
 
@@ -194,15 +221,29 @@ static class IngameScene
 		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting && SharedObject2.GetInstance().bFight));
 	}
 
-	/// <summary>Two presses of the casting button cast; Hook, ReelIn; runs until the result screen shows the fish.</summary>
-	public static void Land(Ingame ingame)
+	/// <summary>
+	/// Two presses of the casting button cast; Hook, ReelIn; runs until the result screen shows the fish. A casting or
+	/// fishing_done reply given is the game server's instead of the stand-in's.
+	/// </summary>
+	public static void Land(Ingame ingame, string casting = null, string fishingDone = null)
 	{
 		Ready(ingame);
 		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
 		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+		if (casting != null) Answer("casting", casting);
 		Hook(ingame);
 		ReelIn(ingame);
-		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf && SharedObject2.GetInstance().m_SendPacketList.Count == 0));
+		if (fishingDone != null) Answer("fishing_done", fishingDone);
+		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf && SharedObject2.GetInstance().m_SendPacketList.Count == 0
+			&& !SharedObject2.GetInstance().g_LandingPacketDone)); // the result's popups are out
+	}
+
+	/// <summary>The game server's reply to reqId instead of the stand-in's, once the stand-in has answered the other requests waiting.</summary>
+	public static void Answer(string reqId, string reply)
+	{
+		while (SharedObject2.GetInstance().m_SendPacketList.Exists(p => p.m_ReqID != reqId))
+			ScreenObjects.Reply(SharedObject2.GetInstance().m_SendPacketList.Find(p => p.m_ReqID != reqId).m_ReqID);
+		ScreenObjects.Reply(reqId, reply);
 	}
 
 	/// <summary>A finger on the reel turns it clockwise, 20 degrees a frame, until the fish is in and "fishing_done" goes out.</summary>
@@ -255,7 +296,7 @@ static class IngameScene
 		release.gameObject.SetActive(false);
 	}
 
-	const string LostPanel = "Ingame/LandingX/UI Root (2D)/Camera/Anchor/Panel/";
+	public const string LostPanel = "Ingame/LandingX/UI Root (2D)/Camera/Anchor/Panel/";
 
 	/// <summary>
 	/// The lost fight's screen "Ingame/LandingX" (hidden): its give-up buttons, its auto panel with the countdown, the
@@ -278,9 +319,13 @@ static class IngameScene
 			foreach (string popup in new[] { "Panel_popup_Nup_tension2", "Panel_popup_Nrange", "Panel_popup_Ntime", "Panel_popup_Ndown_tension" })
 				Game.Child(lost.m_TansionUpPopup.transform.parent.gameObject, popup);
 			lost.m_FailPopup = lost.m_TansionUpPopup.transform.parent.gameObject;
+			lost.Retry = Game.Obj(LostPanel + "Panel/Panel_btn/Button_retry"); // the screen's, not under the fish's place
+			lost.RetryCash = Game.Label(LostPanel + "Panel/Panel_btn/Button_retry/Label_cash").gameObject;
 			Game.Fill(lost, typeof(UILabel));
 			lost.Medal.AddComponent<UISprite>();
 			lost.m_MonsterFishHP.AddComponent<UISlider>();
+			Transform shown = Game.Obj(LostPanel + "Panel_" + place.name).transform; // the place's own children are its fish, cleared at each loss
+			while (place.transform.childCount > 0) place.transform.GetChild(0).parent = shown;
 		}
 		Game.Obj("Ingame/LandingX").SetActive(false);
 	}
@@ -508,6 +553,54 @@ public class FightTests
 		Assert.Equal("[f6f6f6]Bass[-]", ingame.ResultUI.GetComponent<IngameResult>().fishname.GetComponent<UILabel>().text);
 	}
 
+	// Job 10, the lost fight and the supplies. A fish lost (its one-second time limit) shows the fail screen with its
+	// retry cost; the retry button buys a retry of it ("retry"): retry_ok flashes the screen white, then the fish is
+	// fought again (3-2-1, the fight, its life less the hook's first hit). Lost again, the give-up button readies
+	// fishing; with no bait left in the supplies (combined), the casting button asks for the last bait's product
+	// ("prod_info_via_item") and shows its name and price in the empty-bait popup, and no cast goes out.
+	[Fact]
+	public void LostFishIsRetriedFromTheFailScreenAndAnEmptyBaitOffersItsProduct()
+	{
+		Ingame ingame = IngameScene.Start();
+		SharedObject2 so = SharedObject2.GetInstance();
+		IngameScene.Ready(ingame);
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+		IngameScene.Answer("casting", Game.ReplyFile("casting").Replace("\"time_limit\":\"60\"", "\"time_limit\":\"1\""));
+		IngameScene.Hook(ingame);
+		Assert.True(Game.RunUntil(() => GameObject.Find("Ingame/LandingX") != null && so.m_SendPacketList.Count == 0));
+		LandingX lost = ingame.m_FishLandingX.GetComponent<LandingX>();
+		Assert.True(lost.Retry.activeSelf);
+		Assert.Equal("5", lost.RetryCash.GetComponent<UILabel>().text);
+
+		lost.Retry.SendMessage("OnClick");
+
+		Assert.Contains("\"fishing_seq\":\"77\"", Game.Pending("retry"));
+		Assert.True(Game.RunUntil(() => Game.Pending("retry") == null));
+		Assert.True(GameObject.Find("Ingame/LandingX/UI/effect_white").activeSelf);
+		Assert.True(Game.RunUntil(() => cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Fighting && so.bFight));
+		Assert.Null(GameObject.Find("Ingame/LandingX"));
+		Assert.True(ingame.m_FightingCamera.activeSelf);
+		Assert.Equal(so.curFishMaxHP * 0.85f, Fish.m_fRemainStrength, 3);
+
+		Assert.True(Game.RunUntil(() => GameObject.Find("Ingame/LandingX") != null && so.m_SendPacketList.Count == 0));
+		GameObject.Find(IngameScene.LostPanel + "Panel/Panel_btn/Button_giveup").SendMessage("OnClick");
+		IngameScene.Answer("combined", Game.ReplyFile("combined").Replace("\"bait_id\":\"101\",\"bait_grade\":\"1\",\"bait_qty\":\"5\"",
+			"\"bait_id\":\"\",\"bait_grade\":\"\",\"bait_qty\":\"\""));
+		IngameScene.Ready(ingame);
+
+		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
+
+		Assert.Contains("\"item_id\":\"101\"", Game.Pending("prod_info_via_item"));
+		Assert.Equal(eIngameState.eIngameState_Ready, cStage.GetInstance().m_eGameState);
+		GameObject noBait = ingame.m_IngamePopup.transform.Find("Panel_popup_nobait").gameObject;
+		Assert.True(Game.RunUntil(() => noBait.activeSelf));
+		Assert.Equal("Worm", noBait.transform.Find("LabelItemname").GetComponent<UILabel>().text);
+		Assert.Equal("10", noBait.transform.Find("LabelMoney").GetComponent<UILabel>().text);
+		Assert.Equal("icon_gold", noBait.transform.Find("Sprite (icon_gold)").GetComponent<UISprite>().spriteName);
+		Assert.Null(Game.Pending("casting"));
+	}
+
 	// Ingame.StartCasting: the cast is lucky when Lucky_Casting[bait] + Lucky_Casting2[chum] reaches the roll (0..99).
 	[Fact]
 	public void CastIsLuckyWhenTheBaitAndChumChanceReachTheRoll()
@@ -535,8 +628,8 @@ public class FightTests
 	// (Bait_AutoList), the auto button turns auto on: AutoChecker casts by itself ("casting", auto, always a good cast:
 	// casting_type 2, or 1 on a lucky cast), hooks the bite, the reel fights and lands the fish ("fishing_done"); the
 	// result's countdown sells it ("sell_fish"), sell_fish_ok readies fishing and Ingame's auto fishing restart casts
-	// again, with no click. A fish lost (its time limit) shows the fail screen, whose countdown readies fishing and,
-	// with auto retry on (the auto button's), casts again too.
+	// again, with no click. A fish lost (its time limit) shows the fail screen, whose countdown, with auto retry on,
+	// retries it; a retry without the cash asks to buy cash, whose No ends auto retry.
 	[Fact]
 	public void AutoButtonCastsLandsSellsAndCastsAgainByItself()
 	{
@@ -562,17 +655,26 @@ public class FightTests
 		Assert.True(Game.RunUntil(() => Game.Pending("casting") != null));
 		Assert.Equal(eIngameState.eIngameState_Casting, cStage.GetInstance().m_eGameState);
 
-		// A fish with a one-second time limit is lost: the fail screen's countdown readies fishing and, with auto
-		// retry on, casts again.
-		ScreenObjects.Reply("casting", "{\"category\":\"Fnd\",\"res_id\":\"casting_ok\",\"fish_info\":{\"fish_id\":\"1\",\"fishing_seq\":\"79\","
-			+ "\"height\":\"30\",\"weight\":\"1\",\"factor\":\"1\",\"rarity\":\"1\",\"grade\":\"3\",\"fish_type\":\"fish\",\"fish_class\":\"1\","
-			+ "\"time_limit\":\"1\",\"gold_per_hour\":\"0\",\"sell_cost\":\"20\",\"retry_cost\":\"5\",\"remain_hp\":\"-1\"}}");
+		// A fish with a one-second time limit is lost: with auto retry on (the auto button's), the fail screen's
+		// countdown retries it through the retry button. Without the cash (retry_fail not_enough_cash), the cash
+		// prompt's No ends auto retry, and the countdown readies fishing.
+		IngameScene.Answer("casting", Game.ReplyFile("casting").Replace("\"77\"", "\"79\"").Replace("\"time_limit\":\"60\"", "\"time_limit\":\"1\""));
 		Assert.True(Game.RunUntil(() => Game.Pending("fishing_done") != null));
 		Assert.Contains("\"success_yn\":\"N\"", Game.Pending("fishing_done"));
 		Assert.True(Game.RunUntil(() => GameObject.Find("Ingame/LandingX") != null));
-		Assert.True(Game.RunUntil(() => Game.Pending("casting") != null));
-		Assert.Null(GameObject.Find("Ingame/LandingX"));
-		so.currentAuto = so.IsAutoCasting = so.bAutoRetry = false; // no auto fishing for the tests after
+		Assert.True(Game.RunUntil(() => Game.Pending("retry") != null));
+		Assert.Contains("\"fishing_seq\":\"79\"", Game.Pending("retry"));
+		IngameScene.Answer("retry", "{\"category\":\"Fnd\",\"res_id\":\"retry_fail\",\"code\":\"not_enough_cash\",\"field1\":\"\",\"message\":\"\"}");
+		Assert.Equal("Cash", so.g_CurPopupType);
+		Assert.NotNull(GameObject.Find("Ingame/LandingX"));
+
+		GameObject.Find("Popup_Ask_Exchange/Camera/Anchor/Panel_popupBuy1/Button_No").SendMessage("OnClick");
+
+		Assert.False(so.bAutoRetry);
+		Assert.True(Game.RunUntil(() => GameObject.Find("Ingame/LandingX") == null));
+		Assert.Equal(eIngameState.eIngameState_Ready, cStage.GetInstance().m_eGameState);
+		Assert.Null(Game.Pending("retry"));
+		so.currentAuto = so.IsAutoCasting = so.g_RetryBtnClick = false; // no auto fishing for the tests after
 	}
 
 	// PacketAnalyzer_fishing.RecvEnterCastingOK with remain_hp other than "-1" (a raid fish fought before): the full
