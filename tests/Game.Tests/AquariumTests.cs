@@ -51,7 +51,7 @@ static class ScreenObjects
 
 	/// <summary>
 	/// Runs frames until the game server stand-in's reply to reqId is dispatched, holding back the replies to the
-	/// other requests until they are asked for (their order over the sockets is not fixed). A reply given is
+	/// other requests meanwhile (their order over the sockets is not fixed); they go on after it. A reply given is
 	/// dispatched instead.
 	/// </summary>
 	public static void Reply(string reqId, string reply = null)
@@ -75,6 +75,8 @@ static class ScreenObjects
 			packets.RemoveAll(p => !answer(p));
 			return false;
 		}), reqId + " was not answered");
+		packets.AddRange(held); // the replies held meanwhile go on as they came, unless another Reply asks first
+		held.Clear();
 	}
 }
 

@@ -28,6 +28,7 @@ public class CatchTests
 		Game.SceneChange();
 		GameDataObject.GetInstance().m_iMapID = -1; // as the program starts: no stage entered
 		SharedObject2 so = SharedObject2.GetInstance();
+		EngineLoop.RunFrame(); // MainMenu.Start sends the lobby's requests
 		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
 		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"main_scene_info_ok\",\"unread_mail\":\"0\",\"res_friend\":\"0\","
 			+ "\"curr_quest\":\"1\",\"wait_collection_reward\":\"0\",\"aquarium_full\":\"N\",\"aquarium_gold_full\":\"N\","
