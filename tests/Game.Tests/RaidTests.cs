@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -107,7 +106,7 @@ public class RaidTests
 		ingame.m_UIIngame.m_CastingBtn.SendMessage("OnPress", true);
 		IngameScene.Hook(ingame);
 		IngameScene.ReelIn(ingame);
-		Answer("fishing_done", Game.ReplyFile("fishing_done").Replace("\"super_raid_appear_yn\":\"N\"", "\"super_raid_appear_yn\":\"Y\""));
+		IngameScene.Answer("fishing_done", Game.ReplyFile("fishing_done").Replace("\"super_raid_appear_yn\":\"N\"", "\"super_raid_appear_yn\":\"Y\""));
 		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf && so.m_SendPacketList.Count == 0));
 		ResultInvoke keep = Game.Obj("UI Root (2D)/Camera_ui/Anchor/ResultPanel/Result_btn/Button_Aqua").AddComponent<ResultInvoke>();
 		keep.trigger = ResultInvoke.Trigger.OnClickedAquariumBtn;
@@ -148,18 +147,6 @@ public class RaidTests
 		Assert.NotNull(Game.Pending("casting"));
 		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
 		Assert.Equal("fish", so.curFishType);
-	}
-
-	/// <summary>Runs until reqId is answered, the stand-in's reply to it swapped for the given one.</summary>
-	static void Answer(string reqId, string reply)
-	{
-		List<string> packets = NetworkManager.GetInstance().m_PacketList;
-		Assert.True(Game.RunUntil(() =>
-		{
-			int i = packets.FindIndex(p => p.Contains("\"res_id\":\"" + reqId + "_ok\""));
-			if (i >= 0) packets[i] = reply;
-			return Game.Pending(reqId) == null;
-		}));
 	}
 
 	/// <summary>
