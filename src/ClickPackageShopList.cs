@@ -34,6 +34,7 @@ public class ClickPackageShopList : MonoBehaviour {
 		
 		SharedObject2.GetInstance().g_PackagePrice = m_PackagePrice;
 		SharedObject2.GetInstance().g_PackageName = m_PackageName;
+		SharedObject2.GetInstance().g_Currency = m_Currency;
 		m_BuyBtn.transform.FindChild("Label_PackBuy_Money").gameObject.GetComponent<UILabel>().text = m_PackagePrice;
 		// The label is toggled off and on, which appears meant to refresh its layout after the
 		// text change.

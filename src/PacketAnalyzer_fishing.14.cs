@@ -67,6 +67,9 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				Transform tChild = aquaCom.EventFishGrid.transform.GetChild(i);
 				DestroyObject(tChild.gameObject);
 			}
+			GameObject FishParent = GameObject.Find("FishCrowd");
+			for (int i = 0; i < FishParent.transform.childCount; i++)
+				DestroyObject(FishParent.transform.GetChild(i).gameObject);
 			
 		}
 

@@ -447,6 +447,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			// fight they keep their previous state.
 			if(!SharedObject2.GetInstance().currentAuto)
 			{
+				SharedObject2.GetInstance().g_CheckFishingState = GameObject.Find("SceneManager").GetComponent<CheckFishingState>();
 				if(!SharedObject2.GetInstance().g_CheckFishingState.CheckFishingStageByStateValue (FishingStateValue.FISHING_FIGHTING))
 				{
 					if(collectionCnt> 0)

@@ -95,15 +95,12 @@ public class AquariumTests
 		AquariumManager am = Game.Obj("AquaManager").AddComponent<AquariumManager>();
 		am.fishlistupperbtn = Game.Obj("AquaManager/fishlistupperbtn");
 		am.AquaBuyPopup = Game.Obj("Aquarium_Popup/Camera/Anchor/Panel/BuyPopup");
+		am.m_FishCrowd = GameObject.Find("FishCrowd");
 		return Game.Fill(am);
 	}
 
-	// Job 27: own aquarium - the screen lists the tanks (rows from the prefab, the base tank selected and its fish
-	// asked for); choosing another tank shows its fish and the harvest button gathers that tank's gold. A fish row
-	// opens the fish's info; the fish moves to another tank or is sold, and leaves the list. A tank row is selected,
-	// made the base tank and sold. The shop's buy button shows a tank's price and the popup's confirm buys it.
-	[Fact]
-	public void HarvestGathersTheSelectedTanksGoldMovesAndSellsAFishAndSellsATank()
+	/// <summary>AquaScene() opening on the own tanks: their list, the tank shop's list and the harvest panel.</summary>
+	static AquariumManager OwnTanks()
 	{
 		AquariumManager am = AquaScene();
 		am.AquariumGrid = ScreenObjects.ScrolledGrid("AquaManager/AquaList");
@@ -115,6 +112,17 @@ public class AquariumTests
 		Game.Label("UI Root (2D)/Camera/Fish_Supply_Value/Label_hourgoldnum");
 		Game.Obj("AquariumList/Camera/Anchor/popup/Anchor - Center/Window Root");
 		SharedObject2.GetInstance().IsMissionAqua = false;
+		return am;
+	}
+
+	// Job 27: own aquarium - the screen lists the tanks (rows from the prefab, the base tank selected and its fish
+	// asked for); choosing another tank shows its fish and the harvest button gathers that tank's gold. A fish row
+	// opens the fish's info; the fish moves to another tank or is sold, and leaves the list. A tank row is selected,
+	// made the base tank and sold. The shop's buy button shows a tank's price and the popup's confirm buys it.
+	[Fact]
+	public void HarvestGathersTheSelectedTanksGoldMovesAndSellsAFishAndSellsATank()
+	{
+		AquariumManager am = OwnTanks();
 		EngineLoop.RunFrame();
 		Assert.Equal(AquaKind.NormalAqua, SharedObject2.GetInstance().currAquaKind);
 
@@ -243,10 +251,14 @@ public class AquariumTests
 	[Fact]
 	public void EventTabLoadsTheEventTanksFish()
 	{
-		AquariumManager am = AquaScene();
+		AquariumManager am = OwnTanks();
 		Game.Fill(Game.Add<NormalAquaUI>("NormalAquaUI"));
 		EventAquaUI ui = Game.Fill(Game.Add<EventAquaUI>("EventAquaUI"));
 		EngineLoop.RunFrame();
+		ScreenObjects.Reply("aquarium_list"); // the screen opens on the base tank, with its fish
+		ScreenObjects.Reply("aquarium_fish_list");
+		ScreenObjects.FishLoaded();
+		Assert.Equal(2, GameObject.Find("FishCrowd").transform.childCount);
 		SharedObject2.GetInstance().showwaitloadingback = true;
 
 		Game.Add<EventAquaBtn>("EventAquaUI/normalaquamove/EventTab").SendMessage("OnClick");
@@ -263,6 +275,7 @@ public class AquariumTests
 		Assert.True(Game.Obj("AquaManager/AquaUICamera/AquaEvent").activeSelf);
 		Assert.False(Game.Obj("AquaManager/AquaUICamera/Aqua1").activeSelf);
 		ScreenObjects.FishLoaded();
+		Assert.Equal(1, GameObject.Find("FishCrowd").transform.childCount); // the event fish's model alone
 
 		Fish_info info = Game.Fill(Game.Add<Fish_info>("Fish_info"));
 		info.Missionfishinfo.SetActive(false);

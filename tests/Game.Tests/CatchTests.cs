@@ -20,7 +20,8 @@ public class CatchTests
 	// Job 14: bite alert ("nibble") fishing, from a fresh lobby (no stage entered yet): main_scene_info_ok names the
 	// alert's region and stage and shows the Bite button; its Yes casts at that stage; the fish it hooks is taken on
 	// in the game scene, which opens on the alert's stage (OnLevelWasLoaded sets it up) and, after the loading
-	// screen, resumes the fish: 3-2-1, then the fight, and the fish is reeled in.
+	// screen, resumes the fish: 3-2-1, then the fight, whose start replies are all handled (the scene's first
+	// main_scene_info after a login among them), and the fish is reeled in.
 	[Fact]
 	public void BiteButtonCastsAtTheAlertStageAndTheGameSceneFightsItThere()
 	{
@@ -28,6 +29,7 @@ public class CatchTests
 		Game.SceneChange();
 		GameDataObject.GetInstance().m_iMapID = -1; // as the program starts: no stage entered
 		SharedObject2 so = SharedObject2.GetInstance();
+		so.g_CheckFishingState = null; // as a login leaves it
 		EngineLoop.RunFrame(); // MainMenu.Start sends the lobby's requests
 		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0));
 		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"main_scene_info_ok\",\"unread_mail\":\"0\",\"res_friend\":\"0\","
@@ -52,6 +54,8 @@ public class CatchTests
 		Assert.Equal(GameDataObject.GetInstance().m_MyStage, cStage.GetInstance());
 		Assert.True(ingame.m_FightingCamera.activeSelf);
 		Assert.False(so.g_IsNibbleFising);
+		Assert.True(Game.RunUntil(() => so.m_SendPacketList.Count == 0 && NetworkManager.GetInstance().m_PacketList.Count == 0)); // the start's replies
+		Assert.Equal(eIngameState.eIngameState_Fighting, cStage.GetInstance().m_eGameState);
 		IngameScene.ReelIn(ingame);
 		Assert.True(Game.RunUntil(() => ingame.ResultUI.activeSelf));
 		so.AutoNeedle = false; // no bite alert for the tests after

@@ -189,7 +189,8 @@ public class ShopTests
 	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 
 	// Job 18: package shop - the package button lists the packages in rows from 2D/Prefebs/Shop_Packageblock_Real and
-	// the first package's items in rows from Shop_Package_itemblock, ready to buy; choosing a package lists its items.
+	// the first package's items in rows from Shop_Package_itemblock, ready to buy; choosing a package lists its items,
+	// and the buy button asks for it in its currency.
 	[Fact]
 	public void PackageShopListsPackagesAndTheFirstPackagesItems()
 	{
@@ -221,6 +222,22 @@ public class ShopTests
 		EngineLoop.RunFrame();
 		Assert.False(SharedObject2.GetInstance().g_ClickPackageItemList);
 		Assert.Equal(2, info.m_PackageItemDetailListParent.transform.childCount);
+
+		// The buy button asks for the chosen package, in its own currency.
+		const string Ask = "Popup_BuyAsk/Camera/Anchor/popup_BuyAsk/";
+		foreach (string label in new[] { "Label_Item_Name", "Label_Gold_value" }) Game.Label(Ask + label);
+		foreach (string icon in new[] { "Sprite (Fishbook_icon_gold)", "Panel_Item/ItemPackage", "Panel_Item/Sprite (Event_bg_Itemspace)" }) Game.Add<UISprite>(Ask + icon);
+		foreach (string slot in new[] { "ItemRod", "ItemFloat", "ItemFishinggut", "ItemGbait", "ItemBait", "ItemHair", "ItemUpper", "ItemPants", "ItemAccessory", "ItemSkill", "ItemCoupon" })
+			Game.Obj(Ask + "Panel_Item/" + slot);
+		info.m_ButtonPackageBuy.AddComponent<PackageBuyPopUp>();
+		info.m_PackageItemListParent.transform.FindChild("PackageItetm_1").SendMessage("OnClick");
+		Assert.True(ShopScene.Answered());
+
+		info.m_ButtonPackageBuy.SendMessage("OnClick");
+
+		Assert.Equal("Gold pack", Label(Ask + "Label_Item_Name"));
+		Assert.Equal("icon_gold", GameObject.Find(Ask + "Sprite (Fishbook_icon_gold)").GetComponent<UISprite>().spriteName);
+		Assert.Equal("2002", SharedObject2.GetInstance().prod_id);
 	}
 
 	// Job 19: level-up shop - the level shop list in rows from 2D/Prefebs/Shop_itemblock; a row's click shows the
