@@ -143,16 +143,15 @@ public class AquariumManager : MonoBehaviour
 					//데이타 초기화가 잘 안되었을 경우 방지
 					if(curr_gold_int >= 1)
 					{
-						// The harvest button is set by each aquarium in turn, so its final state
-						// follows the last aquarium in the grid, not the selected one.
-						if(GameObject.Find("havest") != null)
+						// The harvest button is set only by the selected aquarium.
+						if(aquaComp.seq == SharedObject2.GetInstance().selectAquaSeq && GameObject.Find("havest") != null)
 						{
 							GameObject.Find("havest").transform.FindChild("Touch_Gold_Take").gameObject.SetActive(true);
 						}
 					}						
 					else
 					{
-						if(GameObject.Find("havest") != null)
+						if(aquaComp.seq == SharedObject2.GetInstance().selectAquaSeq && GameObject.Find("havest") != null)
 						{
 							GameObject.Find("havest").transform.FindChild("Touch_Gold_Take").gameObject.SetActive(false);
 						}
@@ -163,10 +162,9 @@ public class AquariumManager : MonoBehaviour
 						// - from here 2013-08-28 수족관 개선사항 
 						if((aquaComp.curtime + 1.0f) < Time.time)
 						{	
-							// The step is not capped at max_gold. With curr 98, rate 5 and max
-							// 100, the result is 103, and the "== max" check below then does not
-							// match.
-							int tempCurr_gold = curr_gold_int + goldpersec_int;
+							// The step is capped at max_gold, so the "== max" check below matches
+							// once the aquarium is full.
+							int tempCurr_gold = Math.Min(curr_gold_int + goldpersec_int, max_gold_int);
 							curr_gold_int = tempCurr_gold;
 
 							trAquarium.Find("Gold_Now").gameObject.GetComponent<UILabel>().text = curr_gold_int.ToString("f0");

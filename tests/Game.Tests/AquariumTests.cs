@@ -242,6 +242,9 @@ public class AquariumTests
 		Assert.Equal("95", Game.Obj("AquaManager/AquariumGrid/11/Gold_Now").GetComponent<UILabel>().text);
 		EngineLoop.RunFrames(200); // full at 100, no further
 		Assert.Equal("100", tank.curr_gold);
+		tank.curr_gold = "98"; // less room than a step: it stops at full
+		EngineLoop.RunFrames(60);
+		Assert.Equal("100", tank.curr_gold);
 	}
 
 	// Job 28: event (mission) aquarium - the event tab asks for the event tank, then its fish, listed from the
