@@ -32,6 +32,7 @@ public class AquariumObj : MonoBehaviour {
 		if (Obj7 != null) Obj7.SetActive (true);
 		if (Obj8 != null) Obj8.SetActive (true);
 		if (Obj9 != null) Obj9.SetActive (true);
+		if (Obj10 != null) Obj10.SetActive (true);
 		if (Obj11 != null) Obj11.SetActive (true);
 		if (Obj12 != null) Obj12.SetActive (true);
 	}
@@ -41,6 +42,7 @@ public class AquariumObj : MonoBehaviour {
 	/// </summary>
 	public void Hide() {
 		if (Obj1 != null) Obj1.SetActive (false);
+		if (Obj2 != null) Obj2.SetActive (false);
 		if (Obj3 != null) Obj3.SetActive (false);
 		if (Obj4 != null) Obj4.SetActive (false);
 		if (Obj5 != null) Obj5.SetActive (false);
