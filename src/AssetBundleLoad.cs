@@ -498,7 +498,7 @@ public class AssetBundleLoad : MonoBehaviour
 				
 				SharedObject2.GetInstance().MissionAquaFishSelect = false;
 			}
-			else if(SharedObject2.GetInstance().MissionAquaGoalFish)
+			else if(SharedObject2.GetInstance().MissionAquaGoalFish && m_MapIndex >= 0)
 			{
 				fishInstance.transform.parent = SharedObject2.GetInstance().MissionAquaGoalDummyList[m_MapIndex].transform.Find("Fish_Dummy");
 				fishInstance.transform.localPosition = new Vector3(0, 0, 0);
@@ -544,8 +544,8 @@ public class AssetBundleLoad : MonoBehaviour
 			}
 			else if(GameObject.Find("IndexBookSetFish"))
 			{
-				// The check coroutine reads this list by m_CollectionFihsIndex, so entries must be
-				// added in the same order the queue is loaded.
+				// The check coroutine reads the entry added here for the fish it queued, so entries
+				// must be added in the same order the queue is loaded.
 				IndexBookFishData indexBookFishData;
 				indexBookFishData.m_FishName = fileName;
 				indexBookFishData.m_FishObj = fishInstance;
@@ -877,13 +877,14 @@ public class AssetBundleLoad : MonoBehaviour
 				Param2 param = new Param2();
 				param.filename = fileName;
 				// For fish2param, mapIndex is the goal dummy index and catchcount drives the black
-				// shading. Other categories ignore both.
+				// shading. The fish category keeps mapIndex for the goal dummy; others ignore both.
 				param.AccessIdx = mapIndex;
 				param.catchcount = catchcount;
 				StartCoroutine("LoadAssetBundleFish2Param", param);
 				break;
 			case "fish":
 				m_CameraAniName = "3D/Prefebs/landing_ani";
+				m_MapIndex = mapIndex;
 				StartCoroutine("LoadAssetBundleFish", fileName);
 				break;
 			case "fishAni":
@@ -1097,15 +1098,18 @@ public class AssetBundleLoad : MonoBehaviour
 				
 				yield return StartCoroutine(LoadAssetBundleFish(m_AquaFishName));
 				
-				// This fish was just appended by LoadAssetBundleFish, so its position in the list
-				// equals m_AquaIndex.
-				GameObject fishObj = m_AquaFishObjList[m_AquaIndex].m_AquaFishObj;
-				
-				yield return StartCoroutine(LoadAssetBundleFishAniInIndexBookStage(m_AquaFishName + "_fishswim", fishObj));
+				// When LoadAssetBundleFish appended this fish, its position in the list equals
+				// m_AquaIndex.
+				if(m_AquaFishObjList.Count > m_AquaIndex)
+				{
+					GameObject fishObj = m_AquaFishObjList[m_AquaIndex].m_AquaFishObj;
+					
+					yield return StartCoroutine(LoadAssetBundleFishAniInIndexBookStage(m_AquaFishName + "_fishswim", fishObj));
+					
+					m_AquaIndex++;
+				}
 			
 				m_AquaFishDataList.Remove(m_AquaFishDataList[0]);
-				
-				m_AquaIndex++;
 			
 				m_AquaFishLoad = true;
 			}
@@ -1157,11 +1161,13 @@ public class AssetBundleLoad : MonoBehaviour
 				m_Collected = m_CollectionObjDataList[0].m_Collected;
 				m_FishID = m_CollectionObjDataList[0].m_FishID;
 				
+				int fishListCount = m_IndexBookFishDataList.Count;
 				yield return StartCoroutine("LoadAssetBundleFish", objName);
 
-				// Indexed by the running counter, which must line up with the entries
-				// LoadAssetBundleFish appended to m_IndexBookFishDataList.
-				yield return StartCoroutine(LoadAssetBundleFishAniInIndexBookStage(objName + "_fishswim", m_IndexBookFishDataList[m_CollectionFihsIndex].m_FishObj));
+				// The clip goes to the entry LoadAssetBundleFish appended to
+				// m_IndexBookFishDataList, if it appended one.
+				if(m_IndexBookFishDataList.Count > fishListCount)
+					yield return StartCoroutine(LoadAssetBundleFishAniInIndexBookStage(objName + "_fishswim", m_IndexBookFishDataList[fishListCount].m_FishObj));
 
 				m_CollectionFihsIndex++;
 				
