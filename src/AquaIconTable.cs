@@ -7,13 +7,14 @@ using System.Collections.Generic;
 public class AquaIconTable : MonoBehaviour
 {
 	/// <summary>
-	/// Static, so each Start appends its rows again and entries pile up.
+	/// Static; cleared at each Start call before the rows are added again.
 	/// </summary>
 	public static List<AquaIconData> AquaList = new List<AquaIconData>();
 	CSVReader Aua_script = new CSVReader();
 
 	void Start ()
 	{
+		AquaList.Clear();
 		TextAsset	bindata= GLOBAL.GetBundleDocumentsData("aqualium_Icon");
 
 		Aua_script.parse(bindata , false);

@@ -13,13 +13,14 @@ public class BundleFishRotate: MonoBehaviour
 {
 	CSVReader bundlefish_script = new CSVReader();
     /// <summary>
-    /// Static and never cleared here, so each Start call appends another full copy of the rows.
+    /// Static; cleared at each Start call before the rows are added again.
     /// </summary>
     public static List<BundleFishInfo> BundleFishlist = new List<BundleFishInfo>();
 
     void Start()
 
     {
+        BundleFishlist.Clear();
         TextAsset t_textasset = (TextAsset)GLOBAL.GetBundleDocumentsData("Bundle_Fish_Rotate");
 
         bundlefish_script.parse(t_textasset, false);
