@@ -19,7 +19,7 @@ public static class CCharacterStatusInfo {
 	/// </summary>
 	public static SStatusInfo Operand;
 	/// <summary>
-	/// Snapshot of Total taken by SaveStatus. Only the four fields copied there ever get a value in
+	/// Snapshot of Total taken by SaveStatus. Only the six fields copied there ever get a value in
 	/// this class.
 	/// </summary>
 	public static SStatusInfo Save;
@@ -50,25 +50,28 @@ public static class CCharacterStatusInfo {
 
 	/// <summary>
 	/// Call this before StatusPlusMinus so ReturnStatus can undo the change. Only Atk, Cri_Per,
-	/// Exp_Per and Gold_Per are copied. Reel speed and tension recovery are not part of the
-	/// snapshot.
+	/// Exp_Per, Gold_Per, reel speed and tension recovery are copied.
 	/// </summary>
 	public static void SaveStatus() {// 현재 착용중인 장비외에 계산하기 위해 저장
 		CCharacterStatusInfo.Save.Atk = CCharacterStatusInfo.Total.Atk;
 		CCharacterStatusInfo.Save.Cri_Per = CCharacterStatusInfo.Total.Cri_Per;
 		CCharacterStatusInfo.Save.Exp_Per = CCharacterStatusInfo.Total.Exp_Per;
 		CCharacterStatusInfo.Save.Gold_Per 	= CCharacterStatusInfo.Total.Gold_Per;
+		CCharacterStatusInfo.Save.m_ReelSpeed = CCharacterStatusInfo.Total.m_ReelSpeed;
+		CCharacterStatusInfo.Save.m_TensionRecovery = CCharacterStatusInfo.Total.m_TensionRecovery;
 	}
 
 	/// <summary>
-	/// Restores only the four fields saved by SaveStatus. Any m_ReelSpeed or m_TensionRecovery
-	/// change made by StatusPlusMinus stays in Total after this call.
+	/// Restores only the six fields saved by SaveStatus, including m_ReelSpeed and
+	/// m_TensionRecovery.
 	/// </summary>
 	public static void ReturnStatus() {// 저장한 스텟을 다시 불러오기
 		CCharacterStatusInfo.Total.Atk = CCharacterStatusInfo.Save.Atk;
 		CCharacterStatusInfo.Total.Cri_Per = CCharacterStatusInfo.Save.Cri_Per;
 		CCharacterStatusInfo.Total.Exp_Per = CCharacterStatusInfo.Save.Exp_Per;
 		CCharacterStatusInfo.Total.Gold_Per = CCharacterStatusInfo.Save.Gold_Per;
+		CCharacterStatusInfo.Total.m_ReelSpeed = CCharacterStatusInfo.Save.m_ReelSpeed;
+		CCharacterStatusInfo.Total.m_TensionRecovery = CCharacterStatusInfo.Save.m_TensionRecovery;
 	}
 	
 	/// <summary>
@@ -294,8 +297,8 @@ public static class CCharacterStatusInfo {
 			CCharacterStatusInfo.Total.Gold_Per = (val - val2).ToString();
 		}
 
-		// Reel speed and tension recovery are changed here but are not covered by SaveStatus or
-		// ReturnStatus. Undoing them requires a second call with the opposite flag.
+		// Reel speed and tension recovery are changed here and are covered by SaveStatus and
+		// ReturnStatus, like the four stats above.
 		val 	= System.Convert.ToSingle(CCharacterStatusInfo.Total.m_TensionRecovery);
 		val2 	= System.Convert.ToSingle(CCharacterStatusInfo.Operand.m_TensionRecovery);
 		if(Plus) {

@@ -491,7 +491,7 @@ public class ItemTests
 	}
 
 	// Previewed stat changes (CCharacterStatusInfo.StatusPlusMinus): an item's bonuses are added to or taken from the
-	// totals; the saved snapshot restores attack, critical, exp and gold only.
+	// totals; the saved snapshot restores them all.
 	[Fact]
 	public void StatusPlusMinusAddsAndRemovesAnItemsBonuses()
 	{
@@ -510,6 +510,6 @@ public class ItemTests
 		CCharacterStatusInfo.StatusPlusMinus(true);
 		CCharacterStatusInfo.ReturnStatus();
 		t = CCharacterStatusInfo.Total;
-		Assert.Equal(new[] { "10", "1", "0", "0", "3", "1.5" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
+		Assert.Equal(new[] { "10", "1", "0", "0", "2", "1" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
 	}
 }
