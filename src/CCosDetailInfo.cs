@@ -96,9 +96,9 @@ public class CCosDetailInfo : MonoBehaviour
 
         PanelPopup1.transform.FindChild("PanelDur").FindChild("durname").gameObject.GetComponent<UILabel>().text = KoreaHash["88"].ToString();
 
-        int Dur = Convert.ToInt32(CMyItemDetailInfo.mDur);
-        // Durability of 3 or less shows the repair icon.
-        if (Dur <= 3)
+        // Durability of 3 or less shows the repair icon; an empty mDur has no durability, so the
+        // icon stays hidden.
+        if (CMyItemDetailInfo.mDur != string.Empty && Convert.ToInt32(CMyItemDetailInfo.mDur) <= 3)
         {
             PanelPopup1.transform.FindChild("Myinfo_itemblock_equip").FindChild("Icon_repair").gameObject.SetActive(true);
         }

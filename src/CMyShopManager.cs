@@ -831,7 +831,7 @@ public class CMyShopManager : MonoBehaviour
             PackageDetail.transform.FindChild("PanelDur").FindChild("durname").gameObject.GetComponent<UILabel>().text = CConvertKorean.KoreaHashTable["89"].ToString();
             PackageDetail.transform.FindChild("PanelDur").FindChild("MaxDur").gameObject.SetActive(false);
             PackageDetail.transform.FindChild("PanelDur").FindChild("NowDur").gameObject.SetActive(false);
-            PackageDetail.transform.FindChild("PanelDur").FindChild("DurSlash").gameObject.GetComponent<UILabel>().text = LShopDetail[0].MaxDur;
+            PackageDetail.transform.FindChild("PanelDur").FindChild("DurSlash").gameObject.GetComponent<UILabel>().text = LShopDetail[0].Qty;
         }
         else
         {
@@ -1867,10 +1867,8 @@ public class CMyShopManager : MonoBehaviour
             m_ItemDetailSingleItem.transform.FindChild("PanelDur").FindChild("DurSlash").gameObject.GetComponent<UILabel>().text = "/";
             obj.transform.FindChild("LabelNowLv").gameObject.GetComponent<UILabel>().text = CMyItemDetailInfo.mRequireLV;
 
-            // Throws if mDur is empty. The slot code changes an empty value to "0" first, but this
-            // code does not.
-            int tCheckDur = Convert.ToInt32(CMyItemDetailInfo.mDur);
-            if (tCheckDur <= 3)
+            // An empty mDur has no durability, so the repair icon stays hidden, as in the slot code.
+            if (CMyItemDetailInfo.mDur != string.Empty && Convert.ToInt32(CMyItemDetailInfo.mDur) <= 3)
             {
                 obj.transform.FindChild("Icon_repair").gameObject.SetActive(true);
             }

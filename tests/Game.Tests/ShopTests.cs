@@ -175,6 +175,7 @@ public class ShopTests
 		shop.m_ItemListPenal.transform.FindChild("1101").SendMessage("OnClick");
 		Assert.True(ShopScene.Answered());
 		Assert.Equal("Worm", Label(Detail + "Myinfo_itemblock_supply/LabelItemName"));
+		Assert.Equal("10", Label(Detail + "PanelDur/DurSlash")); // a supply shows its quantity
 		Assert.False(grow.gameObject.activeSelf);
 
 		Game.Sender.SendShopBuyItem("1101", false);
