@@ -310,15 +310,19 @@ public class CSynthPenal : MonoBehaviour
 			}
 			else
 			{
-				// GetPartsWithId returns only -1, 0 or 1. For an id with neither "rod" nor
-				// "float", index -1 would throw, so only the first two entries can be used.
+				// GetPartsWithId returns only -1, 0 or 1, so only the first two entries are used. An
+				// id with neither "rod" nor "float" (-1) ranks after both.
 				int[] partsOrder = new int[9] { 1, 7, 9, 8, 2, 3, 4, 5, 6 };
+				int nPart1 = GetPartsWithId( i1.item_id );
+				int nPart2 = GetPartsWithId( i2.item_id );
+				int nOrder1 = ( nPart1 < 0 ) ? int.MaxValue : partsOrder[nPart1];
+				int nOrder2 = ( nPart2 < 0 ) ? int.MaxValue : partsOrder[nPart2];
 
-				if( partsOrder[GetPartsWithId( i1.item_id )] < partsOrder[GetPartsWithId( i2.item_id )] )
+				if( nOrder1 < nOrder2 )
 				{
 					return nLessAns;
 				}
-				else if( partsOrder[GetPartsWithId( i1.item_id )] > partsOrder[GetPartsWithId( i2.item_id )] )
+				else if( nOrder1 > nOrder2 )
 				{
 					return nMoreAns;
 				}
@@ -656,8 +660,8 @@ public class CSynthPenal : MonoBehaviour
             this.transform.FindChild("Button_Synth_Sort/Label_Sort").GetComponent<UILabel>().text = tKoreaHash["175"].ToString();	// 오름차순
 		}
 
-		// The rows are built in the order of synth_prob. setProdItemSelection assumes that child i
-		// of the grid is item i.
+		// The rows are built in the order of synth_prob. setProdItemSelection takes the last rows
+		// of the grid as the items, in this order.
 		for( int i = 0; i < synthPacket.synth_prob.Count; i++ )
 		{
 			Transform gridObj = ((GameObject)Instantiate( Prefab_SynthGridItem )).transform;
@@ -749,9 +753,8 @@ public class CSynthPenal : MonoBehaviour
 		for (int i = 0; i < synthPacket.synth_prob.Count; i++)
 		{
 			// Row i of the grid must belong to synth_prob[i]. Children that were destroyed in this
-			// frame are still counted before the new ones, so the rows reached here may be the old
-			// ones.
-			Transform objTransform = ItemListGrid.transform.GetChild( i );
+			// frame are still counted before the new ones, so the new rows are the last ones.
+			Transform objTransform = ItemListGrid.transform.GetChild( ItemListGrid.transform.childCount - synthPacket.synth_prob.Count + i );
 
 			if( prodItemSeq != string.Empty )
 			{
