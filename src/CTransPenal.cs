@@ -322,8 +322,12 @@ public class CTransPenal : MonoBehaviour
 		
 		//부위(낚시대-낚시좌대-찌-보쿠탈-안테나-어항-가방-륙지의테이블-소지품) 순
 		int[] glist2 = { 1, 7, 9, 8, 2, 3, 4, 5, 6 };
-		if(glist2[GetPartsWithId(i1.item_id)] < glist2[GetPartsWithId(i2.item_id)])   return first;
-		else if(glist2[GetPartsWithId(i1.item_id)] > glist2[GetPartsWithId(i2.item_id)])   return second;
+		int p1 = GetPartsWithId(i1.item_id);
+		int p2 = GetPartsWithId(i2.item_id);
+		int g1 = (p1 < 0) ? int.MaxValue : glist2[p1];
+		int g2 = (p2 < 0) ? int.MaxValue : glist2[p2];
+		if(g1 < g2)   return first;
+		else if(g1 > g2)   return second;
 		// Items equal on level, grade and part compare equal; List.Sort is not stable, so their
 		// relative order may change between sorts.
 		return 0;
@@ -634,10 +638,9 @@ public class CTransPenal : MonoBehaviour
 
 		for(int i = 0; i < transPacket.trans_prob.Count; i++)
 		{
-			// Index i assumes the grid children line up with trans_prob; while old blocks are
-			// still pending destruction in the same frame, GetChild(i) returns those, not the new
-			// ones.
-			Transform item = ItemListGrid.transform.GetChild(i);
+			// Block i belongs to trans_prob[i]. Blocks destroyed in this frame are still counted
+			// before the new ones, so the new blocks are the last ones.
+			Transform item = ItemListGrid.transform.GetChild(ItemListGrid.transform.childCount - transPacket.trans_prob.Count + i);
 			
 			//선택사항 redraw
 			if(transPacket.trans_prob[i].issue_seq == prodItemSeq)
