@@ -10,7 +10,7 @@ public class CastingPoint : MonoBehaviour {
 	{
 		if( _instance==null )
 		{ 
-			_instance = new CastingPoint(); 
+			_instance = (CastingPoint)FindObjectOfType(typeof(CastingPoint)); 
 		}
 		
 		return _instance; 

@@ -11,7 +11,7 @@ public class CastingPoint2 : MonoBehaviour
 	{
 		if( _instance==null )
 		{ 
-			_instance = new CastingPoint(); 
+			_instance = (CastingPoint)FindObjectOfType(typeof(CastingPoint)); 
 		}
 		
 		return _instance; 
