@@ -60,8 +60,8 @@ public class ClickFishReleaseBtn : MonoBehaviour
     public float m_UpperAniTime = 0.0f;
 
     /// <summary>
-    /// A part marked as max is either already at max growth or has finished animating. In both
-    /// cases Update skips it.
+    /// A part marked as max is already at max growth, has finished animating or has no growth
+    /// entry in this release. In each case Update skips it.
     /// </summary>
     private bool m_AccGrowMax;
     private bool m_HairGrowMax;
@@ -309,6 +309,10 @@ public class ClickFishReleaseBtn : MonoBehaviour
     }
     void InitGrowItemPenal()
     {
+        m_AccGrowMax = true;
+        m_HairGrowMax = true;
+        m_PantsGrowMax = true;
+        m_UpperGrowMax = true;
         m_GrowAccObj.SetActive(false);    
         m_GrowHairObj.SetActive(false);    
         m_GrowPantsObj.SetActive(false);    
