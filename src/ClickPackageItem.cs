@@ -74,7 +74,7 @@ public class ClickPackageItem : MonoBehaviour {
         detailInfo.transform.FindChild("PanelDur").FindChild("DurSlash").gameObject.GetComponent<UILabel>().text = "/";
       }
 
-      // This only switches on the matching icon; icons turned on by an earlier click stay active.
+      // SetIcon hides every part icon again, so an icon from an earlier click does not stay on.
       ActiveItemIcon(detailInfo.transform.FindChild("Myinfo_itemblock_supply").gameObject, m_ItemParts);
       GlobalFunc.SetIcon(detailInfo.transform.FindChild("Myinfo_itemblock_supply").gameObject, m_ItemID, "0");
 
