@@ -188,7 +188,7 @@ public class CreateScrool : MonoBehaviour
     /// </summary>
     void FinishedPanel()
     {
-        if (m_FriendList.Count > 9)
+        if (m_FriendParent.transform.childCount > 9)
         {
             Vector3 vector = m_DragPanel.panel.CalculateConstrainOffset(m_DragPanel.bounds.min, m_DragPanel.bounds.max);
             if (vector.y < 0)
