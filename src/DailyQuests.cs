@@ -12,6 +12,7 @@ public class DailyQuests : MonoBehaviour {
 	public static List<QuestInfo> Questlist = new List<QuestInfo>();	
 	void Start()
 	{
+		if (Questlist.Count > 0) { return; }
 		// 번들로 처리 
 		TextAsset temp = GLOBAL.GetBundleDocumentsData("dailyquest");
 		quest_script.parse(temp, false);
