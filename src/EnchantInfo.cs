@@ -178,13 +178,16 @@ public class EnchantInfo : MonoBehaviour
             tempStateNext.transform.FindChild("After_value_" + (curIndex + 1)).gameObject.GetComponent<UILabel>().text = m_NextStateList[i];
             float TotalRateNum = tempValueFlo - curValueFlo;
             // The increase is shown relative to the current value, for example 40 rising to 50
-            // shows "( +25% )". A current value of 0 makes this division infinite or NaN, and
-            // Convert.ToInt32 then throws an OverflowException.
-            float TotalRatePer = (TotalRateNum / curValueFlo) * 100;
-            tempStateNext.transform.FindChild("After_IncPer_" + (curIndex + 1)).gameObject.GetComponent<UILabel>().text = "( +" + Convert.ToInt32(TotalRatePer).ToString() + "% )";
+            // shows "( +25% )". A current value of 0 has no relative increase, so the percentage
+            // row stays hidden.
+            if (curValueFlo != 0)
+            {
+                float TotalRatePer = (TotalRateNum / curValueFlo) * 100;
+                tempStateNext.transform.FindChild("After_IncPer_" + (curIndex + 1)).gameObject.GetComponent<UILabel>().text = "( +" + Convert.ToInt32(TotalRatePer).ToString() + "% )";
+            }
             tempStateNext.transform.FindChild("After_Stat_" + (curIndex + 1)).gameObject.SetActive(true);
             tempStateNext.transform.FindChild("After_value_" + (curIndex + 1)).gameObject.SetActive(true);
-            tempStateNext.transform.FindChild("After_IncPer_" + (curIndex + 1)).gameObject.SetActive(true);
+            tempStateNext.transform.FindChild("After_IncPer_" + (curIndex + 1)).gameObject.SetActive(curValueFlo != 0);
             curIndex++;
         }
     }

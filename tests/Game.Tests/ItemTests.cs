@@ -286,6 +286,13 @@ public class ItemTests
 		Assert.True(so.m_ItemEnchantSuccess);
 		Assert.Equal("+1", so.m_ItemCurInchantLev);
 		Assert.Equal("+1 Gold Rod", GameObject.Find(Popup + "popup_Enchant_Progress/text_StageName").GetComponent<UILabel>().text);
+
+		// A stat the item does not have yet (critical 0 now, 5 next) shows its next value without a percentage.
+		Game.Reply(Game.ReplyFile("myitem_enchant_cost").Replace("\"next_critical\":\"0\"", "\"next_critical\":\"5\""));
+		Transform next = GameObject.Find(Popup + "popup_Enchant_Item/Panel_Stat_Next/Grid").transform;
+		Assert.True(next.Find("After_value_2").gameObject.activeSelf);
+		Assert.Equal("5", next.Find("After_value_2").GetComponent<UILabel>().text);
+		Assert.False(next.Find("After_IncPer_2").gameObject.activeSelf);
 	}
 
 	// Job 22: skills - the skill levels and the jerk skill's enchant cost, then enchanting the skill.
