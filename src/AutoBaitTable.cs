@@ -23,13 +23,13 @@ public class AutoBaitTable : MonoBehaviour
     CSVReader autobait_script = new CSVReader();
 
     /// <summary>
-    /// Static and never cleared here, so each Start adds its rows again and duplicate IDs can build
-    /// up.
+    /// Static and shared; Start clears it before loading the table.
     /// </summary>
     public static List<AutoBaitInfo> AutoBaitlist = new List<AutoBaitInfo>();
 
     void Start()
     {
+		AutoBaitlist.Clear();
 		//====== LOAD CSV FILE(UTF-8 ENCODING)
 		TextAsset txt = GLOBAL.GetBundleDocumentsData("Bait_AutoList");
 		// Reads the bundled table as text; the false flag picks the ASCII-style read as the

@@ -7,8 +7,7 @@ public class BanWordInfo {
 }
 
 /// <summary>
-/// Fills a static list shared across scenes. It is never cleared here, so each Start appends the
-/// whole table again.
+/// Fills a static list shared across scenes. Start clears it before loading the table.
 /// </summary>
 public class BanWordList : MonoBehaviour {
 			
@@ -18,6 +17,7 @@ public class BanWordList : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		BanWordlist.Clear();
 		TextAsset banwordAsset = GLOBAL.GetBundleDocumentsData("BanWordList");
 		
 		// 예약닉네임리스트 받아오기.

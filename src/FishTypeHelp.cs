@@ -8,7 +8,7 @@ public class FishTypeHelpInfo
 	public string txt;
 }
 /// <summary>
-/// The lists are static and Start appends without clearing, so every Start adds all rows again.
+/// The lists are static and Start clears them before filling them again.
 /// </summary>
 public class FishTypeHelp : MonoBehaviour {
 	public static List<FishTypeHelpInfo> Type1FishInfolist = new List<FishTypeHelpInfo>();
@@ -21,6 +21,10 @@ public class FishTypeHelp : MonoBehaviour {
 	void Start () {
 		TextAsset typeinfo_Data = GLOBAL.GetBundleDocumentsData( "Fish_Type_Comment" );
 		typeinfo_script.parse( typeinfo_Data, false );//CSV 파일 가르기
+
+		Type1FishInfolist.Clear();
+		Type2FishInfolist.Clear();
+		Type3FishInfolist.Clear();
 
 		// Row 0 is the header and is skipped.
 		for (int i=0; i<typeinfo_script.row;i++) 

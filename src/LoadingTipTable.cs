@@ -3,14 +3,14 @@ using System.Collections.Generic;
 public class LoadingTipTable : MonoBehaviour {
 	
 	/// <summary>
-	/// Static and never cleared, so each call to Start appends the whole table again and inflates
-	/// GetLoadingTipSize.
+	/// Static; Start clears it before loading the table, so GetLoadingTipSize counts each row once.
 	/// </summary>
 	public static List< LoadingTipData > LoadingTipList = new List<LoadingTipData>();
 	CSVReader LoadingTip_script = new CSVReader();
 	
 	void Start ()
 	{
+		LoadingTipList.Clear();
 		// TextAssetを取得
 		TextAsset t = GLOBAL.GetBundleDocumentsData( "loading_tip" );
 		// 自前で作成したCSVReaderで読み込み
@@ -63,7 +63,7 @@ public class LoadingTipTable : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Counts the rows held, including any duplicates from repeated loads.
+	/// Counts the rows held.
 	/// </summary>
 	public int GetLoadingTipSize()
 	{

@@ -11,8 +11,7 @@ public class ReadPackageItemIcon : MonoBehaviour
     CSVReader m_PackageScript = new CSVReader();
     void Start()
     {
-        // The list is never cleared here, so each Start adds all the rows again; lookups still
-        // return the first match.
+        m_PackageIconList.Clear();
         TextAsset zoneData = (TextAsset)GLOBAL.GetBundleDocumentsData("Item_Package");
 
         m_PackageScript.parse(zoneData, false);

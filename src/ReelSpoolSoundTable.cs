@@ -10,12 +10,13 @@ public class ReelSpoolSoundTable : MonoBehaviour
     CSVReader spoolsound_script = new CSVReader();
 
     /// <summary>
-    /// Static, so every Start appends another copy of the table to the shared list.
+    /// Static and shared; Start clears it before loading the table.
     /// </summary>
     public static List<ReelSpoolSoundInfo> SpoolSoundlist = new List<ReelSpoolSoundInfo>();
     // Use this for initialization
     void Start()
     {
+        SpoolSoundlist.Clear();
         TextAsset ta = GLOBAL.GetBundleDocumentsData("Spool_sounds");
         spoolsound_script.parse(ta, false);
         for (int row = 0; row < spoolsound_script.row; row++)

@@ -16,11 +16,11 @@ public class ToolTipSpeech : MonoBehaviour
     public static List<ToolTipInfo> ToolTiplist = new List<ToolTipInfo>();
 
     /// <summary>
-    /// Start appends to the static list without clearing it. Both lookups return the first match,
-    /// so rows loaded again do not change results.
+    /// Start clears the static list before loading it. Both lookups return the first match.
     /// </summary>
     void Start()
     {
+        ToolTiplist.Clear();
         TextAsset data = GLOBAL.GetBundleDocumentsData("StageTip");
         tooltip_script.parse(data, false);
 

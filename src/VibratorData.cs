@@ -16,12 +16,13 @@ public class VibratorData : MonoBehaviour
 {
 	private CSVReader vibrator_script = new CSVReader();
 	/// <summary>
-	/// Static, so entries outlive the component and every Start appends its rows again.
+	/// Static, so entries outlive the component; Start clears it before loading the rows.
 	/// </summary>
 	public static List<VibratorInfo> vibratorList = new List<VibratorInfo>();
 	
 	void Start()
 	{
+		vibratorList.Clear();
 		TextAsset temp = GLOBAL.GetBundleDocumentsData("VibInfo");
 		
 		vibrator_script.parse(temp, false);
