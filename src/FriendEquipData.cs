@@ -301,7 +301,7 @@ public class FriendEquipData : MonoBehaviour {
 
     /// <summary>
     /// Runs when the item detail reply arrives. SelectItemSlot decides which lookup table and which
-    /// popup image are used; slot "1" uses the equipment table and the others use the costume
+    /// popup image are used; slots "1" and "3" use the equipment table and the others use the costume
     /// table.
     /// </summary>
     public void SetItemDetailInfo()
@@ -351,8 +351,8 @@ public class FriendEquipData : MonoBehaviour {
 
 		    case "3":
                 InitDetailImgSlot();
-			    l_key = System.Convert.ToInt32(l_HashCos[m_ItemDetailInfo.m_ItemID]);
-                l_Name = l_CosList[l_key].K_Name;
+			    l_key = System.Convert.ToInt32(l_HashEquip[m_ItemDetailInfo.m_ItemID]);
+                l_Name = l_EquipList[l_key].K_Name;
                 m_ItemDetailPupup.transform.FindChild("PenalItemName").GetComponent<UILabel>().text = l_Name;
                 SetItemDetailInfoImg("ItemFloat", m_ItemDetailInfo.m_ItemID);
 			    break;
@@ -370,9 +370,9 @@ public class FriendEquipData : MonoBehaviour {
 			    l_key = System.Convert.ToInt32(l_HashCos[m_ItemDetailInfo.m_ItemID]);
                 l_Name = l_CosList[l_key].K_Name;
                 m_ItemDetailPupup.transform.FindChild("PenalItemName").GetComponent<UILabel>().text = l_Name;
-                // The child name is spelled "ItemAccesory" here, while m_ItemSlotList uses
-                // "ItemAccessory". InitDetailImgSlot finds children by the list names.
-                SetItemDetailInfoImg("ItemAccesory", m_ItemDetailInfo.m_ItemID);
+                // The child name matches the "ItemAccessory" entry in m_ItemSlotList.
+                // InitDetailImgSlot finds children by the list names.
+                SetItemDetailInfoImg("ItemAccessory", m_ItemDetailInfo.m_ItemID);
 			    break;
 
 		    case "6":
@@ -440,6 +440,7 @@ public class FriendEquipData : MonoBehaviour {
             // loop runs.
             Destroy(m_FeedFarent.transform.GetChild(i).gameObject);
         }
+        m_FenalList.Clear();
         // Each feed entry uses two rows, a date and a message. Three entries give six prefabs.
         for (int i = 0; i < (m_FeedInfoList.Count * 2); i++)
         {
@@ -447,8 +448,8 @@ public class FriendEquipData : MonoBehaviour {
             pfbFeed.transform.parent = m_FeedFarent.transform;
             pfbFeed.transform.localPosition = new Vector3(0, 0, 0);
             pfbFeed.transform.localScale = new Vector3(1, 1, 1);
-            // m_FenalList is never cleared here, so on a second call the new rows come after the
-            // old ones while SetPenalData indexes from 0.
+            // m_FenalList is cleared above, so the new rows start at index 0, as SetPenalData
+            // expects.
             m_FenalList.Add(pfbFeed);
         }
 
