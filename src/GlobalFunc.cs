@@ -1329,10 +1329,10 @@ public static class GlobalFunc
 			cost.transform.Find("Gold_1").gameObject.SetActive(true);
 			
 			cost.transform.Find("Gold_10000").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + thousands;
-			cost.transform.Find("Gold_1000").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + hundreds;
-			cost.transform.Find("Gold_100").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + tens;
-			cost.transform.Find("Gold_10").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones;
-			cost.transform.Find("Gold_1").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones % 10 ;
+			cost.transform.Find("Gold_1000").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + hundreds % 10;
+			cost.transform.Find("Gold_100").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + tens % 10;
+			cost.transform.Find("Gold_10").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones % 10;
+			cost.transform.Find("Gold_1").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + sellCost % 10 ;
 		}
 		else if(hundreds != 0)
 		{
@@ -1342,9 +1342,9 @@ public static class GlobalFunc
 			cost.transform.Find("Gold_1").gameObject.SetActive(true);
 			
 			cost.transform.Find("Gold_1000").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + hundreds;
-			cost.transform.Find("Gold_100").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + tens;
-			cost.transform.Find("Gold_10").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones;
-			cost.transform.Find("Gold_1").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones % 10;
+			cost.transform.Find("Gold_100").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + tens % 10;
+			cost.transform.Find("Gold_10").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones % 10;
+			cost.transform.Find("Gold_1").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + sellCost % 10;
 		}
 		else if(tens != 0)
 		{
@@ -1353,8 +1353,8 @@ public static class GlobalFunc
 			cost.transform.Find("Gold_1").gameObject.SetActive(true);
 			
 			cost.transform.Find("Gold_100").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + tens;
-			cost.transform.Find("Gold_10").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones / 10 ;
-			cost.transform.Find("Gold_1").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones % 10 ;
+			cost.transform.Find("Gold_10").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones % 10 ;
+			cost.transform.Find("Gold_1").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + sellCost % 10 ;
 		}
 		else if(ones != 0)
 		{
@@ -1362,7 +1362,7 @@ public static class GlobalFunc
 			cost.transform.Find("Gold_1").gameObject.SetActive(true);
 			
 			cost.transform.Find("Gold_10").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones;
-			cost.transform.Find("Gold_1").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + ones % 10 ;
+			cost.transform.Find("Gold_1").gameObject.GetComponent<UISprite>().spriteName = "font_level_" + sellCost % 10 ;
 		}
 		
 		GameObject.Find("Gold_effect").transform.Find("Camera").gameObject.SetActive(true);	 

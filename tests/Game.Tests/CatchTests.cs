@@ -161,6 +161,32 @@ public class CatchTests
 		Assert.Equal(1, so.AquaStart);
 	}
 
+	// The sell reply shows the price in the gold effect, one digit sprite a place from its highest digit down.
+	[Theory]
+	[InlineData("1234")]
+	[InlineData("20")]
+	public void SellReplyShowsThePriceDigitByDigit(string price)
+	{
+		CatchScene.Scene();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.m_IsTutorial = false;
+		so.status_SellFish = eSellFish.Aqua;
+		so.AddToAquaFail = false;
+		so.m_SellCost = price;
+		Game.Obj("UI Root (2D)/Camera/fish_info");
+		UISprite[] digits = new UISprite[5];
+		string[] places = { "10000", "1000", "100", "10", "1" };
+		for (int i = 0; i < 5; i++)
+			digits[i] = Game.Add<UISprite>("Gold_effect/Camera/Anchor/Gold_effect/Gold_Value/Gold_" + places[i]);
+
+		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"sell_fish_ok\"}");
+
+		string shown = "";
+		foreach (UISprite digit in digits)
+			if (digit.gameObject.activeSelf) shown += digit.spriteName.Replace("font_level_", "");
+		Assert.Equal(price, shown);
+	}
+
 	// A failed nibble cast: a worn-out rod asks for the cost of repairing everything worn; a full inventory says
 	// which one is full, asks for it and readies fishing again.
 	[Fact]
