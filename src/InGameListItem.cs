@@ -339,6 +339,8 @@ public class InGameListItem : MonoBehaviour
                 slash.GetComponent<UILabel>().text = GetComponent<InvenItemComp>().m_Qty;                           // 팝업창 아이템 사용/내구도 값 설정
             }
 
+            Text.GetComponent<UILabel>().text = item.Desc;
+
 			ps.SendMySupplyItemDetailInfo(SharedObject2.GetInstance().SelectItemID ,eScene.SCENE_INGAME_DETAIL);
 
         }
