@@ -321,10 +321,13 @@ public partial class Ingame : MonoBehaviour
 
 						SharedObject2.GetInstance().currentAuto = false;
 						GameObject goAutoBtn = GameObject.Find("Panel_Autofishing_Ingame");
-						goAutoBtn.transform.Find("Button_off").gameObject.SetActive(false);
-						goAutoBtn.transform.Find("Button_on").gameObject.SetActive(true);
+						if (goAutoBtn != null)
+						{
+							goAutoBtn.transform.Find("Button_off").gameObject.SetActive(false);
+							goAutoBtn.transform.Find("Button_on").gameObject.SetActive(true);
 
-						goAutoBtn.transform.Find("Panel_TopText").gameObject.SetActive(false);
+							goAutoBtn.transform.Find("Panel_TopText").gameObject.SetActive(false);
+						}
 						
 						if (SharedObject2.GetInstance().g_RetryBtnClick == false)
 						{
