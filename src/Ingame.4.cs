@@ -101,6 +101,11 @@ public partial class Ingame : MonoBehaviour
 
         if (equipSelectInfo.mRodID.CompareTo(string.Empty) != 0)
         {
+            _Inventory.rod.transform.parent.FindChild("Icon_grade").gameObject.SetActive(true);
+            _Inventory.rod.SetActive(true);
+            _Inventory.rodCount.SetActive(true);
+            _Inventory.rodSlash.SetActive(true);
+            _Inventory.rodMaxCount.SetActive(true);
             _Inventory.rod.transform.parent.FindChild("Icon_grade").gameObject.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(equipSelectInfo.m_RodGrade);
 
             // An enchant level of "0" hides the label, and any other value shows it with a leading
@@ -162,6 +167,11 @@ public partial class Ingame : MonoBehaviour
 
         if (equipSelectInfo.mFloatName.CompareTo(string.Empty) != 0)
         {
+            _Inventory.Float.transform.parent.FindChild("Icon_grade").gameObject.SetActive(true);
+            _Inventory.Float.SetActive(true);
+            _Inventory.FloatCount.SetActive(true);
+            _Inventory.FloatSlash.SetActive(true);
+            _Inventory.FloatMaxCount.SetActive(true);
             _Inventory.Float.transform.parent.FindChild("Icon_grade").gameObject.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(equipSelectInfo.m_FloatGreade);
 
             _Inventory.Float.GetComponent<UISprite>().spriteName = FloatName;
@@ -367,6 +377,11 @@ public partial class Ingame : MonoBehaviour
 
         if (cosSelectInfo.mHairName.CompareTo(string.Empty) != 0)
         {
+            _Inventory.hair.transform.parent.FindChild("Icon_grade").gameObject.SetActive(true);
+            _Inventory.hair.SetActive(true);
+            _Inventory.hairCount.SetActive(true);
+            _Inventory.hairSlash.SetActive(true);
+            _Inventory.hairMaxCount.SetActive(true);
             _Inventory.hair.transform.parent.FindChild("Icon_grade").gameObject.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(cosSelectInfo.m_HairGrade);
 
             _Inventory.hair.GetComponent<UISprite>().spriteName = HairName;
@@ -414,6 +429,11 @@ public partial class Ingame : MonoBehaviour
 
         if (cosSelectInfo.mUpperName.CompareTo(string.Empty) != 0)
         {
+            _Inventory.upper.transform.parent.FindChild("Icon_grade").gameObject.SetActive(true);
+            _Inventory.upper.SetActive(true);
+            _Inventory.upperCount.SetActive(true);
+            _Inventory.upperSlash.SetActive(true);
+            _Inventory.upperMaxCount.SetActive(true);
             _Inventory.upper.transform.parent.FindChild("Icon_grade").gameObject.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(cosSelectInfo.m_UpperGrade);
 
             _Inventory.upper.GetComponent<UISprite>().spriteName = UpperName;
@@ -456,6 +476,11 @@ public partial class Ingame : MonoBehaviour
 
         if (cosSelectInfo.mPantsName.CompareTo(string.Empty) != 0)
         {
+            _Inventory.pants.transform.parent.FindChild("Icon_grade").gameObject.SetActive(true);
+            _Inventory.pants.SetActive(true);
+            _Inventory.pantsCount.SetActive(true);
+            _Inventory.pantsSlash.SetActive(true);
+            _Inventory.pantsMaxCount.SetActive(true);
             _Inventory.pants.transform.parent.FindChild("Icon_grade").gameObject.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(cosSelectInfo.m_PantsGrade);
 
             _Inventory.pants.GetComponent<UISprite>().spriteName = PatnsName;
@@ -501,6 +526,10 @@ public partial class Ingame : MonoBehaviour
             // The accessory slot explicitly re-enables its grade icon, as the line and bait slots
             // do, because the hidden branch switches it off.
             _Inventory.accessary.transform.parent.FindChild("Icon_grade").gameObject.SetActive(true);
+            _Inventory.accessary.SetActive(true);
+            _Inventory.accessaryCount.SetActive(true);
+            _Inventory.accessarySlash.SetActive(true);
+            _Inventory.accessaryMaxCount.SetActive(true);
             _Inventory.accessary.transform.parent.FindChild("Icon_grade").gameObject.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(cosSelectInfo.m_AccessoryGrade);
 
             _Inventory.accessary.GetComponent<UISprite>().spriteName = AccessoryName;
@@ -548,6 +577,7 @@ public partial class Ingame : MonoBehaviour
         // skill is set.
         if (skillSelectInfo.mUpSkillName.CompareTo(string.Empty) != 0)
         {
+            _Inventory.upskill.SetActive(true);
             _Inventory.upskill.GetComponent<UISprite>().spriteName = UpSkillName;
             _Inventory.upskillCount.SetActive(false);
             _Inventory.upskillSlash.SetActive(false);
@@ -563,6 +593,7 @@ public partial class Ingame : MonoBehaviour
 
         if (skillSelectInfo.mSideSkillName.CompareTo(string.Empty) != 0)
         {
+            _Inventory.sideskill.SetActive(true);
             _Inventory.sideskill.GetComponent<UISprite>().spriteName = SideSkillName;
             _Inventory.sideskillCount.SetActive(false);
             _Inventory.sideskillSlash.SetActive(false);
@@ -578,6 +609,7 @@ public partial class Ingame : MonoBehaviour
 
         if (skillSelectInfo.mDownSkillName.CompareTo(string.Empty) != 0)
         {
+            _Inventory.downskill.SetActive(true);
             _Inventory.downskill.GetComponent<UISprite>().spriteName = DownSkillName;
             _Inventory.downskillCount.SetActive(false);
             _Inventory.downskillSlash.SetActive(false);
