@@ -36,7 +36,7 @@ public class IngameInvoke : MonoBehaviour
 			// Once the cast has been in flight for 1.5 seconds, the "2" vibration fires a single
 			// time. The flag is then cleared and the flight timer reset, after which only the drop
 			// timer keeps growing.
-			if (SharedObject2.GetInstance().m_StartFlyFloatTime >= 1.5f)
+			if (SharedObject2.GetInstance().m_StartFlyFloatTime >= 1.5f || !SharedObject2.GetInstance().m_StartFlyFloatFlage)
 			{
 				if (SharedObject2.GetInstance().m_StartFlyFloatFlage)
 				{
