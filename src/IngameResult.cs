@@ -505,6 +505,7 @@ public class IngameResult : MonoBehaviour {
                 
                 
                 m_ShowPopupFlage = false;
+                m_LevFlage = false;
                 SharedObject2.GetInstance().g_LandingPacketDone = false;
                 SharedObject2.GetInstance().g_MainInfoIngameDone = false;
                 m_ShowPopupTime = 0.0f;
