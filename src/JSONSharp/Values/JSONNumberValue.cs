@@ -6,7 +6,7 @@ namespace JSONSharp.Values
 	///		<para>Represents a number value in JSON</para>
 	///		<para>By JSON standards, integers are whole numbers, and floating point numbers can be a decimal number (example: 3.14159) or a scientific notation</para>
 	///		<para>For decimal, double and float types, a number format with '.' as decimal separator is used</para>
-	///		<para>For int and byte types, the number format info from the system is used</para>
+	///		<para>For byte type, the number format info from the system is used</para>
 	/// </summary>
 	public class JSONNumberValue : JSONValue
 	{
@@ -44,7 +44,7 @@ namespace JSONSharp.Values
 		/// </summary>
 		/// <param name="value">signed 32-bit integer value</param>
 		public JSONNumberValue(int value)
-			: this( value.ToString() )
+			: this( value.ToString(JavaScriptNumberFormatInfo) )
 		{
 		}
 
