@@ -84,7 +84,7 @@ public class MoveStageBtn : MonoBehaviour
                         GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("popup_skip3").gameObject.SetActive(true);
                     }
                 }
-                else
+                else if (SharedObject2.GetInstance().g_TutorialNum != "1")
                 {
                     Debug.Log("TRC MoveStageBtn 555");
                     SharedObject2.GetInstance().m_BeforScene = string.Empty;
