@@ -24,9 +24,11 @@ public class MyItemdataSetting : MonoBehaviour
 			cMyRoomPanel zMyroom = GameObject.Find("MyInfoManager").GetComponent<cMyRoomPanel>();
 			if( zMyroom != null )
 			{
-				// Reads element 0 with no count check, so an empty list throws here while the room
-				// manager exists.
-				if(m_MyItemList[0].m_Parts == "0" || m_MyItemList[0].m_Parts == "4")
+				// An empty list leaves the menu index as it is; otherwise element 0 picks the tab.
+				if(m_MyItemList.Count == 0)
+				{
+				}
+				else if(m_MyItemList[0].m_Parts == "0" || m_MyItemList[0].m_Parts == "4")
 				{
 					SharedObject2.GetInstance().m_MyRoomClickMenuIndex = 0 ;
 				}
@@ -53,14 +55,20 @@ public class MyItemdataSetting : MonoBehaviour
 
 	}
 	/// <summary>
-	/// The branch is chosen from i1's part only, so i2 may be in another group; such pairs fall to
-	/// part, level and grade checks or to 0.
+	/// Items in different part groups are ordered by group first; the branch then compares items
+	/// of the same group by part, level and grade, or gives 0.
 	/// </summary>
 	public int MyItemSort(MyItemData i1, MyItemData i2)
 	{
 		// Maps grade to sort rank: grade 0 ranks 0, grade 1 ranks 3, grade 2 ranks 1, grade 3
 		// ranks 2; a grade above 3 throws.
 		int[] aSortGrade = new int[]{0,3,1,2};
+		int nGroup1 = GetPartsGroup(i1.m_Parts);
+		int nGroup2 = GetPartsGroup(i2.m_Parts);
+		if(nGroup1 != nGroup2)
+		{
+			return nGroup1.CompareTo(nGroup2);
+		}
 		//아이템(낚싯대, 악세서리)
 		//A0999_0_rod_1 은 무조건 제일 앞
 		if(i1.m_Parts.Equals("0") || i1.m_Parts.Equals("4"))
@@ -151,6 +159,14 @@ public class MyItemdataSetting : MonoBehaviour
 			}
 		}
 		return 0;
+	}
+	
+	private int GetPartsGroup(string strParts)
+	{
+		if(strParts == "0" || strParts == "4") return 0;
+		if(strParts == "6" || strParts == "7") return 1;
+		if(strParts == "5" || strParts == "8") return 2;
+		return 3;
 	}
 	
 	public void SortSupply()

@@ -143,6 +143,13 @@ public class ItemTests
 		Assert.True(ShopScene.Answered());
 		Assert.Equal(4, so.m_MyRoomClickMenuIndex);
 		Assert.Equal(5, room.m_ItemPenalParent.transform.childCount);
+
+		// The costume tab with no costumes: the empty list is taken and the tab shown.
+		GameObject.Find("Panel_tap/CostumeNoSelect").AddComponent<cMenuSelect>().SendMessage("OnClick");
+		string list = Game.ReplyFile("myitem_list");
+		ScreenObjects.Reply("myitem_list", list.Substring(0, list.IndexOf("[") + 1) + list.Substring(list.IndexOf("],\"curr_slot_info\"")));
+		Assert.Equal(1, so.m_MyRoomClickMenuIndex);
+		Assert.True(room.OCos.activeSelf);
 	}
 
 	// Job 13: the in-game inventory, in the game scene readied after job 9's stage entry - a part's slot (SelectInventoryItem, its row prefab bound from Resources as the scene
