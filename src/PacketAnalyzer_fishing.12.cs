@@ -275,11 +275,12 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			}
 			if (SharedObject2.GetInstance().g_SuperRaidGuide)
 			{
-				// If step 2 is active it stays active; otherwise step 3 is shown. Neither step is
-				// switched off here.
+				// If step 2 is active it is switched off and step 3 is shown; otherwise step 3 is
+				// shown.
 				if (GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_Superraid/guide_Superraid2").gameObject.activeSelf)
 				{
-					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_Superraid/guide_Superraid2").gameObject.SetActive(true);
+					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_Superraid/guide_Superraid2").gameObject.SetActive(false);
+					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_Superraid/guide_Superraid3").gameObject.SetActive(true);
 				}
 				else
 				{
