@@ -24,10 +24,11 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		EventAquaFishListOK FishSubInfo = new EventAquaFishListOK();
 		FishSubInfo = LitJson.JsonMapper.ToObject<EventAquaFishListOK>(newpacket);
 		AquariumManager aquaCom = GameObject.Find("AquaManager").GetComponent<AquariumManager>();		
-		// With an empty list both the UI grid and the 3D crowd are cleared and the loading overlay
-		// is closed early; the pathlist and the count labels are left untouched.
+		// With an empty list the UI grid and the 3D crowd are cleared, the fish count shows 0 and
+		// the loading overlay is closed early; the pathlist and the max label are left untouched.
 		if (FishSubInfo.event_aqua_fish_list.Count == 0)
 		{
+			aquaCom.normalAquaFishTop.transform.Find("Label_Now_Fish").gameObject.GetComponent<UILabel>().text = "0";
 			int iGridCount = aquaCom.FishGrid.transform.childCount;
 			for (int i = 0; i < iGridCount; i++)
 			{
@@ -236,16 +237,16 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 					mission_index_2 = System.Convert.ToInt32(point_limit) - mission_index_1;
 					break;
 				case 2:
-					mission_index_3 = System.Convert.ToInt32(point_limit) - mission_index_2;
+					mission_index_3 = System.Convert.ToInt32(point_limit) - System.Convert.ToInt32(eventrewardinfo.event_aqua_point_reward_list[i - 1].point_limit);
 					break;
 				case 3:
-					mission_index_4 = System.Convert.ToInt32(point_limit) - mission_index_3;
+					mission_index_4 = System.Convert.ToInt32(point_limit) - System.Convert.ToInt32(eventrewardinfo.event_aqua_point_reward_list[i - 1].point_limit);
 					break;
 				case 4:
-					mission_index_5 = System.Convert.ToInt32(point_limit) - mission_index_4;
+					mission_index_5 = System.Convert.ToInt32(point_limit) - System.Convert.ToInt32(eventrewardinfo.event_aqua_point_reward_list[i - 1].point_limit);
 					break;
 				case 5:
-					mission_index_6 = System.Convert.ToInt32(point_limit) - mission_index_5;
+					mission_index_6 = System.Convert.ToInt32(point_limit) - System.Convert.ToInt32(eventrewardinfo.event_aqua_point_reward_list[i - 1].point_limit);
 					break;
 			}
 
@@ -315,24 +316,27 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 
 		switch (clear_mission)
 		{
-			case 1:
+			case 0:
 				interval_value = mission_index_1;
 				break;
-			case 2:
+			case 1:
 				interval_value = mission_index_2;
 				break;
-			case 3:
+			case 2:
 				interval_value = mission_index_3;
 				break;
-			case 4:
+			case 3:
 				interval_value = mission_index_4;
 				break;
-			case 5:
+			case 4:
 				interval_value = mission_index_5;
+				break;
+			case 5:
+				interval_value = mission_index_6;
 				break;
 		}
 		float value = 0;
-		// With no milestone passed, or clear_mission 6, interval_value stays 0 and the slider
+		// With clear_mission 6, or a segment of size 0, interval_value stays 0 and the slider
 		// value stays 0; this also avoids dividing by zero.
 		if (interval_value == 0)
 		{

@@ -341,6 +341,10 @@ public class AquariumTests
 		Assert.False(missions.Find("Mission_1_Reward_Wait").gameObject.activeSelf);
 		Assert.True(missions.Find("Mission_1_Cleared").gameObject.activeSelf);
 		Assert.Equal(CConvertKorean.KoreaHashTable["107"], GameObject.Find("Popup_Basic").GetComponent<PopupBasic>().txt.GetComponent<UILabel>().text);
+		// Before the first milestone, the first slider shows the points toward it: 50 of 100.
+		Game.Add<WeekMission>("EventAquaUI/Button_WeekMission").SendMessage("OnClick");
+		ScreenObjects.Reply("event_aqua_point_reward_list", Game.ReplyFile("event_aqua_point_reward_list").Replace("\"sum_point\":\"120\"", "\"sum_point\":\"50\""));
+		Assert.Equal(0.5f, missions.Find("Slider1").GetComponent<UISlider>().sliderValue, 3);
 		SharedObject2.GetInstance().MissionAquaGoalFish = false; // as leaving the scene clears it (BackBtnPress), for the tests after
 	}
 }
