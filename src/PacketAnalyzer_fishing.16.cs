@@ -144,12 +144,12 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			Debug.Log("@@@ isDirectBuyShown:" 
 			    + GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown );
 			Debug.Log("@@@ j.pkg_list[0].enable_yn:" + j.pkg_list[0].enable_yn
-				+ " j.pkg_list[1].enable_yn:" + j.pkg_list[1].enable_yn);
+				+ " j.pkg_list[1].enable_yn:" + (pkgListCnt > 1 ? j.pkg_list[1].enable_yn : ""));
 			// isDirectBuyShown is set before the pop-up is built, so later replies in the same
 			// session do not open it a second time.
 			if(!GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown){
 				// The pop-up appears when either of the first two packages has enable_yn == "Y".
-				if( j.pkg_list[0].enable_yn == "Y" || j.pkg_list[1].enable_yn == "Y" ) {
+				if( j.pkg_list[0].enable_yn == "Y" || (pkgListCnt > 1 && j.pkg_list[1].enable_yn == "Y") ) {
 					GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown = true;
 					GameObject direckBuyPop = (GameObject)UnityEngine.Object.Instantiate( Resources.Load ( "2D/prefebs/Panel_Store_Prod_Package" ) );
 					direckBuyPop.transform.parent = GameObject.Find ( "UI/Camera/Anchor" ).transform;
@@ -159,7 +159,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 					
 					string[] iaps = new string[2];
 					string[] enables = new string[2];
-					for(int i=0;i<pkgListCnt;i++) {
+					for(int i=0;i<pkgListCnt && i<iaps.Length;i++) {
 						iaps[i] = j.pkg_list[i].iap_id;
 						enables[i] = j.pkg_list[i].enable_yn;
 					}
@@ -169,7 +169,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 					if(direckBuyPop.GetComponent<csPanel_DirectBuy>() == null){
 						direckBuyPop.AddComponent<csPanel_DirectBuy>();
 					}
-					direckBuyPop.GetComponent<csPanel_DirectBuy>().Set(j.pkg_list[0].iap_id, j.pkg_list[0].enable_yn, j.pkg_list[1].iap_id, j.pkg_list[1].enable_yn);
+					direckBuyPop.GetComponent<csPanel_DirectBuy>().Set(iaps[0], enables[0], iaps[1], enables[1]);
 				}
 			}
 		}else{
@@ -590,10 +590,10 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			GameObject MyMaxHeight = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").GetComponent<SelectFishInfo>().myMaxHeight;
 			
 			GameObject curFishFirstUser = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").GetComponent<SelectFishInfo>().curFishFirstUser;
-			curFishFirstUser.GetComponent<UILabel>().text = j.ranking[0].char_id.ToString();//accessing top-user infomation
+			curFishFirstUser.GetComponent<UILabel>().text = j.ranking.Count > 0 ? j.ranking[0].char_id.ToString() : string.Empty;//accessing top-user infomation
 			
 			GameObject curFishMaxHeight = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").GetComponent<SelectFishInfo>().curFishMaxHeight;
-			curFishMaxHeight.GetComponent<UILabel>().text = j.ranking [0].height.ToString();
+			curFishMaxHeight.GetComponent<UILabel>().text = j.ranking.Count > 0 ? j.ranking [0].height.ToString() : string.Empty;
 	    }
 	}	
 	

@@ -129,6 +129,13 @@ public class LobbyTests
 		Assert.False(popup.FindChild("Package_Right/Store_Prod_SoldOut").gameObject.activeSelf);
 		Assert.Equal("N", popup.GetComponent<csPanel_DirectBuy>().enableIap_Left);
 		Assert.Equal(CConvertKorean.KoreaHashTable["130"], LoginTests.PopupText());
+
+		// An offer of a single package opens the popup with that package on the left.
+		Object.Destroy(popup.gameObject);
+		EngineLoop.RunFrame();
+		GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().isDirectBuyShown = false;
+		Game.Reply("{\"category\":\"Fnd\",\"res_id\":\"iap_pkg_list_ok\",\"pkg_list\":[{\"iap_id\":\"g.fh_power\",\"currency\":\"NT\",\"price\":\"22000\",\"enable_yn\":\"Y\"}]}");
+		Assert.Equal("g.fh_power", GameObject.Find("UI/Camera/Anchor/Panel_Store_Prod_Package(Clone)").GetComponent<csPanel_DirectBuy>().iapId_Left);
 	}
 
 	// Job 8: buy cash. The cash button asks for "iap_list" and opens the shop with Price_Table's prices; the reply fills
