@@ -358,7 +358,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		
 		NextMaxGrowItemData pNextItem = new NextMaxGrowItemData();
 		pNextItem.m_PhTensionRecovery 	= parsedData.next_growth.ph_tension_recovery.ToString();
-		pNextItem.m_TensionRecoveryInc 	= parsedData.next_growth.tension_recovery.ToString();
+		pNextItem.m_TensionRecoveryInc 	= parsedData.next_growth.tension_recovery_inc.ToString();
 		pNextItem.m_HighTensionAttackInc = parsedData.next_growth.high_tension_attack_inc.ToString();
 		pNextItem.m_DistanceRageRaise	= parsedData.next_growth.distance_rage_raise.ToString();
 		pNextItem.m_FishRecoveryResist 	= parsedData.next_growth.fish_recovery_resist.ToString();
@@ -396,7 +396,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		
 		NextMaxGrowItemData pMaxItem = new NextMaxGrowItemData();
 		pMaxItem.m_PhTensionRecovery 	= parsedData.max_growth.ph_tension_recovery.ToString();
-		pMaxItem.m_TensionRecoveryInc 	= parsedData.max_growth.tension_recovery.ToString();
+		pMaxItem.m_TensionRecoveryInc 	= parsedData.max_growth.tension_recovery_inc.ToString();
 		pMaxItem.m_HighTensionAttackInc = parsedData.max_growth.high_tension_attack_inc.ToString();
 		pMaxItem.m_DistanceRageRaise	= parsedData.max_growth.distance_rage_raise.ToString();
 		pMaxItem.m_FishRecoveryResist 	= parsedData.max_growth.fish_recovery_resist.ToString();
@@ -530,7 +530,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		pMaxGrow.m_NextGrowth 		= parsedData.max_growth.next_growth.ToString();
 		pMaxGrow.m_ReelSpeedInc 	= parsedData.max_growth.reel_speed_inc.ToString();
 		pMaxGrow.m_ReelSpeed 		= parsedData.max_growth.reel_speed.ToString();
-		pMaxGrow.m_Growth 			= parsedData.base_growth.growth.ToString();
+		pMaxGrow.m_Growth 			= parsedData.max_growth.growth.ToString();
 		
 		ClickItemGrowInfoBtn pClickBtn;
 		
