@@ -296,11 +296,14 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
 		
 		int NCountRemove=0;
 		
-		// The empty-mailbox background is only turned on here and never turned off in this method.
-		// It stays visible if it was shown earlier.
+		// The empty-mailbox background is shown for an empty list and hidden otherwise.
 		if(MailCL.mail_note_list.Count<=0)
 		{
 			GameObject.Find("UI Root (2D)").transform.FindChild("Camera/Sprite (Mail_bg_nomailinfo)").gameObject.SetActive(true);
+		}
+		else
+		{
+			GameObject.Find("UI Root (2D)").transform.FindChild("Camera/Sprite (Mail_bg_nomailinfo)").gameObject.SetActive(false);
 		}
 			
 		for(int i=0;i<MailCL.mail_note_list.Count;i++){

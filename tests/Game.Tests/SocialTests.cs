@@ -308,7 +308,9 @@ public class SocialTests
 		ScreenObjects.Reply("mail_cancel");
 		Assert.Equal(CConvertKorean.KoreaHashTable["60"], popup.txt.GetComponent<UILabel>().text);
 
+		Game.Obj("UI Root (2D)/Camera/Sprite (Mail_bg_nomailinfo)").SetActive(true); // as an empty gift list leaves it
 		ScreenObjects.Reply("mail_note_list");
+		Assert.False(Game.Obj("UI Root (2D)/Camera/Sprite (Mail_bg_nomailinfo)").activeSelf);
 		Assert.Equal("friend1", Game.Obj("MailUIGrid/601/Label_id").GetComponent<UILabel>().text);
 		Assert.False(Game.Obj("MailUIGrid/601/Item_Rod").activeSelf); // a note has no attachment
 		UILabel sender = Game.Label("MailBoxObj/RecvMailInfo/Panel_txttap1/Label_name");
