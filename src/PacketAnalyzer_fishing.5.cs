@@ -672,7 +672,9 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				else
 				{
 						Debug.Log("???????????????????????????????????");
-					GameObject.Find("MyShopManager").GetComponent<CMyShopManager>().BuyPopupOk.SetActive(true);
+					GameObject l_ShopManager = GameObject.Find("MyShopManager");
+					if( l_ShopManager != null )
+						l_ShopManager.GetComponent<CMyShopManager>().BuyPopupOk.SetActive(true);
 				}
 			}
 			else
