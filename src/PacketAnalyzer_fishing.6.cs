@@ -120,9 +120,9 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
 				_MyShopMgr.LShopDetail.Add(newInfo);
 			}
 
-			// A count of 0 also enters this branch, and LShopDetail[0] then throws because the
-			// list is empty; only a reply with at least one item is handled here.
-			if (packet.prod_item_list.Count <= 1) 
+			// Only a reply with exactly one item enters this branch; an empty reply shows no
+			// detail.
+			if (packet.prod_item_list.Count == 1) 
 			{
 				// On the coupon panel the single item is shown directly, while other panels
 				// request its detail from the server again and skip the package list.
@@ -135,7 +135,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
 					Sender.SendShopItemDetailInfo(_MyShopMgr.LShopDetail[0].ItemId, false);
 				}
 			}
-			else
+			else if (packet.prod_item_list.Count > 1)
 			{
 				_MyShopMgr.ShowPackageDetailList();
 			}
