@@ -127,7 +127,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
             // m_iSelectedStage is 1-based; stage 1 reads m_TimeStageInfo[0]. A value of 0 would
             // index -1 and throw. The ground object must exist in the scene before the inventory
             // is closed.
-            if (!SharedObject2.GetInstance().g_RaidGoBtn &&
+            if (ingame != null && !SharedObject2.GetInstance().g_RaidGoBtn &&
                 GameObject.Find(mapInfo.m_TimeStageInfo[iStageTime - 1].m_sGroundName) != null)
             {
                 ingame.SetInventory(false);
@@ -291,8 +291,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
         {
             Ingame ingame = null;
 
-            // In nibble fishing ingame stays null, and it is then used at line 266 without a null
-            // check.
+            // In nibble fishing ingame stays null, and the inventory is then not closed below.
             if (!SharedObject2.GetInstance().g_IsNibbleFising)
             {
                 ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
@@ -307,7 +306,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 
             // Stage numbers start at 1, so the index is iStageTime - 1, e.g. stage 3 reads
             // m_TimeStageInfo[2].
-            if (!SharedObject2.GetInstance().g_RaidGoBtn &&
+            if (ingame != null && !SharedObject2.GetInstance().g_RaidGoBtn &&
                 GameObject.Find(mapInfo.m_TimeStageInfo[iStageTime - 1].m_sGroundName) != null)
             {
                 ingame.SetInventory(false);
