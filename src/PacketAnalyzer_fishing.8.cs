@@ -431,9 +431,9 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
 		if(SharedObject2.GetInstance().SendScene == eScene.SCENE_CASTING_START)
 		{
 
-			// Finding Main Camera does not guarantee that Ingame exists, and GetComponent here
-			// would fail if it is absent.
-			if (GameObject.Find ("Main Camera") != null) { //main camera
+			// Finding Main Camera does not guarantee that Ingame exists, so both are checked
+			// before GetComponent.
+			if (GameObject.Find ("Main Camera") != null && GameObject.Find ("Ingame") != null) { //main camera
 				Ingame IngameObject = (Ingame)(GameObject.Find ("Ingame").GetComponent ("Ingame"));
 				IngameObject.SetCastingEffect();
 				IngameObject.SetStartTension();

@@ -412,11 +412,11 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
         Debug.Log("SharedObject2.GetInstance().SendScene = " + SharedObject2.GetInstance().SendScene);
 
         // At the start of casting, the casting effect and the starting tension run only when a
-        // Main Camera exists. Otherwise, a pending non-auto cast moves SendScene to casting start
-        // so that a later reply runs that branch.
+        // Main Camera and Ingame exist. Otherwise, a pending non-auto cast moves SendScene to
+        // casting start so that a later reply runs that branch.
         if (SharedObject2.GetInstance().SendScene == eScene.SCENE_CASTING_START)
         {
-            if (GameObject.Find("Main Camera") != null)
+            if (GameObject.Find("Main Camera") != null && GameObject.Find("Ingame") != null)
             {
                 Ingame script = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
                 script.SetCastingEffect();
