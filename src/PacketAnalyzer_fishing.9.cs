@@ -346,7 +346,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 
             // With no groundbait quantity, every grade marker is hidden first. Then, if the last
             // groundbait flag is set, the marker that matches its icon is shown again. ChumUI is
-            // not checked for null in the switch below, while the hide step above does check it.
+            // checked for null both in the hide step above and before the switch below.
             if (FishingSupplyInfo.m_ChumQty == string.Empty)
             {
                 GameObject ChumUI = GameObject.FindGameObjectWithTag("Gbait");
@@ -371,6 +371,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 
                     string sicon = use_list[itemnum].Item_Icon;
 
+                    if (ChumUI != null)
                     switch (sicon)
                     {
                         case "A2020_3_Gbait_1":
