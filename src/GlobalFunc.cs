@@ -724,9 +724,12 @@ public static class GlobalFunc
 		}
 
 		// Hides the chosen slot's children but keeps the slot itself visible.
-		o.SetActiveRecursively(false);
-		o.SetActive(true);
-		o.GetComponent<UISprite>().spriteName = questInfo.npcname;
+		if(o != null)
+		{
+			o.SetActiveRecursively(false);
+			o.SetActive(true);
+			o.GetComponent<UISprite>().spriteName = questInfo.npcname;
+		}
 
 		// The older per-NPC objects are always hidden, because the sprite slot above now shows the
 		// NPC.

@@ -294,7 +294,8 @@ public class Quest : MonoBehaviour {
                 break;
         }
 
-        npcImg.SetActive(true);
+        if (npcImg != null)
+            npcImg.SetActive(true);
 
         /// end - quest npc
 
@@ -503,7 +504,8 @@ public class Quest : MonoBehaviour {
         BeforeReward.GetComponent<UISprite>().spriteName = info.condition_icon;
 
         // The sprite name is the npcname itself, so the atlas needs a sprite under each NPC name.
-        npcImg.GetComponent<UISprite>().spriteName = info.npcname;
+        if (npcImg != null)
+            npcImg.GetComponent<UISprite>().spriteName = info.npcname;
         questpopup.transform.Find("Panel_char").gameObject.SetActive(true);
 
 

@@ -171,7 +171,7 @@ public class SceneManager : MonoBehaviour
         GameObject NPC = GameObject.Find("Popup_Quest").GetComponent<GlobalQuestPopup>().Npc;
         GameObject goSky = null;
         // NPC names are grouped onto six shared sprite slots; the matched slot takes the NPC's
-        // sprite name. An unlisted name leaves goSky null and fails at the spriteName assignment.
+        // sprite name. An unlisted name leaves goSky null, and no sprite name is set.
         switch (scriptinfo.npcname)
         {
             case "npc_lorina":
@@ -236,7 +236,8 @@ public class SceneManager : MonoBehaviour
                 NPC.transform.Find("Sprite (npc)6").gameObject.SetActive(true);
                 break;
         }
-        goSky.GetComponent<UISprite>().spriteName = scriptinfo.npcname;
+        if (goSky != null)
+            goSky.GetComponent<UISprite>().spriteName = scriptinfo.npcname;
 
         // The per-NPC child objects are always hidden, as the slot sprites above do the display.
         NPC.transform.Find("npc_alice").gameObject.SetActive(false);
