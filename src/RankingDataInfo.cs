@@ -42,9 +42,13 @@ public class RankingDataInfo : MonoBehaviour {
 
         for (int i = 0; i < m_BossFishList.Count; i++)
         {
-            // The boss fish ID is a string and Convert.ToInt32 throws on a non-numeric value. The
-            // same info is dereferenced by name below, ahead of the null check further down.
+            // The boss fish ID is a string and Convert.ToInt32 throws on a non-numeric value. An
+            // ID with no fish info is skipped, since the info is dereferenced by name below.
             cFishInfo _FishInfo = XmlDatabase.GetInstance().GetFishInfo(System.Convert.ToInt32(m_BossFishList[i].m_BossFishID));
+            if (_FishInfo == null)
+            {
+                continue;
+            }
             GameObject _FishListPrefab = (GameObject)Instantiate(Resources.Load("2D/Prefebs/Rank_Fish"));
             ClickFishList _FishList = _FishListPrefab.AddComponent<ClickFishList>();
             _FishList.m_FishID = m_BossFishList[i].m_BossFishID;
@@ -197,8 +201,8 @@ public class RankingDataInfo : MonoBehaviour {
         else
         {
             // Convert.ToInt32 throws on "-", which is the value an empty rank was replaced with
-            // above. Only the placeholder row skips this parse.
-            if (System.Convert.ToInt32(rank) > 3)
+            // above, so that value skips the parse and is shown as a plain rank.
+            if (rank == "-" || System.Convert.ToInt32(rank) > 3)
             {
                 _UserListPrefab.transform.FindChild("LabelRank").gameObject.GetComponent<UILabel>().text = rank;
                 _UserListPrefab.transform.FindChild("LabelUserName").gameObject.GetComponent<UILabel>().text = charID;

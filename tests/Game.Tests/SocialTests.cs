@@ -468,6 +468,10 @@ public class SocialTests
 		Tab(Game.Obj(anchor + "/Tabs/All"), "\"type\":\"cnt\",\"fish_id\":\"\",\"dur\":\"all\"", "40", "12");
 		Tab(Game.Obj(anchor + "/Tabs/Week"), "\"type\":\"cnt\",\"fish_id\":\"\",\"dur\":\"week\"", "40", "12");
 		Tab(Game.Obj(anchor + "/Tabs/Rarity").AddComponent<RankingRarity>().gameObject, "\"type\":\"rarity\"", "30", "8");
+		// A row whose rank is empty shows "-" as its rank.
+		Game.Obj(anchor + "/Tabs/Rarity").SendMessage("OnClick");
+		ScreenObjects.Reply("ranking", Game.ReplyFile("ranking").Replace("\"rank\":\"2\",\"char_id\"", "\"rank\":\"\",\"char_id\""));
+		Assert.Equal("-", tabs.m_UIRankParent.transform.GetChild(1).Find("LabelRank").GetComponent<UILabel>().text);
 
 		// Last week: the popup lists last week's rows (from the prefab) and my rank then.
 		before.SendMessage("OnClick");
@@ -476,5 +480,11 @@ public class SocialTests
 		Assert.Equal("friend1", before.m_PenalParent.transform.GetChild(0).Find("LabelUserName").GetComponent<UILabel>().text);
 		Assert.Equal("4", before.m_MyRankObj.transform.Find("LabelMyRank").GetComponent<UILabel>().text);
 		Assert.Equal("200", before.m_MyRankObj.transform.Find("LabelUserScore").GetComponent<UILabel>().text);
+
+		// A boss fish that the fish table lacks is left out; the other stages' rows are still built.
+		Game.Obj(anchor + "/Button_BossFish").SendMessage("OnClick");
+		ScreenObjects.Reply("stage_boss_fish", Game.ReplyFile("stage_boss_fish").Replace("[", "[{\"stage_nm\":\"Stage9\",\"target_fish\":\"99\"},"));
+		Assert.Equal(1, tabs.m_UIFishParent.transform.childCount);
+		Assert.Equal("Stage3", tabs.m_UIFishParent.transform.GetChild(0).Find("LabelUserName").GetComponent<UILabel>().text);
 	}
 }
