@@ -61,8 +61,8 @@ public class RankingManager : MonoBehaviour
 			m_PageCnt++;
 			Debug.Log ("m_PageCnt = " + m_PageCnt);
 			PacketSender packetSender = GameObject.Find("SceneManager").transform.FindChild("PacketSender").GetComponent<PacketSender>();
-            // Later pages are requested with the "quarter" term, while Start asks for "week".
-            packetSender.SendRankingInfoByTerm(eScene.SCENE_RANKING_INFO, "quarter", m_PageCnt.ToString());
+            // Later pages are requested with the "week" term, the same as Start.
+            packetSender.SendRankingInfoByTerm(eScene.SCENE_RANKING_INFO, "week", m_PageCnt.ToString());
 		}
 		else if(offset.y > 0f)
 		{
@@ -76,7 +76,7 @@ public class RankingManager : MonoBehaviour
 			}
 			Debug.Log ("m_PageCnt = " + m_PageCnt);
 			PacketSender packetSender = GameObject.Find("SceneManager").transform.FindChild("PacketSender").GetComponent<PacketSender>();
-            packetSender.SendRankingInfoByTerm(eScene.SCENE_RANKING_INFO, "quarter", m_PageCnt.ToString());
+            packetSender.SendRankingInfoByTerm(eScene.SCENE_RANKING_INFO, "week", m_PageCnt.ToString());
 		}
 	}
 	/// <summary>
