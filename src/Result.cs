@@ -25,15 +25,16 @@ public class Result : MonoBehaviour
 
 		// Splits the weight into thousands, hundreds, tens, ones and tenths. For example, 1234.56
 		// gives 1, 2, 3, 4, 5. Weights of 10000 or more put two digits into the first slot.
-		m_iResult[0] = (int)(m_fWeight / 1000);
-		m_fRemain = m_fWeight % 1000;
-		m_iResult[1] = (int)(m_fRemain / 100);
+		m_fRemain = Mathf.RoundToInt(m_fWeight * 100) / 10;
+		m_iResult[0] = (int)(m_fRemain / 10000);
+		m_fRemain = m_fRemain % 10000;
+		m_iResult[1] = (int)(m_fRemain / 1000);
+		m_fRemain = m_fRemain % 1000;
+		m_iResult[2] = (int)(m_fRemain / 100);
 		m_fRemain = m_fRemain % 100;
-		m_iResult[2] = (int)(m_fRemain / 10);
+		m_iResult[3] = (int)(m_fRemain / 10);
 		m_fRemain = m_fRemain % 10;
-		m_iResult[3] = (int)(m_fRemain / 1);
-		m_fRemain = m_fRemain % 1;
-		m_iResult[4] = (int)(m_fRemain * 10);
+		m_iResult[4] = (int)m_fRemain;
 
 		// ResetRolling must come after the digits are computed, because it starts the first digit
 		// right away.
