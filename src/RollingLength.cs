@@ -16,6 +16,8 @@ public class RollingLength : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		// Keep a roll that StartRolling began before this Start ran.
+		if (m_bStart) return;
 		m_bStart = false;
 		m_fStart = 0f;
 		m_fAccumTime = 0f;
