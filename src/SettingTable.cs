@@ -76,15 +76,14 @@ public class SettingTable : MonoBehaviour{
 	}
 	
 	/// <summary>
-	/// Reads m_SettingWaitTime, which the loader never sets, unlike the other getters that read
-	/// m_SettingValue.
+	/// Reads m_SettingValue, like the other getters.
 	/// </summary>
 	public float GetWaitTime(string settingName){
 		
 		foreach (SettingData sd in m_SettingDataList){
 			if (sd.m_SettingName.CompareTo(settingName) == 0){
 				
-				return Convert.ToSingle(sd.m_SettingWaitTime);
+				return Convert.ToSingle(sd.m_SettingValue);
 			}
 		}
 		
