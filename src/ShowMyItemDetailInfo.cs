@@ -287,9 +287,9 @@ public class ShowMyItemDetailInfo : MonoBehaviour {
 			ItemList1 = SharedObject2.GetInstance().costumeListEx;
 			arrayCount = System.Convert.ToInt32(HashTable1[CMyItemDetailInfo.mId]);
 			
-			m_ItemIconImg.transform.FindChild("ItemAccesory").gameObject.SetActive(true);
+			m_ItemIconImg.transform.FindChild("ItemAccessory").gameObject.SetActive(true);
 			
-			m_ItemIconImg.transform.FindChild("ItemAccesory").GetComponent<UISprite>().spriteName = ItemList1[arrayCount].ItemIcon;
+			m_ItemIconImg.transform.FindChild("ItemAccessory").GetComponent<UISprite>().spriteName = ItemList1[arrayCount].ItemIcon;
 			m_ItemGradePenal.GetComponent<UISprite>().spriteName = GradeName(CMyItemDetailInfo.mGrade);
 			m_ItemNowDur.SetActive(true);
 			m_ItemMaxDur.SetActive(true);
