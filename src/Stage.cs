@@ -262,14 +262,14 @@ public class Stage : MonoBehaviour
 			para2.AddComponent<MapStageInfo>();
 			para2.GetComponent<MapStageInfo>().Map = mapNum.ToString();
 			para2.GetComponent<MapStageInfo>().Stage = i.ToString();
-			para2.GetComponent<MapStageInfo>().RaidID = m_RegionInfoList[i].m_RaidFish;
+			para2.GetComponent<MapStageInfo>().RaidID = m_RegionInfoList[System.Convert.ToInt32(key)].m_RaidFish;
 
 			GameObject para3 = grid.transform.FindChild ("Stage_Item" + (i + 1)).FindChild ("Raid_Item").gameObject;
 			
 			para3.AddComponent<MapStageInfo>();
 			para3.GetComponent<MapStageInfo>().Map = mapNum.ToString();
 			para3.GetComponent<MapStageInfo>().Stage = i.ToString();
-			para3.GetComponent<MapStageInfo>().RaidID = m_RegionInfoList[i].m_RaidFish;
+			para3.GetComponent<MapStageInfo>().RaidID = m_RegionInfoList[System.Convert.ToInt32(key)].m_RaidFish;
 
             
 
@@ -340,8 +340,8 @@ public class Stage : MonoBehaviour
 			{
 				GameObject count = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_00" + (i+1)).FindChild("Label_IndexMax").gameObject;
 				GameObject now = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_00" + (i+1)).FindChild("Label_IndexNow").gameObject;
-				count.GetComponent<UILabel>().text = m_RegionInfoList[i].m_MaxCollect;
-				now.GetComponent<UILabel>().text = m_RegionInfoList[i].m_CurrCollect;
+				count.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_MaxCollect;
+				now.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_CurrCollect;
 			}
 			
 			else if (mapNum == 2) 
@@ -350,24 +350,24 @@ public class Stage : MonoBehaviour
 				// the shorter "col_0" prefix used for maps 3 and up.
 				GameObject count = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_00" + (i+6)).FindChild("Label_IndexMax").gameObject;
 				GameObject now = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_00" + (i+6)).FindChild("Label_IndexNow").gameObject;
-				count.GetComponent<UILabel>().text = m_RegionInfoList[i].m_MaxCollect;
-				now.GetComponent<UILabel>().text = m_RegionInfoList[i].m_CurrCollect;
+				count.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_MaxCollect;
+				now.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_CurrCollect;
 			}
 			
 			else if (mapNum == 3)
 			{
 				GameObject count = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_0" + (i+11)).FindChild("Label_IndexMax").gameObject;
 				GameObject now = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_0" + (i+11)).FindChild("Label_IndexNow").gameObject;
-				count.GetComponent<UILabel>().text = m_RegionInfoList[i].m_MaxCollect;
-				now.GetComponent<UILabel>().text = m_RegionInfoList[i].m_CurrCollect;
+				count.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_MaxCollect;
+				now.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_CurrCollect;
 			}
 						
 			else if (mapNum == 4) 
 			{
 				GameObject count = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_0" + (i+16)).FindChild("Label_IndexMax").gameObject;
 				GameObject now = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_0" + (i+16)).FindChild("Label_IndexNow").gameObject;
-				count.GetComponent<UILabel>().text = m_RegionInfoList[i].m_MaxCollect;
-				now.GetComponent<UILabel>().text = m_RegionInfoList[i].m_CurrCollect;
+				count.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_MaxCollect;
+				now.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_CurrCollect;
 			}
 
 			else if (mapNum == 101) 
@@ -375,24 +375,24 @@ public class Stage : MonoBehaviour
 				GameObject count = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_101_0"+ (i+1)).FindChild("Label_IndexMax").gameObject;
 				GameObject now = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_101_0"+ (i+1)).FindChild("Label_IndexNow").gameObject;
 				
-				count.GetComponent<UILabel>().text = m_RegionInfoList[i].m_MaxCollect;
-				now.GetComponent<UILabel>().text = m_RegionInfoList[i].m_CurrCollect;
+				count.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_MaxCollect;
+				now.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_CurrCollect;
 			}
 			
 			else if (mapNum == 5) 
 			{
 				GameObject count = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_0" + (i+21)).FindChild("Label_IndexMax").gameObject;
 				GameObject now = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_0" + (i+21)).FindChild("Label_IndexNow").gameObject;
-				count.GetComponent<UILabel>().text = m_RegionInfoList[i].m_MaxCollect;
-				now.GetComponent<UILabel>().text = m_RegionInfoList[i].m_CurrCollect;
+				count.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_MaxCollect;
+				now.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_CurrCollect;
 			}
 
 			else if (mapNum == 6) 
 			{
 				GameObject count = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_0" + (i+26)).FindChild("Label_IndexMax").gameObject;
 				GameObject now = grid.transform.FindChild ("Stage_Item" + (i+1)).FindChild ("col_0" + (i+26)).FindChild("Label_IndexNow").gameObject;
-				count.GetComponent<UILabel>().text = m_RegionInfoList[i].m_MaxCollect;
-				now.GetComponent<UILabel>().text = m_RegionInfoList[i].m_CurrCollect;
+				count.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_MaxCollect;
+				now.GetComponent<UILabel>().text = m_RegionInfoList[System.Convert.ToInt32(key)].m_CurrCollect;
 			}
 		}
 	}
