@@ -4,7 +4,7 @@ public class StartLuckMachine : MonoBehaviour {
 	float m_Time;
 	float m_TimeFiveLuck;
 	int m_LuckBallCnt;
-	float m_Power;
+	float m_Power = 130;
 	GameObject m_BallCtrlObj;
 	GameObject m_CreateBallPos;
 	bool m_FiveFlage;
@@ -35,8 +35,8 @@ public class StartLuckMachine : MonoBehaviour {
 	
 			if (SharedObject2.GetInstance ().m_LuckPlayTime <= m_Time) 
 			{
-				// m_Power starts at 0 on the first run, so the first draw reaches the stop branch
-				// right away and only later draws count down from 130.
+				// m_Power starts at 130, so every draw counts down from 130 before it reaches
+				// the stop branch.
 				m_Power--;
 				if (m_Power <= 30 && SharedObject2.GetInstance().m_LuckBallCreateFlage) 
 				{
