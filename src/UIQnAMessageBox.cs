@@ -18,7 +18,7 @@ public class UIQnAMessageBox : MonoBehaviour
 	{
 		if(_type == -1 && _target)//문의하기 닫기시 인게임을 리턴해 준다. 
 		{
-			_target.SendMessage("OnReturnInGameClick", SendMessageOptions.DontRequireReceiver);
+			_target.SendMessage("OnReturnInGameClick", obj, SendMessageOptions.DontRequireReceiver);
 		}
 		this.gameObject.SetActive(false);
 	}
