@@ -86,9 +86,10 @@ public class EnchantGo : MonoBehaviour
                 SharedObject2.GetInstance().m_IsItemEnchant = true;
 
                 // Unlike the skill branch, this tutorial step is hidden without checking a
-                // tutorial flag, so the Tutorial object and this path must exist whenever an item
-                // enchant is sent.
-                GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/Item_Enchant/Enchant6").gameObject.SetActive(false);
+                // tutorial flag, when the Tutorial object and its Enchant6 child are there.
+                GameObject tutorial = GameObject.Find("Tutorial");
+                Transform enchant6 = tutorial != null ? tutorial.transform.FindChild("Camera/Anchor/Item_Enchant/Enchant6") : null;
+                if (enchant6 != null) enchant6.gameObject.SetActive(false);
 
             }
 

@@ -42,7 +42,9 @@ public class WearEquip : MonoBehaviour
 				lPacketSender.SendEquipInfo( aSeq, eScene.SCENE_MY_ROOM_INFO );
 
 				// Enchant3 메시지 숨김
-				GameObject gogo = GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/Item_Enchant/Enchant3").gameObject;
+				GameObject tutorial = GameObject.Find("Tutorial");
+				Transform enchant3 = tutorial != null ? tutorial.transform.FindChild("Camera/Anchor/Item_Enchant/Enchant3") : null;
+				GameObject gogo = enchant3 != null ? enchant3.gameObject : null;
 				if (gogo!=null)
 				{
 					gogo.SetActive(false);
