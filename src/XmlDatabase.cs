@@ -1240,17 +1240,16 @@ public class XmlDatabase
     }
 
     /// <summary>
-    /// The lookups walk positions 0 to Count-1. A gap left by a missing clip throws
-    /// KeyNotFoundException. With no match, they return the audioclip field, which this file never
-    /// assigns.
+    /// The lookups walk every entry in the clip dictionary, so gaps in its keys are skipped. With
+    /// no match, they return the audioclip field, which this file never assigns.
     /// </summary>
     public stAudioClip GetSoundClip(string clipname)
     {
-        for (int i = 0; i < m_GameAudioClipList.Count; i++)
+        foreach (stAudioClip clip in m_GameAudioClipList.Values)
         {
-            if (m_GameAudioClipList[i].m_sAudioClipName == clipname)
+            if (clip.m_sAudioClipName == clipname)
             {
-                return m_GameAudioClipList[i];
+                return clip;
             }
         }
         return audioclip;
@@ -1258,11 +1257,11 @@ public class XmlDatabase
 
     public stAudioClip GetSoundClip(int iIndex)
     {
-        for (int i = 0; i < m_GameAudioClipList.Count; i++)
+        foreach (stAudioClip clip in m_GameAudioClipList.Values)
         {
-            if (m_GameAudioClipList[i].m_iIndex == iIndex)
+            if (clip.m_iIndex == iIndex)
             {
-                return m_GameAudioClipList[i];
+                return clip;
             }
         }
 
