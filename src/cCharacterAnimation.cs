@@ -644,7 +644,7 @@ public class cCharacterAnimation : MonoBehaviour
         if (animInfo != null)
         {
             m_iPlayIndex = iAniIndex;
-            int iGender = 0;
+            int iGender = GameDataObject.GetInstance().m_MyCharacter.GetGender() ? 0 : 1;
 
             if (SharedObject2.GetInstance().CharacterGender == "M")
             {
