@@ -31,12 +31,13 @@ public class cFileClass
         GameObject prefab = (GameObject)Resources.Load(Filename);
         if (prefab == null) return null;
        
+        GameObject obj = (GameObject) UnityEngine.Object.Instantiate(prefab);
         if (vscale.x != 0 || vscale.y != 0 || vscale.z != 0)
         {
-             prefab.transform.localScale = new Vector3(vscale.x, vscale.y, vscale.z);
+             obj.transform.localScale = new Vector3(vscale.x, vscale.y, vscale.z);
         }
         
-        return (GameObject) UnityEngine.Object.Instantiate(prefab);
+        return obj;
     }
 
     public GameObject LoadPrefabData(string Filename)
