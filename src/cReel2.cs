@@ -1430,6 +1430,7 @@ public class cReel2 : MonoBehaviour {
 		m_sClickYPos = "up";
 
 		m_fDegree = 0f;
+		m_fprevDegree = m_fDegree;
 		m_fOldDegree = 0f;
 
 		cFishInfo fInfo = XmlDatabase.GetInstance().GetFishInfo(System.Convert.ToInt32(SharedObject2.GetInstance().curFishID));

@@ -490,6 +490,23 @@ public class FightTests
 		Assert.True(reel.AutoTensionUp);
 	}
 
+	// cReel2.Initialize readies a new fight: the first auto-reel frame turns one frame's step (16 degrees), less than a
+	// hit's Reel_Damage_Angle, whatever angle the reel was left at.
+	[Fact]
+	public void AutoReelsFirstFrameOfAFightDealsNoHit()
+	{
+		cReel2 reel = Reel();
+		Hooked(0f);
+		GameObject fish = GameObject.Find("FightingFish");
+		typeof(cFishBase).GetField("m_FightingObject", Members).SetValue(GameDataObject.GetInstance().m_Fish, fish); // as CreateFightingObject sets it
+		fish.transform.position = new Vector3(0f, 0f, 50f);
+		reel.Initialize();
+		reel.AutoTensionUp = true;
+		reel.SetStartTension(10f);
+		Call(reel, "AutoRotate", fish);
+		Assert.Equal(1000f, Fish.m_fRemainStrength);
+	}
+
 	/// <summary>
 	/// Reel() with the stage ready for a cast, as the game scene's start leaves it: the stage (cStage) on map 1 stage 1,
 	/// the reel and the result put away, the float equip_info names.
