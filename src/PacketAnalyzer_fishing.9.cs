@@ -346,7 +346,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 
             // With no groundbait quantity, every grade marker is hidden first. Then, if the last
             // groundbait flag is set, the marker that matches its icon is shown again. ChumUI is
-            // not checked for null in the switch below, while the hide step above does check it.
+            // checked for null both in the hide step above and before the switch below.
             if (FishingSupplyInfo.m_ChumQty == string.Empty)
             {
                 GameObject ChumUI = GameObject.FindGameObjectWithTag("Gbait");
@@ -371,6 +371,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 
                     string sicon = use_list[itemnum].Item_Icon;
 
+                    if (ChumUI != null)
                     switch (sicon)
                     {
                         case "A2020_3_Gbait_1":
@@ -412,11 +413,11 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
         Debug.Log("SharedObject2.GetInstance().SendScene = " + SharedObject2.GetInstance().SendScene);
 
         // At the start of casting, the casting effect and the starting tension run only when a
-        // Main Camera exists. Otherwise, a pending non-auto cast moves SendScene to casting start
-        // so that a later reply runs that branch.
+        // Main Camera and Ingame exist. Otherwise, a pending non-auto cast moves SendScene to
+        // casting start so that a later reply runs that branch.
         if (SharedObject2.GetInstance().SendScene == eScene.SCENE_CASTING_START)
         {
-            if (GameObject.Find("Main Camera") != null)
+            if (GameObject.Find("Main Camera") != null && GameObject.Find("Ingame") != null)
             {
                 Ingame script = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
                 script.SetCastingEffect();

@@ -143,6 +143,13 @@ public class ItemTests
 		Assert.True(ShopScene.Answered());
 		Assert.Equal(4, so.m_MyRoomClickMenuIndex);
 		Assert.Equal(5, room.m_ItemPenalParent.transform.childCount);
+
+		// The costume tab with no costumes: the empty list is taken and the tab shown.
+		GameObject.Find("Panel_tap/CostumeNoSelect").AddComponent<cMenuSelect>().SendMessage("OnClick");
+		string list = Game.ReplyFile("myitem_list");
+		ScreenObjects.Reply("myitem_list", list.Substring(0, list.IndexOf("[") + 1) + list.Substring(list.IndexOf("],\"curr_slot_info\"")));
+		Assert.Equal(1, so.m_MyRoomClickMenuIndex);
+		Assert.True(room.OCos.activeSelf);
 	}
 
 	// Job 13: the in-game inventory, in the game scene readied after job 9's stage entry - a part's slot (SelectInventoryItem, its row prefab bound from Resources as the scene
@@ -286,6 +293,13 @@ public class ItemTests
 		Assert.True(so.m_ItemEnchantSuccess);
 		Assert.Equal("+1", so.m_ItemCurInchantLev);
 		Assert.Equal("+1 Gold Rod", GameObject.Find(Popup + "popup_Enchant_Progress/text_StageName").GetComponent<UILabel>().text);
+
+		// A stat the item does not have yet (critical 0 now, 5 next) shows its next value without a percentage.
+		Game.Reply(Game.ReplyFile("myitem_enchant_cost").Replace("\"next_critical\":\"0\"", "\"next_critical\":\"5\""));
+		Transform next = GameObject.Find(Popup + "popup_Enchant_Item/Panel_Stat_Next/Grid").transform;
+		Assert.True(next.Find("After_value_2").gameObject.activeSelf);
+		Assert.Equal("5", next.Find("After_value_2").GetComponent<UILabel>().text);
+		Assert.False(next.Find("After_IncPer_2").gameObject.activeSelf);
 	}
 
 	// Job 22: skills - the skill levels and the jerk skill's enchant cost, then enchanting the skill.
@@ -491,7 +505,7 @@ public class ItemTests
 	}
 
 	// Previewed stat changes (CCharacterStatusInfo.StatusPlusMinus): an item's bonuses are added to or taken from the
-	// totals; the saved snapshot restores attack, critical, exp and gold only.
+	// totals; the saved snapshot restores them all.
 	[Fact]
 	public void StatusPlusMinusAddsAndRemovesAnItemsBonuses()
 	{
@@ -510,6 +524,6 @@ public class ItemTests
 		CCharacterStatusInfo.StatusPlusMinus(true);
 		CCharacterStatusInfo.ReturnStatus();
 		t = CCharacterStatusInfo.Total;
-		Assert.Equal(new[] { "10", "1", "0", "0", "3", "1.5" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
+		Assert.Equal(new[] { "10", "1", "0", "0", "2", "1" }, new[] { t.Atk, t.Cri_Per, t.Exp_Per, t.Gold_Per, t.m_TensionRecovery, t.m_ReelSpeed });
 	}
 }
