@@ -67,7 +67,7 @@ public class AquariumManager : MonoBehaviour
 
 		// The packet sender is found by name under SceneManager. The main-info request goes out
 		// before either aquarium branch sends its own list request.
-		PacketSender packetSender = (PacketSender )GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 		
 		packetSender.SendMainInfo(eScene.SCENE_AQUA_INFO);
 		
@@ -121,7 +121,7 @@ public class AquariumManager : MonoBehaviour
 		
 		// Each frame visits every child of the aquarium grid. Children without AquaComp, such as
 		// the buy-slot entry, are skipped.
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		for (int i = 0; i < aquaMgr.AquariumGrid.transform.childCount; i++)
 		{
 			Transform trAquarium = aquaMgr.AquariumGrid.transform.GetChild(i);		   
@@ -289,7 +289,7 @@ public class AquariumManager : MonoBehaviour
 	public void AddAquarium(AquariumInfo Aquainfo)
 	{
 		GameObject aquaInstance = (GameObject)Instantiate(Resources.Load( "2D/Prefebs/aquarium" ));
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		aquaInstance.transform.parent = aquaMgr.AquariumGrid.transform;
 		aquaInstance.transform.localPosition = new Vector3(0,0,0);
@@ -404,7 +404,7 @@ public class AquariumManager : MonoBehaviour
 		// it.
 		GameObject aquaInstance = (GameObject)Instantiate(Resources.Load( "2D/Prefebs/aquarium_empty" ));
 		aquaInstance.name = "zAquaBuyBtn";
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		aquaInstance.transform.parent = aquaMgr.AquariumGrid.transform;
 		aquaInstance.transform.localPosition = new Vector3(0,0,0);
@@ -415,7 +415,7 @@ public class AquariumManager : MonoBehaviour
 	public void AddFishInfoPrefab(AquaFishRecvInfo recvinfo)
 	{                
 		GameObject fishInstance = (GameObject)Instantiate(Resources.Load( "2D/Prefebs/aqua_fish" ));  	
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		fishInstance.transform.parent = aquaMgr.FishGrid.transform;
 		fishInstance.name = recvinfo.fishname;
 		// The fish ID must parse as an integer. GetFishInfo's result is used without a null check.
@@ -468,7 +468,7 @@ public class AquariumManager : MonoBehaviour
 	//이벤트 어항 개별어항 설정하기
 	public void AddEventFishInfoPrefab(string eventType, EventAquaFishList recvinfo)
 	{            
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		// Event fish rows go into FishGrid, the same grid used by normal fish, and are named by
 		// the fish's display name rather than a seq.
@@ -538,7 +538,7 @@ public class AquariumManager : MonoBehaviour
 	{
 		GameObject     aquaCollectInstance = (GameObject)Instantiate(Resources.Load( "2D/Prefebs/aquarium_event_taget" ));
 		
-		AquariumManager  aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager  aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		int fishIdx = System.Convert.ToInt32(info.fish_id);
 		cFishInfo     fishInfo = (cFishInfo)XmlDatabase.GetInstance().GetFishInfo(fishIdx);

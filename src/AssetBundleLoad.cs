@@ -364,7 +364,7 @@ public class AssetBundleLoad : MonoBehaviour
 				{
 					// The release flag is consumed here, so only the next loaded fish is treated
 					// as a release.
-					ClickFishReleaseBtn releaseBtn = (ClickFishReleaseBtn) GameObject.Find("Ingame").transform.FindChild("Release").gameObject.GetComponent<ClickFishReleaseBtn>();
+					ClickFishReleaseBtn releaseBtn = GameObject.Find("Ingame").transform.FindChild("Release").gameObject.GetComponent<ClickFishReleaseBtn>();
 						
 					releaseBtn.SetReleaseFish(fishInstance);
 					
@@ -508,7 +508,7 @@ public class AssetBundleLoad : MonoBehaviour
 			// 도감
 			else if(GameObject.Find("IndexBookSetFish"))
 			{
-				IndexBookSetFish setFish = (IndexBookSetFish) GameObject.Find("IndexBookSetFish").GetComponent<IndexBookSetFish>();
+				IndexBookSetFish setFish = GameObject.Find("IndexBookSetFish").GetComponent<IndexBookSetFish>();
 				
 				if(SharedObject2.GetInstance().g_IndexBookDetail)
 					setFish.SetIndexBookDetailFish(fileName, fishInstance);
@@ -518,13 +518,13 @@ public class AssetBundleLoad : MonoBehaviour
 			// 스테이지
 			else if(GameObject.Find("Stage") && !SharedObject2.GetInstance().g_StageIndexBook)
 			{
-				Stage stage = (Stage) GameObject.Find("Stage").GetComponent<Stage>();
+				Stage stage = GameObject.Find("Stage").GetComponent<Stage>();
 				stage.SetStageFish(m_StageMapIndex, m_StageListIndex, fishInstance);
 			}
 			// 스테이지도감
 			else if(SharedObject2.GetInstance().g_StageIndexBook)
 			{
-				Stage stage = (Stage) GameObject.Find("Stage").GetComponent<Stage>();
+				Stage stage = GameObject.Find("Stage").GetComponent<Stage>();
 				stage.SetStageIndexBook(m_StageIndexBookCollectionIndex, m_StageIndexBookFishID, m_StageIndexBookCollected, fishInstance);
 			}
 			
@@ -587,7 +587,7 @@ public class AssetBundleLoad : MonoBehaviour
 			GameObject fish = null;
 			fish = tObject;
 			
-			Animation actorAni = fish.GetComponent<Animation>() as Animation;
+			Animation actorAni = fish.GetComponent<Animation>();
 			// The clip is set to loop and registered on the target under the file name, so Play
 			// can refer to it by that name. The source instance is destroyed once the clip is
 			// taken.
@@ -616,7 +616,7 @@ public class AssetBundleLoad : MonoBehaviour
 			// clip goes to that fish.
 			fish = SharedObject2.GetInstance().m_CurLoadFishObject;
 			
-			Animation actorAni = fish.GetComponent<Animation>() as Animation;		    
+			Animation actorAni = fish.GetComponent<Animation>();		    
 			
 			resourecAni.clip.wrapMode = WrapMode.Loop;
 			actorAni.AddClip(resourecAni.clip, fileName);
@@ -639,7 +639,7 @@ public class AssetBundleLoad : MonoBehaviour
 		{	
 			Animation resourecAni = fishAniInstance.animation;
 			
-			Animation actorAni = fishAniObj.GetComponent<Animation>() as Animation;	
+			Animation actorAni = fishAniObj.GetComponent<Animation>();	
 			// AlwaysAnimate keeps fish in scrolling lists or off-screen animating, so they do not
 			// stall when culled.
 			actorAni.cullingType = AnimationCullingType.AlwaysAnimate;

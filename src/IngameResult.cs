@@ -203,7 +203,7 @@ public class IngameResult : MonoBehaviour {
                             return;
                         }
 
-                            PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                            PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                             
                             if(SharedObject2.GetInstance().bFriendAqua)
                             {
@@ -727,14 +727,14 @@ public class IngameResult : MonoBehaviour {
                 {
                     Debug.Log( string.Format( "Quest Exec : {0}", info.quest_id ) );                                 
                     
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_seq ), info.region_stage );     
                 }
                 else if( info.comp_cond == fishInfo.m_iIndex.ToString() )
                 {
                     Debug.Log( string.Format( "Quest Exec : {0}", info.quest_id ) );                                 
                     
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_seq ), info.region_stage );                     
                 }
             }
@@ -760,7 +760,7 @@ public class IngameResult : MonoBehaviour {
                 {
                     Debug.Log( string.Format( "Quest Exec : {0}", info.quest_id ) );                                 
                     
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_seq ), info.region_stage );                     
                 }
             }
@@ -779,7 +779,7 @@ public class IngameResult : MonoBehaviour {
                 {
                     Debug.Log( string.Format( "Quest Exec : {0}", info.quest_id ) );                                 
              
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_seq ), info.region_stage );
                 }
                 else
@@ -790,7 +790,7 @@ public class IngameResult : MonoBehaviour {
                     // here.
                     if( questGrade <= grade )
                     { 
-                        PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                        PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                         packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_seq ), info.region_stage );
                     }
                 }
@@ -817,7 +817,7 @@ public class IngameResult : MonoBehaviour {
                 {
                     Debug.Log( string.Format( "Quest Exec : {0}", info.quest_id ) );                                 
                     
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_seq ), info.region_stage );
                 }
             }
@@ -829,7 +829,7 @@ public class IngameResult : MonoBehaviour {
                 {
                     Debug.Log( string.Format( "Quest Exec : {0}", info.quest_id ) );                                 
                     
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_seq ), info.region_stage );                     
                 }
             }
@@ -846,7 +846,7 @@ public class IngameResult : MonoBehaviour {
                 {
                     Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", splitValue[0], splitValue[1], info.quest_id ) );                                 
                     
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_seq ), info.region_stage );                     
                 }
             }
@@ -875,7 +875,7 @@ public class IngameResult : MonoBehaviour {
                     if( questInfo.comp_cond == "NULL" )
                     {
                         Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", info.region_id, info.stage_id, info.quest_id ) );                                                
-                        PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                        PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                         string strWorldStage = info.region_id + "_" + info.stage_id;
                         packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );     
                     }
@@ -885,7 +885,7 @@ public class IngameResult : MonoBehaviour {
                         if( questInfo.comp_cond == fishInfo.m_iIndex.ToString() )
                         {
                             Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", info.region_id, info.stage_id, info.quest_id ) );                                                
-                            PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                            PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                             string strWorldStage = info.region_id + "_" + info.stage_id;
                             packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );             
                         }
@@ -916,7 +916,7 @@ public class IngameResult : MonoBehaviour {
                     if( questInfo.comp_cond == ctg.ToString() )
                     {
                         Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", info.region_id, info.stage_id, info.quest_id ) );                                                
-                        PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                        PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                         string strWorldStage = info.region_id + "_" + info.stage_id;
                         packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );     
                     }
@@ -945,7 +945,7 @@ public class IngameResult : MonoBehaviour {
                     if( questGrade <= grade )
                     {
                         Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", info.region_id, info.stage_id, info.quest_id ) );                                                
-                        PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                        PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                         string strWorldStage = info.region_id + "_" + info.stage_id;
                         packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );     
                     }
@@ -975,7 +975,7 @@ public class IngameResult : MonoBehaviour {
                     if( questRarity <= rarity )
                     {
                         Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", info.region_id, info.stage_id, info.quest_id ) );                                                
-                        PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                        PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                         string strWorldStage = info.region_id + "_" + info.stage_id;
                         packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );     
                     }
@@ -998,7 +998,7 @@ public class IngameResult : MonoBehaviour {
                     if ( questInfo.comp_cond == iWeather )
                     {
                         Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", info.region_id, info.stage_id, info.quest_id ) );                                                
-                        PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                        PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                         string strWorldStage = info.region_id + "_" + info.stage_id;
                         packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );                     
                     }
@@ -1019,7 +1019,7 @@ public class IngameResult : MonoBehaviour {
                 if( GameDataObject.GetInstance().m_iMapID.ToString() == splitValue[0] 
                 && GameDataObject.GetInstance().m_iSelectedStage.ToString() == splitValue[1] )
                 {
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     string strWorldStage = info.region_id + "_" + info.stage_id;
                     packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );                     
                 }
@@ -1050,7 +1050,7 @@ public class IngameResult : MonoBehaviour {
                     if( questInfo.comp_cond == "NULL" )
                     {
                         Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", info.region_id, info.stage_id, info.quest_id ) );                                                
-                        PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                        PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                         string strWorldStage = info.region_id + "_" + info.stage_id;
                         packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );     
                     }
@@ -1060,7 +1060,7 @@ public class IngameResult : MonoBehaviour {
                         if( questInfo.comp_cond == fishInfo.m_iIndex.ToString() )
                         {
                             Debug.Log( string.Format( "Quest Exec : world: {0} stage : {1} quest : {2}", info.region_id, info.stage_id, info.quest_id ) );                                                
-                            PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                            PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                             string strWorldStage = info.region_id + "_" + info.stage_id;
                             packetSender.SendQuestExec( eScene.SCENE_QUEST_INFO, System.Convert.ToInt32( info.quest_id ) , strWorldStage );             
                         }
@@ -1088,7 +1088,7 @@ public class IngameResult : MonoBehaviour {
                 {
                     Debug.Log( string.Format( "Quest Exec : {0}", info.quest_id ) );                                 
                     
-                    PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                    PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                     // This call sends quest_id, while the sub-quest calls in FishLandingSubQuest
                     // send quest_seq.
                     packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_id ), info.region_stage );     
@@ -1100,7 +1100,7 @@ public class IngameResult : MonoBehaviour {
                     {
                         Debug.Log( string.Format( "Quest Exec : {0}", info.quest_id ) );                                 
                         
-                        PacketSender packetSender = (PacketSender)GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+                        PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
                         packetSender.SendSubQuestExec( System.Convert.ToInt32( info.quest_id ), info.region_stage );             
                     }
                 }

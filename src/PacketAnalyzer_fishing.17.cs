@@ -425,7 +425,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
 	{
 		if( GameObject.Find("Ingame") != null)
 		{
-			Ingame script_Ingame = (Ingame)GameObject.Find("Ingame").GetComponent<Ingame>();
+			Ingame script_Ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
 			script_Ingame.ShowFishPopup( "AddFishAquaFail" );
 		}
 
@@ -444,7 +444,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
         FishingSupplyInfo.m_FastSupplyItemCurrency = fastSupplyInfo.prod_info.currency.ToString();
 
         // The game scene has to be loaded, since the Ingame lookup here is not null-checked.
-        Ingame script_Ingame = (Ingame)GameObject.Find("Ingame").GetComponent<Ingame>();
+        Ingame script_Ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
 
         var lineList = SharedObject2.GetInstance().useList;
         var baitList = SharedObject2.GetInstance().baitList;
@@ -660,7 +660,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
             switch (SharedObject2.GetInstance().SendScene)
             {
                 case eScene.SCENE_IN_GAME:
-                    Ingame script_Ingame = (Ingame)GameObject.Find("Ingame").GetComponent<Ingame>(); 
+                    Ingame script_Ingame = GameObject.Find("Ingame").GetComponent<Ingame>(); 
                     script_Ingame.StartCasting();
                     break;
                 case eScene.SCENE_MAIL_BOX:

@@ -38,7 +38,7 @@ public class SecedeGame : MonoBehaviour
 		Debug.Log("SendInviteImageMessageComplete");
 		
 		//보상이 한번도 없다면, 현재 초대자를 DB에 저장하고, 보상 받기를 누를 수 있게 함.
-		PacketSender tPacketSender 	= (PacketSender) GameObject.Find( "SceneManager" ).transform.Find("PacketSender").GetComponent<PacketSender>();
+		PacketSender tPacketSender 	= GameObject.Find( "SceneManager" ).transform.Find("PacketSender").GetComponent<PacketSender>();
 		tPacketSender.SendInviteKakaoAfter( SharedObject2.GetInstance().g_InviteKakaoAccount );
 		tPacketSender.SendKakaoInviteCntAndRewardItem( );
 		

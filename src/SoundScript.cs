@@ -119,7 +119,7 @@ public class SoundScript : MonoBehaviour
     /// </summary>
     void Run(GameObject sound, bool loop)
     {
-        AudioSource audiosound = (AudioSource)sound.GetComponent<AudioSource>();
+        AudioSource audiosound = sound.GetComponent<AudioSource>();
         audiosound.loop = loop;
         audiosound.Play();
 
@@ -229,7 +229,7 @@ public class SoundScript : MonoBehaviour
     /// </summary>
     void Stop(GameObject sound)
     {
-        AudioSource audiosound = (AudioSource)sound.GetComponent<AudioSource>();
+        AudioSource audiosound = sound.GetComponent<AudioSource>();
         audiosound.Stop();
     }
 
