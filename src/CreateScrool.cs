@@ -359,7 +359,7 @@ public class CreateScrool : MonoBehaviour
     /// </summary>
     public void DeleteFollowList(string charID)
     {
-        GameObject tempObj = (GameObject)m_GameInviteNoKakao.transform.FindChild(charID).gameObject;
+        GameObject tempObj = m_GameInviteNoKakao.transform.FindChild(charID).gameObject;
         Destroy(tempObj);
 
         m_GameInviteNoKakao.SetActive(false);

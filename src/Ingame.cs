@@ -198,16 +198,16 @@ public partial class Ingame : MonoBehaviour
 		//리스트 아이템 추가 돼있으면 추가되는 표시 해주기
 		if( SharedObject2.GetInstance().g_AddAqua )
 		{
-			GameObject AddAqua = (GameObject)GameObject.Find("top_UI Root (2D)").transform.FindChild("Camera").FindChild("Anchor").FindChild("Panel_userdata").FindChild("Aqua_Default_Btn").gameObject;
+			GameObject AddAqua = GameObject.Find("top_UI Root (2D)").transform.FindChild("Camera").FindChild("Anchor").FindChild("Panel_userdata").FindChild("Aqua_Default_Btn").gameObject;
 			AddAqua.SetActive(true);
 			SharedObject2.GetInstance().g_AddAqua = false;
 		}
 		if( SharedObject2.GetInstance().g_AddEventAqua )
 		{
-			GameObject AddEventAqua = (GameObject)GameObject.Find("top_UI Root (2D)").transform.FindChild("Camera").FindChild("Anchor").FindChild("Panel_userdata").FindChild("Aqua_Event_Btn").gameObject;
+			GameObject AddEventAqua = GameObject.Find("top_UI Root (2D)").transform.FindChild("Camera").FindChild("Anchor").FindChild("Panel_userdata").FindChild("Aqua_Event_Btn").gameObject;
 			AddEventAqua.SetActive(true);
-			GameObject AddEventAquaPoint = (GameObject)GameObject.Find("top_UI Root (2D)").transform.FindChild("Camera").FindChild("Anchor").FindChild("Panel_userdata").FindChild("Aqua_Event_Btn").FindChild("Label_PointNum").gameObject;
-			GameObject AddEventAquaRank = (GameObject)GameObject.Find("top_UI Root (2D)").transform.FindChild("Camera").FindChild("Anchor").FindChild("Panel_userdata").FindChild("Aqua_Event_Btn").FindChild("Label_RankNum").gameObject;
+			GameObject AddEventAquaPoint = GameObject.Find("top_UI Root (2D)").transform.FindChild("Camera").FindChild("Anchor").FindChild("Panel_userdata").FindChild("Aqua_Event_Btn").FindChild("Label_PointNum").gameObject;
+			GameObject AddEventAquaRank = GameObject.Find("top_UI Root (2D)").transform.FindChild("Camera").FindChild("Anchor").FindChild("Panel_userdata").FindChild("Aqua_Event_Btn").FindChild("Label_RankNum").gameObject;
 			AddEventAquaPoint.GetComponent<UILabel>().text = SharedObject2.GetInstance().g_SumSellCost;
 			AddEventAquaRank.GetComponent<UILabel>().text = SharedObject2.GetInstance().g_EventAquaRank;
 

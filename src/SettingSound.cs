@@ -74,7 +74,7 @@ public class SettingSound : MonoBehaviour {
 		Debug.Log ("kakaoblock SharedObject2.GetInstance().g_KakaoMessageBlock : " + SharedObject2.GetInstance().g_KakaoMessageBlock);
 		Debug.Log ("kakaoblock SharedObject2.GetInstance().g_OptionFirst : " + SharedObject2.GetInstance().g_OptionFirst);
 		Debug.Log ("kakaoblock SharedObject2.GetInstance().g_OptingSecond : " + SharedObject2.GetInstance().g_OptingSecond);
-		GameObject kakaoMessageObj = (GameObject)GameObject.Find ("UI").transform.FindChild ("Camera/Anchor/Panel_option/Slider_KakaoMesage").gameObject;
+		GameObject kakaoMessageObj = GameObject.Find ("UI").transform.FindChild ("Camera/Anchor/Panel_option/Slider_KakaoMesage").gameObject;
 
 		// When g_OptionKakaoMyServer is set, the slider value is stored as "Y"/"N" and sent with
 		// the push settings.
@@ -182,7 +182,7 @@ public class SettingSound : MonoBehaviour {
 
 	private void PushSetting()
 	{
-		GameObject pushObj = (GameObject)GameObject.Find ("UI").transform.FindChild ("Camera/Anchor/Panel_option/Slider_push").gameObject;
+		GameObject pushObj = GameObject.Find ("UI").transform.FindChild ("Camera/Anchor/Panel_option/Slider_push").gameObject;
 		PacketSender mPacketSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 
 		// One switch drives all four push categories together; anything other than exactly 1 turns

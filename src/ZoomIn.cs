@@ -38,8 +38,8 @@ public class ZoomIn : MonoBehaviour
 		{
 			// Only the first child is removed, so the parent is expected to hold at most one
 			// model.
-			if ((GameObject)ItemParent.transform.GetChild(0).gameObject != null)
-				Destroy( (GameObject)ItemParent.transform.GetChild(0).gameObject );
+			if (ItemParent.transform.GetChild(0).gameObject != null)
+				Destroy( ItemParent.transform.GetChild(0).gameObject );
 		}
 		
 		string Gender = SharedObject2.GetInstance().currentItemGender;
