@@ -527,7 +527,7 @@ public class CTransPenal : MonoBehaviour
 		
 		if(Prefab_TransGridItem == null) 
 		{
-			Prefab_TransGridItem = (GameObject)Resources.Load("2D/Prefebs/Trans_Itemblock") as GameObject;
+			Prefab_TransGridItem = (GameObject)Resources.Load("2D/Prefebs/Trans_Itemblock");
 		}
 		
 		//GridList 초기화
@@ -674,7 +674,7 @@ public class CTransPenal : MonoBehaviour
 		//합성 실패의 경우 실패 팝업을 띄우고, 합성 결과가 아닌 현재 상황을 보고 띄워준다.
 		if(strTransResult == "F")
 		{
-			popupObj = (GameObject)Instantiate(Resources.Load("2D/Prefebs/Popup_Synth_Fail")) as GameObject;
+			popupObj = (GameObject)Instantiate(Resources.Load("2D/Prefebs/Popup_Synth_Fail"));
 			parts = GetPartsWithId(transPacket.trans_info.item_id);
 			name = transPacket.trans_info.item_nm;
 			icon = GetIconNameWithId(transPacket.trans_info.item_id);
@@ -686,11 +686,11 @@ public class CTransPenal : MonoBehaviour
 		{
 			if(strTransResult == "B") //빅성공
 			{
-				popupObj = (GameObject)Instantiate(Resources.Load("2D/Prefebs/popup_Trans_BigSuccess")) as GameObject;
+				popupObj = (GameObject)Instantiate(Resources.Load("2D/Prefebs/popup_Trans_BigSuccess"));
 			}
 			else if(strTransResult == "S") //성공
 			{
-				popupObj = (GameObject)Instantiate(Resources.Load("2D/Prefebs/Popup_Trans_Success")) as GameObject;
+				popupObj = (GameObject)Instantiate(Resources.Load("2D/Prefebs/Popup_Trans_Success"));
 			}
 			
 			//합성 성공 및 대성공의 경우 합성 결과 정보를 보고 팝업을 띄워준다.
@@ -740,7 +740,7 @@ public class CTransPenal : MonoBehaviour
 	//프로그래스바 생성
 	private void SetPrograssPopup()
 	{
-		progressPopup = (GameObject)Instantiate(Resources.Load("2D/Prefebs/popup_Synth_Progress")) as GameObject;
+		progressPopup = (GameObject)Instantiate(Resources.Load("2D/Prefebs/popup_Synth_Progress"));
 		progressPopup.transform.parent = transform;
 		progressPopup.transform.localScale = Vector3.one;
 		progressPopup.transform.localPosition = new Vector3(0f, 0f, -520f);

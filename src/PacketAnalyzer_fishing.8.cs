@@ -235,7 +235,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
 		
 		// SceneManager must exist with LoadBaitBuffScript and a PacketSender child, or this method
 		// throws before the bait choice is stored.
-		GameObject managerObject = GameObject.Find("SceneManager") as GameObject;
+		GameObject managerObject = GameObject.Find("SceneManager");
 		LoadBaitBuffScript LB =  managerObject.GetComponent<LoadBaitBuffScript>();
         int MapID = GameDataObject.GetInstance().m_iMapID;
         int StageID = GameDataObject.GetInstance().m_iSelectedStage;
@@ -368,7 +368,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
 			// icon switch below.
 			if(FishingSupplyInfo.m_ChumQty == string.Empty)
 			{
-				GameObject Gbait = GameObject.FindGameObjectWithTag("Gbait") as GameObject;
+				GameObject Gbait = GameObject.FindGameObjectWithTag("Gbait");
 				if(Gbait != null)
 				{
 					Gbait.transform.Find("Gbait_c").gameObject.SetActive(false);
