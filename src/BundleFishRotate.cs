@@ -21,7 +21,7 @@ public class BundleFishRotate: MonoBehaviour
 
     {
         BundleFishlist.Clear();
-        TextAsset t_textasset = (TextAsset)GLOBAL.GetBundleDocumentsData("Bundle_Fish_Rotate");
+        TextAsset t_textasset = GLOBAL.GetBundleDocumentsData("Bundle_Fish_Rotate");
 
         bundlefish_script.parse(t_textasset, false);
 

@@ -14,7 +14,7 @@ public class PerfectHold : MonoBehaviour
     {
         // The static list is cleared first so that a second Start does not add duplicate rows.
         m_PerfectHoldList.Clear();
-        TextAsset zoneData = (TextAsset)GLOBAL.GetBundleDocumentsData("perfecthold");
+        TextAsset zoneData = GLOBAL.GetBundleDocumentsData("perfecthold");
         m_PerfectHoldScript.parse(zoneData, false);
         for (int row = 0; row < m_PerfectHoldScript.row; row++)
         {

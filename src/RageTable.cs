@@ -44,7 +44,7 @@ public class RageTable : MonoBehaviour
     public void ReadTable(string tableName)
     {
         m_RageTableList.Clear();
-        TextAsset zoneData = (TextAsset)GLOBAL.GetBundleDocumentsData(tableName);
+        TextAsset zoneData = GLOBAL.GetBundleDocumentsData(tableName);
         m_RageTableScript.parse(zoneData, false);
 
         for (int row = 0; row < m_RageTableScript.row; row++)

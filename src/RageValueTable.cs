@@ -56,7 +56,7 @@ public class RageValueTable : MonoBehaviour
     public void ReadTable(string tableName)
     {
         m_RageValueTableList.Clear();
-        TextAsset zoneData = (TextAsset)GLOBAL.GetBundleDocumentsData(tableName);
+        TextAsset zoneData = GLOBAL.GetBundleDocumentsData(tableName);
         m_RageValueTableScript.parse(zoneData, false);
 
         for (int row = 0; row < m_RageValueTableScript.row; row++)

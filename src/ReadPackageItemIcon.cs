@@ -12,7 +12,7 @@ public class ReadPackageItemIcon : MonoBehaviour
     void Start()
     {
         m_PackageIconList.Clear();
-        TextAsset zoneData = (TextAsset)GLOBAL.GetBundleDocumentsData("Item_Package");
+        TextAsset zoneData = GLOBAL.GetBundleDocumentsData("Item_Package");
 
         m_PackageScript.parse(zoneData, false);
         for (int row = 0; row < m_PackageScript.row; row++)
