@@ -268,7 +268,7 @@ public class AquariumManager : MonoBehaviour
 		// background from AquaBackTable only when a matching ID is found.
 		for( int i =0; i < AquaBackTable.AquaBacklist.Count; i++)
 		{
-			backInfo = AquaBackTable.AquaBacklist[i] as AquaBackInfo;
+			backInfo = AquaBackTable.AquaBacklist[i];
 			if(backInfo.ID == listInfo.m_AquariumID)
 			{
 				found = true;
@@ -315,7 +315,7 @@ public class AquariumManager : MonoBehaviour
 		AquaBackInfo   backinfo = null;
 		for( int i = 0; i < AquaBackTable.AquaBacklist.Count; i++)
 		{
-			backinfo = AquaBackTable.AquaBacklist[i] as AquaBackInfo;
+			backinfo = AquaBackTable.AquaBacklist[i];
 			if(backinfo.ID == Aquainfo.aquarium_id)
 			{
 				aquaInstance.transform.Find("AquaIcon").gameObject.GetComponent<UISprite>().spriteName = backinfo.Back;
@@ -515,7 +515,7 @@ public class AquariumManager : MonoBehaviour
 	public void Add3DFish(string seq, int fishID, int addidx, string fishHeight)
 	{
 		int		convertFishID =  System.Convert.ToInt32(fishID);
-		m_FishInfo = (cFishInfo)XmlDatabase.GetInstance().GetFishInfo(convertFishID);
+		m_FishInfo = XmlDatabase.GetInstance().GetFishInfo(convertFishID);
 		
 		m_FishSeq = seq;
 		m_AddIdx = addidx;
@@ -541,7 +541,7 @@ public class AquariumManager : MonoBehaviour
 		AquariumManager  aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		int fishIdx = System.Convert.ToInt32(info.fish_id);
-		cFishInfo     fishInfo = (cFishInfo)XmlDatabase.GetInstance().GetFishInfo(fishIdx);
+		cFishInfo     fishInfo = XmlDatabase.GetInstance().GetFishInfo(fishIdx);
 		
 		// -from here 2013-08-06 수족관 퀘스트 레어도 텍스트 출력 
 		string  strRareExp = fishInfo.liveStage; 

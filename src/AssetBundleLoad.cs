@@ -944,7 +944,7 @@ public class AssetBundleLoad : MonoBehaviour
 				break;
 		}
 		
-		cFishInfo loadingFishInfo = (cFishInfo)XmlDatabase.GetInstance().GetFishInfo(System.Convert.ToInt32(SharedObject2.GetInstance().curFishID));
+		cFishInfo loadingFishInfo = XmlDatabase.GetInstance().GetFishInfo(System.Convert.ToInt32(SharedObject2.GetInstance().curFishID));
 		GameObject.Find("SceneManager").GetComponent<AssetBundleLoad>().SetCoroutineFuntion("fishAni", loadingFishInfo.m_sFileName + aniName, -1, 0);
 	}
 	
@@ -1020,7 +1020,7 @@ public class AssetBundleLoad : MonoBehaviour
 				m_StageIndexBookCollected = m_StageIndexFishList[0].m_Collected;
 				m_StageIndexBookCollectionIndex = m_StageIndexFishList[0].m_CollectionIndex;
 
-				cFishInfo fishInfo = (cFishInfo)XmlDatabase.GetInstance().GetFishInfo(System.Convert.ToInt32(m_StageIndexBookFishID));
+				cFishInfo fishInfo = XmlDatabase.GetInstance().GetFishInfo(System.Convert.ToInt32(m_StageIndexBookFishID));
 				yield return StartCoroutine(LoadAssetBundleFish(fishInfo.m_sFileName));
 				
 				yield return StartCoroutine(LoadAssetBundleFishAniInIndexBookStage(fishInfo.m_sFileName + "_fishswim", SharedObject2.GetInstance().m_CurLoadFishObject));

@@ -39,7 +39,7 @@ public class LocalCashPrice : MonoBehaviour
 			// the later fields stay null.
 			for (int j = 0; j < localcash_script.column; j++)
 			{
-				string localinfo = localcash_script.get_row_array(i)[j] as string;
+				string localinfo = localcash_script.get_row_array(i)[j];
 			
 				switch (j)
 				{

@@ -300,7 +300,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		// completion condition equals prevEquipItemName.
 		for (i = 0; i < QuestInfos.EnableQuestlist.Count; i++)
 		{
-			EnableQuestInfo tempGenQuest = (EnableQuestInfo)QuestInfos.EnableQuestlist[i];
+			EnableQuestInfo tempGenQuest = QuestInfos.EnableQuestlist[i];
 			if (tempGenQuest.comp_type == "3"
 				|| tempGenQuest.comp_type == "4"
 				)
@@ -477,7 +477,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 		int i;
 		for (i = 0; i < QuestInfos.EnableQuestlist.Count; i++)
 		{
-			EnableQuestInfo tempGenQuest = (EnableQuestInfo)QuestInfos.EnableQuestlist[i];
+			EnableQuestInfo tempGenQuest = QuestInfos.EnableQuestlist[i];
 			if (tempGenQuest.comp_type == "3"
 				|| tempGenQuest.comp_type == "4"
 				)

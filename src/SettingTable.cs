@@ -27,7 +27,7 @@ public class SettingTable : MonoBehaviour{
 			
 			// Only columns 0 (name) and 1 (value) are kept; any extra columns are ignored.
 			for (int j = 0; j<settingTable.column; ++j ){
-				string _temp = (string)settingTable.get_row_array(i)[j];
+				string _temp = settingTable.get_row_array(i)[j];
 				
 				switch(j){
 				case 0:
