@@ -77,7 +77,7 @@ public class CSynthPenal : MonoBehaviour
 		SetPanel();
 
         // 통신 후 조건 처리 필요한 것들
-        if (SharedObject2.GetInstance().synthState == 2)
+        if (SharedObject2.GetInstance().synthState == STATE_SYNTH_RESULT)
         {
             GameObject LoopSoundManager = GameObject.Find("LoopSoundManager");
             LoopSoundManager.GetComponent<SoundScript>().StopSound(6);
@@ -261,7 +261,7 @@ public class CSynthPenal : MonoBehaviour
 		obj.SetActive( true );
         // The state is reset so the buttons, which act only in state 0, respond again after an
         // error.
-        SharedObject2.GetInstance().synthState = 0;
+        SharedObject2.GetInstance().synthState = STATE_NONE;
     }
 
 	public void SortSynthProdItem()
@@ -977,7 +977,7 @@ public class CSynthPenal : MonoBehaviour
 	public void ExitAndGoToMyInfo()
 	{
 		// The state is reset before the refresh requests are sent.
-		SharedObject2.GetInstance().synthState = 0;
+		SharedObject2.GetInstance().synthState = STATE_NONE;
 
 		// 먼저 장비 정보를 리프레쉬.
 		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
@@ -1013,7 +1013,7 @@ public class CSynthPenal : MonoBehaviour
     {
         // Exit is ignored while a synth run, a result popup or a detail view is open, because each
         // of these sets a non-zero state.
-        if (SharedObject2.GetInstance().synthState == 0)
+        if (SharedObject2.GetInstance().synthState == STATE_NONE)
         {
             ExitAndGoToMyInfo();
         }
@@ -1024,7 +1024,7 @@ public class CSynthPenal : MonoBehaviour
     {
         Debug.Log("------- ClickProdDetailBtn(" + strSeq + ") ------ synthState:" + SharedObject2.GetInstance().synthState);
 
-        if (SharedObject2.GetInstance().synthState == 0)
+        if (SharedObject2.GetInstance().synthState == STATE_NONE)
         {
             // This state blocks the other buttons until ClickDetailExitBtn sets it back to 0.
             SharedObject2.GetInstance().synthState = STATE_PROD_DETAIL;
@@ -1043,7 +1043,7 @@ public class CSynthPenal : MonoBehaviour
     {
         Debug.Log("------- ClickSynthBtn() ------ synthState:" + SharedObject2.GetInstance().synthState);
 
-        if (SharedObject2.GetInstance().synthState == 0)
+        if (SharedObject2.GetInstance().synthState == STATE_NONE)
         {
             
             // 프로덕션 아이템 체크
@@ -1111,7 +1111,7 @@ public class CSynthPenal : MonoBehaviour
 	{
 		Debug.Log( "------- ClickSortItemBtn().isSortUp:" + isSortUp + "=>" + !isSortUp + " ------ synthState:" + SharedObject2.GetInstance().synthState );
 
-		if( SharedObject2.GetInstance().synthState == 0 )
+		if( SharedObject2.GetInstance().synthState == STATE_NONE )
 		{
 			// Each press flips the order. The list is then sorted again and rebuilt.
 			if( isSortUp ) { isSortUp = false; }
@@ -1128,7 +1128,7 @@ public class CSynthPenal : MonoBehaviour
     {
 		Debug.Log("------- ClickSelectItemBtn(" + seq + ") ------ synthState:" + SharedObject2.GetInstance().synthState);
 
-        if (SharedObject2.GetInstance().synthState == 0)
+        if (SharedObject2.GetInstance().synthState == STATE_NONE)
         {
 			prodItemSeq = seq;
 
@@ -1145,7 +1145,7 @@ public class CSynthPenal : MonoBehaviour
 		// "(Clone)" suffix from Unity.
 		Destroy( this.transform.FindChild( popUpName ).gameObject );
         
-		SharedObject2.GetInstance().synthState = 0;
+		SharedObject2.GetInstance().synthState = STATE_NONE;
 
 		// 최종 레벨에 도달 했을 때 나간다. 
 		if( synthPacket.synth_info.synth_lvl == "5" ) { ExitAndGoToMyInfo( ); }
@@ -1156,7 +1156,7 @@ public class CSynthPenal : MonoBehaviour
 		// Panel_Synth_ItemDetail is set only by RecvSynthItemDetailInfo, so a detail view must
 		// have been opened first.
 		Panel_Synth_ItemDetail.SetActive( false );
-		SharedObject2.GetInstance().synthState = 0;
+		SharedObject2.GetInstance().synthState = STATE_NONE;
 	}
 
 
