@@ -9,7 +9,7 @@ public class ClickSynthDetailExitBtn : MonoBehaviour {
 	OnClick(){
 		// A synthState below 100 means the synthesis panel is active. 100 and above routes to the
 		// transfer panel.
-		if(SharedObject2.GetInstance().synthState < 100)
+		if(SharedObject2.GetInstance().synthState < SYNTH_STATE.TRANS_STATE)
 		{
 			GameObject.Find("UI/Camera/Anchor/Panel_Synth").GetComponent<CSynthPenal>().ClickDetailExitBtn();
 		}

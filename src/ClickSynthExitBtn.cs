@@ -9,7 +9,7 @@ public class ClickSynthExitBtn : MonoBehaviour {
 	OnClick(){
 		// The same synthState threshold of 100 picks between the synthesis and transfer panels,
 		// here for the main exit button.
-		if(SharedObject2.GetInstance().synthState < 100)
+		if(SharedObject2.GetInstance().synthState < SYNTH_STATE.TRANS_STATE)
 		{
 			GameObject.Find("UI/Camera/Anchor").transform.FindChild("Panel_Synth").GetComponent<CSynthPenal>().ClickExitBtn();
 		}

@@ -36,7 +36,7 @@ public class ClickSynthProdDetailBtn : MonoBehaviour {
 		Debug.Log("-- objName:" + objName );
 		Debug.Log("-- seq:" + seq );
 		
-		if(SharedObject2.GetInstance().synthState < 100)
+		if(SharedObject2.GetInstance().synthState < SYNTH_STATE.TRANS_STATE)
 		{
 			GameObject.Find("UI/Camera/Anchor/Panel_Synth").GetComponent<CSynthPenal>().ClickProdDetailBtn( seq );
 		}

@@ -39,7 +39,7 @@ public class ClickSynthProdSelectBtn : MonoBehaviour {
 		Debug.Log("-- objName:" + objName );
 		Debug.Log("-- seq:" + seq );
 		
-		if(SharedObject2.GetInstance().synthState < 100)
+		if(SharedObject2.GetInstance().synthState < SYNTH_STATE.TRANS_STATE)
 		{
 			GameObject.Find("UI/Camera/Anchor/Panel_Synth").GetComponent<CSynthPenal>().ClickSelectItemBtn( seq );
 		}

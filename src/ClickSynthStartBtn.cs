@@ -28,7 +28,7 @@ public class ClickSynthStartBtn : MonoBehaviour {
 		
 		clickDelayCnt = 1.0f;
 		
-		if(SharedObject2.GetInstance().synthState < 100)
+		if(SharedObject2.GetInstance().synthState < SYNTH_STATE.TRANS_STATE)
 		{
 			GameObject.Find("UI/Camera/Anchor/Panel_Synth").GetComponent<CSynthPenal>().ClickSynthBtn();
 		}
