@@ -89,7 +89,7 @@ public class AutoRestart : MonoBehaviour {
 				
 			}
 		}
-		else if((int)cStage.GetInstance().m_eGameState == 0)
+		else if(cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Ready)
 		{			
 			if((SharedObject2.GetInstance().currentAuto == true) || (SharedObject2.GetInstance().waitAutoFishingPopup == true))
 			{

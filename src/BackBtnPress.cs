@@ -362,7 +362,7 @@ public class BackBtnPress : MonoBehaviour {
 					case 10: // 인게임 팝업
 						// Only game state 0 with the item panel visible opens the in-game back
 						// popup. Any other state ignores the key.
-						if((int)cStage.GetInstance().m_eGameState == 0)
+						if(cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Ready)
 						{
 							Debug.LogWarning("!!!!! Find Pause Menu Bug !!!!!!");
 							
