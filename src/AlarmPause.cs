@@ -33,7 +33,7 @@ public class AlarmPause : MonoBehaviour
 		// A click is accepted only at zero and then starts a 0.5 second block.
 		if (this.delayClickTime == 0f)
 		{
-			this.delayClickTime = 0.5f;
+			this.delayClickTime = DEFAULT_CLICKDELAY;
 		}
 		else
 		{
