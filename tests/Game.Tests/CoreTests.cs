@@ -115,7 +115,7 @@ public class CoreTests
 		Assert.Equal(popup, GLOBAL.isWifiPopup);
 	}
 
-	// Issue 7: the tables as the program reads them from the Doc bundle, through XmlDatabase and the table
+	// The tables as the program reads them from the Doc bundle, through XmlDatabase and the table
 	// components on "SceneManager".
 	[Fact]
 	public void TablesLoadFromTheDocBundleWithTheirValues()
