@@ -67,7 +67,7 @@ public class AquariumManager : MonoBehaviour
 
 		// The packet sender is found by name under SceneManager. The main-info request goes out
 		// before either aquarium branch sends its own list request.
-		PacketSender packetSender = (PacketSender )GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 		
 		packetSender.SendMainInfo(eScene.SCENE_AQUA_INFO);
 		
@@ -121,7 +121,7 @@ public class AquariumManager : MonoBehaviour
 		
 		// Each frame visits every child of the aquarium grid. Children without AquaComp, such as
 		// the buy-slot entry, are skipped.
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		for (int i = 0; i < aquaMgr.AquariumGrid.transform.childCount; i++)
 		{
 			Transform trAquarium = aquaMgr.AquariumGrid.transform.GetChild(i);		   
@@ -268,7 +268,7 @@ public class AquariumManager : MonoBehaviour
 		// background from AquaBackTable only when a matching ID is found.
 		for( int i =0; i < AquaBackTable.AquaBacklist.Count; i++)
 		{
-			backInfo = AquaBackTable.AquaBacklist[i] as AquaBackInfo;
+			backInfo = AquaBackTable.AquaBacklist[i];
 			if(backInfo.ID == listInfo.m_AquariumID)
 			{
 				found = true;
@@ -289,7 +289,7 @@ public class AquariumManager : MonoBehaviour
 	public void AddAquarium(AquariumInfo Aquainfo)
 	{
 		GameObject aquaInstance = (GameObject)Instantiate(Resources.Load( "2D/Prefebs/aquarium" ));
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		aquaInstance.transform.parent = aquaMgr.AquariumGrid.transform;
 		aquaInstance.transform.localPosition = new Vector3(0,0,0);
@@ -315,7 +315,7 @@ public class AquariumManager : MonoBehaviour
 		AquaBackInfo   backinfo = null;
 		for( int i = 0; i < AquaBackTable.AquaBacklist.Count; i++)
 		{
-			backinfo = AquaBackTable.AquaBacklist[i] as AquaBackInfo;
+			backinfo = AquaBackTable.AquaBacklist[i];
 			if(backinfo.ID == Aquainfo.aquarium_id)
 			{
 				aquaInstance.transform.Find("AquaIcon").gameObject.GetComponent<UISprite>().spriteName = backinfo.Back;
@@ -404,7 +404,7 @@ public class AquariumManager : MonoBehaviour
 		// it.
 		GameObject aquaInstance = (GameObject)Instantiate(Resources.Load( "2D/Prefebs/aquarium_empty" ));
 		aquaInstance.name = "zAquaBuyBtn";
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		aquaInstance.transform.parent = aquaMgr.AquariumGrid.transform;
 		aquaInstance.transform.localPosition = new Vector3(0,0,0);
@@ -415,7 +415,7 @@ public class AquariumManager : MonoBehaviour
 	public void AddFishInfoPrefab(AquaFishRecvInfo recvinfo)
 	{                
 		GameObject fishInstance = (GameObject)Instantiate(Resources.Load( "2D/Prefebs/aqua_fish" ));  	
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		fishInstance.transform.parent = aquaMgr.FishGrid.transform;
 		fishInstance.name = recvinfo.fishname;
 		// The fish ID must parse as an integer. GetFishInfo's result is used without a null check.
@@ -468,7 +468,7 @@ public class AquariumManager : MonoBehaviour
 	//이벤트 어항 개별어항 설정하기
 	public void AddEventFishInfoPrefab(string eventType, EventAquaFishList recvinfo)
 	{            
-		AquariumManager aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		// Event fish rows go into FishGrid, the same grid used by normal fish, and are named by
 		// the fish's display name rather than a seq.
@@ -515,7 +515,7 @@ public class AquariumManager : MonoBehaviour
 	public void Add3DFish(string seq, int fishID, int addidx, string fishHeight)
 	{
 		int		convertFishID =  System.Convert.ToInt32(fishID);
-		m_FishInfo = (cFishInfo)XmlDatabase.GetInstance().GetFishInfo(convertFishID);
+		m_FishInfo = XmlDatabase.GetInstance().GetFishInfo(convertFishID);
 		
 		m_FishSeq = seq;
 		m_AddIdx = addidx;
@@ -538,10 +538,10 @@ public class AquariumManager : MonoBehaviour
 	{
 		GameObject     aquaCollectInstance = (GameObject)Instantiate(Resources.Load( "2D/Prefebs/aquarium_event_taget" ));
 		
-		AquariumManager  aquaMgr = (AquariumManager)GameObject.Find("AquaManager").GetComponent<AquariumManager>();
+		AquariumManager  aquaMgr = GameObject.Find("AquaManager").GetComponent<AquariumManager>();
 		
 		int fishIdx = System.Convert.ToInt32(info.fish_id);
-		cFishInfo     fishInfo = (cFishInfo)XmlDatabase.GetInstance().GetFishInfo(fishIdx);
+		cFishInfo     fishInfo = XmlDatabase.GetInstance().GetFishInfo(fishIdx);
 		
 		// -from here 2013-08-06 수족관 퀘스트 레어도 텍스트 출력 
 		string  strRareExp = fishInfo.liveStage; 
