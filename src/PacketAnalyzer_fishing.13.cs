@@ -58,20 +58,19 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
             {
                 GameObject.Find("InvenList").GetComponent<InvenList>().Popup.transform.parent.FindChild("ButtonRepair").FindChild("Label_gold").gameObject.GetComponent<UILabel>().text = CMyItemDetailInfo.mRepairCost;
 
-                GameObject sd = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Panelrare").FindChild("Label_rare").gameObject;
-                GameObject oo = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("LabelLV").gameObject;
-                GameObject goo = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("LabelLVFix").gameObject;
-                GameObject ssg = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SlicedSprite (bg_itemspace)").gameObject;
-                GameObject ssgg = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SpriteGrade").gameObject;
-                GameObject ssgssd3 = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SlicedSprite (bg_itemspace)").gameObject;
-                ssg.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(CMyItemDetailInfo.mGrade);
-                ssgg.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeDetailIconByGrade(CMyItemDetailInfo.mGrade);
-                sd.SetActive(true);
-                sd.GetComponent<UILabel>().text = GlobalFunc.GetGradeNameByGrade(CMyItemDetailInfo.mGrade);
-                goo.SetActive(true);
-                ssgssd3.SetActive(true);
+                GameObject rareLabel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Panelrare").FindChild("Label_rare").gameObject;
+                GameObject levelLabel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("LabelLV").gameObject;
+                GameObject levelFixLabel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("LabelLVFix").gameObject;
+                GameObject itemSpaceBg = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SlicedSprite (bg_itemspace)").gameObject;
+                GameObject gradeSprite = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SpriteGrade").gameObject;
+                itemSpaceBg.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(CMyItemDetailInfo.mGrade);
+                gradeSprite.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeDetailIconByGrade(CMyItemDetailInfo.mGrade);
+                rareLabel.SetActive(true);
+                rareLabel.GetComponent<UILabel>().text = GlobalFunc.GetGradeNameByGrade(CMyItemDetailInfo.mGrade);
+                levelFixLabel.SetActive(true);
+                itemSpaceBg.SetActive(true);
                 
-                oo.GetComponent<UILabel>().text = y.myitem_info.req_lvl.ToString();
+                levelLabel.GetComponent<UILabel>().text = y.myitem_info.req_lvl.ToString();
                 CMyItemDetailInfo.m_Synth_lvl = y.myitem_info.synth_lvl.ToString();
                 CMyItemDetailInfo.m_Next_synth = y.myitem_info.next_synth.ToString();
                 GameObject synthStarIcon = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("Sprite (Icon_Synth_Star)").gameObject;
