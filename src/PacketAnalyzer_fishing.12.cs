@@ -223,26 +223,26 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				GlobalFunc.SetIcon(popup, MySupplyItemDetailInfo.m_ItemID, MySupplyItemDetailInfo.m_Qty);
 			}
 			GlobalFunc.ShowIngameSupplyDetailInfo();
-			GameObject gameObject = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SlicedSprite (bg_itemspace)").gameObject;
-			GameObject gameObject2 = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("LabelLVFix").gameObject;
-			GameObject gameObject3 = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SpriteGrade").gameObject;
-			GameObject gameObject4 = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/PanelpopupEq/Panelrare/Label_rare").gameObject;
+			GameObject itemSpaceBg = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SlicedSprite (bg_itemspace)").gameObject;
+			GameObject levelFixLabel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("LabelLVFix").gameObject;
+			GameObject gradeSprite = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("PanelpopupEq").FindChild("Myinfo_itemblock_equip").FindChild("SpriteGrade").gameObject;
+			GameObject rareLabel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/PanelpopupEq/Panelrare/Label_rare").gameObject;
 			string gradeIconByGrade = GlobalFunc.GetGradeIconByGrade(MySupplyItemDetailInfo.m_ItemGrade);
 			// "itembox_empty" means the grade has no frame, so the frame sprite is hidden. The
 			// level label is only switched on in the other branch and is left as it was here.
 			if (gradeIconByGrade == "itembox_empty")
 			{
-				gameObject.SetActive(false);
+				itemSpaceBg.SetActive(false);
 			}
 			else
 			{
-				gameObject.SetActive(true);
-				gameObject2.SetActive(true);
-				gameObject.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(MySupplyItemDetailInfo.m_ItemGrade);
+				itemSpaceBg.SetActive(true);
+				levelFixLabel.SetActive(true);
+				itemSpaceBg.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(MySupplyItemDetailInfo.m_ItemGrade);
 			}
-			gameObject3.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeDetailIconByGrade(MySupplyItemDetailInfo.m_ItemGrade);
-			gameObject4.SetActive(true);
-			gameObject4.GetComponent<UILabel>().text = GlobalFunc.GetGradeNameByGrade(MySupplyItemDetailInfo.m_ItemGrade);
+			gradeSprite.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeDetailIconByGrade(MySupplyItemDetailInfo.m_ItemGrade);
+			rareLabel.SetActive(true);
+			rareLabel.GetComponent<UILabel>().text = GlobalFunc.GetGradeNameByGrade(MySupplyItemDetailInfo.m_ItemGrade);
 			Debug.Log("SharedObject2.GetInstance().g_AutoGuide = " + SharedObject2.GetInstance().g_AutoGuide);
 			// Moves the auto-fishing guide forward one step: from step 2 to 3 if step 2 is
 			// showing, otherwise from 3 to 4.
@@ -321,10 +321,10 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			{
 				CUseDetailInfo component2 = GameObject.Find("MyInfoDetail").GetComponent<CUseDetailInfo>();
 				component2.ShowDetail();
-				GameObject gameObject5 = GameObject.Find("UI/Camera/PanelpopupEq/Myinfo_itemblock_equip").transform.FindChild("Sprite (Icon_Synth_Star)").gameObject;
+				GameObject synthStarIcon = GameObject.Find("UI/Camera/PanelpopupEq/Myinfo_itemblock_equip").transform.FindChild("Sprite (Icon_Synth_Star)").gameObject;
 				// The synth star icon is hidden because consumable details have no synthesis
 				// level.
-				gameObject5.SetActive(false);
+				synthStarIcon.SetActive(false);
 			}
 		}
 		else if (sendScene != eScene.SCENE_FRIEND_INFO)
