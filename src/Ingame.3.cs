@@ -135,77 +135,77 @@ public partial class Ingame : MonoBehaviour
 		{
 			return;
 		}
-		int m_iMapID = GameDataObject.GetInstance().m_iMapID;
-		int m_iSelectedStage = GameDataObject.GetInstance().m_iSelectedStage;
+		int mapId = GameDataObject.GetInstance().m_iMapID;
+		int selectedStage = GameDataObject.GetInstance().m_iSelectedStage;
 		// The quest panel may be absent, in which case nothing is updated.
 		if (GameObject.Find("Panel_Questbtn") == null)
 		{
 			return;
 		}
-		GameObject gameObject = GameObject.Find("Panel_Questbtn").transform.Find("MainQuestBtn").gameObject;
-		GameObject gameObject2 = GameObject.Find("Panel_Questbtn").transform.Find("SubQuestBtn1").gameObject;
-		GameObject gameObject3 = GameObject.Find("Panel_Questbtn").transform.Find("SubQuestBtn2").gameObject;
-		GameObject gameObject4 = GameObject.Find("Panel_Questbtn").transform.Find("SubQuestBtn3").gameObject;
+		GameObject mainQuestBtn = GameObject.Find("Panel_Questbtn").transform.Find("MainQuestBtn").gameObject;
+		GameObject subQuestBtn1 = GameObject.Find("Panel_Questbtn").transform.Find("SubQuestBtn1").gameObject;
+		GameObject subQuestBtn2 = GameObject.Find("Panel_Questbtn").transform.Find("SubQuestBtn2").gameObject;
+		GameObject subQuestBtn3 = GameObject.Find("Panel_Questbtn").transform.Find("SubQuestBtn3").gameObject;
 		if (SharedObject2.GetInstance().m_IsTutorial)
 		{
-			gameObject.SetActive(false);
-			gameObject2.SetActive(false);
-			gameObject3.SetActive(false);
-			gameObject4.SetActive(false);
+			mainQuestBtn.SetActive(false);
+			subQuestBtn1.SetActive(false);
+			subQuestBtn2.SetActive(false);
+			subQuestBtn3.SetActive(false);
 		}
 		else
 		{
-			gameObject.SetActive(true);
-			gameObject2.SetActive(true);
-			gameObject3.SetActive(true);
-			gameObject4.SetActive(true);
+			mainQuestBtn.SetActive(true);
+			subQuestBtn1.SetActive(true);
+			subQuestBtn2.SetActive(true);
+			subQuestBtn3.SetActive(true);
 		}
 		QuestInfo questInfo = null;
 		for (int i = 0; i < QuestInfos.EnableQuestlist.Count; i++)
 		{
 			EnableQuestInfo enableQuestInfo = QuestInfos.EnableQuestlist[i];
-			int num = Convert.ToInt32(enableQuestInfo.region_id);
-			int num2 = Convert.ToInt32(enableQuestInfo.stage_id);
-			int num3 = Convert.ToInt32(enableQuestInfo.quest_num);
+			int regionId = Convert.ToInt32(enableQuestInfo.region_id);
+			int stageId = Convert.ToInt32(enableQuestInfo.stage_id);
+			int questNum = Convert.ToInt32(enableQuestInfo.quest_num);
 			// Only enabled quests for the current map and selected stage are shown. When several
 			// match, the last match in the lists wins.
-			if (num == m_iMapID)
+			if (regionId == mapId)
 			{
-				if (num2 == m_iSelectedStage)
+				if (stageId == selectedStage)
 				{
 					System.Collections.Generic.List<QuestInfo> questList = GameObject.Find("SceneManager").GetComponent<QuestInfos>().GetQuestList();
 					for (int j = 0; j < questList.Count; j++)
 					{
 						// Matches on string equality of the IDs after converting them to int and
 						// back, so stored values with leading zeros or spaces would not match.
-						if (questList[j].world.CompareTo(num.ToString()) == 0 && questList[j].stage.CompareTo(num2.ToString()) == 0 && questList[j].num.CompareTo(num3.ToString()) == 0)
+						if (questList[j].world.CompareTo(regionId.ToString()) == 0 && questList[j].stage.CompareTo(stageId.ToString()) == 0 && questList[j].num.CompareTo(questNum.ToString()) == 0)
 						{
 							questInfo = questList[j];
-							gameObject.GetComponent<MainQuestIconComp>().world = num.ToString();
-							gameObject.GetComponent<MainQuestIconComp>().stage = num2.ToString();
-							gameObject.GetComponent<MainQuestIconComp>().num = num3.ToString();
+							mainQuestBtn.GetComponent<MainQuestIconComp>().world = regionId.ToString();
+							mainQuestBtn.GetComponent<MainQuestIconComp>().stage = stageId.ToString();
+							mainQuestBtn.GetComponent<MainQuestIconComp>().num = questNum.ToString();
 						}
 					}
 					if (questInfo != null)
 					{
-						gameObject.transform.Find("LabelName").gameObject.GetComponent<UILabel>().text = questInfo.condition;
-						gameObject.transform.Find("LabelNow").gameObject.GetComponent<UILabel>().text = enableQuestInfo.curr_num;
-						gameObject.transform.Find("LabelMax").gameObject.GetComponent<UILabel>().text = questInfo.comp_num;
-						gameObject.transform.Find("icon").gameObject.SetActive(false);
+						mainQuestBtn.transform.Find("LabelName").gameObject.GetComponent<UILabel>().text = questInfo.condition;
+						mainQuestBtn.transform.Find("LabelNow").gameObject.GetComponent<UILabel>().text = enableQuestInfo.curr_num;
+						mainQuestBtn.transform.Find("LabelMax").gameObject.GetComponent<UILabel>().text = questInfo.comp_num;
+						mainQuestBtn.transform.Find("icon").gameObject.SetActive(false);
 						// The reward icon appears only when the current count equals the
 						// completion count as exact strings, so "05" and "5" count as different.
 						if (enableQuestInfo.curr_num == questInfo.comp_num)
 						{
-							gameObject.transform.FindChild("Sprite (icon_rewardcount)").gameObject.SetActive(true);
+							mainQuestBtn.transform.FindChild("Sprite (icon_rewardcount)").gameObject.SetActive(true);
 						}
 						else
 						{
-							gameObject.transform.FindChild("Sprite (icon_rewardcount)").gameObject.SetActive(false);
+							mainQuestBtn.transform.FindChild("Sprite (icon_rewardcount)").gameObject.SetActive(false);
 						}
 						// The stage of the shown quest is recorded here; the no-quest branch below
 						// reads these values to send the stage-clear event.
-						SharedObject2.GetInstance().g_CompQuestRegionID = num.ToString();
-						SharedObject2.GetInstance().g_CompQuestStageID = num2.ToString();
+						SharedObject2.GetInstance().g_CompQuestRegionID = regionId.ToString();
+						SharedObject2.GetInstance().g_CompQuestStageID = stageId.ToString();
 						SharedObject2.GetInstance().g_CompQuestNum = questInfo.num.ToString();
 						Debug.Log("SharedObject2.GetInstance().g_CompQuestRegionID = " + SharedObject2.GetInstance().g_CompQuestRegionID);
 						Debug.Log("SharedObject2.GetInstance().g_CompQuestStageID = " + SharedObject2.GetInstance().g_CompQuestStageID);
@@ -223,8 +223,8 @@ public partial class Ingame : MonoBehaviour
 		// after the last quest is done, the region and stage still hold that finished stage.
 		if (questInfo == null)
 		{
-			gameObject.transform.parent.FindChild("Main_Quest_Clear").gameObject.SetActive(true);
-			gameObject.SetActive(false);
+			mainQuestBtn.transform.parent.FindChild("Main_Quest_Clear").gameObject.SetActive(true);
+			mainQuestBtn.SetActive(false);
 			// Partytrack events are sent only for region 1, stages 1 to 4. Other stages send
 			// nothing.
 			if (SharedObject2.GetInstance().g_CompQuestRegionID == "1" && SharedObject2.GetInstance().g_CompQuestStageID == "1")
@@ -246,13 +246,13 @@ public partial class Ingame : MonoBehaviour
 		}
 		else
 		{
-			gameObject.transform.parent.FindChild("Main_Quest_Clear").gameObject.SetActive(false);
+			mainQuestBtn.transform.parent.FindChild("Main_Quest_Clear").gameObject.SetActive(false);
 		}
 		if (QuestInfos.EnableSubQuestlist.Count == 0)
 		{
-			gameObject2.transform.Find("icon").gameObject.SetActive(false);
-			gameObject3.transform.Find("icon").gameObject.SetActive(false);
-			gameObject4.transform.Find("icon").gameObject.SetActive(false);
+			subQuestBtn1.transform.Find("icon").gameObject.SetActive(false);
+			subQuestBtn2.transform.Find("icon").gameObject.SetActive(false);
+			subQuestBtn3.transform.Find("icon").gameObject.SetActive(false);
 		}
 		else
 		{
@@ -267,59 +267,59 @@ public partial class Ingame : MonoBehaviour
 				switch (k)
 				{
 				case 0:
-					gameObject2.transform.Find("LabelName").gameObject.GetComponent<UILabel>().text = questInfo.condition;
-					gameObject2.transform.Find("LabelNow").gameObject.GetComponent<UILabel>().text = subQuestInfo.curr_num;
-					gameObject2.transform.Find("LabelMax").gameObject.GetComponent<UILabel>().text = questInfo.comp_num;
-					gameObject2.transform.Find("icon").gameObject.SetActive(false);
-					gameObject2.GetComponent<SubQuestIconComp>().quest_id = subQuestInfo.quest_id;
-					gameObject2.GetComponent<SubQuestIconComp>().quest_seq = subQuestInfo.quest_seq;
+					subQuestBtn1.transform.Find("LabelName").gameObject.GetComponent<UILabel>().text = questInfo.condition;
+					subQuestBtn1.transform.Find("LabelNow").gameObject.GetComponent<UILabel>().text = subQuestInfo.curr_num;
+					subQuestBtn1.transform.Find("LabelMax").gameObject.GetComponent<UILabel>().text = questInfo.comp_num;
+					subQuestBtn1.transform.Find("icon").gameObject.SetActive(false);
+					subQuestBtn1.GetComponent<SubQuestIconComp>().quest_id = subQuestInfo.quest_id;
+					subQuestBtn1.GetComponent<SubQuestIconComp>().quest_seq = subQuestInfo.quest_seq;
 					// The reward icon shows only when success is exactly "Y"; any other value
 					// shows the in-progress icon instead.
 					if (subQuestInfo.success == "Y")
 					{
-						gameObject2.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(true);
-						gameObject2.transform.Find("Sprite (icon_now)").gameObject.SetActive(false);
+						subQuestBtn1.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(true);
+						subQuestBtn1.transform.Find("Sprite (icon_now)").gameObject.SetActive(false);
 					}
 					else
 					{
-						gameObject2.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(false);
-						gameObject2.transform.Find("Sprite (icon_now)").gameObject.SetActive(true);
+						subQuestBtn1.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(false);
+						subQuestBtn1.transform.Find("Sprite (icon_now)").gameObject.SetActive(true);
 					}
 					break;
 				case 1:
-					gameObject3.transform.Find("LabelName").gameObject.GetComponent<UILabel>().text = questInfo.condition;
-					gameObject3.transform.Find("LabelNow").gameObject.GetComponent<UILabel>().text = subQuestInfo.curr_num;
-					gameObject3.transform.Find("LabelMax").gameObject.GetComponent<UILabel>().text = questInfo.comp_num;
-					gameObject3.transform.Find("icon").gameObject.SetActive(false);
-					gameObject3.GetComponent<SubQuestIconComp>().quest_id = subQuestInfo.quest_id;
-					gameObject3.GetComponent<SubQuestIconComp>().quest_seq = subQuestInfo.quest_seq;
+					subQuestBtn2.transform.Find("LabelName").gameObject.GetComponent<UILabel>().text = questInfo.condition;
+					subQuestBtn2.transform.Find("LabelNow").gameObject.GetComponent<UILabel>().text = subQuestInfo.curr_num;
+					subQuestBtn2.transform.Find("LabelMax").gameObject.GetComponent<UILabel>().text = questInfo.comp_num;
+					subQuestBtn2.transform.Find("icon").gameObject.SetActive(false);
+					subQuestBtn2.GetComponent<SubQuestIconComp>().quest_id = subQuestInfo.quest_id;
+					subQuestBtn2.GetComponent<SubQuestIconComp>().quest_seq = subQuestInfo.quest_seq;
 					if (subQuestInfo.success == "Y")
 					{
-						gameObject3.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(true);
-						gameObject3.transform.Find("Sprite (icon_now)").gameObject.SetActive(false);
+						subQuestBtn2.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(true);
+						subQuestBtn2.transform.Find("Sprite (icon_now)").gameObject.SetActive(false);
 					}
 					else
 					{
-						gameObject3.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(false);
-						gameObject3.transform.Find("Sprite (icon_now)").gameObject.SetActive(true);
+						subQuestBtn2.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(false);
+						subQuestBtn2.transform.Find("Sprite (icon_now)").gameObject.SetActive(true);
 					}
 					break;
 				case 2:
-					gameObject4.transform.Find("LabelName").gameObject.GetComponent<UILabel>().text = questInfo.condition;
-					gameObject4.transform.Find("LabelNow").gameObject.GetComponent<UILabel>().text = subQuestInfo.curr_num;
-					gameObject4.transform.Find("LabelMax").gameObject.GetComponent<UILabel>().text = questInfo.comp_num;
-					gameObject4.transform.Find("icon").gameObject.SetActive(false);
-					gameObject4.GetComponent<SubQuestIconComp>().quest_id = subQuestInfo.quest_id;
-					gameObject4.GetComponent<SubQuestIconComp>().quest_seq = subQuestInfo.quest_seq;
+					subQuestBtn3.transform.Find("LabelName").gameObject.GetComponent<UILabel>().text = questInfo.condition;
+					subQuestBtn3.transform.Find("LabelNow").gameObject.GetComponent<UILabel>().text = subQuestInfo.curr_num;
+					subQuestBtn3.transform.Find("LabelMax").gameObject.GetComponent<UILabel>().text = questInfo.comp_num;
+					subQuestBtn3.transform.Find("icon").gameObject.SetActive(false);
+					subQuestBtn3.GetComponent<SubQuestIconComp>().quest_id = subQuestInfo.quest_id;
+					subQuestBtn3.GetComponent<SubQuestIconComp>().quest_seq = subQuestInfo.quest_seq;
 					if (subQuestInfo.success == "Y")
 					{
-						gameObject4.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(true);
-						gameObject4.transform.Find("Sprite (icon_now)").gameObject.SetActive(false);
+						subQuestBtn3.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(true);
+						subQuestBtn3.transform.Find("Sprite (icon_now)").gameObject.SetActive(false);
 					}
 					else
 					{
-						gameObject4.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(false);
-						gameObject4.transform.Find("Sprite (icon_now)").gameObject.SetActive(true);
+						subQuestBtn3.transform.Find("Sprite (icon_rewardcount)").gameObject.SetActive(false);
+						subQuestBtn3.transform.Find("Sprite (icon_now)").gameObject.SetActive(true);
 					}
 					break;
 				}
