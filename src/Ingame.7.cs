@@ -412,69 +412,69 @@ public partial class Ingame : MonoBehaviour
 				}
 				// This tension estimate is rerun on every Rage call, even when the state has not
 				// changed. It decides whether to show a hint that the fish may break the line.
-				float num = 0f;
-				float num2 = 0f;
+				float tensionGrow = 0f;
+				float tensionPerDegree = 0f;
 				float curFishMaxTension = SharedObject2.GetInstance().m_CurFishMaxTension;
 				FishTypeData normalFishTypeData = cFishBase.GetNormalFishTypeData();
 				// Growth is scaled by how far fish strength exceeds player attack. With a base of
 				// 2, strength 150 and Atk 100, it is 2 * (1 + 50/100) = 3. An Atk of zero divides
 				// by zero.
-				num = SharedObject2.GetInstance().m_BasicTensionGrow * (1f + (normalFishTypeData.m_FishStrength - Convert.ToSingle(CCharacterStatusInfo.Total.Atk)) / Convert.ToSingle(CCharacterStatusInfo.Total.Atk));
+				tensionGrow = SharedObject2.GetInstance().m_BasicTensionGrow * (1f + (normalFishTypeData.m_FishStrength - Convert.ToSingle(CCharacterStatusInfo.Total.Atk)) / Convert.ToSingle(CCharacterStatusInfo.Total.Atk));
 				// The shared m_FinalTensionGrowValue is stored before the clamp, so other readers
 				// see the value outside the Max and Min bounds.
-				SharedObject2.GetInstance().m_FinalTensionGrowValue = num;
+				SharedObject2.GetInstance().m_FinalTensionGrowValue = tensionGrow;
 				// The value is clamped to base times m_TensionMaxValue, then raised to at least
 				// base times m_TensionMinValue. If the min bound exceeds the max, the min wins.
-				if (SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMaxValue <= num)
+				if (SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMaxValue <= tensionGrow)
 				{
-					num = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMaxValue;
+					tensionGrow = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMaxValue;
 				}
-				if (SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue >= num)
+				if (SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue >= tensionGrow)
 				{
-					num = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue;
+					tensionGrow = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue;
 				}
 				GameObject gameObject3 = GameObject.Find("FightingFish");
 				// The clamped growth is divided by 360 and reduced by the player's tension resist
 				// percent. A resist of 25 keeps 75 percent of it.
-				num2 = num / 360f * (1f - Convert.ToSingle(CCharacterStatusInfo.Total.m_TensionResist) / 100f);
-				int num3 = 0;
+				tensionPerDegree = tensionGrow / 360f * (1f - Convert.ToSingle(CCharacterStatusInfo.Total.m_TensionResist) / 100f);
+				int maxAngle = 0;
 				cFishInfo fishInfo = XmlDatabase.GetInstance().GetFishInfo(Convert.ToInt32(SharedObject2.GetInstance().curFishID));
 				string fishType = fishInfo.m_FishType;
 				// Fish types "2" and "3" use m_MaxAngle1 and type "4" uses m_MaxAngle2. Any other
 				// type leaves the angle at 0, so the projected tension is 0.
 				if (fishType == "2" || fishType == "3")
 				{
-					num3 = GameDataObject.GetInstance().m_MaxAngle1;
+					maxAngle = GameDataObject.GetInstance().m_MaxAngle1;
 				}
 				else if (fishType == "4")
 				{
-					num3 = GameDataObject.GetInstance().m_MaxAngle2;
+					maxAngle = GameDataObject.GetInstance().m_MaxAngle2;
 				}
 				// The hint shows when the angle times per-degree growth reaches the fish's max
 				// tension. ShowHelpOnce limits it to one showing until something else resets it.
-				if ((float)num3 * num2 >= curFishMaxTension && !SharedObject2.GetInstance().ShowHelpOnce && !SharedObject2.GetInstance().ShowFishHelpTxt)
+				if ((float)maxAngle * tensionPerDegree >= curFishMaxTension && !SharedObject2.GetInstance().ShowHelpOnce && !SharedObject2.GetInstance().ShowFishHelpTxt)
 				{
 					GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").gameObject.SetActive(true);
-					UILabel component = GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").transform.Find("Label_Fish_Type_Text").gameObject.GetComponent<UILabel>();
+					UILabel fishTypeLabel = GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").transform.Find("Label_Fish_Type_Text").gameObject.GetComponent<UILabel>();
 					if (fishType == "2")
 					{
 						int count = FishTypeHelp.Type1FishInfolist.Count;
 						// Random.Range with int arguments excludes the upper bound, so the index
 						// is always valid. An empty list throws on indexing.
 						int index = UnityEngine.Random.Range(0, count);
-						component.text = FishTypeHelp.Type1FishInfolist[index].txt;
+						fishTypeLabel.text = FishTypeHelp.Type1FishInfolist[index].txt;
 					}
 					else if (fishType == "3")
 					{
 						int count2 = FishTypeHelp.Type2FishInfolist.Count;
 						int index2 = UnityEngine.Random.Range(0, count2);
-						component.text = FishTypeHelp.Type2FishInfolist[index2].txt;
+						fishTypeLabel.text = FishTypeHelp.Type2FishInfolist[index2].txt;
 					}
 					else if (fishType == "4")
 					{
 						int count3 = FishTypeHelp.Type3FishInfolist.Count;
 						int index3 = UnityEngine.Random.Range(0, count3);
-						component.text = FishTypeHelp.Type3FishInfolist[index3].txt;
+						fishTypeLabel.text = FishTypeHelp.Type3FishInfolist[index3].txt;
 					}
 					SharedObject2.GetInstance().ShowFishHelpTime = Time.time;
 					SharedObject2.GetInstance().ShowFishHelpTxt = true;
@@ -506,34 +506,34 @@ public partial class Ingame : MonoBehaviour
 					this.FishFeel_rage.SetActive(false);
 					SharedObject2.GetInstance().m_BeforFishState = eState;
 				}
-				float num4 = 0f;
-				float num5 = 0f;
-				float curFishMaxTension2 = SharedObject2.GetInstance().m_CurFishMaxTension;
-				FishTypeData normalFishTypeData2 = cFishBase.GetNormalFishTypeData();
-				num4 = SharedObject2.GetInstance().m_BasicTensionGrow * (1f + (normalFishTypeData2.m_FishStrength - Convert.ToSingle(CCharacterStatusInfo.Total.Atk)) / Convert.ToSingle(CCharacterStatusInfo.Total.Atk));
-				SharedObject2.GetInstance().m_FinalTensionGrowValue = num4;
-				if (SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMaxValue <= num4)
+				float tensionGrow = 0f;
+				float tensionPerDegree = 0f;
+				float curFishMaxTension = SharedObject2.GetInstance().m_CurFishMaxTension;
+				FishTypeData normalFishTypeData = cFishBase.GetNormalFishTypeData();
+				tensionGrow = SharedObject2.GetInstance().m_BasicTensionGrow * (1f + (normalFishTypeData.m_FishStrength - Convert.ToSingle(CCharacterStatusInfo.Total.Atk)) / Convert.ToSingle(CCharacterStatusInfo.Total.Atk));
+				SharedObject2.GetInstance().m_FinalTensionGrowValue = tensionGrow;
+				if (SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMaxValue <= tensionGrow)
 				{
-					num4 = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMaxValue;
+					tensionGrow = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMaxValue;
 				}
-				if (SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue >= num4)
+				if (SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue >= tensionGrow)
 				{
-					num4 = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue;
+					tensionGrow = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue;
 				}
 				GameObject gameObject4 = GameObject.Find("FightingFish");
-				num5 = num4 / 360f * (1f - Convert.ToSingle(CCharacterStatusInfo.Total.m_TensionResist) / 100f);
-				int num6 = 0;
+				tensionPerDegree = tensionGrow / 360f * (1f - Convert.ToSingle(CCharacterStatusInfo.Total.m_TensionResist) / 100f);
+				int maxAngle = 0;
 				cFishInfo fishInfo2 = XmlDatabase.GetInstance().GetFishInfo(Convert.ToInt32(SharedObject2.GetInstance().curFishID));
 				string fishType2 = fishInfo2.m_FishType;
 				if (fishType2 == "2" || fishType2 == "3")
 				{
-					num6 = GameDataObject.GetInstance().m_MaxAngle1;
+					maxAngle = GameDataObject.GetInstance().m_MaxAngle1;
 				}
 				else if (fishType2 == "4")
 				{
-					num6 = GameDataObject.GetInstance().m_MaxAngle2;
+					maxAngle = GameDataObject.GetInstance().m_MaxAngle2;
 				}
-				if ((float)num6 * num5 >= curFishMaxTension2 && !SharedObject2.GetInstance().ShowHelpOnce && !SharedObject2.GetInstance().ShowFishHelpTxt)
+				if ((float)maxAngle * tensionPerDegree >= curFishMaxTension && !SharedObject2.GetInstance().ShowHelpOnce && !SharedObject2.GetInstance().ShowFishHelpTxt)
 				{
 					GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").gameObject.SetActive(true);
 					UILabel component2 = GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").transform.Find("Label_Fish_Type_Text").gameObject.GetComponent<UILabel>();
