@@ -433,7 +433,6 @@ public partial class Ingame : MonoBehaviour
 				{
 					tensionGrow = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue;
 				}
-				GameObject gameObject3 = GameObject.Find("FightingFish");
 				// The clamped growth is divided by 360 and reduced by the player's tension resist
 				// percent. A resist of 25 keeps 75 percent of it.
 				tensionPerDegree = tensionGrow / 360f * (1f - Convert.ToSingle(CCharacterStatusInfo.Total.m_TensionResist) / 100f);
@@ -520,7 +519,6 @@ public partial class Ingame : MonoBehaviour
 				{
 					tensionGrow = SharedObject2.GetInstance().m_BasicTensionGrow * GameDataObject.GetInstance().m_TensionMinValue;
 				}
-				GameObject gameObject4 = GameObject.Find("FightingFish");
 				tensionPerDegree = tensionGrow / 360f * (1f - Convert.ToSingle(CCharacterStatusInfo.Total.m_TensionResist) / 100f);
 				int maxAngle = 0;
 				cFishInfo fishInfo2 = XmlDatabase.GetInstance().GetFishInfo(Convert.ToInt32(SharedObject2.GetInstance().curFishID));
