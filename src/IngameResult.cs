@@ -176,8 +176,8 @@ public class IngameResult : MonoBehaviour {
     {
         if(SharedObject2.GetInstance().currentAuto && SharedObject2.GetInstance().AutoResultNumberCount)
         {
-            GameObject obj12 = GameObject.Find("Panel_Autofishing_Ingame");
-            obj12.transform.Find("Panel_Count").gameObject.SetActive(true);
+            GameObject autoFishingPanel = GameObject.Find("Panel_Autofishing_Ingame");
+            autoFishingPanel.transform.Find("Panel_Count").gameObject.SetActive(true);
             Debug.Log("IngameResult.Update().AutoResultNumberCountTime:" + SharedObject2.GetInstance().AutoResultNumberCountTime);
             
             // The countdown starts in SetLandingInfo, which stores Time.time and shows sprite
@@ -254,10 +254,10 @@ public class IngameResult : MonoBehaviour {
                 // true)). It is stopped here as well, so no fish type leaves it running.
                 GameObject.Find("LoopSoundManager").GetComponent<SoundScript>().StopSound(21);
                 
-                Ingame component9 = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
-                component9.HideIngamePopup();
+                Ingame ingame = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
+                ingame.HideIngamePopup();
                 
-                obj12.transform.Find("Panel_Count").gameObject.SetActive(false);
+                autoFishingPanel.transform.Find("Panel_Count").gameObject.SetActive(false);
                 // Clearing this ends the countdown, so the branch above fires only once per
                 // landing.
                 SharedObject2.GetInstance().AutoResultNumberCount = false;
@@ -266,23 +266,23 @@ public class IngameResult : MonoBehaviour {
             }
             else if(SharedObject2.GetInstance().AutoResultNumberCountTime + 4 < Time.time)
             {
-                obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_2)").gameObject.SetActive(false);
-                obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_1)").gameObject.SetActive(true);
+                autoFishingPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_2)").gameObject.SetActive(false);
+                autoFishingPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_1)").gameObject.SetActive(true);
             }
             else if(SharedObject2.GetInstance().AutoResultNumberCountTime + 3 < Time.time)
             {
-                obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_3)").gameObject.SetActive(false);
-                obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_2)").gameObject.SetActive(true);
+                autoFishingPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_3)").gameObject.SetActive(false);
+                autoFishingPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_2)").gameObject.SetActive(true);
             }
             else if(SharedObject2.GetInstance().AutoResultNumberCountTime + 2 < Time.time)
             {
-                obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_4)").gameObject.SetActive(false);
-                obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_3)").gameObject.SetActive(true);
+                autoFishingPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_4)").gameObject.SetActive(false);
+                autoFishingPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_3)").gameObject.SetActive(true);
             }
             else if(SharedObject2.GetInstance().AutoResultNumberCountTime + 1 < Time.time)
             {
-                obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_5)").gameObject.SetActive(false);
-                obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_4)").gameObject.SetActive(true);
+                autoFishingPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_5)").gameObject.SetActive(false);
+                autoFishingPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_4)").gameObject.SetActive(true);
             }
         }
         
@@ -480,8 +480,8 @@ public class IngameResult : MonoBehaviour {
                     {       
                         if( ! SharedObject2.GetInstance().g_StageBait )
                         {
-                            Ingame component9 = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
-                            component9.ShowFishPopup( "TargetFish" );
+                            Ingame ingame = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
+                            ingame.ShowFishPopup( "TargetFish" );
                         }
                         
                         SharedObject2.GetInstance().TargetFishFail = false;
@@ -494,8 +494,8 @@ public class IngameResult : MonoBehaviour {
                             case 5:
                             break;
                             default:
-                                Ingame component9 = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
-                                component9.ShowFishPopup( "GreadFish" );
+                                Ingame ingame = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
+                                ingame.ShowFishPopup( "GreadFish" );
                             break;
                         }
                         
@@ -616,8 +616,8 @@ public class IngameResult : MonoBehaviour {
                             Debug.Log("TutorialTextPupUp = 74");
                             GlobalFunc.ShowTutorial( "74", TutoMsg.transform.FindChild("Anchor/TutorialTip/Panel_Tip/Label_tip").gameObject );
                         
-                    GameObject obj12 = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/Panel_Autofishing_Ingame/Panel_Count").gameObject;
-                    obj12.SetActive(false);
+                    GameObject countPanel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/Panel_Autofishing_Ingame/Panel_Count").gameObject;
+                    countPanel.SetActive(false);
                     
                     Debug.Log("autoGuideStart False");
                     SharedObject2.GetInstance().g_AutoGuideStart = false;
@@ -1140,10 +1140,10 @@ public class IngameResult : MonoBehaviour {
             SharedObject2.GetInstance().LastBait = false;
         }
         
-        GameObject obj13 = GameObject.Find("Panel_Autofishing_Ingame");
-        obj13.transform.Find("Button_off").gameObject.SetActive(false);
-        obj13.transform.Find("Button_on").gameObject.SetActive(false);
-        obj13.transform.Find("Panel_TopText").gameObject.SetActive(false);
+        GameObject autoFishingPanel = GameObject.Find("Panel_Autofishing_Ingame");
+        autoFishingPanel.transform.Find("Button_off").gameObject.SetActive(false);
+        autoFishingPanel.transform.Find("Button_on").gameObject.SetActive(false);
+        autoFishingPanel.transform.Find("Panel_TopText").gameObject.SetActive(false);
         
         // The 5-second auto countdown is armed only with an auto bait equipped, auto mode on, and
         // a catch that is not treasure or raid. Only size_5 is shown at first; Update steps it
@@ -1153,13 +1153,13 @@ public class IngameResult : MonoBehaviour {
         && SharedObject2.GetInstance().curFishType != "raid"
         && SharedObject2.GetInstance().currentAuto )
         {
-            GameObject obj12 = GameObject.Find("Panel_Autofishing_Ingame");            
-            obj12.transform.Find("Panel_Count").gameObject.SetActive(true);
-            obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_1)").gameObject.SetActive(false);
-            obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_2)").gameObject.SetActive(false);
-            obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_3)").gameObject.SetActive(false);
-            obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_4)").gameObject.SetActive(false);
-            obj12.transform.Find("Panel_Count").transform.Find("Sprite (size_5)").gameObject.SetActive(true);
+            GameObject countdownAutoPanel = GameObject.Find("Panel_Autofishing_Ingame");            
+            countdownAutoPanel.transform.Find("Panel_Count").gameObject.SetActive(true);
+            countdownAutoPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_1)").gameObject.SetActive(false);
+            countdownAutoPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_2)").gameObject.SetActive(false);
+            countdownAutoPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_3)").gameObject.SetActive(false);
+            countdownAutoPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_4)").gameObject.SetActive(false);
+            countdownAutoPanel.transform.Find("Panel_Count").transform.Find("Sprite (size_5)").gameObject.SetActive(true);
             
             SharedObject2.GetInstance().AutoResultNumberCountTime = Time.time;
             SharedObject2.GetInstance().AutoResultNumberCount = true;
@@ -1241,8 +1241,8 @@ public class IngameResult : MonoBehaviour {
         int fishGrade = SharedObject2.GetInstance().curFishGrade;
         SharedObject2.GetInstance().CurLandingFishGrade = fishGrade;
         
-        Ingame component9 = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
-        component9.fishtabbox.SetActive(true);
+        Ingame ingame = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
+        ingame.fishtabbox.SetActive(true);
         
         //퀘스트 관련 업데이트
         if(SharedObject2.GetInstance().bFriendAqua)
