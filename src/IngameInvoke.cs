@@ -99,12 +99,12 @@ public class IngameInvoke : MonoBehaviour
 		gameObject.transform.FindChild("Alarm_Aqua_Fish").gameObject.SetActive(false);
 		gameObject.transform.FindChild("Alarm_Aqua_Gold").gameObject.SetActive(false);
 		GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_casting1").gameObject.SetActive(false);
-		GameObject gameObject2 = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/PanelEffect/Casting_After_Effect").gameObject;
-		gameObject2.transform.FindChild("1_Casting/BigFishCasting").gameObject.SetActive(false);
-		gameObject2.transform.FindChild("1_Casting/NiceCasting").gameObject.SetActive(false);
-		gameObject2.transform.FindChild("2_Gbait/Gbait").gameObject.SetActive(false);
-		gameObject2.transform.FindChild("3_Bait/Conform_Stage").gameObject.SetActive(false);
-		gameObject2.transform.FindChild("3_Bait/Noconform_Stage").gameObject.SetActive(false);
+		GameObject castingAfterEffect = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/PanelEffect/Casting_After_Effect").gameObject;
+		castingAfterEffect.transform.FindChild("1_Casting/BigFishCasting").gameObject.SetActive(false);
+		castingAfterEffect.transform.FindChild("1_Casting/NiceCasting").gameObject.SetActive(false);
+		castingAfterEffect.transform.FindChild("2_Gbait/Gbait").gameObject.SetActive(false);
+		castingAfterEffect.transform.FindChild("3_Bait/Conform_Stage").gameObject.SetActive(false);
+		castingAfterEffect.transform.FindChild("3_Bait/Noconform_Stage").gameObject.SetActive(false);
 		// When the last ground bait has run out and no chum quantity is left, the selected
 		// ground-bait name is cleared and the inventory is refreshed. This runs once per run-out.
 		if (SharedObject2.GetInstance().g_LastGBaitFlage && FishingSupplyInfo.m_ChumQty == string.Empty)
@@ -140,8 +140,8 @@ public class IngameInvoke : MonoBehaviour
 			// and at tutorial indexes 6, 7 and 8.
 			if (SharedObject2.GetInstance().g_BasicBaitPopUp && !SharedObject2.GetInstance().g_BasicBaitCheckBox && !SharedObject2.GetInstance().m_IsTutorial && SharedObject2.GetInstance().g_CurTutorialIndex != "6" && SharedObject2.GetInstance().g_CurTutorialIndex != "7" && SharedObject2.GetInstance().g_CurTutorialIndex != "8")
 			{
-				GameObject gameObject3 = GameObject.Find("Ingame_Popup").transform.FindChild("Camera/Anchor/Panel/Panel_popup_different_bait").gameObject;
-				gameObject3.SetActive(true);
+				GameObject differentBaitPopup = GameObject.Find("Ingame_Popup").transform.FindChild("Camera/Anchor/Panel/Panel_popup_different_bait").gameObject;
+				differentBaitPopup.SetActive(true);
 				SharedObject2.GetInstance().g_BasicBaitPopUp = false;
 			}
 			else if (cStage.GetInstance().m_eGameState == eIngameState.eIngameState_Ready)
@@ -281,13 +281,13 @@ public class IngameInvoke : MonoBehaviour
 			SharedObject2.GetInstance().m_CastingPacketDone = false;
 			if (SharedObject2.GetInstance().m_IsLuckyCasting)
 			{
-				CastingPoint component3 = GameObject.Find("CatchPoint_Lucky").GetComponent<CastingPoint>();
-				component3.ChangeStartCastingBar(false);
+				CastingPoint luckyCatchPoint = GameObject.Find("CatchPoint_Lucky").GetComponent<CastingPoint>();
+				luckyCatchPoint.ChangeStartCastingBar(false);
 			}
 			else
 			{
-				CastingPoint component4 = GameObject.Find("CatchPoint").GetComponent<CastingPoint>();
-				component4.ChangeStartCastingBar(false);
+				CastingPoint catchPoint = GameObject.Find("CatchPoint").GetComponent<CastingPoint>();
+				catchPoint.ChangeStartCastingBar(false);
 			}
 		}
 		else
@@ -401,7 +401,7 @@ public class IngameInvoke : MonoBehaviour
 			ingame.StartCasting();
 			GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("guide_casting1").gameObject.SetActive(false);
 			GameObject gameObject = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
-			GameObject gameObject2 = gameObject.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject;
+			GameObject tipLabel = gameObject.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject;
 			GameObject tutorialTextBox = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
 			if (SharedObject2.GetInstance().g_TutorialNum == "1")
 			{
@@ -414,7 +414,7 @@ public class IngameInvoke : MonoBehaviour
 					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm/tension_low").gameObject.SetActive(false);
 					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm").gameObject.SetActive(false);
 				}
-				GlobalFunc.ShowTutorial("4", gameObject2);
+				GlobalFunc.ShowTutorial("4", tipLabel);
 			}
 		}
 		else
