@@ -57,17 +57,17 @@ public class CameraRotate : MonoBehaviour
 		this.mTrans = base.transform;
 		this.mTrans.position = new Vector3(0f, 3.2f, 0f);
 		this.mTrans.localRotation = Quaternion.Euler(6.853466f, 0f, 0f);
-		int num = GameDataObject.GetInstance().m_iMapID;
-		int num2 = GameDataObject.GetInstance().m_iSelectedStage;
-		cMapInfo mapInfo = XmlDatabase.GetInstance().GetMapInfo(num);
+		int mapId = GameDataObject.GetInstance().m_iMapID;
+		int selectedStage = GameDataObject.GetInstance().m_iSelectedStage;
+		cMapInfo mapInfo = XmlDatabase.GetInstance().GetMapInfo(mapId);
 		this.speed = GameObject.Find("SceneManager").GetComponent<SettingTable>().GetCameraSpeed("speedvalue");
 		if (mapInfo == null)
 		{
-			Debug.Log("Not find Map : " + num);
+			Debug.Log("Not find Map : " + mapId);
 			return;
 		}
 		// The selected stage is 1-based, so stage 1 reads entry 0.
-		this.m_Cube = GameObject.Find(mapInfo.m_TimeStageInfo[num2 - 1].m_sGroundName);
+		this.m_Cube = GameObject.Find(mapInfo.m_TimeStageInfo[selectedStage - 1].m_sGroundName);
 		if (SharedObject2.GetInstance().CharacterGender == "M")
 		{
 			this.m_Character = GameObject.Find("base_m");
@@ -160,19 +160,19 @@ public class CameraRotate : MonoBehaviour
 		{
 			return;
 		}
-		int num = 0;
-		float num2 = Mathf.Abs(delta.x - this.newpos.x);
-		float num3 = Mathf.Abs(delta.y - this.newpos.y);
+		int axis = 0;
+		float dx = Mathf.Abs(delta.x - this.newpos.x);
+		float dy = Mathf.Abs(delta.y - this.newpos.y);
 		// Only the dominant axis rotates; equal movement on both axes rotates nothing.
-		if (num2 > num3)
+		if (dx > dy)
 		{
-			num = 1;
+			axis = 1;
 		}
-		else if (num2 < num3)
+		else if (dx < dy)
 		{
-			num = 2;
+			axis = 2;
 		}
-		if (num == 1)
+		if (axis == 1)
 		{
 			// The limits test quaternion components, not angles; yaw stays roughly within ±0.1 and
 			// pitch roughly within 0.04 to 0.07.
@@ -210,7 +210,7 @@ public class CameraRotate : MonoBehaviour
 				}
 			}
 		}
-		else if (num == 2)
+		else if (axis == 2)
 		{
 			if (delta.y > this.newpos.y && this.mTrans.localRotation.x > 0.04f)
 			{
