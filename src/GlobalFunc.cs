@@ -378,21 +378,21 @@ public static class GlobalFunc
 		
 		// Splits the level into tens and ones. Level 7 gives 0 and 7 and uses the single centred
 		// sprite. Level 23 gives 2 and 3 and uses the two-sprite pair.
-		int num2 = LevelUpValue / 10;
-		int num3 = LevelUpValue % 10;
+		int tens = LevelUpValue / 10;
+		int ones = LevelUpValue % 10;
 		
-		if(num2 <= 0)
+		if(tens <= 0)
 		{
 			lv_num1.SetActive(true);
-			lv_num1.GetComponent<UISprite>().spriteName = "Event_level_font_" +  num3;
+			lv_num1.GetComponent<UISprite>().spriteName = "Event_level_font_" +  ones;
 		}
 		else
 		{
 			lv_num2.SetActive(true);
 			lv_num3.SetActive(true);
 			
-			lv_num2.GetComponent<UISprite>().spriteName = "Event_level_font_" +  num2;
-			lv_num3.GetComponent<UISprite>().spriteName = "Event_level_font_" +  num3;
+			lv_num2.GetComponent<UISprite>().spriteName = "Event_level_font_" +  tens;
+			lv_num3.GetComponent<UISprite>().spriteName = "Event_level_font_" +  ones;
 		}
 
 		SharedObject2.GetInstance().levelUp = false;
