@@ -89,13 +89,13 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
             GameObject.Find("UserData").GetComponent<UserData>().ResetUserData();
         }
 
-        GameObject free = GameObject.Find("Ingame");
-        if (free != null)
+        GameObject ingameObj = GameObject.Find("Ingame");
+        if (ingameObj != null)
         {
             // The quest icon is set before CheckNextQuest, and g_MainInfoIngameDone is raised only
             // after both, so anything waiting on that flag sees the updated quest state.
-            free.GetComponent<Ingame>().SetQuestIcon();
-            free.GetComponent<Ingame>().CheckNextQuest();
+            ingameObj.GetComponent<Ingame>().SetQuestIcon();
+            ingameObj.GetComponent<Ingame>().CheckNextQuest();
 
             SharedObject2.GetInstance().g_MainInfoIngameDone = true;
         }
@@ -214,11 +214,11 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
             SharedObject2.GetInstance().g_ReflashMoney = true;
         }
 
-        GameObject free = GameObject.Find("Ingame");
-        if (free != null)
+        GameObject ingameObj = GameObject.Find("Ingame");
+        if (ingameObj != null)
         {
-            free.GetComponent<Ingame>().SetQuestIcon();
-            free.GetComponent<Ingame>().CheckNextQuest();
+            ingameObj.GetComponent<Ingame>().SetQuestIcon();
+            ingameObj.GetComponent<Ingame>().CheckNextQuest();
 
             SharedObject2.GetInstance().g_MainInfoIngameDone = true;
 
