@@ -197,8 +197,8 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			// equips from showing it again.
 			if (SharedObject2.GetInstance().g_MyRoomTutorial)
 			{
-				GameObject d = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
-				d.SetActive(true);
+				GameObject tutorialCamera = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
+				tutorialCamera.SetActive(true);
 				// The in-game alarm popups are hidden first so they do not cover the tutorial text
 				// box.
 				if (GameObject.Find("Ingame"))
@@ -208,7 +208,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm/tension_low").gameObject.SetActive(false);
 					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm").gameObject.SetActive(false);
 				}
-				GlobalFunc.ShowTutorial("56", d.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject);
+				GlobalFunc.ShowTutorial("56", tutorialCamera.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject);
 				SharedObject2.GetInstance().g_MyRoomTutorial = false;
 			}
 		}
