@@ -364,7 +364,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 	}
 
 	//eventGoal 보상
-	private void RecvEventAquaPointRewardOK(string RecvEventAquaPointRewardOK)
+	private void RecvEventAquaPointRewardOK(string newpacket)
 	{
 		// The milestone index is kept from the tap on the Reward_Wait object, which MissionReward
 		// is given at setup, since this reply does not carry it.
