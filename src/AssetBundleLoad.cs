@@ -772,9 +772,7 @@ public class AssetBundleLoad : MonoBehaviour
 	{
 		TextAsset xmlInstance = GLOBAL.GetBundleDocumentsData(fileName);
 		
-		TextAsset asset = (TextAsset) xmlInstance;
-				
-		System.IO.TextReader tr = new System.IO.StringReader (asset.text);
+		System.IO.TextReader tr = new System.IO.StringReader (xmlInstance.text);
 		reader = new XmlTextReader(tr);
 		// With a null resolver, external entities and DTDs are not fetched while parsing bundle
 		// data.
