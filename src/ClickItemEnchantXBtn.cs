@@ -8,7 +8,7 @@ public class ClickItemEnchantXBtn : MonoBehaviour
 		// finishes.
 		if ( !SharedObject2.GetInstance().m_ItemEnchanting )
 		{
-			(transform.parent.gameObject).SetActive(false);
+			transform.parent.gameObject.SetActive(false);
 		}
 	}
 }
