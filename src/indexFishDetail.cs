@@ -27,35 +27,35 @@ public class indexFishDetail : MonoBehaviour
 		GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").gameObject.SetActive(true);
 		SharedObject2.GetInstance().g_IndexBookDetail = true;
 		GameObject gameObject = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").transform.Find("PanelFishImage").transform.Find("Cube").gameObject;
-		GameObject gameObject2 = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").transform.Find("PanelFishImage").transform.Find("Label").gameObject;
-		GameObject gameObject3 = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").GetComponent<SelectFishInfo>().rarity;
+		GameObject fishNameLabel = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").transform.Find("PanelFishImage").transform.Find("Label").gameObject;
+		GameObject rarityStars = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").GetComponent<SelectFishInfo>().rarity;
 		int num = Convert.ToInt32(fishInfo.m_iRarity);
-		GameObject gameObject4 = GameObject.Find("BackGround").transform.FindChild("Camera/IndexAnchor/PopupFishInfo/PanelFishImage/Sprite (icon_rarity)").gameObject;
+		GameObject rarityBadge = GameObject.Find("BackGround").transform.FindChild("Camera/IndexAnchor/PopupFishInfo/PanelFishImage/Sprite (icon_rarity)").gameObject;
 		// Rarity 4 and 5 also show the boss and raid badges; values outside 1 to 5 leave the star
 		// sprite and badge as they were.
 		switch (num)
 		{
 		case 1:
-			gameObject3.GetComponent<UISprite>().spriteName = "icon_star_one";
-			gameObject4.SetActive(false);
+			rarityStars.GetComponent<UISprite>().spriteName = "icon_star_one";
+			rarityBadge.SetActive(false);
 			break;
 		case 2:
-			gameObject3.GetComponent<UISprite>().spriteName = "icon_star_two";
-			gameObject4.SetActive(false);
+			rarityStars.GetComponent<UISprite>().spriteName = "icon_star_two";
+			rarityBadge.SetActive(false);
 			break;
 		case 3:
-			gameObject3.GetComponent<UISprite>().spriteName = "icon_star_three";
-			gameObject4.SetActive(false);
+			rarityStars.GetComponent<UISprite>().spriteName = "icon_star_three";
+			rarityBadge.SetActive(false);
 			break;
 		case 4:
-			gameObject3.GetComponent<UISprite>().spriteName = "icon_star_four";
-			gameObject4.SetActive(true);
-			gameObject4.GetComponent<UISprite>().spriteName = "Randing_icon_boss";
+			rarityStars.GetComponent<UISprite>().spriteName = "icon_star_four";
+			rarityBadge.SetActive(true);
+			rarityBadge.GetComponent<UISprite>().spriteName = "Randing_icon_boss";
 			break;
 		case 5:
-			gameObject3.GetComponent<UISprite>().spriteName = "icon_star_five";
-			gameObject4.SetActive(true);
-			gameObject4.GetComponent<UISprite>().spriteName = "Randing_icon_raid";
+			rarityStars.GetComponent<UISprite>().spriteName = "icon_star_five";
+			rarityBadge.SetActive(true);
+			rarityBadge.GetComponent<UISprite>().spriteName = "Randing_icon_raid";
 			break;
 		}
 		GameObject replace = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").GetComponent<SelectFishInfo>().place;
@@ -69,7 +69,7 @@ public class indexFishDetail : MonoBehaviour
 			replace.GetComponent<UILabel>().text = CConvertKorean.KoreaHashTable["93"].ToString();
 			replace2.GetComponent<UILabel>().text = CConvertKorean.KoreaHashTable["93"].ToString();
 			replace3.GetComponent<UILabel>().text = CConvertKorean.KoreaHashTable["93"].ToString();
-			gameObject2.GetComponent<UILabel>().text = CConvertKorean.KoreaHashTable["93"].ToString();
+			fishNameLabel.GetComponent<UILabel>().text = CConvertKorean.KoreaHashTable["93"].ToString();
 			replace4.GetComponent<UILabel>().text = CConvertKorean.KoreaHashTable["93"].ToString();
 		}
 		else
@@ -77,7 +77,7 @@ public class indexFishDetail : MonoBehaviour
 			replace.GetComponent<UILabel>().text = fishInfo.liveStage;
 			replace2.GetComponent<UILabel>().text = fishInfo.favoritebait;
 			replace3.GetComponent<UILabel>().text = fishInfo.goldSuply;
-			gameObject2.GetComponent<UILabel>().text = fishInfo.m_sKName;
+			fishNameLabel.GetComponent<UILabel>().text = fishInfo.m_sKName;
 			replace4.GetComponent<UILabel>().text = fishInfo.m_sDesc;
 		}
 		// The collected flag and file name are saved before the bundle load starts, so the loader
