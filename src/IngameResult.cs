@@ -1269,26 +1269,26 @@ public class IngameResult : MonoBehaviour {
         SellCost.GetComponent<UILabel>().text = SharedObject2.GetInstance().curFishSellCost;
         FirstUserID.GetComponent<UILabel>().text = SharedObject2.GetInstance().topUserID;
         FirstUserFishHeight.GetComponent<UILabel>().text = SharedObject2.GetInstance().topUserFishHeight;
-        GameObject obj1 = FirstUserFishHeight.transform.parent.FindChild("Sprite (grade_s)").gameObject;
+        GameObject topUserGradeSprite = FirstUserFishHeight.transform.parent.FindChild("Sprite (grade_s)").gameObject;
         string str = SharedObject2.GetInstance().topUserGrade;
         // Server grade "1" to "5" maps to c through ss, the same as the local grade switch in
         // Update.
         switch (str)
         {
             case "1":
-                obj1.GetComponent<UISprite>().spriteName = "grade_c";
+                topUserGradeSprite.GetComponent<UISprite>().spriteName = "grade_c";
             break;
             case "2":
-                obj1.GetComponent<UISprite>().spriteName = "grade_b";
+                topUserGradeSprite.GetComponent<UISprite>().spriteName = "grade_b";
             break;
             case "3":
-                obj1.GetComponent<UISprite>().spriteName = "grade_a";
+                topUserGradeSprite.GetComponent<UISprite>().spriteName = "grade_a";
             break;
             case "4":
-                obj1.GetComponent<UISprite>().spriteName = "grade_s";
+                topUserGradeSprite.GetComponent<UISprite>().spriteName = "grade_s";
             break;
             case "5":
-                obj1.GetComponent<UISprite>().spriteName = "grade_ss";
+                topUserGradeSprite.GetComponent<UISprite>().spriteName = "grade_ss";
             break;
         }
         
