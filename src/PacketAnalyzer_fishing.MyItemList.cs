@@ -78,11 +78,11 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 					Debug.Log("SharedObject2.GetInstance().g_BasicRodSeq:" + SharedObject2.GetInstance().g_BasicRodSeq);
 					// This lookup's result is fetched again inside the if before use, so the
 					// lookup here has no effect on its own.
-					PacketSender component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+					PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 					if (equipSelectInfo.RodEnchantLv != "0")
 					{
-						component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
-						component.SendTutorialComplete("complete", "4");
+						packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+						packetSender.SendTutorialComplete("complete", "4");
 						GameObject.Find("Ingame").GetComponent<Ingame>().StopTutorial("4");
 					}
 				}
@@ -94,8 +94,8 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 						{
 							if (GameObject.Find("SceneManager").GetComponent<MyItemdataSetting>().m_MyItemList[j].m_EnchantLev != "0")
 							{
-								PacketSender component2 = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
-								component2.SendTutorialComplete("complete", "4");
+								PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+								packetSender.SendTutorialComplete("complete", "4");
 								GameObject.Find("Ingame").GetComponent<Ingame>().StopTutorial("4");
 								// Stops after the first matching rod so the completion packet is
 								// sent only once per reply.
@@ -151,14 +151,14 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			{
 				SharedObject2.GetInstance().m_IngameInvenObj.GetComponent<SelectInventoryItem>().CreateIngameSupplyPenal();
 			}
-			PacketSender component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+			PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 			// g_Tutorial8 is set before sending, so the tutorial item request goes out at most
 			// once even when the supply list reply arrives again while tutorial index "8" is
 			// current.
 			if (SharedObject2.GetInstance().g_CurTutorialIndex == "8" && !SharedObject2.GetInstance().g_Tutorial8)
 			{
 				SharedObject2.GetInstance().g_Tutorial8 = true;
-				component.SendTutorialItemCreate(SharedObject2.GetInstance().g_CurTutorialIndex);
+				packetSender.SendTutorialItemCreate(SharedObject2.GetInstance().g_CurTutorialIndex);
 			}
 		}
 		else
