@@ -308,19 +308,19 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 			MySupplyItemDetailInfo.m_ExpPer = supplyDetailInfoOK.supply_info.exp_inc.ToString();
 			MySupplyItemDetailInfo.m_GoldPer = supplyDetailInfoOK.supply_info.gold_inc.ToString();
 			MySupplyItemDetailInfo.m_SellCost = supplyDetailInfoOK.supply_info.sell_cost.ToString();
-			cMyRoomPanel component = GameObject.Find("MyInfoManager").GetComponent<cMyRoomPanel>();
+			cMyRoomPanel myRoomPanel = GameObject.Find("MyInfoManager").GetComponent<cMyRoomPanel>();
 			// mSelectedCategory must be an integer string, or Convert.ToInt32 throws. Only
 			// categories 1 to 3 open the use-detail view.
-			int num = Convert.ToInt32(component.mSelectedCategory);
+			int selectedCategory = Convert.ToInt32(myRoomPanel.mSelectedCategory);
 			// The previous-item fields are saved before the detail view opens, so that view can
 			// read them.
 			SharedObject2.GetInstance().prevEquipItemName = MySupplyItemDetailInfo.m_ItemID;
 			SharedObject2.GetInstance().prevEquipItemGrade = MySupplyItemDetailInfo.m_ItemGrade;
-			SharedObject2.GetInstance().prevEquipItemCtg = component.mSelectedCategory;
-			if (num > 0 && num < 4)
+			SharedObject2.GetInstance().prevEquipItemCtg = myRoomPanel.mSelectedCategory;
+			if (selectedCategory > 0 && selectedCategory < 4)
 			{
-				CUseDetailInfo component2 = GameObject.Find("MyInfoDetail").GetComponent<CUseDetailInfo>();
-				component2.ShowDetail();
+				CUseDetailInfo useDetailInfo = GameObject.Find("MyInfoDetail").GetComponent<CUseDetailInfo>();
+				useDetailInfo.ShowDetail();
 				GameObject synthStarIcon = GameObject.Find("UI/Camera/PanelpopupEq/Myinfo_itemblock_equip").transform.FindChild("Sprite (Icon_Synth_Star)").gameObject;
 				// The synth star icon is hidden because consumable details have no synthesis
 				// level.
@@ -347,9 +347,9 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour
 				MySupplyItemDetailInfo.m_ExpPer = supplyDetailInfoOK.supply_info.exp_inc.ToString();
 				MySupplyItemDetailInfo.m_GoldPer = supplyDetailInfoOK.supply_info.gold_inc.ToString();
 				MySupplyItemDetailInfo.m_SellCost = supplyDetailInfoOK.supply_info.sell_cost.ToString();
-				ShowMyItemDetailInfo component3 = GameObject.Find("MyShopManager").GetComponent<ShowMyItemDetailInfo>();
-				CMyShopManager component4 = GameObject.Find("MyShopManager").GetComponent<CMyShopManager>();
-				component4.MyEquipItemDetailInfo();
+				ShowMyItemDetailInfo itemDetailInfo = GameObject.Find("MyShopManager").GetComponent<ShowMyItemDetailInfo>();
+				CMyShopManager myShopManager = GameObject.Find("MyShopManager").GetComponent<CMyShopManager>();
+				myShopManager.MyEquipItemDetailInfo();
 			}
 		}
 		// Reached by every sendScene value, including SCENE_FRIEND_INFO and scenes with no branch
