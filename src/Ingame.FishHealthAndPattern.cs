@@ -521,42 +521,42 @@ public partial class Ingame : MonoBehaviour
 				}
 				tensionPerDegree = tensionGrow / 360f * (1f - Convert.ToSingle(CCharacterStatusInfo.Total.m_TensionResist) / 100f);
 				int maxAngle = 0;
-				cFishInfo fishInfo2 = XmlDatabase.GetInstance().GetFishInfo(Convert.ToInt32(SharedObject2.GetInstance().curFishID));
-				string fishType2 = fishInfo2.m_FishType;
-				if (fishType2 == "2" || fishType2 == "3")
+				cFishInfo fishInfo = XmlDatabase.GetInstance().GetFishInfo(Convert.ToInt32(SharedObject2.GetInstance().curFishID));
+				string fishType = fishInfo.m_FishType;
+				if (fishType == "2" || fishType == "3")
 				{
 					maxAngle = GameDataObject.GetInstance().m_MaxAngle1;
 				}
-				else if (fishType2 == "4")
+				else if (fishType == "4")
 				{
 					maxAngle = GameDataObject.GetInstance().m_MaxAngle2;
 				}
 				if ((float)maxAngle * tensionPerDegree >= curFishMaxTension && !SharedObject2.GetInstance().ShowHelpOnce && !SharedObject2.GetInstance().ShowFishHelpTxt)
 				{
 					GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").gameObject.SetActive(true);
-					UILabel component2 = GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").transform.Find("Label_Fish_Type_Text").gameObject.GetComponent<UILabel>();
-					if (fishType2 == "2")
+					UILabel fishTypeLabel = GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").transform.Find("Label_Fish_Type_Text").gameObject.GetComponent<UILabel>();
+					if (fishType == "2")
 					{
 						int count4 = FishTypeHelp.Type1FishInfolist.Count;
 						int index4 = UnityEngine.Random.Range(0, count4);
-						component2.text = FishTypeHelp.Type1FishInfolist[index4].txt;
+						fishTypeLabel.text = FishTypeHelp.Type1FishInfolist[index4].txt;
 					}
-					else if (fishType2 == "3")
+					else if (fishType == "3")
 					{
 						int count5 = FishTypeHelp.Type2FishInfolist.Count;
 						int index5 = UnityEngine.Random.Range(0, count5);
-						component2.text = FishTypeHelp.Type2FishInfolist[index5].txt;
+						fishTypeLabel.text = FishTypeHelp.Type2FishInfolist[index5].txt;
 					}
-					else if (fishType2 == "4")
+					else if (fishType == "4")
 					{
 						int count6 = FishTypeHelp.Type3FishInfolist.Count;
 						int index6 = UnityEngine.Random.Range(0, count6);
-						component2.text = FishTypeHelp.Type3FishInfolist[index6].txt;
+						fishTypeLabel.text = FishTypeHelp.Type3FishInfolist[index6].txt;
 					}
 					SharedObject2.GetInstance().ShowFishHelpTime = Time.time;
 					SharedObject2.GetInstance().ShowFishHelpTxt = true;
 					SharedObject2.GetInstance().ShowHelpOnce = true;
-					if (fishType2 == "1")
+					if (fishType == "1")
 					{
 						GameObject.Find("PanelEffect").transform.Find("Panel_Fish_Type_Text").gameObject.SetActive(false);
 						SharedObject2.GetInstance().ShowFishHelpTxt = false;
