@@ -328,9 +328,9 @@ public partial class Ingame : MonoBehaviour
 					this.FishFeel_dead.SetActive(false);
 					this.FishFeel_heal.SetActive(false);
 					this.FishFeel_rage.SetActive(true);
-					// gameObject2 is looked up but not used; the tip is shown on the text-box
+					// tutorialTip is looked up but not used; the tip is shown on the text-box
 					// camera found at method start.
-					GameObject gameObject2 = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
+					GameObject tutorialTip = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
 					if (SharedObject2.GetInstance().g_TutorialNum == "2")
 					{
 						gameObject.SetActive(true);
@@ -358,7 +358,7 @@ public partial class Ingame : MonoBehaviour
 					this.FishFeel_dead.SetActive(false);
 					this.FishFeel_heal.SetActive(true);
 					this.FishFeel_rage.SetActive(false);
-					GameObject gameObject2 = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
+					GameObject tutorialTip = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
 					if (SharedObject2.GetInstance().g_TutorialNum == "2")
 					{
 						gameObject.SetActive(true);
