@@ -17,11 +17,11 @@ public class indexbook : MonoBehaviour
 		GameObject.Find("SceneManager").GetComponent<ChangeBtnImg>().SetIndexBookBtn();
 		IndexBookBaseInfo component = base.GetComponent<IndexBookBaseInfo>();
 		component.SetIndexBookUserInfo();
-		PacketSender component2 = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
-		component2.SendIndexBook();
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		packetSender.SendIndexBook();
 		if (SharedObject2.GetInstance().m_BeforScene == "Scene_stage")
 		{
-			component2.SendFishCollectionInStage(SharedObject2.GetInstance().m_IndexNum, "N", eScene.SCENE_INDEX_BOOK);
+			packetSender.SendFishCollectionInStage(SharedObject2.GetInstance().m_IndexNum, "N", eScene.SCENE_INDEX_BOOK);
 		}
 		this.Obj_HomeButton = base.transform.FindChild("Camera/IndexAnchor/Panel_back/Panel_topright_btn/btn3").gameObject;
 		this.Obj_FishList = base.transform.FindChild("Camera/IndexAnchor/PopupFishlist").gameObject;
