@@ -80,7 +80,7 @@ public class SelectIndex : MonoBehaviour
 		// The grade is also a string and is passed unchanged to GlobalFunc.GetGradeIconByGrade.
 		go9.transform.FindChild("SlicedSprite (bg_itemspace)").gameObject.GetComponent<UISprite>().spriteName = GlobalFunc.GetGradeIconByGrade(m_ItemGrade);
 		GlobalFunc.SetIcon(go9, item, "0");
-		GameObject gameObject2 = GameObject.Find("BackGround").transform.FindChild("Camera").FindChild("IndexAnchor").FindChild("main_list").FindChild("PanelInfo").FindChild("PanelNext").FindChild("Button_Reward").FindChild("Background").gameObject;
+		GameObject rewardButtonBackground = GameObject.Find("BackGround").transform.FindChild("Camera").FindChild("IndexAnchor").FindChild("main_list").FindChild("PanelInfo").FindChild("PanelNext").FindChild("Button_Reward").FindChild("Background").gameObject;
 		// Exactly one of the three reward buttons stays active: claimable when the flag is "Y",
 		// completed when now equals max, otherwise default.
 		if (m_EnableReward == "Y")
