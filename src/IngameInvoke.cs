@@ -116,7 +116,7 @@ public class IngameInvoke : MonoBehaviour
 		if (base.enabled && isPressed && this.trigger == IngameInvoke.Trigger.OnClickedCastingBtn)
 		{
 			SharedObject2.GetInstance().currentAuto = false;
-			PacketSender component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+			PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 			// A fast ground-bait refill clears both flags and carries on with the cast. An
 			// empty-chum state instead requests a refill of the previous chum and stops this
 			// press. That request is skipped when there is no previous ID and when the ID is
@@ -131,7 +131,7 @@ public class IngameInvoke : MonoBehaviour
 				SharedObject2.GetInstance().g_ChumEmptyFlage = false;
 				if (SharedObject2.GetInstance().g_BeforChumID != string.Empty && SharedObject2.GetInstance().g_BeforChumID != "A0001_3_Gbait_5")
 				{
-					component.SendFastSupplyItemInfo(SharedObject2.GetInstance().g_BeforChumID, "GBait");
+					packetSender.SendFastSupplyItemInfo(SharedObject2.GetInstance().g_BeforChumID, "GBait");
 					return;
 				}
 			}
@@ -238,7 +238,7 @@ public class IngameInvoke : MonoBehaviour
 		// m_CastingBtn is set here, and together with m_CastingPacketDone it starts the float
 		// timers in Update.
 		SharedObject2.GetInstance().m_CastingBtn = true;
-		PacketSender component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 		if (SharedObject2.GetInstance().m_IsTutorial)
 		{
 			GameObject.Find("LoopSoundManager").GetComponent<SoundScript>().StopSound(18u);
@@ -261,17 +261,17 @@ public class IngameInvoke : MonoBehaviour
 						{
 							if (g_TutorialNum == "3")
 							{
-								component.SendCasting(false, 0, 3, eScene.SCENE_CASTING_OK, 0);
+								packetSender.SendCasting(false, 0, 3, eScene.SCENE_CASTING_OK, 0);
 							}
 						}
 						else
 						{
-							component.SendCasting(false, 0, 2, eScene.SCENE_CASTING_OK, 0);
+							packetSender.SendCasting(false, 0, 2, eScene.SCENE_CASTING_OK, 0);
 						}
 					}
 					else
 					{
-						component.SendCasting(false, 0, 1, eScene.SCENE_CASTING_OK, 0);
+						packetSender.SendCasting(false, 0, 1, eScene.SCENE_CASTING_OK, 0);
 					}
 				}
 				SharedObject2.GetInstance().g_DoubleCasting = false;
@@ -350,11 +350,11 @@ public class IngameInvoke : MonoBehaviour
 					SharedObject2.GetInstance().g_SuperRaidInvite = true;
 					if (SharedObject2.GetInstance().g_SuperRaidGuideFighting)
 					{
-						component.SendRaidCasting(0, 5, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendRaidCasting(0, 5, eScene.SCENE_CASTING_OK, num);
 					}
 					else
 					{
-						component.SendRaidCasting(GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendRaidCasting(GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, num);
 					}
 				}
 				else
@@ -364,19 +364,19 @@ public class IngameInvoke : MonoBehaviour
 					// reports result 0.
 					if (SharedObject2.GetInstance().g_SuperRaidGuide)
 					{
-						component.SendCasting(false, 0, 5, eScene.SCENE_CASTING_OK, 0);
+						packetSender.SendCasting(false, 0, 5, eScene.SCENE_CASTING_OK, 0);
 					}
 					else if (SharedObject2.GetInstance().g_CurTutorialIndex == "7")
 					{
-						component.SendCasting(false, 0, 4, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, 0, 4, eScene.SCENE_CASTING_OK, num);
 					}
 					else if (SharedObject2.GetInstance().g_CurTutorialIndex == "6")
 					{
-						component.SendCasting(false, 0, 6, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, 0, 6, eScene.SCENE_CASTING_OK, num);
 					}
 					else
 					{
-						component.SendCasting(false, GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, num);
 					}
 					SharedObject2.GetInstance().g_IsSuperRaid = false;
 				}
@@ -391,7 +391,7 @@ public class IngameInvoke : MonoBehaviour
 	{
 		UnityEngine.Debug.Log("KMT *** CheckFishingState() ***");
 		Ingame ingame = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
-		PacketSender component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 		GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_casting1").gameObject.SetActive(false);
 		// m_CastingFlage is set before the checks below. When those checks stop early with a
 		// refill request, the flag stays set.
@@ -424,7 +424,7 @@ public class IngameInvoke : MonoBehaviour
 			if (ItemCount.GetInstance().RodCount == "0" || ItemCount.GetInstance().FloatCount == "0" || ItemCount.GetInstance().AccessoryCount == "0" || ItemCount.GetInstance().HairCount == "0" || ItemCount.GetInstance().UpperCount == "0" || ItemCount.GetInstance().PantsCount == "0")
 			{
 				UnityEngine.Debug.Log("----------->Not Base Equip : Rod, Float, Bait");
-				component.SendAllRepairItem();
+				packetSender.SendAllRepairItem();
 				ingame.CatchFail();
 				SharedObject2.GetInstance().g_CheckFishingState = GameObject.Find("SceneManager").GetComponent<CheckFishingState>();
 				SharedObject2.GetInstance().g_CheckFishingState.SetCurrFishingState(FishingStateValue.FISHING_READY);
@@ -439,11 +439,11 @@ public class IngameInvoke : MonoBehaviour
 				UnityEngine.Debug.Log("CurLineName : " + SharedObject2.GetInstance().m_LastLineID);
 				if (SharedObject2.GetInstance().m_LastLineID == string.Empty)
 				{
-					component.SendFastSupplyItemInfo("B1000_1_Fishinggut_1", "Line");
+					packetSender.SendFastSupplyItemInfo("B1000_1_Fishinggut_1", "Line");
 				}
 				else
 				{
-					component.SendFastSupplyItemInfo(SharedObject2.GetInstance().m_LastLineID, "Line");
+					packetSender.SendFastSupplyItemInfo(SharedObject2.GetInstance().m_LastLineID, "Line");
 				}
 				return;
 			}
@@ -452,11 +452,11 @@ public class IngameInvoke : MonoBehaviour
 				UnityEngine.Debug.Log("CurBaitName : " + SharedObject2.GetInstance().m_LastBaitID);
 				if (SharedObject2.GetInstance().m_LastBaitID == string.Empty)
 				{
-					component.SendFastSupplyItemInfo("B3010_2_Bait_1", "Bait");
+					packetSender.SendFastSupplyItemInfo("B3010_2_Bait_1", "Bait");
 				}
 				else
 				{
-					component.SendFastSupplyItemInfo(SharedObject2.GetInstance().m_LastBaitID, "Bait");
+					packetSender.SendFastSupplyItemInfo(SharedObject2.GetInstance().m_LastBaitID, "Bait");
 				}
 				return;
 			}
