@@ -94,10 +94,10 @@ public class IngameInvoke : MonoBehaviour
 		// Every accepted press hides the alarm popups and the leftover casting effects from the
 		// previous cast. This runs before the trigger is checked, so it happens on presses of both
 		// buttons.
-		GameObject gameObject = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_1").FindChild("Panel_Alarm").gameObject;
-		gameObject.transform.FindChild("Alarm_Collection").gameObject.SetActive(false);
-		gameObject.transform.FindChild("Alarm_Aqua_Fish").gameObject.SetActive(false);
-		gameObject.transform.FindChild("Alarm_Aqua_Gold").gameObject.SetActive(false);
+		GameObject alarmPanel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_1").FindChild("Panel_Alarm").gameObject;
+		alarmPanel.transform.FindChild("Alarm_Collection").gameObject.SetActive(false);
+		alarmPanel.transform.FindChild("Alarm_Aqua_Fish").gameObject.SetActive(false);
+		alarmPanel.transform.FindChild("Alarm_Aqua_Gold").gameObject.SetActive(false);
 		GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_casting1").gameObject.SetActive(false);
 		GameObject castingAfterEffect = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/PanelEffect/Casting_After_Effect").gameObject;
 		castingAfterEffect.transform.FindChild("1_Casting/BigFishCasting").gameObject.SetActive(false);
@@ -213,10 +213,10 @@ public class IngameInvoke : MonoBehaviour
 			// buttons are hidden. The state set above still follows the real judged level.
 			if (SharedObject2.GetInstance().g_CurTutorialIndex == "7" || SharedObject2.GetInstance().g_CurTutorialIndex == "8" || SharedObject2.GetInstance().g_CurTutorialIndex == "6")
 			{
-				GameObject gameObject = null;
-				gameObject = GameObject.Find("Panel_Autofishing_Ingame");
-				gameObject.transform.Find("Button_off").gameObject.SetActive(false);
-				gameObject.transform.Find("Button_on").gameObject.SetActive(false);
+				GameObject autoFishingPanel = null;
+				autoFishingPanel = GameObject.Find("Panel_Autofishing_Ingame");
+				autoFishingPanel.transform.Find("Button_off").gameObject.SetActive(false);
+				autoFishingPanel.transform.Find("Button_on").gameObject.SetActive(false);
 				ingame.CatchResult(eCatchLevel.eCatchLevel_1);
 			}
 			else
@@ -400,13 +400,13 @@ public class IngameInvoke : MonoBehaviour
 		{
 			ingame.StartCasting();
 			GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("guide_casting1").gameObject.SetActive(false);
-			GameObject gameObject = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
-			GameObject tipLabel = gameObject.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject;
+			GameObject tutorialCamera = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
+			GameObject tipLabel = tutorialCamera.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject;
 			GameObject tutorialTextBox = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
 			if (SharedObject2.GetInstance().g_TutorialNum == "1")
 			{
 				GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("guide_casting4").gameObject.SetActive(true);
-				gameObject.SetActive(true);
+				tutorialCamera.SetActive(true);
 				if (GameObject.Find("Ingame"))
 				{
 					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm/range").gameObject.SetActive(false);
