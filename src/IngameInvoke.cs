@@ -303,9 +303,9 @@ public class IngameInvoke : MonoBehaviour
 				castingPoint = GameObject.Find("CatchPoint").GetComponent<CastingPoint>();
 			}
 			castingPoint.SetStartCastingBar(false);
-			// num is the casting result sent to the server. It is 1 for a successful lucky cast, 2
-			// for a successful normal cast, and 0 for a miss.
-			int num = 0;
+			// castingTypeNum is the casting result sent to the server. It is 1 for a successful
+			// lucky cast, 2 for a successful normal cast, and 0 for a miss.
+			int castingTypeNum = 0;
 			if (SharedObject2.GetInstance().m_IsLuckyCasting)
 			{
 				castingPoint.ChangeStartCastingBar(false);
@@ -313,13 +313,13 @@ public class IngameInvoke : MonoBehaviour
 				{
 					SharedObject2.GetInstance().g_NiceCasting = true;
 					SharedObject2.GetInstance().g_LuckCasting = true;
-					num = 1;
+					castingTypeNum = 1;
 				}
 				else
 				{
 					SharedObject2.GetInstance().g_LuckCasting = false;
 					SharedObject2.GetInstance().g_NiceCasting = false;
-					num = 0;
+					castingTypeNum = 0;
 				}
 			}
 			else
@@ -329,13 +329,13 @@ public class IngameInvoke : MonoBehaviour
 				{
 					SharedObject2.GetInstance().g_LuckCasting = false;
 					SharedObject2.GetInstance().g_NiceCasting = true;
-					num = 2;
+					castingTypeNum = 2;
 				}
 				else
 				{
 					SharedObject2.GetInstance().g_LuckCasting = false;
 					SharedObject2.GetInstance().g_NiceCasting = false;
-					num = 0;
+					castingTypeNum = 0;
 				}
 			}
 			// The cast is reported only while g_DoubleCasting is set, and the flag is cleared
@@ -350,11 +350,11 @@ public class IngameInvoke : MonoBehaviour
 					SharedObject2.GetInstance().g_SuperRaidInvite = true;
 					if (SharedObject2.GetInstance().g_SuperRaidGuideFighting)
 					{
-						packetSender.SendRaidCasting(0, 5, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendRaidCasting(0, 5, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 					else
 					{
-						packetSender.SendRaidCasting(GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendRaidCasting(GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 				}
 				else
@@ -368,15 +368,15 @@ public class IngameInvoke : MonoBehaviour
 					}
 					else if (SharedObject2.GetInstance().g_CurTutorialIndex == "7")
 					{
-						packetSender.SendCasting(false, 0, 4, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, 0, 4, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 					else if (SharedObject2.GetInstance().g_CurTutorialIndex == "6")
 					{
-						packetSender.SendCasting(false, 0, 6, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, 0, 6, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 					else
 					{
-						packetSender.SendCasting(false, GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 					SharedObject2.GetInstance().g_IsSuperRaid = false;
 				}
