@@ -94,10 +94,10 @@ public class IngameInvoke : MonoBehaviour
 		// Every accepted press hides the alarm popups and the leftover casting effects from the
 		// previous cast. This runs before the trigger is checked, so it happens on presses of both
 		// buttons.
-		GameObject gameObject = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_1").FindChild("Panel_Alarm").gameObject;
-		gameObject.transform.FindChild("Alarm_Collection").gameObject.SetActive(false);
-		gameObject.transform.FindChild("Alarm_Aqua_Fish").gameObject.SetActive(false);
-		gameObject.transform.FindChild("Alarm_Aqua_Gold").gameObject.SetActive(false);
+		GameObject alarmPanel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_1").FindChild("Panel_Alarm").gameObject;
+		alarmPanel.transform.FindChild("Alarm_Collection").gameObject.SetActive(false);
+		alarmPanel.transform.FindChild("Alarm_Aqua_Fish").gameObject.SetActive(false);
+		alarmPanel.transform.FindChild("Alarm_Aqua_Gold").gameObject.SetActive(false);
 		GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_casting1").gameObject.SetActive(false);
 		GameObject castingAfterEffect = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui/Anchor/PanelEffect/Casting_After_Effect").gameObject;
 		castingAfterEffect.transform.FindChild("1_Casting/BigFishCasting").gameObject.SetActive(false);
@@ -116,7 +116,7 @@ public class IngameInvoke : MonoBehaviour
 		if (base.enabled && isPressed && this.trigger == IngameInvoke.Trigger.OnClickedCastingBtn)
 		{
 			SharedObject2.GetInstance().currentAuto = false;
-			PacketSender component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+			PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 			// A fast ground-bait refill clears both flags and carries on with the cast. An
 			// empty-chum state instead requests a refill of the previous chum and stops this
 			// press. That request is skipped when there is no previous ID and when the ID is
@@ -131,7 +131,7 @@ public class IngameInvoke : MonoBehaviour
 				SharedObject2.GetInstance().g_ChumEmptyFlage = false;
 				if (SharedObject2.GetInstance().g_BeforChumID != string.Empty && SharedObject2.GetInstance().g_BeforChumID != "A0001_3_Gbait_5")
 				{
-					component.SendFastSupplyItemInfo(SharedObject2.GetInstance().g_BeforChumID, "GBait");
+					packetSender.SendFastSupplyItemInfo(SharedObject2.GetInstance().g_BeforChumID, "GBait");
 					return;
 				}
 			}
@@ -213,10 +213,10 @@ public class IngameInvoke : MonoBehaviour
 			// buttons are hidden. The state set above still follows the real judged level.
 			if (SharedObject2.GetInstance().g_CurTutorialIndex == "7" || SharedObject2.GetInstance().g_CurTutorialIndex == "8" || SharedObject2.GetInstance().g_CurTutorialIndex == "6")
 			{
-				GameObject gameObject = null;
-				gameObject = GameObject.Find("Panel_Autofishing_Ingame");
-				gameObject.transform.Find("Button_off").gameObject.SetActive(false);
-				gameObject.transform.Find("Button_on").gameObject.SetActive(false);
+				GameObject autoFishingPanel = null;
+				autoFishingPanel = GameObject.Find("Panel_Autofishing_Ingame");
+				autoFishingPanel.transform.Find("Button_off").gameObject.SetActive(false);
+				autoFishingPanel.transform.Find("Button_on").gameObject.SetActive(false);
 				ingame.CatchResult(eCatchLevel.eCatchLevel_1);
 			}
 			else
@@ -238,7 +238,7 @@ public class IngameInvoke : MonoBehaviour
 		// m_CastingBtn is set here, and together with m_CastingPacketDone it starts the float
 		// timers in Update.
 		SharedObject2.GetInstance().m_CastingBtn = true;
-		PacketSender component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 		if (SharedObject2.GetInstance().m_IsTutorial)
 		{
 			GameObject.Find("LoopSoundManager").GetComponent<SoundScript>().StopSound(18u);
@@ -261,17 +261,17 @@ public class IngameInvoke : MonoBehaviour
 						{
 							if (g_TutorialNum == "3")
 							{
-								component.SendCasting(false, 0, 3, eScene.SCENE_CASTING_OK, 0);
+								packetSender.SendCasting(false, 0, 3, eScene.SCENE_CASTING_OK, 0);
 							}
 						}
 						else
 						{
-							component.SendCasting(false, 0, 2, eScene.SCENE_CASTING_OK, 0);
+							packetSender.SendCasting(false, 0, 2, eScene.SCENE_CASTING_OK, 0);
 						}
 					}
 					else
 					{
-						component.SendCasting(false, 0, 1, eScene.SCENE_CASTING_OK, 0);
+						packetSender.SendCasting(false, 0, 1, eScene.SCENE_CASTING_OK, 0);
 					}
 				}
 				SharedObject2.GetInstance().g_DoubleCasting = false;
@@ -303,9 +303,9 @@ public class IngameInvoke : MonoBehaviour
 				castingPoint = GameObject.Find("CatchPoint").GetComponent<CastingPoint>();
 			}
 			castingPoint.SetStartCastingBar(false);
-			// num is the casting result sent to the server. It is 1 for a successful lucky cast, 2
-			// for a successful normal cast, and 0 for a miss.
-			int num = 0;
+			// castingTypeNum is the casting result sent to the server. It is 1 for a successful
+			// lucky cast, 2 for a successful normal cast, and 0 for a miss.
+			int castingTypeNum = 0;
 			if (SharedObject2.GetInstance().m_IsLuckyCasting)
 			{
 				castingPoint.ChangeStartCastingBar(false);
@@ -313,13 +313,13 @@ public class IngameInvoke : MonoBehaviour
 				{
 					SharedObject2.GetInstance().g_NiceCasting = true;
 					SharedObject2.GetInstance().g_LuckCasting = true;
-					num = 1;
+					castingTypeNum = 1;
 				}
 				else
 				{
 					SharedObject2.GetInstance().g_LuckCasting = false;
 					SharedObject2.GetInstance().g_NiceCasting = false;
-					num = 0;
+					castingTypeNum = 0;
 				}
 			}
 			else
@@ -329,13 +329,13 @@ public class IngameInvoke : MonoBehaviour
 				{
 					SharedObject2.GetInstance().g_LuckCasting = false;
 					SharedObject2.GetInstance().g_NiceCasting = true;
-					num = 2;
+					castingTypeNum = 2;
 				}
 				else
 				{
 					SharedObject2.GetInstance().g_LuckCasting = false;
 					SharedObject2.GetInstance().g_NiceCasting = false;
-					num = 0;
+					castingTypeNum = 0;
 				}
 			}
 			// The cast is reported only while g_DoubleCasting is set, and the flag is cleared
@@ -350,11 +350,11 @@ public class IngameInvoke : MonoBehaviour
 					SharedObject2.GetInstance().g_SuperRaidInvite = true;
 					if (SharedObject2.GetInstance().g_SuperRaidGuideFighting)
 					{
-						component.SendRaidCasting(0, 5, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendRaidCasting(0, 5, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 					else
 					{
-						component.SendRaidCasting(GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendRaidCasting(GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 				}
 				else
@@ -364,19 +364,19 @@ public class IngameInvoke : MonoBehaviour
 					// reports result 0.
 					if (SharedObject2.GetInstance().g_SuperRaidGuide)
 					{
-						component.SendCasting(false, 0, 5, eScene.SCENE_CASTING_OK, 0);
+						packetSender.SendCasting(false, 0, 5, eScene.SCENE_CASTING_OK, 0);
 					}
 					else if (SharedObject2.GetInstance().g_CurTutorialIndex == "7")
 					{
-						component.SendCasting(false, 0, 4, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, 0, 4, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 					else if (SharedObject2.GetInstance().g_CurTutorialIndex == "6")
 					{
-						component.SendCasting(false, 0, 6, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, 0, 6, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 					else
 					{
-						component.SendCasting(false, GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, num);
+						packetSender.SendCasting(false, GameDataObject.GetInstance().m_iMapID, GameDataObject.GetInstance().m_iSelectedStage, eScene.SCENE_CASTING_OK, castingTypeNum);
 					}
 					SharedObject2.GetInstance().g_IsSuperRaid = false;
 				}
@@ -391,7 +391,7 @@ public class IngameInvoke : MonoBehaviour
 	{
 		UnityEngine.Debug.Log("KMT *** CheckFishingState() ***");
 		Ingame ingame = (Ingame)GameObject.Find("Ingame").GetComponent("Ingame");
-		PacketSender component = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
+		PacketSender packetSender = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
 		GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/guide_casting1").gameObject.SetActive(false);
 		// m_CastingFlage is set before the checks below. When those checks stop early with a
 		// refill request, the flag stays set.
@@ -400,13 +400,13 @@ public class IngameInvoke : MonoBehaviour
 		{
 			ingame.StartCasting();
 			GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("guide_casting1").gameObject.SetActive(false);
-			GameObject gameObject = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
-			GameObject tipLabel = gameObject.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject;
+			GameObject tutorialCamera = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
+			GameObject tipLabel = tutorialCamera.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject;
 			GameObject tutorialTextBox = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
 			if (SharedObject2.GetInstance().g_TutorialNum == "1")
 			{
 				GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("guide_casting4").gameObject.SetActive(true);
-				gameObject.SetActive(true);
+				tutorialCamera.SetActive(true);
 				if (GameObject.Find("Ingame"))
 				{
 					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm/range").gameObject.SetActive(false);
@@ -424,7 +424,7 @@ public class IngameInvoke : MonoBehaviour
 			if (ItemCount.GetInstance().RodCount == "0" || ItemCount.GetInstance().FloatCount == "0" || ItemCount.GetInstance().AccessoryCount == "0" || ItemCount.GetInstance().HairCount == "0" || ItemCount.GetInstance().UpperCount == "0" || ItemCount.GetInstance().PantsCount == "0")
 			{
 				UnityEngine.Debug.Log("----------->Not Base Equip : Rod, Float, Bait");
-				component.SendAllRepairItem();
+				packetSender.SendAllRepairItem();
 				ingame.CatchFail();
 				SharedObject2.GetInstance().g_CheckFishingState = GameObject.Find("SceneManager").GetComponent<CheckFishingState>();
 				SharedObject2.GetInstance().g_CheckFishingState.SetCurrFishingState(FishingStateValue.FISHING_READY);
@@ -439,11 +439,11 @@ public class IngameInvoke : MonoBehaviour
 				UnityEngine.Debug.Log("CurLineName : " + SharedObject2.GetInstance().m_LastLineID);
 				if (SharedObject2.GetInstance().m_LastLineID == string.Empty)
 				{
-					component.SendFastSupplyItemInfo("B1000_1_Fishinggut_1", "Line");
+					packetSender.SendFastSupplyItemInfo("B1000_1_Fishinggut_1", "Line");
 				}
 				else
 				{
-					component.SendFastSupplyItemInfo(SharedObject2.GetInstance().m_LastLineID, "Line");
+					packetSender.SendFastSupplyItemInfo(SharedObject2.GetInstance().m_LastLineID, "Line");
 				}
 				return;
 			}
@@ -452,11 +452,11 @@ public class IngameInvoke : MonoBehaviour
 				UnityEngine.Debug.Log("CurBaitName : " + SharedObject2.GetInstance().m_LastBaitID);
 				if (SharedObject2.GetInstance().m_LastBaitID == string.Empty)
 				{
-					component.SendFastSupplyItemInfo("B3010_2_Bait_1", "Bait");
+					packetSender.SendFastSupplyItemInfo("B3010_2_Bait_1", "Bait");
 				}
 				else
 				{
-					component.SendFastSupplyItemInfo(SharedObject2.GetInstance().m_LastBaitID, "Bait");
+					packetSender.SendFastSupplyItemInfo(SharedObject2.GetInstance().m_LastBaitID, "Bait");
 				}
 				return;
 			}
