@@ -39,30 +39,30 @@ public class AlarmPause : MonoBehaviour
 		{
 			return;
 		}
-		GameObject gameObject = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_pause").FindChild("Panel_Alarm_Pause").gameObject;
+		GameObject alarmPausePanel = GameObject.Find("UI Root (2D)").transform.FindChild("Camera_ui").FindChild("Anchor").FindChild("Panel_pause").FindChild("Panel_Alarm_Pause").gameObject;
 		if (SharedObject2.GetInstance().g_AlarmCollection > 0)
 		{
-			gameObject.transform.FindChild("Alarm_Collection_pause").gameObject.SetActive(true);
+			alarmPausePanel.transform.FindChild("Alarm_Collection_pause").gameObject.SetActive(true);
 		}
 		else
 		{
-			gameObject.transform.FindChild("Alarm_Collection_pause").gameObject.SetActive(false);
+			alarmPausePanel.transform.FindChild("Alarm_Collection_pause").gameObject.SetActive(false);
 		}
 		if (SharedObject2.GetInstance().g_AlarmAquaFish == "Y")
 		{
-			gameObject.transform.FindChild("Alarm_Aqua_Fish_pause").gameObject.SetActive(true);
+			alarmPausePanel.transform.FindChild("Alarm_Aqua_Fish_pause").gameObject.SetActive(true);
 		}
 		else
 		{
-			gameObject.transform.FindChild("Alarm_Aqua_Fish_pause").gameObject.SetActive(false);
+			alarmPausePanel.transform.FindChild("Alarm_Aqua_Fish_pause").gameObject.SetActive(false);
 		}
 		if (SharedObject2.GetInstance().g_AlarmAquaGold == "Y")
 		{
-			gameObject.transform.FindChild("Alarm_Aqua_Gold_pause").gameObject.SetActive(true);
+			alarmPausePanel.transform.FindChild("Alarm_Aqua_Gold_pause").gameObject.SetActive(true);
 		}
 		else
 		{
-			gameObject.transform.FindChild("Alarm_Aqua_Gold_pause").gameObject.SetActive(false);
+			alarmPausePanel.transform.FindChild("Alarm_Aqua_Gold_pause").gameObject.SetActive(false);
 		}
 	}
 }

@@ -20,8 +20,8 @@ public class EnterAquarium : MonoBehaviour {
 
 	void OnClick () {
 		
-		GameObject gameObject = this.transform.parent.gameObject;
-		AquaComp aquaComp = gameObject.GetComponent<AquaComp> ();
+		GameObject aquaObject = this.transform.parent.gameObject;
+		AquaComp aquaComp = aquaObject.GetComponent<AquaComp> ();
 
 		SharedObject2.GetInstance().prevSelectAquaInfo.curr_fish_cnt = aquaComp.cur_fish;
 
@@ -35,7 +35,7 @@ public class EnterAquarium : MonoBehaviour {
 			this.transform.parent.transform.parent.GetChild (i).gameObject.transform.Find ("Sprite (bg_aquaselect)").gameObject.SetActive (false);
 		}
 		
-		gameObject.transform.Find ("Sprite (bg_aquaselect)").gameObject.SetActive (true);
+		aquaObject.transform.Find ("Sprite (bg_aquaselect)").gameObject.SetActive (true);
 		
 		PacketSender packetSender = GameObject.Find ("SceneManager").transform.Find ("PacketSender").GetComponent<PacketSender>();
 		

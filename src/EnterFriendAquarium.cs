@@ -19,8 +19,8 @@ public class EnterFriendAquarium : MonoBehaviour {
 	
 	void OnClick () {
 		
-		GameObject gameObject = this.transform.parent.gameObject;
-		AquaComp aquaComp = gameObject.GetComponent<AquaComp> ();
+		GameObject aquaObject = this.transform.parent.gameObject;
+		AquaComp aquaComp = aquaObject.GetComponent<AquaComp> ();
 		
 		SharedObject2.GetInstance().prevSelectAquaInfo.curr_fish_cnt = aquaComp.cur_fish;
 		
@@ -31,7 +31,7 @@ public class EnterFriendAquarium : MonoBehaviour {
 			this.transform.parent.transform.parent.GetChild (i).gameObject.transform.Find ("Sprite (bg_aquaselect)").gameObject.SetActive (false);
 		}
 		
-		gameObject.transform.Find ("Sprite (bg_aquaselect)").gameObject.SetActive (true);
+		aquaObject.transform.Find ("Sprite (bg_aquaselect)").gameObject.SetActive (true);
 
 		// The friend's tank ID is stored before the request so the reply can use it.
 		SharedObject2.GetInstance ().FriendAquaID = aquaComp.id;

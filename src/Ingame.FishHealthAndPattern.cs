@@ -280,12 +280,12 @@ public partial class Ingame : MonoBehaviour
 		{
 			// Tutorial_TextBox and its Camera child must exist in tutorial mode. This lookup runs
 			// for every state, even those that never use it.
-			GameObject gameObject = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
+			GameObject tutorialCamera = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").gameObject;
 			// The fish-type tip shows once, on the first call in tutorial step "2". Clearing
 			// m_FishTypeTutorialFlage stops it from showing again.
 			if (SharedObject2.GetInstance().g_TutorialNum == "2" && this.m_FishTypeTutorialFlage)
 			{
-				gameObject.SetActive(true);
+				tutorialCamera.SetActive(true);
 				// The alarm popups under Tutorial are hidden only when an Ingame object exists.
 				// The Hide branch shows its tip without hiding them.
 				if (GameObject.Find("Ingame"))
@@ -295,7 +295,7 @@ public partial class Ingame : MonoBehaviour
 					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm/tension_low").gameObject.SetActive(false);
 					GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm").gameObject.SetActive(false);
 				}
-				GlobalFunc.ShowTutorial("34", gameObject.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject);
+				GlobalFunc.ShowTutorial("34", tutorialCamera.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject);
 				GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("popup_fish").transform.FindChild("Panel_rage1").gameObject.SetActive(true);
 				// Setting m_StopIngame and clearing m_TutorialReel is done with every tip, which
 				// halts play and reeling while the tip is open.
@@ -333,7 +333,7 @@ public partial class Ingame : MonoBehaviour
 					GameObject tutorialTip = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
 					if (SharedObject2.GetInstance().g_TutorialNum == "2")
 					{
-						gameObject.SetActive(true);
+						tutorialCamera.SetActive(true);
 						if (GameObject.Find("Ingame"))
 						{
 							GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm/range").gameObject.SetActive(false);
@@ -341,7 +341,7 @@ public partial class Ingame : MonoBehaviour
 							GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm/tension_low").gameObject.SetActive(false);
 							GameObject.Find("Tutorial").transform.FindChild("Camera/Anchor/popup_alarm").gameObject.SetActive(false);
 						}
-						GlobalFunc.ShowTutorial("10", gameObject.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject);
+						GlobalFunc.ShowTutorial("10", tutorialCamera.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject);
 						GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("popup_fish").transform.FindChild("fish_state1").gameObject.SetActive(true);
 						SharedObject2.GetInstance().m_StopIngame = true;
 						SharedObject2.GetInstance().m_TutorialReel = false;
@@ -361,8 +361,8 @@ public partial class Ingame : MonoBehaviour
 					GameObject tutorialTip = GameObject.Find("Tutorial_TextBox").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("TutorialTip").gameObject;
 					if (SharedObject2.GetInstance().g_TutorialNum == "2")
 					{
-						gameObject.SetActive(true);
-						GlobalFunc.ShowTutorial("11", gameObject.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject);
+						tutorialCamera.SetActive(true);
+						GlobalFunc.ShowTutorial("11", tutorialCamera.transform.FindChild("Anchor").transform.FindChild("TutorialTip").transform.FindChild("Panel_Tip").transform.FindChild("Label_tip").gameObject);
 						GameObject.Find("Tutorial").transform.FindChild("Camera").transform.FindChild("Anchor").transform.FindChild("popup_fish").transform.FindChild("fish_state2").gameObject.SetActive(true);
 						SharedObject2.GetInstance().m_StopIngame = true;
 						SharedObject2.GetInstance().m_TutorialReel = false;

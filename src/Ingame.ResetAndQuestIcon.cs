@@ -362,28 +362,28 @@ public partial class Ingame : MonoBehaviour
 				break;
 			}
 		}
-		GameObject gameObject = GameObject.Find("Panel_Autofishing_Ingame");
+		GameObject autoFishingPanel = GameObject.Find("Panel_Autofishing_Ingame");
 		// The ID check, the empty and single-space checks all run before Convert.ToInt32, because
 		// && short-circuits; a blank quantity would otherwise throw FormatException. Any other
 		// non-numeric text still throws.
-		if (gameObject != null && flag && savedBaitQty != string.Empty && savedBaitQty != " " && Convert.ToInt32(savedBaitQty) > 0)
+		if (autoFishingPanel != null && flag && savedBaitQty != string.Empty && savedBaitQty != " " && Convert.ToInt32(savedBaitQty) > 0)
 		{
 			if (SharedObject2.GetInstance().currentAuto)
 			{
 				// When auto-fishing is running the off button is shown, so the visible button is
 				// always the one that switches the current state.
-				gameObject.transform.Find("Button_off").gameObject.SetActive(true);
-				gameObject.transform.Find("Button_on").gameObject.SetActive(false);
+				autoFishingPanel.transform.Find("Button_off").gameObject.SetActive(true);
+				autoFishingPanel.transform.Find("Button_on").gameObject.SetActive(false);
 			}
 			else
 			{
-				gameObject.transform.Find("Button_off").gameObject.SetActive(false);
-				gameObject.transform.Find("Button_on").gameObject.SetActive(true);
+				autoFishingPanel.transform.Find("Button_off").gameObject.SetActive(false);
+				autoFishingPanel.transform.Find("Button_on").gameObject.SetActive(true);
 			}
 		}
 		// Auto mode is forced off only when the saved bait is not in the table and AutoNeedle is
 		// false. An unrecognised bait with AutoNeedle set keeps currentAuto as it was.
-		if (gameObject != null && !flag && !SharedObject2.GetInstance().AutoNeedle)
+		if (autoFishingPanel != null && !flag && !SharedObject2.GetInstance().AutoNeedle)
 		{
 			SharedObject2.GetInstance().currentAuto = false;
 		}

@@ -64,17 +64,17 @@ public class SelectIndex : MonoBehaviour
 		GameObject go8 = GameObject.Find("IndexAnchor").transform.Find("main_list").gameObject.GetComponent<SelectIndexInfo>().cash;
 		go8.GetComponent<UILabel>().text = m_Cash;
 		GameObject go9 = GameObject.Find("IndexAnchor").transform.Find("main_list").gameObject.GetComponent<SelectIndexInfo>().icon;
-		GameObject gameObject = GameObject.Find("IndexAnchor").transform.FindChild("main_list/PanelInfo/PanelBot/Label_ItemCnt").gameObject;
+		GameObject itemCountLabel = GameObject.Find("IndexAnchor").transform.FindChild("main_list/PanelInfo/PanelBot/Label_ItemCnt").gameObject;
 		// The comparison is on the string "0", so an empty or null count still shows the count
 		// label.
 		if (m_ItemRewardCnt == "0")
 		{
-			gameObject.SetActive(false);
+			itemCountLabel.SetActive(false);
 		}
 		else
 		{
-			gameObject.SetActive(true);
-			gameObject.GetComponent<UILabel>().text = m_ItemRewardCnt;
+			itemCountLabel.SetActive(true);
+			itemCountLabel.GetComponent<UILabel>().text = m_ItemRewardCnt;
 		}
 		Debug.Log("GlobalFunc.GetGradeIconByGrade( rewardGrade ) = " + m_ItemGrade);
 		// The grade is also a string and is passed unchanged to GlobalFunc.GetGradeIconByGrade.

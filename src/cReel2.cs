@@ -1282,8 +1282,8 @@ public class cReel2 : MonoBehaviour {
 			fingui.UpdateFishUI(fPos);
 
 
-			GameObject gameObject = GameDataObject.GetInstance().m_MyCharacter.GetCharacterObject();
-			Vector3 CharacterPos = gameObject.transform.position;
+			GameObject characterObj = GameDataObject.GetInstance().m_MyCharacter.GetCharacterObject();
+			Vector3 CharacterPos = characterObj.transform.position;
 			Vector3 FishPos = GameDataObject.GetInstance().m_Fish.GetFightingFishPos();
 			float dist = Vector3.Distance(CharacterPos, FishPos) * GameDataObject.GetInstance().m_fDistanceValue - 3f;
 
@@ -2049,8 +2049,8 @@ public class cReel2 : MonoBehaviour {
         }
         float total_life = GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fRemainStrength;
         float stat_str = GameDataObject.GetInstance().m_Fish.m_FightingFishInfo.m_fStrength;
-        GameObject gameObject = GameDataObject.GetInstance().m_MyCharacter.GetCharacterObject();
-        Vector3 vtCharacter = gameObject.transform.position;
+        GameObject characterObj = GameDataObject.GetInstance().m_MyCharacter.GetCharacterObject();
+        Vector3 vtCharacter = characterObj.transform.position;
         Vector3 vtFish = GameDataObject.GetInstance().m_Fish.GetFightingFishPos();
         // 3 units are subtracted so that landing happens at 3 units from the character.
         float dist = Vector3.Distance(vtCharacter, vtFish) * GameDataObject.GetInstance().m_fDistanceValue - 3f;

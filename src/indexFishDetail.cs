@@ -26,7 +26,7 @@ public class indexFishDetail : MonoBehaviour
 		GameObject.Find("IndexAnchor").transform.Find("PopupFishlist").gameObject.SetActive(false);
 		GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").gameObject.SetActive(true);
 		SharedObject2.GetInstance().g_IndexBookDetail = true;
-		GameObject gameObject = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").transform.Find("PanelFishImage").transform.Find("Cube").gameObject;
+		GameObject fishImageCube = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").transform.Find("PanelFishImage").transform.Find("Cube").gameObject;
 		GameObject fishNameLabel = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").transform.Find("PanelFishImage").transform.Find("Label").gameObject;
 		GameObject rarityStars = GameObject.Find("IndexAnchor").transform.Find("PopupFishInfo").GetComponent<SelectFishInfo>().rarity;
 		int num = Convert.ToInt32(fishInfo.m_iRarity);
