@@ -44,10 +44,9 @@ public class WearEquip : MonoBehaviour
 				// Enchant3 메시지 숨김
 				GameObject tutorial = GameObject.Find("Tutorial");
 				Transform enchant3 = tutorial != null ? tutorial.transform.FindChild("Camera/Anchor/Item_Enchant/Enchant3") : null;
-				GameObject enchant3Obj = enchant3 != null ? enchant3.gameObject : null;
-				if (enchant3Obj!=null)
+				if (enchant3!=null)
 				{
-					enchant3Obj.SetActive(false);
+					enchant3.gameObject.SetActive(false);
 				}
 			}
 			
