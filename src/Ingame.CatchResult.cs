@@ -475,8 +475,6 @@ public partial class Ingame : MonoBehaviour {
 		m_fStartCasting = Time.time;
 		
 		GameDataObject.GetInstance().m_MyStage.m_eGameState = eIngameState.eIngameState_Landing;
-		
-		SharedObject2.GetInstance().g_RetryBtnClick = false;
 
 		m_bStartLanding = true;
 		m_fStartLanding = Time.time;
@@ -495,6 +493,7 @@ public partial class Ingame : MonoBehaviour {
 			SharedObject2.GetInstance().g_RaidAlarmFlage = false;
 			SharedObject2.GetInstance().g_RetryBtnClick = false;
 		}
+		SharedObject2.GetInstance().g_RetryBtnClick = false;
 
 		// Raid damage is the remaining strength minus the raid fish's current HP. For example, 500
 		// - 300 sends 200. A result of zero or less sends the current HP instead, which counts as

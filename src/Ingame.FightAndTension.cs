@@ -54,7 +54,6 @@ public partial class Ingame : MonoBehaviour
 			fFightingFailTimeLength = GameDataObject.GetInstance().m_MyCharacter.GetCharacterObject().GetComponent<Animation>().GetClip(AniInfo.m_sAnimationName[1]).length;
 		
 		SharedObject2.GetInstance().bFight  = false;
-		SharedObject2.GetInstance().g_RetryBtnClick = false;
 		
 		//SerInfo 세팅
 		PacketSender PS = GameObject.Find("SceneManager").transform.Find("PacketSender").GetComponent<PacketSender>();
@@ -97,6 +96,7 @@ public partial class Ingame : MonoBehaviour
 				}
 			}
 		}
+		SharedObject2.GetInstance().g_RetryBtnClick = false;
 		
 		if(SharedObject2.GetInstance().g_RaidAlarmFlage || SharedObject2.GetInstance().g_RaidGoBtn)
 		{

@@ -215,6 +215,31 @@ public class RaidTests
 		Landed();
 	}
 
+	// A fish retried from the fail screen while a super raid alert is up (Ingame.FightingSuccess, FightingFail): its
+	// landing or loss is reported ("fishing_done") and clears the alert, and it deals no raid damage.
+	[Theory]
+	[InlineData(true, "Y")]
+	[InlineData(false, "N")]
+	public void FishRetriedDuringARaidAlertIsReportedAndClearsTheAlert(bool landed, string success)
+	{
+		Ingame ingame = Landing();
+		SharedObject2 so = SharedObject2.GetInstance();
+		so.curFishType = "fish";
+		so.curFishSeq = "89";
+		so.g_RaidAlarmFlage = true; // the alert a fishing_done reply raised
+		so.g_RaidGoBtn = false;
+		so.g_RetryBtnClick = true; // the fail screen's retry button
+
+		if (landed) ingame.FightingSuccess(); else ingame.FightingFail();
+
+		Assert.Contains("\"fishing_seq\":\"89\"", Game.Pending("fishing_done"));
+		Assert.Contains("\"success_yn\":\"" + success + "\"", Game.Pending("fishing_done"));
+		Assert.False(so.g_RaidAlarmFlage);
+		Assert.False(so.g_RetryBtnClick);
+		Assert.Null(Game.Pending("super_raid_deal"));
+		Landed();
+	}
+
 	/// <summary>The game scene at the end of a fight, as far as the landing (Ingame.FightingSuccess) looks: FightTests' fight rules' scene.</summary>
 	static Ingame Landing()
 	{
