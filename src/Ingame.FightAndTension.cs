@@ -741,12 +741,12 @@ public partial class Ingame : MonoBehaviour
 		
 		DamageEffect_Perfect DE = new DamageEffect_Perfect();
 		DE.m_EffectObj_Perfect = (GameObject)Instantiate(Resources.Load("2D/Prefebs/DamagePerfectHold"));
+		DE.m_EffectObj_Perfect.transform.parent = m_DamageEffectParent_Perfect.transform;		
 		
 		DE.m_EffectObj_Perfect.transform.localPosition = new Vector3 (0,0,0);
 		DE.m_EffectObj_Perfect.transform.localScale = new Vector3 (1,1,1);
 		
 		DE.m_EffectLifeTime_Perfect = Time.time;
-		DE.m_EffectObj_Perfect.transform.parent = m_DamageEffectParent_Perfect.transform;		
 		
 		LabelDamage  = DE.m_EffectObj_Perfect.transform.FindChild("Label_critical").gameObject;
 		// Damage is rounded to a whole number and shown with a minus sign.

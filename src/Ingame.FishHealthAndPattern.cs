@@ -217,13 +217,12 @@ public partial class Ingame : MonoBehaviour
 			SceneManager.GetInstance().PlayEffectSound(0x23);
 			DamageEffect damageEffect = default(DamageEffect);
 			damageEffect.m_EffectObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("2D/Prefebs/DamageCriPeanl"));
-			// Position and scale are set while the object is still unparented. Assigning
-			// transform.parent afterwards keeps world values, so the final local values can differ
-			// from these.
+			// Parented first: assigning transform.parent keeps world values, so the position and
+			// scale set after it are the ones under the effect parent.
+			damageEffect.m_EffectObj.transform.parent = this.m_DamageEffectParent.transform;
 			damageEffect.m_EffectObj.transform.localPosition = new Vector3(0f, 0f, 0f);
 			damageEffect.m_EffectObj.transform.localScale = new Vector3(1f, 1f, 1f);
 			damageEffect.m_EffectLifeTime = Time.time;
-			damageEffect.m_EffectObj.transform.parent = this.m_DamageEffectParent.transform;
 			// The panel prefabs hold their text on a child named Label_critical. A prefab without
 			// that child throws here.
 			damageEffect.m_EffectObj.transform.FindChild("Label_critical").gameObject.GetComponent<UILabel>().text = "-" + Convert.ToInt32(fDamage);
@@ -235,10 +234,10 @@ public partial class Ingame : MonoBehaviour
 			SceneManager.GetInstance().PlayEffectSound(0x60);
 			DamageEffect damageEffect = default(DamageEffect);
 			damageEffect.m_EffectObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("2D/Prefebs/DamageHighPanel"));
+			damageEffect.m_EffectObj.transform.parent = this.m_DamageEffectParent.transform;
 			damageEffect.m_EffectObj.transform.localPosition = new Vector3(0f, 0f, 0f);
 			damageEffect.m_EffectObj.transform.localScale = new Vector3(1f, 1f, 1f);
 			damageEffect.m_EffectLifeTime = Time.time;
-			damageEffect.m_EffectObj.transform.parent = this.m_DamageEffectParent.transform;
 			damageEffect.m_EffectObj.transform.FindChild("Label_critical").gameObject.GetComponent<UILabel>().text = "-" + Convert.ToInt32(fDamage);
 			damageEffect.m_EffectObj.SetActive(true);
 			this.m_DamageEffectList.Add(damageEffect);
@@ -247,10 +246,10 @@ public partial class Ingame : MonoBehaviour
 		{
 			DamageEffect damageEffect = default(DamageEffect);
 			damageEffect.m_EffectObj = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("2D/Prefebs/DamageCatchPanel"));
+			damageEffect.m_EffectObj.transform.parent = this.m_DamageEffectParent.transform;
 			damageEffect.m_EffectObj.transform.localPosition = new Vector3(0f, 0f, 0f);
 			damageEffect.m_EffectObj.transform.localScale = new Vector3(1f, 1f, 1f);
 			damageEffect.m_EffectLifeTime = Time.time;
-			damageEffect.m_EffectObj.transform.parent = this.m_DamageEffectParent.transform;
 			damageEffect.m_EffectObj.transform.FindChild("Label_critical").gameObject.GetComponent<UILabel>().text = "-" + Convert.ToInt32(fDamage);
 			damageEffect.m_EffectObj.SetActive(true);
 			this.m_DamageEffectList.Add(damageEffect);

@@ -622,6 +622,22 @@ public class FightTests
 		Assert.Null(Game.Pending("casting"));
 	}
 
+	// Ingame.SetPerfectHoldingDamageEffect: a perfect hold's damage shows as "-damage" at its effect parent, wherever
+	// the scene has put that parent.
+	[Fact]
+	public void PerfectHoldDamageShowsAtItsParent()
+	{
+		Reel();
+		Ingame ingame = GameObject.Find("Ingame").GetComponent<Ingame>();
+		ingame.m_DamageEffectParent_Perfect.transform.localPosition = new Vector3(0f, 120f, 0f);
+
+		ingame.SetPerfectHoldingDamageEffect(12f);
+
+		Transform shown = ingame.m_DamageEffectParent_Perfect.transform.GetChild(0);
+		Assert.Equal("-12", shown.Find("Label_critical").GetComponent<UILabel>().text);
+		Assert.Equal(Vector3.zero, shown.localPosition);
+	}
+
 	// Ingame.StartCasting: the cast is lucky when Lucky_Casting[bait] + Lucky_Casting2[chum] reaches the roll (0..99).
 	[Fact]
 	public void CastIsLuckyWhenTheBaitAndChumChanceReachTheRoll()
