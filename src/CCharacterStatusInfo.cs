@@ -225,12 +225,13 @@ public static class CCharacterStatusInfo {
 		optLine = StaCtaNum % 2;
 		Debug.Log ("StaCtaNum = " + StaCtaNum);
 		Debug.Log ("optLine = " + optLine);
-		// The description always gets a row of its own, even when m_ItemDesc is empty. With no
-		// stats and no ability, it goes on LabelStat0.
+		// The description gets a row of its own, even when m_ItemDesc is empty. With no stats and
+		// no ability, it goes on LabelStat0. Seven stats and an ability fill the rows to
+		// LabelStat9, so the description, which would go on LabelStat10, is left out.
 		if(optLine == 0) { //짝수번째 있을 경우
 			statusObj.transform.FindChild("LabelStat" + (StaCtaNum - 1 + 1).ToString()).gameObject.SetActive(true);
 			statusObj.transform.FindChild("LabelStat" + (StaCtaNum - 1 + 1).ToString()).GetComponent<UILabel>().text = Operand.m_ItemDesc;
-		} else if(optLine == 1) {
+		} else if(optLine == 1 && statusObj.transform.FindChild("LabelStat" + (StaCtaNum - 1 + 2).ToString()) != null) {
 			statusObj.transform.FindChild("LabelStat" + (StaCtaNum - 1 + 2).ToString()).gameObject.SetActive(true);
 			statusObj.transform.FindChild("LabelStat" + (StaCtaNum - 1 + 2).ToString()).GetComponent<UILabel>().text = Operand.m_ItemDesc;
 		}

@@ -502,6 +502,17 @@ public class ItemTests
 		Assert.Equal("5", now.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
 		Assert.Equal("6", next.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
 		Assert.Equal("12", SharedObject2.GetInstance().g_MaxGrowItemData.m_Attack);
+
+		// A costume grown to all seven stats and an ability: the ability takes the last line, the next growth still shows.
+		string grown = Game.ReplyFile("myitem_growth_info");
+		int nextAt = grown.IndexOf("\"next_growth\"");
+		string nowPart = grown.Substring(0, nextAt).Replace("\"ability\":\"\"", "\"ability\":\"Lucky\"");
+		foreach (string stat in new[] { "reel_speed", "tension_recovery", "time_enhance", "critical", "gold_inc", "exp_inc" })
+			nowPart = nowPart.Replace("\"" + stat + "\":\"0\"", "\"" + stat + "\":\"1\"");
+		button.SendMessage("OnClick");
+		ScreenObjects.Reply("myitem_growth_info", nowPart + grown.Substring(nextAt).Replace("\"attack\":\"6\"", "\"attack\":\"7\""));
+		Assert.Equal("Lucky", now.transform.FindChild("STAT/LabelStat8").GetComponent<UILabel>().text);
+		Assert.Equal("7", next.transform.FindChild("STAT/LabelStatValue0").GetComponent<UILabel>().text);
 	}
 
 	// Previewed stat changes (CCharacterStatusInfo.StatusPlusMinus): an item's bonuses are added to or taken from the
