@@ -115,7 +115,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
         luck_info_data.m_LuckCouponList.Clear();
 
         // The price is kept in two places, the LuckData component and the shared object.
-        // RecvLuckExecOK reads the shared copy to charge gold.
+        // RecvLuckExecOK reads the shared copy to charge gold or cash.
         luck_info_data.m_LuckPrice.m_Currency = luck_info.cost.currency.ToString();
         luck_info_data.m_LuckPrice.m_Cost = luck_info.cost.cost.ToString();
         SharedObject2.GetInstance().g_GachaCurrency = luck_info.cost.currency.ToString();
@@ -273,6 +273,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
                 {
                     cashAmount = System.Convert.ToInt32(currCashValue);
                     gachaPrice = System.Convert.ToInt32(SharedObject2.GetInstance().g_GachaPrice);
+                    charaterInfo.cash = (cashAmount - gachaPrice).ToString();
                 }
                 else
                 {

@@ -295,11 +295,11 @@ public class ShopTests
 		Assert.Equal("700", GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold);
 	}
 
-	// Job 26 rule: a draw's price comes off the gold shown at once, unless a coupon paid it; a cash draw waits for the server.
+	// Job 26 rule: a draw's price comes off the gold or cash shown at once, unless a coupon paid it.
 	[Theory]
-	[InlineData(true, "1", "1,000")]
-	[InlineData(false, "0", "1,000")]
-	public void GachaDrawDeductsGoldUnlessACouponWasUsed(bool coupon, string currency, string gold)
+	[InlineData(true, "1", "1,000", "100")]
+	[InlineData(false, "0", "1,000", "200")]
+	public void GachaDrawDeductsItsPriceUnlessACouponWasUsed(bool coupon, string currency, string gold, string cash)
 	{
 		ShopScene.Scene();
 		ShopScene.LuckScene();
@@ -311,10 +311,12 @@ public class ShopTests
 		so.g_GachaCurrency = currency;
 		so.g_GachaPrice = "300";
 		so.g_CurrGoldValue = "1000";
+		so.g_CurrCashValue = "500";
 
 		Game.Reply(Game.ReplyFile("gacha_exec"));
 
 		Assert.Equal(gold, GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().gold);
+		Assert.Equal(cash, GameObject.Find("SceneManager").GetComponent<CharacterInfoEx>().cash);
 		Assert.False(so.g_GachaCuponUse);
 		Assert.True(ShopScene.Answered());
 	}
