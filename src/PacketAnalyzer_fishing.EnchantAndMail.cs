@@ -517,7 +517,7 @@ public partial class PacketAnalyzer_fishing : MonoBehaviour {
 			newmail.transform.localScale = new Vector3(1f,1f,1f);
 			newmail.transform.localPosition = new Vector3(0f,0f,0f);
 			
-			string IDCheck = string.Empty;
+			string IDCheck = MailMove.mail_list[i].fr_char_id.ToString();
 			
 			newmail.AddComponent <MailComp>();
 			newmail.AddComponent <MailItemComp>();
