@@ -6,12 +6,12 @@ using UnityEngine;
 /// </summary>
 public class CastingPoint2 : MonoBehaviour 
 {
-	private static CastingPoint	_instance = null;
-	public static CastingPoint GetInstance() 
+	private static CastingPoint2	_instance = null;
+	public static CastingPoint2 GetInstance() 
 	{
 		if( _instance==null )
 		{ 
-			_instance = (CastingPoint)FindObjectOfType(typeof(CastingPoint)); 
+			_instance = (CastingPoint2)FindObjectOfType(typeof(CastingPoint2)); 
 		}
 		
 		return _instance; 
